@@ -13,7 +13,7 @@ using ChartEnums;
 using ChartLayout;
 using Charting.Pens;
 using DateAxisUnits;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using RenderTargets;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;

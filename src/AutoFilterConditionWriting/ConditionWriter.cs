@@ -18,7 +18,7 @@ namespace AutoFilterConditionWriting
         private const string ExtensionNamespace = "http://schemas.microsoft.com/office/spreadsheetml/2009/9/main";
         private const string FormulaNamespace = "http://schemas.microsoft.com/office/excel/2006/main";
 
-        private iUOKeSRXTPUoRrmmZlf.PackageSheetPart part;
+        private PackageSheetParts.PackageSheetPart part;
         private StyleSerialization.StyleSheet styles;
         private OoxmlSaveOptions options;
 
@@ -27,7 +27,7 @@ namespace AutoFilterConditionWriting
         /// </summary>
         internal StylesPartExport.WorkbookXmlWriter iL8NuH3pfn;
 
-        internal ConditionWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet, StyleSerialization.StyleSheet styles, Aspose.Cells.OoxmlSaveOptions options)
+        internal ConditionWriter(PackageSheetParts.PackageSheetPart sheet, StyleSerialization.StyleSheet styles, Aspose.Cells.OoxmlSaveOptions options)
         {
             this.part = sheet;
             this.styles = styles;

@@ -16,7 +16,7 @@ using DateAxisUnits;
 using Resources2;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using bc;
 namespace BarSeriesRendering

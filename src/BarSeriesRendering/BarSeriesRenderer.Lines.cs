@@ -331,7 +331,7 @@ namespace BarSeriesRendering
 				int classTypeIndex = barPane.cyd();
 
 				System.Collections.ArrayList linePts = new System.Collections.ArrayList();
-				DH3u51mvNO4S3eGYqJK.DataPointCollection points = barPane.method_9();
+				SeriesDataPoints.DataPointCollection points = barPane.method_9();
 
 				for( int i = 0; i < numBars; i++ )
 				{
@@ -933,7 +933,7 @@ namespace BarSeriesRendering
 					radius += dataPoint.jmaDj2PpU / 2f;
 				else
 				{
-					if( dataPoint.method_5().MarkerStyle != ap.MarkerStyle.Star )
+					if( dataPoint.method_5().MarkerStyle != ChartMarkerStyles.MarkerStyle.Star )
 						radius += ( int )( dataPoint.method_5().MarkerSize / 2f );
 				}
 

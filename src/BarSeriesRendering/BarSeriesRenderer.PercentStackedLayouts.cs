@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using DateAxisUnits;
 using HighLowLineSet = ChartLineFormats.BarFormat;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;

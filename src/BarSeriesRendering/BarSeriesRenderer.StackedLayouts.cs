@@ -20,7 +20,7 @@ using RenderTargets;
 using SeriesModel;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using DateAxisUnits;
 using HighLowLineSet = ChartLineFormats.BarFormat;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

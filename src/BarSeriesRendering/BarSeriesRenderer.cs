@@ -27,7 +27,7 @@ using x4PtKOS7ijc4hMnWGo7;
 using YKdWQntT39IrhIASq5X;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using HighLowLineSet = ChartLineFormats.BarFormat;
 using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

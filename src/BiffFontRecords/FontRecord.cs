@@ -70,7 +70,7 @@ namespace BiffFontRecords
       if (!colorFound)
       {
         styleList = new StyleRecordList();
-        styleList.AddValue(oGGR2Isngn52t2ed0QN.FillKind.TextColor, font.InternalColor);
+        styleList.AddValue(StyleExtensionProperties.FillKind.TextColor, font.InternalColor);
       }
       Array.Copy((Array) BitConverter.GetBytes((short) font.GetWeight()), 0, (Array) this.Data, 6, 2);
       Array.Copy((Array) BitConverter.GetBytes((short) font.GetEscapement()), 0, (Array) this.Data, 8, 2);

@@ -377,8 +377,8 @@ namespace BinaryWorkbookLoading
             System.Collections.IEnumerator itr = loadContext.ReadBindings().Values.GetEnumerator();
             while (itr.MoveNext())
             {
-                UmCipL9NiXICDjpC1tn.SheetContext sheet =
-                    (UmCipL9NiXICDjpC1tn.SheetContext)
+                SheetLoadContexts.SheetContext sheet =
+                    (SheetLoadContexts.SheetContext)
                     itr.Current;
                 sheet.Registry = loadContext;
                 Descriptors.ReferenceInfo worksheet = (
@@ -422,7 +422,7 @@ namespace BinaryWorkbookLoading
             }
         }
 
-        private void LoadChartSheet(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadChartSheet(SheetLoadContexts.SheetContext
           sheet, string worksheetName, ez.PackageArchive
           a)
         {
@@ -443,7 +443,7 @@ namespace BinaryWorkbookLoading
                 LoadBackground(sheet, a);
         }
 
-        private void LoadWorksheet(UmCipL9NiXICDjpC1tn.SheetContext sheet, string worksheetName, ez.PackageArchive a)
+        private void LoadWorksheet(SheetLoadContexts.SheetContext sheet, string worksheetName, ez.PackageArchive a)
         {
             LoadSheetRelationships(sheet, Aspose.Cells.SheetType.Worksheet, worksheetName, a);
             
@@ -475,7 +475,7 @@ namespace BinaryWorkbookLoading
                 LoadBackground(sheet, a);
         }
 
-        private void LoadBackground(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadBackground(SheetLoadContexts.SheetContext
             sheet, ez.PackageArchive
             a)
         {
@@ -492,7 +492,7 @@ namespace BinaryWorkbookLoading
             workbook.InternalData.BackgroundImages.Add(System.IO.Path.GetFileName(uri));
         }
 
-        private void LoadSheetPivotParts(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadSheetPivotParts(SheetLoadContexts.SheetContext
             sheet, ez.PackageArchive
             a)
         {
@@ -515,7 +515,7 @@ namespace BinaryWorkbookLoading
             }
         }
 
-        private void LoadControls(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadControls(SheetLoadContexts.SheetContext
             sheet, ez.PackageArchive
             a)
         {
@@ -538,7 +538,7 @@ namespace BinaryWorkbookLoading
             }
         }
 
-        private void LoadTables(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadTables(SheetLoadContexts.SheetContext
             sheet, ez.PackageArchive
             a)
         {
@@ -576,7 +576,7 @@ namespace BinaryWorkbookLoading
             }
         }
 
-        private void LoadDrawing(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadDrawing(SheetLoadContexts.SheetContext
                sheet, ez.PackageArchive
                a)
         {
@@ -608,7 +608,7 @@ namespace BinaryWorkbookLoading
             workbook.InternalData.MarkLoaded(vkn1);
         }
 
-        private void LoadHeaderFooterPictures(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadHeaderFooterPictures(SheetLoadContexts.SheetContext
           sheet, ez.PackageArchive
           a)
         {
@@ -680,7 +680,7 @@ namespace BinaryWorkbookLoading
             }
         }
 
-        private void LoadChartDrawing(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadChartDrawing(SheetLoadContexts.SheetContext
             sheet, ez.PackageArchive
             a)
         {
@@ -724,7 +724,7 @@ namespace BinaryWorkbookLoading
             workbook.InternalData.MarkLoaded(uri);
         }
 
-        private void LoadSheetRelationships(UmCipL9NiXICDjpC1tn.SheetContext
+        private void LoadSheetRelationships(SheetLoadContexts.SheetContext
              sheet, Aspose.Cells.SheetType stype, string keyName, ez.PackageArchive
              a)
         {

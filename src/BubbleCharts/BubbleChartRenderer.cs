@@ -40,7 +40,7 @@ namespace BubbleCharts
             double xScale = (double)plotArea.Width / (categoryMax - categoryMin);
             double maxBubbleSize = BubbleChartRenderer.GetMaxBubbleSize(allSeries);
             int seriesIndex = series.GetIndex();
-            DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.GetPoints();
+            SeriesDataPoints.DataPointCollection points = series.GetPoints();
             for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
             {
                 bc.DataPoint point = points.GetPoint(pointIndex);
@@ -258,7 +258,7 @@ namespace BubbleCharts
                 bool showNegativeBubbles = series.ShowNegativeBubbles;
                 if (series.Type == ChartEnums.ChartType2.Bubble || series.Type == ChartEnums.ChartType2.Bubble3D)
                 {
-                    DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.GetPoints();
+                    SeriesDataPoints.DataPointCollection points = series.GetPoints();
                     for (int j = 0; j < points.Count; j++)
                     {
                         bc.DataPoint point = points.GetPoint(j);
@@ -618,7 +618,7 @@ namespace BubbleCharts
             bool hasY = false;
             for (int i = 0; i < seriesCollection.Count; i++)
             {
-                DH3u51mvNO4S3eGYqJK.DataPointCollection points = seriesCollection.GetSeries(i).GetPoints();
+                SeriesDataPoints.DataPointCollection points = seriesCollection.GetSeries(i).GetPoints();
                 // The same pointCount is used for every series. Empty X and empty Y values are
                 // handled separately, so a point can add to one bound without the other.
                 for (int j = 0; j < pointCount; j++)

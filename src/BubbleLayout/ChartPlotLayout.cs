@@ -12,7 +12,7 @@ using Utilities;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using Charting.BubbleSizing;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using SeriesErrorBars;
 using YKdWQntT39IrhIASq5X;

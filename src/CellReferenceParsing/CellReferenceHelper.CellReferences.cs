@@ -1,7 +1,7 @@
 using System;
 using Aspose.Cells;
 using ev;
-using ZfovNwwE8gGuCbw9lbi;
+using FormulaTokenClasses;
 
 namespace CellReferenceParsing
 {

@@ -12,9 +12,9 @@ namespace CellReferenceParsing
         /// arguments. A known function called with the wrong number of arguments throws
         /// CellsException with FormulaErrorMessage instead of producing a token.
         /// </summary>
-        private ZfovNwwE8gGuCbw9lbi.TokenClass[] CompileFunction(
+        private FormulaTokenClasses.TokenClass[] CompileFunction(
             FormulaTokens3.FormulaNode node,
-            ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass,
+            FormulaTokenClasses.TokenClass tokenClass,
             FormulaParseContexts.ParseContext context
             )
         {
@@ -23,7 +23,7 @@ namespace CellReferenceParsing
             if (Resources2.FeatureFlags.IsEnabled(17676))
                 throw new CellsException(ExceptionType.Formula, FormulaErrorMessage);
 
-            ZfovNwwE8gGuCbw9lbi.TokenClass[] result;
+            FormulaTokenClasses.TokenClass[] result;
             var args = node.GetArguments();
 
             // External calls are handled before the text lookup, so their name never reaches the
@@ -42,13 +42,13 @@ namespace CellReferenceParsing
                 // zero the new array was created with.
                 switch (tokenClass)
                 {
-                    case ZfovNwwE8gGuCbw9lbi.TokenClass.Reference:
+                    case FormulaTokenClasses.TokenClass.Reference:
                         node.GetData()[0] = 0x22;
                         break;
-                    case ZfovNwwE8gGuCbw9lbi.TokenClass.Value:
+                    case FormulaTokenClasses.TokenClass.Value:
                         node.GetData()[0] = 0x42;
                         break;
-                    case ZfovNwwE8gGuCbw9lbi.TokenClass.Array:
+                    case FormulaTokenClasses.TokenClass.Array:
                         node.GetData()[0] = 0x62;
                         break;
                 }
@@ -87,8 +87,8 @@ namespace CellReferenceParsing
                         node.SetData(new byte[8]);
                         // Only the Value class gets lead byte 0x40. Reference, Array and any other
                         // class all get 0x60.
-                        ZfovNwwE8gGuCbw9lbi.TokenClass bl = tokenClass;
-                        if (bl == ZfovNwwE8gGuCbw9lbi.TokenClass.Value)
+                        FormulaTokenClasses.TokenClass bl = tokenClass;
+                        if (bl == FormulaTokenClasses.TokenClass.Value)
                             node.GetData()[0] = 0x40;
                         else
                             node.GetData()[0] = 0x60;
@@ -238,7 +238,7 @@ namespace CellReferenceParsing
                         case 11:
                             node.SetData(new byte[1]);
                             node.GetData()[0] = 0x15;
-                            return new ZfovNwwE8gGuCbw9lbi.TokenClass[] { tokenClass };
+                            return new FormulaTokenClasses.TokenClass[] { tokenClass };
                     }
                 }
                 // Text of Constant kind that is not in the table is encoded as a plain operand.
@@ -601,7 +601,7 @@ namespace CellReferenceParsing
                     node.SetData(new byte[1]);
                     node.GetData()[0] = 0x15;
                     // As with the constant at 184, this token takes the caller's class.
-                    result = new ZfovNwwE8gGuCbw9lbi.TokenClass[] { tokenClass };
+                    result = new FormulaTokenClasses.TokenClass[] { tokenClass };
                     break;
                 case 11:
                     node.SetData(new byte[1]);

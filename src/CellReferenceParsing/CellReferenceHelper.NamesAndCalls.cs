@@ -8,7 +8,7 @@ namespace CellReferenceParsing
     using Pivot.Cache;
     using ExternalLinkTargets;
     using System;
-    using ZfovNwwE8gGuCbw9lbi;
+    using FormulaTokenClasses;
 
     internal partial class CellReferenceHelper
     {

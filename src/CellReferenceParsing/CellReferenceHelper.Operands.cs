@@ -2,7 +2,7 @@ using System;
 using Aspose.Cells;
 using System.Text;
 using System.Collections;
-using ZfovNwwE8gGuCbw9lbi;
+using FormulaTokenClasses;
 using System.Windows.Forms;
 using System.Globalization;
 namespace CellReferenceParsing

@@ -38,7 +38,7 @@ namespace CellReferenceParsing
 			return (this.flags & 1) != 0;
 		}
 
-		internal byte[] Encode(FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, FormulaParseContexts.ParseContext context, bool includeLength)
+		internal byte[] Encode(FormulaNode node, FormulaTokenClasses.TokenClass tokenClass, FormulaParseContexts.ParseContext context, bool includeLength)
 		{
 			int size = this.ComputeSize(node, tokenClass, context, false);
 			// The 4-byte header token is written before the tree but is not counted by
@@ -106,13 +106,13 @@ namespace CellReferenceParsing
 			this.flags &= 239;
 		}
 
-		private int ComputeSize(FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, FormulaParseContexts.ParseContext context, bool arrayClass)
+		private int ComputeSize(FormulaNode node, FormulaTokenClasses.TokenClass tokenClass, FormulaParseContexts.ParseContext context, bool arrayClass)
 		{
 			
 			int childrenSize = 0;
 			
-			ZfovNwwE8gGuCbw9lbi.TokenClass[] parameterClasses = this.CompileFunction(node, tokenClass, context);
-			if (tokenClass != ZfovNwwE8gGuCbw9lbi.TokenClass.Array)
+			FormulaTokenClasses.TokenClass[] parameterClasses = this.CompileFunction(node, tokenClass, context);
+			if (tokenClass != FormulaTokenClasses.TokenClass.Array)
 			{
 				if (arrayClass)
 				{
@@ -147,7 +147,7 @@ namespace CellReferenceParsing
 					
 					FormulaNode child = (FormulaNode)node.method_7()[i];
 					
-					ZfovNwwE8gGuCbw9lbi.TokenClass childClass;
+					FormulaTokenClasses.TokenClass childClass;
 					if (parameterClasses != null && parameterClasses.Length != 0)
 					{
 						// When there are more arguments than declared classes, the extra arguments
@@ -164,14 +164,14 @@ namespace CellReferenceParsing
 					else
 					{
 						
-						childClass = ZfovNwwE8gGuCbw9lbi.TokenClass.Value;
+						childClass = FormulaTokenClasses.TokenClass.Value;
 					}
 					bool childArray;
 					if (!arrayClass)
 					{
 						if (context == FormulaParseContexts.ParseContext.Undefined)
 						{
-							childArray = (childClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Array);
+							childArray = (childClass == FormulaTokenClasses.TokenClass.Array);
 						}
 						else
 						{
@@ -184,7 +184,7 @@ namespace CellReferenceParsing
 							}
 							else
 							{
-								childArray = (childClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Array || childClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Value);
+								childArray = (childClass == FormulaTokenClasses.TokenClass.Array || childClass == FormulaTokenClasses.TokenClass.Value);
 							}
 						}
 					}

@@ -27,7 +27,7 @@ namespace CellStyleRecords
         /// Wraps a kind and a value in a new entry; duplicates of a kind are not merged, so later
         /// entries win when ApplyToStyle replays the list in order.
         /// </summary>
-        public int AddValue(oGGR2Isngn52t2ed0QN.FillKind a, object b)
+        public int AddValue(StyleExtensionProperties.FillKind a, object b)
         {
             StyleExtensionEntries.FillEntry entry = new StyleExtensionEntries.FillEntry();
             entry.fcl = a;
@@ -40,7 +40,7 @@ namespace CellStyleRecords
         public StyleExtensionEntries.FillEntry GetRecord(int a) => (StyleExtensionEntries.FillEntry) base.InnerList[a];
 
         [SpecialName]
-        public StyleExtensionEntries.FillEntry FindRecord(oGGR2Isngn52t2ed0QN.FillKind a)
+        public StyleExtensionEntries.FillEntry FindRecord(StyleExtensionProperties.FillKind a)
         {
             int index = 0;
             while (index < base.Count)
@@ -77,11 +77,11 @@ namespace CellStyleRecords
             // entry.
             if (a.IsModified(StyleModifyFlag.Indent) && (a.IndentLevel > 15))
             {
-                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Indent, a.IndentLevel);
+                this.AddValue(StyleExtensionProperties.FillKind.Indent, a.IndentLevel);
             }
             if (a.IsModified(StyleModifyFlag.FontColor) && this.IsCustomColor(collection, a.Font.GHWAvm0mZ))
             {
-                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.TextColor, a.Font.GHWAvm0mZ);
+                this.AddValue(StyleExtensionProperties.FillKind.TextColor, a.Font.GHWAvm0mZ);
             }
             // A gradient replaces the plain foreground and background shading, so those two
             // colours are only checked when there is no gradient.
@@ -89,17 +89,17 @@ namespace CellStyleRecords
             {
                 GradientFill fill = new GradientFill(null, null);
                 fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.GetGradientVariant());
-                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.GradientFill, fill);
+                this.AddValue(StyleExtensionProperties.FillKind.GradientFill, fill);
             }
             else if (a.IsModified(StyleModifyFlag.CellShading))
             {
                 if (a.IsModified(StyleModifyFlag.ForegroundColor) && this.IsCustomColor(collection, a.A0x4La2RC))
                 {
-                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.ForegroundColor, a.A0x4La2RC);
+                    this.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.A0x4La2RC);
                 }
                 if (a.IsModified(StyleModifyFlag.BackgroundColor) && this.IsCustomColor(collection, a.y6e7Z7su6))
                 {
-                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.BackgroundColor, a.y6e7Z7su6);
+                    this.AddValue(StyleExtensionProperties.FillKind.BackgroundColor, a.y6e7Z7su6);
                 }
             }
             // Each border colour is recorded only if that border was modified and its colour is
@@ -108,23 +108,23 @@ namespace CellStyleRecords
             {
                 if (a.IsModified(StyleModifyFlag.LeftBorder) && this.IsCustomColor(collection, a.Borders[BorderType.LeftBorder].AiHoroWuP))
                 {
-                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.LeftBorderColor, a.Borders[BorderType.LeftBorder].AiHoroWuP);
+                    this.AddValue(StyleExtensionProperties.FillKind.LeftBorderColor, a.Borders[BorderType.LeftBorder].AiHoroWuP);
                 }
                 if (a.IsModified(StyleModifyFlag.RightBorder) && this.IsCustomColor(collection, a.Borders[BorderType.RightBorder].AiHoroWuP))
                 {
-                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.RightBorderColor, a.Borders[BorderType.RightBorder].AiHoroWuP);
+                    this.AddValue(StyleExtensionProperties.FillKind.RightBorderColor, a.Borders[BorderType.RightBorder].AiHoroWuP);
                 }
                 if (a.IsModified(StyleModifyFlag.TopBorder) && this.IsCustomColor(collection, a.Borders[BorderType.TopBorder].AiHoroWuP))
                 {
-                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.TopBorderColor, a.Borders[BorderType.TopBorder].AiHoroWuP);
+                    this.AddValue(StyleExtensionProperties.FillKind.TopBorderColor, a.Borders[BorderType.TopBorder].AiHoroWuP);
                 }
                 if (a.IsModified(StyleModifyFlag.BottomBorder) && this.IsCustomColor(collection, a.Borders[BorderType.BottomBorder].AiHoroWuP))
                 {
-                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.BottomBorderColor, a.Borders[BorderType.BottomBorder].AiHoroWuP);
+                    this.AddValue(StyleExtensionProperties.FillKind.BottomBorderColor, a.Borders[BorderType.BottomBorder].AiHoroWuP);
                 }
                 if (a.IsModified(StyleModifyFlag.Diagonal) && this.IsCustomColor(collection, a.Borders.method_7()))
                 {
-                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.DiagonalBorderColor, a.Borders.method_7());
+                    this.AddValue(StyleExtensionProperties.FillKind.DiagonalBorderColor, a.Borders.method_7());
                 }
             }
         }
@@ -141,48 +141,48 @@ namespace CellStyleRecords
                 StyleExtensionEntries.FillEntry entry = this.GetRecord(index);
                 switch (entry.fcl)
                 {
-                    case oGGR2Isngn52t2ed0QN.FillKind.ForegroundColor:
+                    case StyleExtensionProperties.FillKind.ForegroundColor:
                         a.A0x4La2RC = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.BackgroundColor:
+                    case StyleExtensionProperties.FillKind.BackgroundColor:
                         a.y6e7Z7su6 = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.GradientFill:
+                    case StyleExtensionProperties.FillKind.GradientFill:
                     {
                         GradientFill fill = (GradientFill) entry.hPNZtWh3q;
                         fill.jNxurbDbS(a, a.method_5().GetWorkbook());
                         break;
                     }
-                    case oGGR2Isngn52t2ed0QN.FillKind.TopBorderColor:
+                    case StyleExtensionProperties.FillKind.TopBorderColor:
                         a.Borders[BorderType.TopBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.BottomBorderColor:
+                    case StyleExtensionProperties.FillKind.BottomBorderColor:
                         a.Borders[BorderType.BottomBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.LeftBorderColor:
+                    case StyleExtensionProperties.FillKind.LeftBorderColor:
                         a.Borders[BorderType.LeftBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.RightBorderColor:
+                    case StyleExtensionProperties.FillKind.RightBorderColor:
                         a.Borders[BorderType.RightBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     // One entry carries the colour for both diagonal directions.
-                    case oGGR2Isngn52t2ed0QN.FillKind.DiagonalBorderColor:
+                    case StyleExtensionProperties.FillKind.DiagonalBorderColor:
                         a.Borders[BorderType.DiagonalDown].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
                         a.Borders[BorderType.DiagonalUp].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.TextColor:
+                    case StyleExtensionProperties.FillKind.TextColor:
                         flag = true;
                         a.Font.GHWAvm0mZ = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.FontSuperSubScript:
+                    case StyleExtensionProperties.FillKind.FontSuperSubScript:
                         flag = true;
                         // 1 means superscript and 2 subscript; any other value changes nothing but
                         // still sets the flag.
@@ -198,7 +198,7 @@ namespace CellStyleRecords
                         }
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.Indent:
+                    case StyleExtensionProperties.FillKind.Indent:
                         // Convert.ToInt16 accepts both the int stored by FillFromStyle and the
                         // short stored by XfRecord.
                         a.IndentLevel = Convert.ToInt16(entry.hPNZtWh3q);

@@ -6,7 +6,7 @@ using System.Xml;
 using System.Text;
 using System.Collections;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using HighLowLineSet = ChartLineFormats.BarFormat;
 using bc;
 using FormattingMode = ChartFormattingModes.FormattingMode;
@@ -290,9 +290,9 @@ namespace ChartAreaLayout {
                     else if (chartArea.GetStyle() <= 48) series.GetMarker().SetSize(9);
                     series.GetMarker().SetStyle(ChartRendering.LegendLayout.GetMarkerStyle(series, colorIndex));
                     switch (series.GetMarker().MarkerStyle) {
-                        case ap.MarkerStyle.Star4:
-                        case ap.MarkerStyle.Flower:
-                        case ap.MarkerStyle.PentagonStar: {
+                        case ChartMarkerStyles.MarkerStyle.Star4:
+                        case ChartMarkerStyles.MarkerStyle.Flower:
+                        case ChartMarkerStyles.MarkerStyle.PentagonStar: {
                             // These three marker shapes get an empty fill, so only their border
                             // colour shows.
                             series.GetMarker().GetFill().SetColor(System.Drawing.Color.Empty);
@@ -380,9 +380,9 @@ namespace ChartAreaLayout {
                                     // instead, so every marker in the series shares one shape.
                                     point.GetMarker().SetStyle(ChartRendering.LegendLayout.GetMarkerStyle(series, pointIndex));
                                     switch (point.GetMarker().MarkerStyle) {
-                                        case ap.MarkerStyle.Star4:
-                                        case ap.MarkerStyle.Flower:
-                                        case ap.MarkerStyle.PentagonStar: {
+                                        case ChartMarkerStyles.MarkerStyle.Star4:
+                                        case ChartMarkerStyles.MarkerStyle.Flower:
+                                        case ChartMarkerStyles.MarkerStyle.PentagonStar: {
                                             point.GetMarker().GetFill().SetColor(System.Drawing.Color.Empty);
                                             break;
                                         }
@@ -444,9 +444,9 @@ namespace ChartAreaLayout {
                                     else if (chartArea.GetStyle() <= 48) point.GetMarker().SetSize(9);
                                     point.GetMarker().SetStyle(ChartRendering.LegendLayout.GetMarkerStyle(series, colorIndex));
                                     switch (point.GetMarker().MarkerStyle) {
-                                        case ap.MarkerStyle.Star4:
-                                        case ap.MarkerStyle.Flower:
-                                        case ap.MarkerStyle.PentagonStar: {
+                                        case ChartMarkerStyles.MarkerStyle.Star4:
+                                        case ChartMarkerStyles.MarkerStyle.Flower:
+                                        case ChartMarkerStyles.MarkerStyle.PentagonStar: {
                                             point.GetMarker().GetFill().SetColor(System.Drawing.Color.Empty);
                                             break;
                                         }

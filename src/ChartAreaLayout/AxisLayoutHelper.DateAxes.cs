@@ -237,7 +237,7 @@ namespace ChartAreaLayout
                         GetStackedRange(single.GetDataSeries(), out seriesMin, out seriesMax, axis);
                         if (seriesMin == 0.0 && seriesMax == 0.0)
                         {
-                            DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_9();
+                            SeriesDataPoints.DataPointCollection points = series.method_9();
                             for (int pointIndex = 0; pointIndex < points.Count; pointIndex++)
                             {
                                 points[pointIndex].XValue = pointIndex + 1;

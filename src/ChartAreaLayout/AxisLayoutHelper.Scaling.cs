@@ -258,7 +258,7 @@ namespace ChartAreaLayout
 				bool isFirst = true;
 				for (int s = 0; s < seriesList.Count; s++)
 				{
-					DH3u51mvNO4S3eGYqJK.DataPointCollection points = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s]).GetPoints();
+					SeriesDataPoints.DataPointCollection points = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s]).GetPoints();
 					for (int index = 0; index < points.Count; index++)
 					{
 						// Empty points are skipped. A null point is not skipped and counts as 0
@@ -308,7 +308,7 @@ namespace ChartAreaLayout
 			bool hasNegative = false;
 			for (int s = 0; s < seriesList.Count; s++)
 			{
-				DH3u51mvNO4S3eGYqJK.DataPointCollection points = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s]).GetPoints();
+				SeriesDataPoints.DataPointCollection points = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s]).GetPoints();
 				for (int index = 0; index < points.Count; index++)
 				{
 					if (points[index] == null)
@@ -350,7 +350,7 @@ namespace ChartAreaLayout
 			for (int s = 0; s < seriesList.Count; s++)
 			{
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s];
-				DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.GetPoints();
+				SeriesDataPoints.DataPointCollection points = series.GetPoints();
 				double seriesMin = 2.147483647E+09;
 				double seriesMax = -2.147483648E+09;
 				bool isFirst = true;

@@ -31,7 +31,7 @@ using SubtotalModels;
 using Threading2;
 using tI7KrWAu8oiGkpTAkfD;
 using Tn8XjXa2iBJbiHMKyQn;
-using UmCipL9NiXICDjpC1tn;
+using SheetLoadContexts;
 using vBFd3RdLVi9NS6JYsm3;
 using WorkbookLoading;
 using XmlHelpers;

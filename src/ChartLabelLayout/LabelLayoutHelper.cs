@@ -17,7 +17,7 @@ using Utilities;
 using x4PtKOS7ijc4hMnWGo7;
 using CategoryItem = Trees.DataPoint;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using PieRenderer = PieChartLabeling.PieLayoutEngine;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

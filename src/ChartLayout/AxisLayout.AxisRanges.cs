@@ -7,7 +7,7 @@ using LegendEntryItems;
 using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using ChartEntryHolders;
 using SeriesErrorBars;

@@ -6,7 +6,7 @@ using Charting.DataLabels;
 using ChartType2 = ChartEnums.ChartType2;
 using ChartAxisModel;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
 using bc;
@@ -14,7 +14,7 @@ using v9nHdikWTV42FAhiJbO;
 using FormattingMode = ChartFormattingModes.FormattingMode;
 using YKdWQntT39IrhIASq5X;
 using ErrorBarEnds;
-using ap;
+using ChartMarkerStyles;
 
 namespace ChartLayout
 {

@@ -9,7 +9,7 @@ using mnuX5qtiU3hsUsdCJG8;
 using ChartEnums;
 using AxisRendering;
 using fd;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using TextMeasurement;
 using TextAlignments;

@@ -7,7 +7,7 @@ namespace ChartRendering
 	using System.Collections;
 	using System.Drawing;
 	using System.Drawing.Drawing2D;
-	using ap;
+	using ChartMarkerStyles;
 	using bw;
 	using ChartEnums;
 	using ChartAreaLayout;
@@ -35,7 +35,7 @@ namespace ChartRendering
 	using ChartDefaults = Charting.DataLabels.LabelPlacer;
 	using ChartElement = ChartEntryHolders.AxisItemsHost;
 	using ChartSeriesLists;
-	using DH3u51mvNO4S3eGYqJK;
+	using SeriesDataPoints;
 	using HighLowLineSet = ChartLineFormats.BarFormat;
 	using LegendEntry2 = LegendEntryItems.AxisScaleItem;
 	using LegendEntryCollection2 = LegendEntryLists.ChartItemList;

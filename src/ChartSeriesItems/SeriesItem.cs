@@ -1,5 +1,5 @@
 using ChartEnums;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 
 namespace ChartSeriesItems
 {

@@ -14,11 +14,11 @@ namespace ChartSheetWriting
     /// </summary>
     internal class ChartSheetWriter
     {
-        private iUOKeSRXTPUoRrmmZlf.PackageSheetPart part;
+        private PackageSheetParts.PackageSheetPart part;
         private Worksheet worksheet;
         private string relationshipNamespace;
 
-        internal ChartSheetWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet)
+        internal ChartSheetWriter(PackageSheetParts.PackageSheetPart sheet)
         {
             this.part = sheet;
             this.worksheet = sheet.Sheet;
@@ -52,7 +52,7 @@ namespace ChartSheetWriting
 
         // The id of the sheet's relationship to the part of that file name; null when the sheet
         // has none.
-        internal static string FindRelationship(iUOKeSRXTPUoRrmmZlf.PackageSheetPart part, string fileName)
+        internal static string FindRelationship(PackageSheetParts.PackageSheetPart part, string fileName)
         {
             if (fileName == null)
             {

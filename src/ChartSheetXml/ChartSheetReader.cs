@@ -15,11 +15,11 @@ namespace ChartSheetXml
 
 		private Worksheet worksheet;
 
-		private UmCipL9NiXICDjpC1tn.SheetContext context;
+		private SheetLoadContexts.SheetContext context;
 
 		private PageSetup pageSetup;
 
-		internal ChartSheetReader(SheetImportRegistry.WorksheetRegistry a, UmCipL9NiXICDjpC1tn.SheetContext b)
+		internal ChartSheetReader(SheetImportRegistry.WorksheetRegistry a, SheetLoadContexts.SheetContext b)
 		{
 			Runtime3.Bootstrap.Initialize();
 			this.registry = a;

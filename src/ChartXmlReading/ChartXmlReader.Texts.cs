@@ -12,7 +12,7 @@ using App.CellFormatting;
 using ShapeXmlImport;
 using Resources2;
 using Charting.Formatting;
-using UmCipL9NiXICDjpC1tn;
+using SheetLoadContexts;
 
 namespace ChartXmlReading
 {

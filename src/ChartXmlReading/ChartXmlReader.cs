@@ -9,7 +9,7 @@ using App.CellFormatting;
 using ChartManualLayouts;
 using Charting.Formatting;
 using ChartRefreshModes;
-using UmCipL9NiXICDjpC1tn;
+using SheetLoadContexts;
 using SheetImportRegistry;
 
 namespace ChartXmlReading

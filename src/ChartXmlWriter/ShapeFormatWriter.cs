@@ -17,7 +17,7 @@ namespace ChartXmlWriter
     using DrawingFormatting;
     using PartCompression;
     using System.Runtime.CompilerServices;
-    using mc;
+    using ColorModifiers;
     using ChartEntry = SheetPartCharts.ChartEntry;
     using LineFillKind = ChartLineFillKinds.LineFillKind;
 

@@ -6,7 +6,7 @@ namespace CommentExport
 {
     internal class CommentsWriter
 	{
-		iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet;
+		PackageSheetParts.PackageSheetPart worksheet;
 		Hashtable authors;
 		System.Collections.ArrayList sheet_Names;
 
@@ -15,7 +15,7 @@ namespace CommentExport
 		/// once each, in the order they first occur, and each comment refers to its author's
 		/// position there.
 		/// </summary>
-		internal CommentsWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet)
+		internal CommentsWriter(PackageSheetParts.PackageSheetPart sheet)
 		{
 			worksheet = sheet;
 			authors = new Hashtable();

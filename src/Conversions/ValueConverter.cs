@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Text;
 using Aspose.Cells;
 using ErrorValues2;
-using ZfovNwwE8gGuCbw9lbi;
+using FormulaTokenClasses;
 
 namespace Conversions
 {

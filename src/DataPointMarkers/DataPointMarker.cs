@@ -1,4 +1,4 @@
-using ap;
+using ChartMarkerStyles;
 using Charting.DataLabels;
 using DataPointFormatting;
 using ChartLineFormats;

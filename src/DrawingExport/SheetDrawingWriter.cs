@@ -20,7 +20,7 @@ namespace DrawingExport
 
         Aspose.Cells.Charts.Chart chart = null;
 
-        iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet = null;
+        PackageSheetParts.PackageSheetPart worksheet = null;
         ShapeModel.ChartLookup lookup = null;
         XmlDocument document = null;
 

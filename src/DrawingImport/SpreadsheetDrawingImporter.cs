@@ -25,7 +25,7 @@ namespace DrawingImport
 		/// conversions, and parses the drawing part at once; a part that won't parse leaves
 		/// drawingDocument null.
 		/// </summary>
-		internal SpreadsheetDrawingImporter(UmCipL9NiXICDjpC1tn.SheetContext context, Hashtable relationships, ez.PackageArchive package, string partName)
+		internal SpreadsheetDrawingImporter(SheetLoadContexts.SheetContext context, Hashtable relationships, ez.PackageArchive package, string partName)
 		{
 			Runtime3.Bootstrap.Initialize();
 			this.usedRelationships = new ArrayList();
@@ -1943,7 +1943,7 @@ namespace DrawingImport
 
 		private WorksheetRegistry registry;
 
-		private UmCipL9NiXICDjpC1tn.SheetContext sheetContext;
+		private SheetLoadContexts.SheetContext sheetContext;
 
 		private ez.PackageArchive package;
 

@@ -3,7 +3,7 @@ using Aspose.Cells;
 using App.Styling;
 using BiffRecordBase;
 using CellStyleRecords;
-using oGGR2Isngn52t2ed0QN;
+using StyleExtensionProperties;
 using StyleExtensionEntries;
 
 namespace FillRecords

@@ -6,7 +6,7 @@ using System.Text;
 using Aspose.Cells;
 
 using FormulaNode = FormulaTokens3.FormulaNode;
-using TokenClass = ZfovNwwE8gGuCbw9lbi.TokenClass;
+using TokenClass = FormulaTokenClasses.TokenClass;
 using ParseContext = FormulaParseContexts.ParseContext;
 using ValueConverter = Conversions.ValueConverter;
 using ByteReader = Codecs.ByteReader;

@@ -20,7 +20,7 @@ namespace FormulaCompilation
 		/// append data to pendingChunks and extraLength, so the caller must write those bytes after
 		/// the token stream in the same order.
 		/// </summary>
-		private ZfovNwwE8gGuCbw9lbi.TokenClass[] BuildTokens(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, FormulaParseContexts.ParseContext context)
+		private FormulaTokenClasses.TokenClass[] BuildTokens(FormulaTokens3.FormulaNode node, FormulaTokenClasses.TokenClass tokenClass, FormulaParseContexts.ParseContext context)
 		{
 			string FormulaString;
 			FormulaString = node.GetText();
@@ -47,13 +47,13 @@ namespace FormulaCompilation
 					// other token class, byte 0 is left at 0.
 					switch (tokenClass)
 					{
-						case ZfovNwwE8gGuCbw9lbi.TokenClass.Reference:
+						case FormulaTokenClasses.TokenClass.Reference:
 							node.method_9()[0] = 34;
 							break;
-						case ZfovNwwE8gGuCbw9lbi.TokenClass.Value:
+						case FormulaTokenClasses.TokenClass.Value:
 							node.method_9()[0] = 66;
 							break;
-						case ZfovNwwE8gGuCbw9lbi.TokenClass.Array:
+						case FormulaTokenClasses.TokenClass.Array:
 							node.method_9()[0] = 98;
 							break;
 					}
@@ -100,7 +100,7 @@ namespace FormulaCompilation
 
 						// Only the Value class gets 64. Reference, Array and any other class get
 						// 96.
-						if (tokenClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Value)
+						if (tokenClass == FormulaTokenClasses.TokenClass.Value)
 						{
 							node.method_9()[0] = 64;
 						}
@@ -235,7 +235,7 @@ namespace FormulaCompilation
 								// A one-byte token that takes the caller's class for its operand,
 								// rather than one of the shared class arrays.
 								node.SetRawData(new byte[1] { 21 });
-								return new ZfovNwwE8gGuCbw9lbi.TokenClass[1] { tokenClass };
+								return new FormulaTokenClasses.TokenClass[1] { tokenClass };
 						}
 					}
 
@@ -573,7 +573,7 @@ namespace FormulaCompilation
 						node.SetRawData(ParseErrors.sWWc4RHLu);
 						// Like operand case 11, this returns the caller's own class rather than a
 						// shared array.
-						return new ZfovNwwE8gGuCbw9lbi.TokenClass[] { tokenClass };
+						return new FormulaTokenClasses.TokenClass[] { tokenClass };
 					case 11:
 						node.SetRawData(ParseErrors.jZlBgfoLE);
 						return BuiltInFunctionInfo.soP3LMELq;
@@ -874,7 +874,7 @@ namespace FormulaCompilation
 						this.RequireArgumentCount(node, 1, 2);
 						// The prefix flag is raised only after encoding succeeds. If
 						// EncodeFunctionCall throws, pendingPrefix stays unchanged.
-						ZfovNwwE8gGuCbw9lbi.TokenClass[] prefixedTokens = this.EncodeFunctionCall(node, 148, tokenClass, context);
+						FormulaTokenClasses.TokenClass[] prefixedTokens = this.EncodeFunctionCall(node, 148, tokenClass, context);
 						this.pendingPrefix = true;
 						return prefixedTokens;
 					case 111:
@@ -1057,7 +1057,7 @@ namespace FormulaCompilation
 						this.RequireArgumentCount(node, 3, 5);
 						// Sets the same pendingPrefix flag as case 110, and only after the call
 						// has been encoded.
-						ZfovNwwE8gGuCbw9lbi.TokenClass[] markedTokens = this.EncodeFunctionCall(node, 78, tokenClass, context);
+						FormulaTokenClasses.TokenClass[] markedTokens = this.EncodeFunctionCall(node, 78, tokenClass, context);
 						this.pendingPrefix = true;
 						return markedTokens;
 					case 171:
@@ -1533,7 +1533,7 @@ namespace FormulaCompilation
 		/// Encodes a name that is not found in another workbook's sheets as an external name of
 		/// that link, as the reference helper does.
 		/// </summary>
-		private byte[] EncodeExternalName(Aspose.Cells.WorksheetCollection sheets, int linkIndex, int externIndex, int sheetIndex, string name, ev.TokenKind kind, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
+		private byte[] EncodeExternalName(Aspose.Cells.WorksheetCollection sheets, int linkIndex, int externIndex, int sheetIndex, string name, ev.TokenKind kind, FormulaTokenClasses.TokenClass tokenClass)
 		{
 			return CellReferenceParsing.CellReferenceHelper.BuildCellReferenceBytes(sheets, linkIndex, externIndex, sheetIndex, name, kind, tokenClass);
 		}
@@ -1543,7 +1543,7 @@ namespace FormulaCompilation
 		/// or a name of the workbook, written as a 7-byte external form when it is reached
 		/// through a link and as a 5-byte local form otherwise. The indexes are stored 1-based.
 		/// </summary>
-		private byte[] EncodeDefinedName(FormulaTokens3.FormulaNode node, string name, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
+		private byte[] EncodeDefinedName(FormulaTokens3.FormulaNode node, string name, FormulaTokenClasses.TokenClass tokenClass)
 		{
 			try
 			{
@@ -1607,13 +1607,13 @@ namespace FormulaCompilation
 		/// <summary>
 		/// The class bits of a token: 0x20 for references, 0x40 for values, 0x60 for arrays.
 		/// </summary>
-		private static int ClassBits(ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
+		private static int ClassBits(FormulaTokenClasses.TokenClass tokenClass)
 		{
 			switch (tokenClass)
 			{
-				case ZfovNwwE8gGuCbw9lbi.TokenClass.Reference:
+				case FormulaTokenClasses.TokenClass.Reference:
 					return 0x20;
-				case ZfovNwwE8gGuCbw9lbi.TokenClass.Array:
+				case FormulaTokenClasses.TokenClass.Array:
 					return 0x60;
 				default:
 					return 0x40;
@@ -1625,7 +1625,7 @@ namespace FormulaCompilation
 		/// registered built-in becomes a function token (with its argument count when that
 		/// varies), and any other name is written as a call of the defined name of that name.
 		/// </summary>
-		private ZfovNwwE8gGuCbw9lbi.TokenClass[] EncodeOtherFunctionCall(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, FormulaParseContexts.ParseContext context)
+		private FormulaTokenClasses.TokenClass[] EncodeOtherFunctionCall(FormulaTokens3.FormulaNode node, FormulaTokenClasses.TokenClass tokenClass, FormulaParseContexts.ParseContext context)
 		{
 			string functionName = node.GetText();
 			BuiltInFunctionInfo info = BuiltInFunctionInfo.a5GSiQIxO(functionName, context);
@@ -1648,14 +1648,14 @@ namespace FormulaCompilation
 			else
 			{
 				node.SetRawData(new byte[3]);
-				ZfovNwwE8gGuCbw9lbi.TokenClass resultClass = tokenClass;
-				if (tokenClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Value && info.P6Dj1TbrM == ZfovNwwE8gGuCbw9lbi.TokenClass.Array && node.GetParent() != null)
+				FormulaTokenClasses.TokenClass resultClass = tokenClass;
+				if (tokenClass == FormulaTokenClasses.TokenClass.Value && info.P6Dj1TbrM == FormulaTokenClasses.TokenClass.Array && node.GetParent() != null)
 				{
-					resultClass = ZfovNwwE8gGuCbw9lbi.TokenClass.Array;
+					resultClass = FormulaTokenClasses.TokenClass.Array;
 				}
 				if (this.HasOptionA())
 				{
-					resultClass = ZfovNwwE8gGuCbw9lbi.TokenClass.Reference;
+					resultClass = FormulaTokenClasses.TokenClass.Reference;
 				}
 				node.method_9()[0] = (byte)(0x01 | ClassBits(resultClass));
 				Array.Copy(BitConverter.GetBytes(info.EYiP5KyOP), 0, node.method_9(), 1, 2);

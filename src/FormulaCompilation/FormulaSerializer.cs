@@ -12,7 +12,7 @@ using System.Data;
 using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
-using ZfovNwwE8gGuCbw9lbi;
+using FormulaTokenClasses;
 
 namespace FormulaCompilation
 {

@@ -393,7 +393,7 @@ namespace FormulaEvaluation {
                 switch (System.Type.GetTypeCode(parts[index].GetType())) {
                     case System.TypeCode.Double:
                         // A numeric part is cut down to an int.
-                        parts[index] = ((int)(YFptXX8ilne5NUotj04.NumberConverter.dqh(parts[index])));
+                        parts[index] = ((int)(FormulaNumberConversion.NumberConverter.dqh(parts[index])));
                         break;
                     case System.TypeCode.DateTime:
                         // A date value gives only its hour, minute or second, chosen by the
@@ -473,7 +473,7 @@ namespace FormulaEvaluation {
             }
             
             if ((digitsValue != null)) {
-                digits = ((int)(YFptXX8ilne5NUotj04.NumberConverter.dqh(digitsValue)));
+                digits = ((int)(FormulaNumberConversion.NumberConverter.dqh(digitsValue)));
             }
             
             // Without digits, positive values use Floor and negative values use Ceiling, so both

@@ -362,7 +362,7 @@ namespace FormulaEvaluation
 			switch (System.Type.GetTypeCode(value.GetType()))
 			{
 				case TypeCode.Double:
-					code = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(value);
+					code = (int)FormulaNumberConversion.NumberConverter.dqh(value);
 					if (code <= 0 || code > 255)
 					{
 						return ErrorValues2.ErrorValue.Value;
@@ -447,7 +447,7 @@ namespace FormulaEvaluation
 				return ErrorValues2.ErrorValue.Value;
 			}
 
-			int index = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(value);
+			int index = (int)FormulaNumberConversion.NumberConverter.dqh(value);
 			if (index <= 0)
 			{
 				return ErrorValues2.ErrorValue.Value;

@@ -6,7 +6,7 @@ using ErrorValue = ErrorValues2.ErrorValue;
 using FinancialHelpers;
 using fl;
 using FormulaArrayHelpers;
-using YFptXX8ilne5NUotj04;
+using FormulaNumberConversion;
 
 namespace FormulaEvaluation
 {

@@ -6,7 +6,7 @@ using ConversionLibrary;
 using ErrorValues2;
 using FormulaTokens3;
 using Resources2;
-using dn;
+using FormulaTextFunctions;
 
 namespace FormulaEvaluation
 {

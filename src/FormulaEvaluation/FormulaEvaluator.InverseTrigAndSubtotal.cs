@@ -158,7 +158,7 @@ namespace FormulaEvaluation
                     // LARGE truncates k toward zero and SMALL rounds it up. For example, k = 2.5
                     // selects the 2nd largest but the 3rd smallest value, and k = 0.5 is 0 (#NUM!)
                     // for LARGE but 1 for SMALL.
-                    int k = isLarge ? (int) YFptXX8ilne5NUotj04.NumberConverter.dqh(kValue) : (int) Math.Ceiling(YFptXX8ilne5NUotj04.NumberConverter.dqh(kValue));
+                    int k = isLarge ? (int) FormulaNumberConversion.NumberConverter.dqh(kValue) : (int) Math.Ceiling(FormulaNumberConversion.NumberConverter.dqh(kValue));
                     if (k <= 0)
                         return ErrorValues2.ErrorValue.Num;
 
@@ -202,7 +202,7 @@ namespace FormulaEvaluation
             {
                 if (kValue is double)
                 {
-                    int k = isLarge ? (int) YFptXX8ilne5NUotj04.NumberConverter.dqh(kValue) : (int) Math.Ceiling(YFptXX8ilne5NUotj04.NumberConverter.dqh(kValue));
+                    int k = isLarge ? (int) FormulaNumberConversion.NumberConverter.dqh(kValue) : (int) Math.Ceiling(FormulaNumberConversion.NumberConverter.dqh(kValue));
                     if (k == 1)
                         return arrayValue;
                 }
@@ -246,7 +246,7 @@ namespace FormulaEvaluation
             if (value is ErrorValues2.ErrorValue)
                 return value;
 
-            int type = (int) YFptXX8ilne5NUotj04.NumberConverter.dqh(value);
+            int type = (int) FormulaNumberConversion.NumberConverter.dqh(value);
             bool ignoreHidden = false;
             // Codes above 111 or below 1 fail before the 100 offset is removed. So 101..111 stay
             // valid, and 12..99 and 100 are caught after the modulo.
@@ -556,7 +556,7 @@ namespace FormulaEvaluation
                 return obj;
 
             // The instance number is truncated, so 2.9 means the 2nd occurrence.
-            int k = (int) YFptXX8ilne5NUotj04.NumberConverter.dqh(obj);
+            int k = (int) FormulaNumberConversion.NumberConverter.dqh(obj);
             if (k <= 0)
                 return ErrorValues2.ErrorValue.Value;
 
@@ -840,7 +840,7 @@ namespace FormulaEvaluation
                     type = typeValue.ToString();
                 }
             }
-            return dn.TextFunctions.RjTNJ67H4(f[0], f[1], type);
+            return FormulaTextFunctions.TextFunctions.RjTNJ67H4(f[0], f[1], type);
         }
         #endregion
     }

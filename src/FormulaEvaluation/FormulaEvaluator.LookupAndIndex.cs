@@ -5,7 +5,7 @@ using DrawingUnitConstants;
 using FormulaTextHelpers;
 using ErrorValues2;
 using FormulaDateLookups;
-using YFptXX8ilne5NUotj04;
+using FormulaNumberConversion;
 using ReferenceModels;
 using Conversions;
 using fv;

@@ -270,14 +270,14 @@ namespace FormulaEvaluation
             rowValue = EvaluateFormula2(rowNode, cell);
             rowValue = Conversions.ValueConverter.UakMmRXli(rowValue, tXQulkerJN.Settings.Date1904);
             if (rowValue is ErrorValues2.ErrorValue) return rowValue;
-            row = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(rowValue);
+            row = (int)FormulaNumberConversion.NumberConverter.dqh(rowValue);
             if (row < 1) return ErrorValues2.ErrorValue.Value;
 
             columnNode = (FormulaTokens3.FormulaNode)node.method_7()[1]; // 第二个参数，列数
             columnValue = EvaluateFormula2(columnNode, cell);
             columnValue = Conversions.ValueConverter.UakMmRXli(columnValue, tXQulkerJN.Settings.Date1904);
             if (columnValue is ErrorValues2.ErrorValue) return columnValue;
-            column = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(columnValue);
+            column = (int)FormulaNumberConversion.NumberConverter.dqh(columnValue);
             if (column < 1) return ErrorValues2.ErrorValue.Value;
 
             // Row and column become zero-based for CellIndexToName, e.g. ADDRESS(3,2) gives row 2,
@@ -304,7 +304,7 @@ namespace FormulaEvaluation
                 {
                     // Codes 5 to 8 are accepted as repeats of 1 to 4. Any other value yields
                     // #VALUE!.
-                    switch ((int)YFptXX8ilne5NUotj04.NumberConverter.dqh(absValue))
+                    switch ((int)FormulaNumberConversion.NumberConverter.dqh(absValue))
                     {
                         case 1: break;
 
@@ -340,7 +340,7 @@ namespace FormulaEvaluation
                 {
                     styleValue = Conversions.ValueConverter.UakMmRXli(styleValue, tXQulkerJN.Settings.Date1904);
                     if (styleValue is ErrorValues2.ErrorValue) return styleValue;
-                    a1Style = YFptXX8ilne5NUotj04.NumberConverter.dqh(styleValue) != 0;
+                    a1Style = FormulaNumberConversion.NumberConverter.dqh(styleValue) != 0;
                 }
             }
 

@@ -38,7 +38,7 @@ namespace FormulaEvaluation
 
             string text = value == null ? "" : value.ToString();
 
-            return dn.TextFunctions.VHtuSwddH(number, format, text);
+            return FormulaTextFunctions.TextFunctions.VHtuSwddH(number, format, text);
 
         }
 
@@ -187,11 +187,11 @@ namespace FormulaEvaluation
 
                 if (name == Resources2.FeatureFlags.IUuZohKNx(355862))
 
-                    return dn.TextFunctions.JIhYoaMJN(texts);
+                    return FormulaTextFunctions.TextFunctions.JIhYoaMJN(texts);
 
                 if (name == Resources2.FeatureFlags.IUuZohKNx(355884))
 
-                    return dn.TextFunctions.a5GSiQIxO(texts);
+                    return FormulaTextFunctions.TextFunctions.a5GSiQIxO(texts);
 
             }
 
@@ -341,7 +341,7 @@ namespace FormulaEvaluation
                             // second argument is read again as a number.
                             if (node.method_7().Count <= 1)
 
-                                return dn.TextFunctions.BQJLZj16s(arguments[0]);
+                                return FormulaTextFunctions.TextFunctions.BQJLZj16s(arguments[0]);
 
                             {
 
@@ -368,13 +368,13 @@ namespace FormulaEvaluation
 
                                 // The converted number is cut to an int, so a fractional digit
                                 // count is truncated.
-                                return dn.TextFunctions.TDUtyf5hy(arguments[0], (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(digits));
+                                return FormulaTextFunctions.TextFunctions.TDUtyf5hy(arguments[0], (int)FormulaNumberConversion.NumberConverter.dqh(digits));
 
                             }
 
                         case 1:
 
-                            return dn.TextFunctions.DZTQP5e9p(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.DZTQP5e9p(arguments[0]);
 
                         case 2:
 
@@ -382,7 +382,7 @@ namespace FormulaEvaluation
                             // one is taken as an integer.
                             if (node.method_7().Count <= 1)
 
-                                return dn.TextFunctions.ewi(arguments[0]);
+                                return FormulaTextFunctions.TextFunctions.ewi(arguments[0]);
 
                             {
 
@@ -404,49 +404,49 @@ namespace FormulaEvaluation
 
                                     digits = 0.0;
 
-                                return dn.TextFunctions.ewj(arguments[0], (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(digits));
+                                return FormulaTextFunctions.TextFunctions.ewj(arguments[0], (int)FormulaNumberConversion.NumberConverter.dqh(digits));
 
                             }
 
                         case 3:
 
-                            return dn.TextFunctions.ewc(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.ewc(arguments[0]);
 
                         case 4:
 
-                            return dn.TextFunctions.fx3HAF3jb(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.fx3HAF3jb(arguments[0]);
 
                         case 5:
 
-                            return dn.TextFunctions.al37KhKQK(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.al37KhKQK(arguments[0]);
 
                         case 6:
 
-                            return dn.TextFunctions.kS9AGlaHK(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.kS9AGlaHK(arguments[0]);
 
                         case 7:
 
-                            return dn.TextFunctions.sOvmKXOsp(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.sOvmKXOsp(arguments[0]);
 
                         case 8:
 
-                            return dn.TextFunctions.iTRpWyws2(arguments[0], arguments[1]);
+                            return FormulaTextFunctions.TextFunctions.iTRpWyws2(arguments[0], arguments[1]);
 
                         case 9:
 
-                            return dn.TextFunctions.EZZGEJAMZ(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.EZZGEJAMZ(arguments[0]);
 
                         case 10:
 
-                            return dn.TextFunctions.P6Dj1TbrM(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.P6Dj1TbrM(arguments[0]);
 
                         case 11:
 
-                            return dn.TextFunctions.uhlvpC0ok(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.uhlvpC0ok(arguments[0]);
 
                         case 12:
 
-                            return dn.TextFunctions.soP3LMELq(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.soP3LMELq(arguments[0]);
 
                         // Always reads the second argument, so this name requires at least two
                         // arguments or indexing fails.
@@ -476,25 +476,25 @@ namespace FormulaEvaluation
 
                                 // The amount is passed as a double, not truncated as in cases 0
                                 // and 2.
-                                return dn.TextFunctions.Z63THlELQ(arguments[0], (double)amount);
+                                return FormulaTextFunctions.TextFunctions.Z63THlELQ(arguments[0], (double)amount);
 
                             }
 
                         case 14:
 
-                            return dn.TextFunctions.EYiP5KyOP(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.EYiP5KyOP(arguments[0]);
 
                         case 15:
 
-                            return dn.TextFunctions.tZUBF714C(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.tZUBF714C(arguments[0]);
 
                         case 16:
 
-                            return dn.TextFunctions.ewd(arguments[0]);
+                            return FormulaTextFunctions.TextFunctions.ewd(arguments[0]);
 
                         case 17:
 
-                            return dn.TextFunctions.g9bKuX5Ne(arguments[0], arguments[1]);
+                            return FormulaTextFunctions.TextFunctions.g9bKuX5Ne(arguments[0], arguments[1]);
 
                     }
 

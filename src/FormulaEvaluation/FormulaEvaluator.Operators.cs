@@ -475,7 +475,7 @@ namespace FormulaEvaluation
             {
                 // The offset is cast to int, which drops any fractional part, so 2.9 and 2.1 give
                 // the same shift.
-                int years = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(yearvalue);
+                int years = (int)FormulaNumberConversion.NumberConverter.dqh(yearvalue);
                 var value = YearFractions.FinanceFunctions.RjTNJ67H4(beginDate, years);
                 return value;
             }

@@ -6,7 +6,7 @@ using FormulaTokens3;
 using ev;
 using FormulaComparisons;
 using Conversions;
-using YFptXX8ilne5NUotj04;
+using FormulaNumberConversion;
 using ArrayTransposing;
 using FunctionCriteria;
 using ConversionLibrary;

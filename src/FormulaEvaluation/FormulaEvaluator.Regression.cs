@@ -9,7 +9,7 @@ using ErrorValues2;
 using FormulaTokens3;
 using Resources2;
 using MatrixFunctions;
-using YFptXX8ilne5NUotj04;
+using FormulaNumberConversion;
 
 namespace FormulaEvaluation
 {

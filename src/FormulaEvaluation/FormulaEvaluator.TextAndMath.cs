@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using Asp = System.Web;
 using Aspose.Cells;
 using Microsoft.Win32;
-using dn;
-using YFptXX8ilne5NUotj04;
+using FormulaTextFunctions;
+using FormulaNumberConversion;
 
 namespace FormulaEvaluation
 {

@@ -10,7 +10,7 @@ using FormulaTokens3;
 using fv;
 using FormulaComparisons;
 using ReferenceModels;
-using YFptXX8ilne5NUotj04;
+using FormulaNumberConversion;
 
 namespace FormulaEvaluation
 {

@@ -440,7 +440,7 @@ namespace FormulaEvaluation
                 // A missing second argument keeps the default of two decimals; with two arguments
                 // the second value is converted to a number and truncated toward zero by the int
                 // cast.
-                digits = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(argObj);
+                digits = (int)FormulaNumberConversion.NumberConverter.dqh(argObj);
             }
 
             // Only an upper bound is checked here; negative digits are handled below by rounding

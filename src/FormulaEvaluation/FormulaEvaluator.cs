@@ -1258,7 +1258,7 @@ namespace FormulaEvaluation
                 {
                     return value;
                 }
-                count = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(value);
+                count = (int)FormulaNumberConversion.NumberConverter.ToDouble(value);
             }
             return FormulaArrayHelpers.ArrayFunctions.ShiftDate(date, count);
         }

@@ -4,7 +4,7 @@ using Codecs;
 using FormulaTokens3;
 using Resources2;
 using Transport;
-using ZfovNwwE8gGuCbw9lbi;
+using FormulaTokenClasses;
 using FormulaParseContexts;
 using ev;
 using FormulaVersions;

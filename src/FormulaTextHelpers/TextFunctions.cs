@@ -24,17 +24,17 @@ namespace FormulaTextHelpers
         /// </summary>
         internal static object uhlvpC0ok(string text, int start, int count, string newText)
         {
-            return dn.TextFunctions.uhlvpC0ok(text, start, count, newText);
+            return FormulaTextFunctions.TextFunctions.uhlvpC0ok(text, start, count, newText);
         }
 
         internal static object JIhYoaMJN(string text, string within, object start, bool byteMode, WorkbookSettings settings)
         {
-            return dn.TextFunctions.JIhYoaMJN(text, within, start, byteMode, settings);
+            return FormulaTextFunctions.TextFunctions.JIhYoaMJN(text, within, start, byteMode, settings);
         }
 
         internal static object fx3HAF3jb(object[][] texts, string within, object start, bool byteMode, WorkbookSettings settings)
         {
-            return dn.TextFunctions.fx3HAF3jb(texts, within, start, byteMode, settings);
+            return FormulaTextFunctions.TextFunctions.fx3HAF3jb(texts, within, start, byteMode, settings);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Formulas
     using obtiu13Lw8tKPhy60xV;
     using PivotAreaReferences;
     using Pivot.Cache;
-    using ZfovNwwE8gGuCbw9lbi;
+    using FormulaTokenClasses;
     using PivotAxisItems;
     using CalculatedItemMembers;
 

@@ -1,6 +1,6 @@
 namespace Gradients
 {
-    using mc;
+    using ColorModifiers;
     using Runtime3;
     using ColorTransformMath;
     using Resources2;

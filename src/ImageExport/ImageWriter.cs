@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using iUOKeSRXTPUoRrmmZlf;
+using PackageSheetParts;
 using Packaging;
 using Resources2;
 using slIqCpMvtP2QMM3cMOd;

@@ -3,7 +3,7 @@ using System.Collections;
 
 using Runtime3;
 using BiffRecordBase;
-using YFptXX8ilne5NUotj04;
+using FormulaNumberConversion;
 
 namespace IndexListRecords
 {

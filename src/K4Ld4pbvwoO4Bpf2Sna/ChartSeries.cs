@@ -5,7 +5,7 @@ using ChartEnums;
 using Charting.BubbleSizing;
 using ChartSeriesLists;
 using DataPointFormatting;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using FieldEntryCollections;
 using ChartLineFormats;
 using DataPointMarkers;

@@ -423,7 +423,7 @@ namespace LegacyFormulaEvaluation
                 case TypeCode.Double:
                     // The fraction is truncated, so 65.9 gives code 65. Only codes 1 to 255 are
                     // accepted.
-                    charCode = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(obj);
+                    charCode = (int)FormulaNumberConversion.NumberConverter.ToDouble(obj);
                     if (charCode <= 0 || charCode > 255)
                     {
                         return ErrorValues2.ErrorValue.Value;
@@ -518,7 +518,7 @@ namespace LegacyFormulaEvaluation
             }
 
             // The index is truncated, so 2.9 selects the second choice.
-            int num = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(exp);
+            int num = (int)FormulaNumberConversion.NumberConverter.ToDouble(exp);
 
             if (num <= 0)
             {

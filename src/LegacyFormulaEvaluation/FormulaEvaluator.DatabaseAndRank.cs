@@ -51,7 +51,7 @@ namespace LegacyFormulaEvaluation
             {
                 // A numeric field is 1-based and truncated. For example, 2.7 becomes column index
                 // 1. Values below 1 or past the last column give #N/A.
-                fieldIndex = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(field) - 1;
+                fieldIndex = (int)FormulaNumberConversion.NumberConverter.ToDouble(field) - 1;
                 if (fieldIndex < 0 || fieldIndex >= rows[0].Length)
                 {
                     return ErrorValues2.ErrorValue.NA;

@@ -347,7 +347,7 @@ namespace LegacyFormulaEvaluation
                     case TypeCode.Double:
                         // Fractional arguments are truncated toward zero by the int cast, so 1.9
                         // hours counts as 1.
-                        parts[index] = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(parts[index]);
+                        parts[index] = (int)FormulaNumberConversion.NumberConverter.ToDouble(parts[index]);
                         break;
                     case TypeCode.DateTime:
                         switch (index)
@@ -413,7 +413,7 @@ namespace LegacyFormulaEvaluation
             if (number == 0.0)
                 return number;
             // Fractional digit counts are cut toward zero by the int cast.
-            if (digitsValue != null) digits = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(digitsValue);
+            if (digitsValue != null) digits = (int)FormulaNumberConversion.NumberConverter.ToDouble(digitsValue);
             if (digits == 0)
             {
                 if (number > 0.0)

@@ -8,7 +8,7 @@ namespace LegacyFormulaEvaluation
     using FinancialHelpers;
     using fl;
     using FormulaArrayHelpers;
-    using YFptXX8ilne5NUotj04;
+    using FormulaNumberConversion;
 
     internal partial class FormulaEvaluator
     {

@@ -81,7 +81,7 @@ namespace LegacyFormulaEvaluation
                     return ErrorValues2.ErrorValue.Value;
                 // For the largest value a fractional k is rounded up, e.g. 2.1 gives 2.1 → 3. For
                 // the smallest value it is truncated, e.g. 2.9 gives 2.
-                int k = smallest ? (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(second) : (int)System.Math.Ceiling(YFptXX8ilne5NUotj04.NumberConverter.dqh(second));
+                int k = smallest ? (int)FormulaNumberConversion.NumberConverter.dqh(second) : (int)System.Math.Ceiling(FormulaNumberConversion.NumberConverter.dqh(second));
                 if (k <= 0)
                     return ErrorValues2.ErrorValue.Num;
                 // Every row is read with the width of row 0; null rows are skipped and only double
@@ -111,7 +111,7 @@ namespace LegacyFormulaEvaluation
                 return ErrorValues2.ErrorValue.Num;
             if (second is double)
             {
-                int k = smallest ? (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(second) : (int)System.Math.Ceiling(YFptXX8ilne5NUotj04.NumberConverter.dqh(second));
+                int k = smallest ? (int)FormulaNumberConversion.NumberConverter.dqh(second) : (int)System.Math.Ceiling(FormulaNumberConversion.NumberConverter.dqh(second));
                 if (k == 1)
                     return first;
             }
@@ -125,7 +125,7 @@ namespace LegacyFormulaEvaluation
             functionValue = Conversions.ValueConverter.UakMmRXli(functionValue, Workbook.Settings.Date1904);
             if (functionValue is ErrorValues2.ErrorValue)
                 return functionValue;
-            int function = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(functionValue);
+            int function = (int)FormulaNumberConversion.NumberConverter.dqh(functionValue);
             bool ignoreHidden = false;
             // Function codes 1 to 11 use every row and 101 to 111 skip hidden rows; the hundreds
             // digit is split off below, e.g. 109 gives ignoreHidden true and function 9.
@@ -394,7 +394,7 @@ namespace LegacyFormulaEvaluation
             value = Conversions.ValueConverter.UakMmRXli(value, Workbook.Settings.Date1904);
             if (value is ErrorValues2.ErrorValue)
                 return value;
-            int instance = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(value);
+            int instance = (int)FormulaNumberConversion.NumberConverter.dqh(value);
             if (instance <= 0)
                 return ErrorValues2.ErrorValue.Value;
             int position = 0;
@@ -589,7 +589,7 @@ namespace LegacyFormulaEvaluation
                     option = optionValue.ToString();
                 }
             }
-            return dn.TextFunctions.RjTNJ67H4(values[0], values[1], option);
+            return FormulaTextFunctions.TextFunctions.RjTNJ67H4(values[0], values[1], option);
         }
 
         private object FormatNumber(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
@@ -609,7 +609,7 @@ namespace LegacyFormulaEvaluation
             if (value is ErrorValues2.ErrorValue)
                 return value;
             string thirdText = value == null ? string.Empty : value.ToString();
-            return dn.TextFunctions.VHtuSwddH(number, secondText, thirdText);
+            return FormulaTextFunctions.TextFunctions.VHtuSwddH(number, secondText, thirdText);
         }
     }
 }

@@ -2,11 +2,11 @@ using System;
 using System.Data;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
-using dn;
+using FormulaTextFunctions;
 using FunctionCriteria;
 using fv;
 using FormulaDateLookups;
-using YFptXX8ilne5NUotj04;
+using FormulaNumberConversion;
 using DrawingUnitConstants;
 namespace LegacyFormulaEvaluation
 {

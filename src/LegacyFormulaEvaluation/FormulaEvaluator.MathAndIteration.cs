@@ -329,7 +329,7 @@ namespace LegacyFormulaEvaluation
                 object obj2 = Conversions.ValueConverter.UakMmRXli(obj1, Workbook.Settings.Date1904);
                 if (obj2 is ErrorValues2.ErrorValue)
                     return obj2;
-                num1 = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(obj2);
+                num1 = (int)FormulaNumberConversion.NumberConverter.dqh(obj2);
                 if (num1 < 1)
                     return ErrorValues2.ErrorValue.Value;
                 FormulaTokens3.FormulaNode referenceExpression2 = (FormulaTokens3.FormulaNode)node.method_7()[1];
@@ -337,7 +337,7 @@ namespace LegacyFormulaEvaluation
                 object object1 = Conversions.ValueConverter.UakMmRXli(expressionValue1, Workbook.Settings.Date1904);
                 if (object1 is ErrorValues2.ErrorValue)
                     return object1;
-                num2 = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(object1);
+                num2 = (int)FormulaNumberConversion.NumberConverter.dqh(object1);
                 if (num2 < 1)
                     return ErrorValues2.ErrorValue.Value;
                 // The helper that builds the name is 0-based. For example, row 2 and column 3
@@ -364,7 +364,7 @@ namespace LegacyFormulaEvaluation
                         return o;
                     if (o != null)
                     {
-                        switch ((int)YFptXX8ilne5NUotj04.NumberConverter.dqh(o))
+                        switch ((int)FormulaNumberConversion.NumberConverter.dqh(o))
                         {
                             case 1:
                             case 5:

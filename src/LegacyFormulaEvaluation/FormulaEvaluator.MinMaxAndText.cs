@@ -5,8 +5,8 @@ using FormulaNode = FormulaTokens3.FormulaNode;
 using ErrorValue = ErrorValues2.ErrorValue;
 using ValueConverter = Conversions.ValueConverter;
 using FeatureFlags = Resources2.FeatureFlags;
-using dn;
-using YFptXX8ilne5NUotj04;
+using FormulaTextFunctions;
+using FormulaNumberConversion;
 
 namespace LegacyFormulaEvaluation
 {

@@ -96,11 +96,11 @@ namespace LegacyFormulaEvaluation
 			string functionName = a.GetText();
 			if (functionName == Resources2.FeatureFlags.IUuZohKNx(340168))
 			{
-				return dn.TextFunctions.JIhYoaMJN(array);
+				return FormulaTextFunctions.TextFunctions.JIhYoaMJN(array);
 			}
 			if (functionName == Resources2.FeatureFlags.IUuZohKNx(340190))
 			{
-				return dn.TextFunctions.a5GSiQIxO(array);
+				return FormulaTextFunctions.TextFunctions.a5GSiQIxO(array);
 			}
 			return null;
 		}
@@ -205,11 +205,11 @@ namespace LegacyFormulaEvaluation
 					{
 						obj2 = 0.0;
 					}
-					return dn.TextFunctions.TDUtyf5hy(array[0], (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(obj2));
+					return FormulaTextFunctions.TextFunctions.TDUtyf5hy(array[0], (int)FormulaNumberConversion.NumberConverter.dqh(obj2));
 				}
-				return dn.TextFunctions.BQJLZj16s(array[0]);
+				return FormulaTextFunctions.TextFunctions.BQJLZj16s(array[0]);
 			case 1:
-				return dn.TextFunctions.DZTQP5e9p(array[0]);
+				return FormulaTextFunctions.TextFunctions.DZTQP5e9p(array[0]);
 			case 2:
 				if (a.method_7().Count > 1)
 				{
@@ -226,30 +226,30 @@ namespace LegacyFormulaEvaluation
 					{
 						obj3 = 0.0;
 					}
-					return dn.TextFunctions.ewj(array[0], (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(obj3));
+					return FormulaTextFunctions.TextFunctions.ewj(array[0], (int)FormulaNumberConversion.NumberConverter.dqh(obj3));
 				}
-				return dn.TextFunctions.ewi(array[0]);
+				return FormulaTextFunctions.TextFunctions.ewi(array[0]);
 			case 3:
-				return dn.TextFunctions.ewc(array[0]);
+				return FormulaTextFunctions.TextFunctions.ewc(array[0]);
 			case 4:
-				return dn.TextFunctions.fx3HAF3jb(array[0]);
+				return FormulaTextFunctions.TextFunctions.fx3HAF3jb(array[0]);
 			case 5:
-				return dn.TextFunctions.al37KhKQK(array[0]);
+				return FormulaTextFunctions.TextFunctions.al37KhKQK(array[0]);
 			case 6:
-				return dn.TextFunctions.kS9AGlaHK(array[0]);
+				return FormulaTextFunctions.TextFunctions.kS9AGlaHK(array[0]);
 			case 7:
-				return dn.TextFunctions.sOvmKXOsp(array[0]);
+				return FormulaTextFunctions.TextFunctions.sOvmKXOsp(array[0]);
 			case 8:
 				// Cases 8 and 17 read array[1], so c must be at least 2 for these names.
-				return dn.TextFunctions.iTRpWyws2(array[0], array[1]);
+				return FormulaTextFunctions.TextFunctions.iTRpWyws2(array[0], array[1]);
 			case 9:
-				return dn.TextFunctions.EZZGEJAMZ(array[0]);
+				return FormulaTextFunctions.TextFunctions.EZZGEJAMZ(array[0]);
 			case 10:
-				return dn.TextFunctions.P6Dj1TbrM(array[0]);
+				return FormulaTextFunctions.TextFunctions.P6Dj1TbrM(array[0]);
 			case 11:
-				return dn.TextFunctions.uhlvpC0ok(array[0]);
+				return FormulaTextFunctions.TextFunctions.uhlvpC0ok(array[0]);
 			case 12:
-				return dn.TextFunctions.soP3LMELq(array[0]);
+				return FormulaTextFunctions.TextFunctions.soP3LMELq(array[0]);
 			case 13:
 			{
 				// Unlike cases 0 and 2, this reads the second argument without a count check. The
@@ -267,16 +267,16 @@ namespace LegacyFormulaEvaluation
 				{
 					obj4 = 0.0;
 				}
-				return dn.TextFunctions.Z63THlELQ(array[0], (double)obj4);
+				return FormulaTextFunctions.TextFunctions.Z63THlELQ(array[0], (double)obj4);
 			}
 			case 14:
-				return dn.TextFunctions.EYiP5KyOP(array[0]);
+				return FormulaTextFunctions.TextFunctions.EYiP5KyOP(array[0]);
 			case 15:
-				return dn.TextFunctions.tZUBF714C(array[0]);
+				return FormulaTextFunctions.TextFunctions.tZUBF714C(array[0]);
 			case 16:
-				return dn.TextFunctions.ewd(array[0]);
+				return FormulaTextFunctions.TextFunctions.ewd(array[0]);
 			case 17:
-				return dn.TextFunctions.g9bKuX5Ne(array[0], array[1]);
+				return FormulaTextFunctions.TextFunctions.g9bKuX5Ne(array[0], array[1]);
 			}
 			return null;
 		}

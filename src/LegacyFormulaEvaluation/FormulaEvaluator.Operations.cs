@@ -286,7 +286,7 @@ namespace LegacyFormulaEvaluation
             {
                 // The offset is cast to int after ToWholeNumber, so a value outside the int range
                 // cannot be represented here.
-                int i = (int)YFptXX8ilne5NUotj04.NumberConverter.ToWholeNumber(o1);
+                int i = (int)FormulaNumberConversion.NumberConverter.ToWholeNumber(o1);
                 return YearFractions.FinanceFunctions.AddToDate(b, i);
             }
 

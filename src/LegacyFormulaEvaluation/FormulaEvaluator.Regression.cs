@@ -271,7 +271,7 @@ namespace LegacyFormulaEvaluation
 											// Descending: skip past every copy of the value, then
 											// count from the end. Example: sorted {1,3,3,5}, value
 											// 3 ends at index 3, giving 4-3+1 = 2.
-											if ((int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(obj4) == 0)
+											if ((int)FormulaNumberConversion.NumberConverter.ToDouble(obj4) == 0)
 											{
 												k++;
 												for (; k < arrayList.Count; k++)
@@ -751,7 +751,7 @@ namespace LegacyFormulaEvaluation
 			}
 			int num;
 			// Casting to int truncates toward zero, so 2.9 counts as 2.
-			num = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(obj);
+			num = (int)FormulaNumberConversion.NumberConverter.ToDouble(obj);
 			switch (num)
 			{
 			case 1:
@@ -764,7 +764,7 @@ namespace LegacyFormulaEvaluation
 					return obj2;
 				}
 				int num2;
-				num2 = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(obj2);
+				num2 = (int)FormulaNumberConversion.NumberConverter.ToDouble(obj2);
 				switch (num2)
 				{
 				default:

@@ -12,7 +12,7 @@ namespace LegacyFormulaEvaluation
     using FinancialHelpers;
     using FormulaComparisons;
     using ReferenceModels;
-    using YFptXX8ilne5NUotj04;
+    using FormulaNumberConversion;
     using FormulaToken = FormulaTokens3.FormulaNode;
 
     internal partial class FormulaEvaluator

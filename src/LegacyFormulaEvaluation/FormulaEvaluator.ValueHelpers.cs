@@ -16,7 +16,7 @@ namespace LegacyFormulaEvaluation {
 	using MatrixFunctions;
 	using FinancialHelpers;
 	using InformationFunctions;
-	using YFptXX8ilne5NUotj04;
+	using FormulaNumberConversion;
 	using FormulaArrayHelpers;
 
 	internal partial class FormulaEvaluator {

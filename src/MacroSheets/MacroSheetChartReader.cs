@@ -5,11 +5,11 @@ namespace MacroSheets
 	/// </summary>
 	internal class MacroSheetChartReader
 	{
-		private UmCipL9NiXICDjpC1tn.SheetContext sheet;
+		private SheetLoadContexts.SheetContext sheet;
 
 		private string path;
 
-		internal MacroSheetChartReader(UmCipL9NiXICDjpC1tn.SheetContext sheet, string path)
+		internal MacroSheetChartReader(SheetLoadContexts.SheetContext sheet, string path)
 		{
 			this.sheet = sheet;
 			this.path = path;

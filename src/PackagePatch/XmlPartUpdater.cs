@@ -7,13 +7,13 @@ namespace PackagePatch
 {
     internal class XmlPartUpdater
     {
-        iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet;
+        PackageSheetParts.PackageSheetPart worksheet;
 
         XmlDocument xmldoc;
 
         string displayName;
 
-        internal XmlPartUpdater(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet, string dname)
+        internal XmlPartUpdater(PackageSheetParts.PackageSheetPart sheet, string dname)
         {
             worksheet = sheet;
             this.displayName = dname;

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using Charting.Pie;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using f2djELvETg1U5MF3oae;
 using PieLabelItems;
 using fd;

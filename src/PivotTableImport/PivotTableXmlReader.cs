@@ -29,7 +29,7 @@ using PivotAxisItems;
 using SheetImportRegistry;
 using WorkbookLoading;
 using FormulaParseContexts;
-using ZfovNwwE8gGuCbw9lbi;
+using FormulaTokenClasses;
 
 namespace PivotTableImport
 {

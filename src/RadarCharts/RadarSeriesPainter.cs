@@ -7,7 +7,7 @@ namespace RadarCharts
     using AreaSeriesDrawing;
     using Charting.DataLabels;
     using Charting.Pens;
-    using DH3u51mvNO4S3eGYqJK;
+    using SeriesDataPoints;
     using RenderTargets;
     using fd;
     using K4Ld4pbvwoO4Bpf2Sna;

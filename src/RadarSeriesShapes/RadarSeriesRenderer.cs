@@ -17,7 +17,7 @@ namespace RadarSeriesShapes
             v9nHdikWTV42FAhiJbO.ChartModel area;
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup;
             System.Collections.ArrayList linePoints, polygonPoints;
-            DH3u51mvNO4S3eGYqJK.DataPointCollection points;
+            SeriesDataPoints.DataPointCollection points;
             double angle;
             int index;
 

@@ -103,7 +103,7 @@ namespace ReferenceEncoder
         /// that holds the formula's cell (row, column). tableFound tells the caller that the
         /// formula now refers to a table. Text that names no table or column throws.
         /// </summary>
-        internal static byte[] VHtuSwddH(WorksheetCollection worksheets, int sheetIndex, int row, int column, string text, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, out bool tableFound)
+        internal static byte[] VHtuSwddH(WorksheetCollection worksheets, int sheetIndex, int row, int column, string text, FormulaTokenClasses.TokenClass tokenClass, out bool tableFound)
         {
             tableFound = false;
             ListObject table = null;
@@ -184,7 +184,7 @@ namespace ReferenceEncoder
             Array.Copy(BitConverter.GetBytes((ushort)externIndex), 0, token, 2, 2);
             int columnKind = firstColumn == -1 ? 0 : (firstColumn == lastColumn ? 1 : 2);
             token[4] = (byte)(columnKind | (rowKind << 2));
-            int classBits = tokenClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Value ? 1 : (tokenClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Array ? 2 : 0);
+            int classBits = tokenClass == FormulaTokenClasses.TokenClass.Value ? 1 : (tokenClass == FormulaTokenClasses.TokenClass.Array ? 2 : 0);
             token[5] = (byte)(classBits << 2);
             Array.Copy(BitConverter.GetBytes(table.GetId()), 0, token, 6, 4);
             if (columnKind != 0)

@@ -1,5 +1,5 @@
 using System.Collections;
-using ZfovNwwE8gGuCbw9lbi;
+using FormulaTokenClasses;
 
 namespace ResultClasses
 {

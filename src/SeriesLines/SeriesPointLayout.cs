@@ -4,7 +4,7 @@ using System.Drawing;
 using bc;
 using Charting.Pens;
 using SeriesRendering;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using RenderTargets;
 using fd;
 using K4Ld4pbvwoO4Bpf2Sna;

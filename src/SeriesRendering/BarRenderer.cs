@@ -10,7 +10,7 @@ using Brushes;
 using ChartLayout;
 using Charting.Pens;
 using DateAxisUnits;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;
 using ErrorBarEnds;

@@ -43,7 +43,7 @@ for(int i = 0;i<categoryCount;i++)
 	{
 		K4Ld4pbvwoO4Bpf2Sna.ChartSeries	sp	=	(K4Ld4pbvwoO4Bpf2Sna.ChartSeries)rowSpareList[bh];
 		int	npSpar	=	sp.GetIndex();
-		DH3u51mvNO4S3eGYqJK.DataPointCollection	nodCol	=	sp.GetPoints();	// 列所属的点集合
+		SeriesDataPoints.DataPointCollection	nodCol	=	sp.GetPoints();	// 列所属的点集合
 		int	val	= nbVal;
 		// Reversing the category axis changes which point fills a slot, not where the slot is.
 		// Only the point index is mirrored.
@@ -166,7 +166,7 @@ for(int tube	=	0;tube<xValCnt;tube++)
 	{
 		K4Ld4pbvwoO4Bpf2Sna.ChartSeries	sPIdx	=	(K4Ld4pbvwoO4Bpf2Sna.ChartSeries)rSpaList[tube1];
 		int	sNdx	=	sPIdx.GetIndex();
-		DH3u51mvNO4S3eGYqJK.DataPointCollection	nodCol	=	sPIdx.GetPoints();	// 列所属的点集合
+		SeriesDataPoints.DataPointCollection	nodCol	=	sPIdx.GetPoints();	// 列所属的点集合
 		int	val	= xVal;
 		if (categoryAxis.IsPlotOrderReversed)
 			val	=	xValCnt - 1 - xVal;
@@ -271,7 +271,7 @@ for(int h	=	0;h< rSpaList.Count; h++ )
 
 	K4Ld4pbvwoO4Bpf2Sna.ChartSeries	sPt	=	(K4Ld4pbvwoO4Bpf2Sna.ChartSeries)rSpaList[val];
 	int	npSpar	=	sPt.GetIndex();
-	DH3u51mvNO4S3eGYqJK.DataPointCollection	nodCol	=	sPt.GetPoints();	// 列所属的点集合
+	SeriesDataPoints.DataPointCollection	nodCol	=	sPt.GetPoints();	// 列所属的点集合
 
 	for(int ctP	=	0;ctP<categoryCount;ctP++)
 	{
@@ -333,7 +333,7 @@ for(int ctP	=	0;ctP< categoryCount; ctP++)
 		int	npSpar	=	sPt.GetIndex();
 		float	bzCen	=	ctSpC*val+wthX/2f;
 		bzCen	=	chart.GetPlotArea().GetLeft()+bzCen;
-		DH3u51mvNO4S3eGYqJK.DataPointCollection	nodCol	=	sPt.GetPoints();
+		SeriesDataPoints.DataPointCollection	nodCol	=	sPt.GetPoints();
 		int	s	= val;
 		if (categoryAxis.IsPlotOrderReversed)
 			s	=	categoryCount - 1 - val;
@@ -401,7 +401,7 @@ for(int h	=	0;h< sPaList.Count; h++ )
 
 	K4Ld4pbvwoO4Bpf2Sna.ChartSeries	sPIdx	=	(K4Ld4pbvwoO4Bpf2Sna.ChartSeries)sPaList[val];
 	int	npSpar	=	sPIdx.GetIndex();
-	DH3u51mvNO4S3eGYqJK.DataPointCollection	nodCol	=	sPIdx.GetPoints();	// 列所属的点集合
+	SeriesDataPoints.DataPointCollection	nodCol	=	sPIdx.GetPoints();	// 列所属的点集合
 
 	for(int dval	=	0;dval	<	xValCnt;dval++)
 	{
@@ -468,7 +468,7 @@ else if((chart.Rotation>=90&&chart.Rotation<180)||
 
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries	sPIdx	=	(K4Ld4pbvwoO4Bpf2Sna.ChartSeries)sPaList[val];
 			int	npSpar	=	sPIdx.GetIndex();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection	nodCol	=	sPIdx.GetPoints();	// 列所属的点集合
+			SeriesDataPoints.DataPointCollection	nodCol	=	sPIdx.GetPoints();	// 列所属的点集合
 			int	val1	=	xVal;
 			if (categoryAxis.IsPlotOrderReversed)
 				val1	=	xValCnt - 1 - xVal;
@@ -551,7 +551,7 @@ if(sctYit	==0)
 
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries	sPIdx	=	(K4Ld4pbvwoO4Bpf2Sna.ChartSeries)sPaList[val];
 			int	npSpar	=	sPIdx.GetIndex();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection	nodCol	=	sPIdx.GetPoints();	// 列所属的点集合
+			SeriesDataPoints.DataPointCollection	nodCol	=	sPIdx.GetPoints();	// 列所属的点集合
 
 			for(int txfs	=	0;txfs	<	categoryCount;txfs++)
 			{
@@ -616,7 +616,7 @@ if(sctYit	==0)
 
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries	sS	=	(K4Ld4pbvwoO4Bpf2Sna.ChartSeries)sPaList[seriesNdx];
 			int	npSpar	=	sS.GetIndex();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection	ctCollection	=	sS.GetPoints();	// 列所属的点集合
+			SeriesDataPoints.DataPointCollection	ctCollection	=	sS.GetPoints();	// 列所属的点集合
 
 			for(int txfs	=	0;txfs	<	categoryCount;txfs++)
 			{

@@ -7,7 +7,7 @@ using AxisRendering;
 using bc;
 using ChartLayout;
 using DateAxisUnits;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using RenderTargets;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;

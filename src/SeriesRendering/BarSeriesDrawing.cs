@@ -7,7 +7,7 @@ using Charting.Pens;
 using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using DateAxisUnits;
 using RenderTargets;
 using ChartLineFormats;

@@ -18,7 +18,7 @@ using BarFill = ChartFrameFormatting.BarFill;
 using SeriesErrorBar = SeriesErrorBars.SeriesErrorBar;
 using DataPoint = bc.DataPoint;
 using AxisMath = fd.AxisMath;
-using DataPointCollection = DH3u51mvNO4S3eGYqJK.DataPointCollection;
+using DataPointCollection = SeriesDataPoints.DataPointCollection;
 using ErrorBarEndKind = ErrorBarEnds.ErrorBarEndKind;
 
 namespace SeriesRendering

@@ -2,7 +2,7 @@ using SeriesRendering;
 using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using RenderTargets;
 using ChartLineFormats;
 using K4Ld4pbvwoO4Bpf2Sna;
@@ -17,7 +17,7 @@ using fd;
 using AxisKind;
 using ChartLabelFormatting;
 using ErrorBarEnds;
-using ap;
+using ChartMarkerStyles;
 
 namespace SeriesRendering {
     internal partial struct LineChartRenderer {

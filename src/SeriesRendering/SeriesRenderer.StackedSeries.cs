@@ -299,7 +299,7 @@ namespace SeriesRendering {
             // A series not found among the 100%-stacked columns of its group draws nothing.
             if (stackIndex == -1) return labels;
             int seriesIndex = series.bcJYru7wp();
-            DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
+            SeriesDataPoints.DataPointCollection points = series.method_10();
             System.Collections.ArrayList seriesLines = new System.Collections.ArrayList();
             for (int pointIndex = 0; pointIndex < points.Count; pointIndex++) {
                 bc.DataPoint point = points.crj(pointIndex);

@@ -438,7 +438,7 @@ namespace SeriesRendering
                 int colorIndex = current.bcJYru7wp();
                 Pen pen = null;
                 System.Collections.ArrayList points = new System.Collections.ArrayList();
-                DH3u51mvNO4S3eGYqJK.DataPointCollection dataPoints = current.method_10();
+                SeriesDataPoints.DataPointCollection dataPoints = current.method_10();
 
                 for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
                 {

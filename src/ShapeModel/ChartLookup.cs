@@ -19,7 +19,7 @@ namespace ShapeModel
         /// The sheet part the drawing belongs to (for a chart's drawing, the part of the chart's
         /// sheet: the writer tells the two apart by the chart).
         /// </summary>
-        internal iUOKeSRXTPUoRrmmZlf.PackageSheetPart DXTfAPgaa;
+        internal PackageSheetParts.PackageSheetPart DXTfAPgaa;
 
         /// <summary>
         /// The relationship of the owner's part to the drawing; null when the owner has no
@@ -59,7 +59,7 @@ namespace ShapeModel
         /// Embeds the image for a part of the owner's sheet whose media parts and relationships
         /// the two lists hold, as above; a chart part embeds its images the same way.
         /// </summary>
-        internal static string AddImage(iUOKeSRXTPUoRrmmZlf.PackageSheetPart owner, ArrayList media, ArrayList relationships, byte[] data)
+        internal static string AddImage(PackageSheetParts.PackageSheetPart owner, ArrayList media, ArrayList relationships, byte[] data)
         {
             WorkbookPackageWriting.WorkbookPackager packager = owner == null ? null : owner.DH6604WKh;
             int number = packager == null ? media.Count + 1 : packager.NextFreeId();

@@ -24,7 +24,7 @@ namespace ShapeXmlImport
         /// This constructor sets the chart and the property collection that ReadAreaFormat relies
         /// on.
         /// </summary>
-        internal ShapeXmlReader(ShapePropertyCollection properties, UmCipL9NiXICDjpC1tn.SheetContext context,
+        internal ShapeXmlReader(ShapePropertyCollection properties, SheetLoadContexts.SheetContext context,
             Chart chart, Hashtable references)
         {
             Runtime3.Bootstrap.Initialize();
@@ -40,7 +40,7 @@ namespace ShapeXmlImport
         /// needs the other constructor. The fill, line and colour readers use only the registry,
         /// the workbook and the references.
         /// </summary>
-        internal ShapeXmlReader(UmCipL9NiXICDjpC1tn.SheetContext context, Hashtable references)
+        internal ShapeXmlReader(SheetLoadContexts.SheetContext context, Hashtable references)
         {
             Runtime3.Bootstrap.Initialize();
             this.references = references;
@@ -1280,8 +1280,8 @@ namespace ShapeXmlImport
             {
                 // Every Alpha modifier is written to the list under the same key, in document
                 // order.
-                foreach (mc.ColorModifierItem item in color.EnsureTints())
-                    if (item.hkkNedql1 == mc.ColorModifierKind.Alpha)
+                foreach (ColorModifiers.ColorModifierItem item in color.EnsureTints())
+                    if (item.hkkNedql1 == ColorModifiers.ColorModifierKind.Alpha)
                         values.Set(App.Collections.AlphaChannel.Alpha, item.dyc);
             }
 
@@ -1312,144 +1312,144 @@ namespace ShapeXmlImport
                     String value = ReadValueAttribute(reader);
                     // A missing value passes null to the converter; what it returns for null is up
                     // to that converter.
-                    transforms.Append(mc.ColorModifierKind.Alpha, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Alpha, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490034))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.AlphaMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.AlphaMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490054))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.AlphaOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.AlphaOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490074))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Hue, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Hue, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490084))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.HueMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.HueMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490100))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.HueOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.HueOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490116))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Green, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Green, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490130))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.GreenMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.GreenMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490150))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.GreenOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.GreenOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490170))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Blue, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Blue, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490182))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.BlueMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.BlueMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490200))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.BlueOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.BlueOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490218))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Red, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Red, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490228))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.RedMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.RedMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490244))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.RedOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.RedOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490260))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Sat, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Sat, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490270))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.SatMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.SatMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490286))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.SatOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.SatOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490302))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Lum, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Lum, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490312))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.LumMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.LumMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490328))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.LumOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.LumOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490344))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Shade, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Shade, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490358))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Tint, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
+                    transforms.Append(ColorModifiers.ColorModifierKind.Tint, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490370))
                 {
                     // These modifiers take no amount. The value is read only to move the reader
                     // past the element, and 0 is stored.
                     ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Comp, 0);
+                    transforms.Append(ColorModifiers.ColorModifierKind.Comp, 0);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490382))
                 {
                     ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Inv, 0);
+                    transforms.Append(ColorModifiers.ColorModifierKind.Inv, 0);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490392))
                 {
                     ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Gamma, 0);
+                    transforms.Append(ColorModifiers.ColorModifierKind.Gamma, 0);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490406))
                 {
                     ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.InvGamma, 0);
+                    transforms.Append(ColorModifiers.ColorModifierKind.InvGamma, 0);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490426))
                 {
                     ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Gray, 0);
+                    transforms.Append(ColorModifiers.ColorModifierKind.Gray, 0);
                 }
                 else reader.Skip();
             }

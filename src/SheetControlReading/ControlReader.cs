@@ -18,7 +18,7 @@ namespace SheetControlReading
 		/// them), and the shape whose linked cell and settings they are is found only through the
 		/// part's relationship id, which is not handed over; so its records are read past.
 		/// </summary>
-		internal void ReadControls(UmCipL9NiXICDjpC1tn.SheetContext sheet, BinaryStreams.VarIntReader reader)
+		internal void ReadControls(SheetLoadContexts.SheetContext sheet, BinaryStreams.VarIntReader reader)
 		{
 		}
 	}

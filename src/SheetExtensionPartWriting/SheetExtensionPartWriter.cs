@@ -6,9 +6,9 @@ namespace SheetExtensionPartWriting
     /// </summary>
     internal class SheetExtensionPartWriter
     {
-        private iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet;
+        private PackageSheetParts.PackageSheetPart sheet;
 
-        internal SheetExtensionPartWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet)
+        internal SheetExtensionPartWriter(PackageSheetParts.PackageSheetPart sheet)
         {
             this.sheet = sheet;
         }

@@ -7,7 +7,7 @@ namespace SheetImportRegistry
     using System;
     using System.Collections;
     using System.Runtime.CompilerServices;
-    using UmCipL9NiXICDjpC1tn;
+    using SheetLoadContexts;
 
     /// <summary>
     /// Holds a workbook's worksheets keyed by the integer index passed to RegisterSheet, plus name,

@@ -10,7 +10,7 @@ namespace SheetPartCharts
         // The sheet part the chart belongs to, the chart, its number among the chart parts, the
         // drawing of its own shapes (null for none), the relationships of its part and its
         // embedded parts.
-        internal iUOKeSRXTPUoRrmmZlf.PackageSheetPart Owner;
+        internal PackageSheetParts.PackageSheetPart Owner;
 
         internal Aspose.Cells.Charts.Chart d1AuAgt6C;
 
@@ -22,7 +22,7 @@ namespace SheetPartCharts
 
         internal ArrayList JqM8uL5dA = new ArrayList();
 
-        internal ChartEntry(iUOKeSRXTPUoRrmmZlf.PackageSheetPart owner, Aspose.Cells.Charts.Chart chart, int number)
+        internal ChartEntry(PackageSheetParts.PackageSheetPart owner, Aspose.Cells.Charts.Chart chart, int number)
         {
             Owner = owner;
             d1AuAgt6C = chart;

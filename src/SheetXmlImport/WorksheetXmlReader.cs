@@ -24,7 +24,7 @@ namespace SheetXmlImport
         /// <summary>
         /// Holds the target worksheet; the constructor reads the sheet from it once.
         /// </summary>
-        private UmCipL9NiXICDjpC1tn.SheetContext m_SheetContext;
+        private SheetLoadContexts.SheetContext m_SheetContext;
 		
 		/// <summary>
 		/// Hashtable used to store shared formulas by their id.
@@ -45,7 +45,7 @@ namespace SheetXmlImport
         /// <param name="bookLoader"></param>
         /// <param name="sheetContext"></param>
         /// <param name="bForChart"></param>
-        internal WorksheetXmlReader(WorksheetRegistry bookLoader, UmCipL9NiXICDjpC1tn.SheetContext sheetContext, bool bForChart)
+        internal WorksheetXmlReader(WorksheetRegistry bookLoader, SheetLoadContexts.SheetContext sheetContext, bool bForChart)
         {
             m_BookLoader = bookLoader;
             m_SheetContext = sheetContext;
@@ -58,7 +58,7 @@ namespace SheetXmlImport
 
         }
 
-        internal WorksheetXmlReader(WorksheetRegistry bookLoader, UmCipL9NiXICDjpC1tn.SheetContext sheetContext)
+        internal WorksheetXmlReader(WorksheetRegistry bookLoader, SheetLoadContexts.SheetContext sheetContext)
             : this(bookLoader, sheetContext, false)
         {
         }

@@ -7,7 +7,7 @@ using App.CellFormatting;
 using Attributes;
 using Resources2;
 using Runtime3;
-using UmCipL9NiXICDjpC1tn;
+using SheetLoadContexts;
 using SheetImportRegistry;
 using SheetXmlImport;
 

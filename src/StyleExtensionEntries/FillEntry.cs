@@ -8,7 +8,7 @@ namespace StyleExtensionEntries
 		/// <summary>
 		/// The property that the entry sets.
 		/// </summary>
-		internal oGGR2Isngn52t2ed0QN.FillKind fcl;
+		internal StyleExtensionProperties.FillKind fcl;
 
 		/// <summary>
 		/// Its value: a colour, a gradient fill, an indent or a font scheme.
@@ -19,7 +19,7 @@ namespace StyleExtensionEntries
 		{
 		}
 
-		internal oGGR2Isngn52t2ed0QN.FillKind Type
+		internal StyleExtensionProperties.FillKind Type
 		{
 			get { return fcl; }
 		}

@@ -3,7 +3,7 @@ using System.Collections;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using Aspose.Cells.Rendering;
-using YFptXX8ilne5NUotj04;
+using FormulaNumberConversion;
 
 namespace StyleSerialization
 {

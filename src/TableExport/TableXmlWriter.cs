@@ -2,9 +2,9 @@ namespace TableExport
 {
     internal class TableXmlWriter
     {
-        private iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet;
+        private PackageSheetParts.PackageSheetPart worksheet;
         private Aspose.Cells.Tables.ListObject table;
-        internal TableXmlWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet, Aspose.Cells.Tables.ListObject listObject)
+        internal TableXmlWriter(PackageSheetParts.PackageSheetPart sheet, Aspose.Cells.Tables.ListObject listObject)
         {
             // Runtime initialization runs before the table and sheet are stored.
             Runtime3.Bootstrap.Initialize();

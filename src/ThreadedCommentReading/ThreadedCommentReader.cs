@@ -23,7 +23,7 @@ namespace ThreadedCommentReading
 		/// point at the fonts of the styles part, of which the loader reads only the palette, so
 		/// the text is read without them. Other records are skipped.
 		/// </summary>
-		internal void Read(UmCipL9NiXICDjpC1tn.SheetContext sheet, BinaryStreams.VarIntReader reader)
+		internal void Read(SheetLoadContexts.SheetContext sheet, BinaryStreams.VarIntReader reader)
 		{
 			Aspose.Cells.CommentCollection comments = sheet.Worksheet.Comments;
 			ArrayList authors = new ArrayList();

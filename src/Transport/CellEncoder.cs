@@ -25,7 +25,7 @@ namespace Transport
             return referenceHelper.IsParenthesized();
         }
 
-        internal byte[] BuildPayload(FormulaTokens3.FormulaNode node, Aspose.Cells.WorksheetCollection sheets, Aspose.Cells.Cell cell, int row, int column, int sheetIndex, ZfovNwwE8gGuCbw9lbi.TokenClass token, FormulaParseContexts.ParseContext context, bool option)
+        internal byte[] BuildPayload(FormulaTokens3.FormulaNode node, Aspose.Cells.WorksheetCollection sheets, Aspose.Cells.Cell cell, int row, int column, int sheetIndex, FormulaTokenClasses.TokenClass token, FormulaParseContexts.ParseContext context, bool option)
         {
             if (workbook.UsesNewEngine())
             {

@@ -390,7 +390,7 @@ namespace TrendlineRendering
 				categoryRange = categoryMax - categoryMin + majorUnit;
 			double scale = plotArea.Width / categoryRange;
 			IList points = new ArrayList();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection dataPoints = series.method_10();
+			SeriesDataPoints.DataPointCollection dataPoints = series.method_10();
 			ArrayList pointList = dataPoints.XlFuBELOy();
 			// The first average needs Period points, so vertices start at index Period − 1; with
 			// Period 3 the first vertex sits at the third data point. Period must be at least 1 or
@@ -712,7 +712,7 @@ namespace TrendlineRendering
 				categoryRange = categoryMax - categoryMin + majorUnit;
 			double scale = plotArea.Height / categoryRange;
 			IList points = new ArrayList();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection dataPoints = series.method_10();
+			SeriesDataPoints.DataPointCollection dataPoints = series.method_10();
 			ArrayList pointList = dataPoints.XlFuBELOy();
 			for (int index = trendline.Period - 1; index < pointList.Count; index++)
 			{
@@ -870,7 +870,7 @@ namespace TrendlineRendering
 		{
 			minX = 2147483647;
 			maxX = -2147483648;
-			DH3u51mvNO4S3eGYqJK.DataPointCollection points =
+			SeriesDataPoints.DataPointCollection points =
 					series.method_10();
 			bool first = true;
 			for (int index = 0; index < points.Count; index++)

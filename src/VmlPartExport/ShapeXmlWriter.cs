@@ -25,7 +25,7 @@ namespace VmlPartExport
     /// </summary>
     internal class ShapeXmlWriter
     {
-        private iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet;
+        private PackageSheetParts.PackageSheetPart worksheet;
         private XmlDocument document;
         private ArrayList updatedComments;
         private ArrayList updatedShapes;
@@ -45,7 +45,7 @@ namespace VmlPartExport
         /// <summary>
         /// All content flags are read from the worksheet once, when the writer is created.
         /// </summary>
-        internal ShapeXmlWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet)
+        internal ShapeXmlWriter(PackageSheetParts.PackageSheetPart sheet)
         {
             // vmlNamespace holds a prefix-like string that is used wherever a namespace URI is
             // expected.

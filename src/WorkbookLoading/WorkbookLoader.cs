@@ -596,7 +596,7 @@ namespace WorkbookLoading
             IEnumerator iter = this.registry.GetBindings().Values.GetEnumerator();
             while (iter.MoveNext())
             {
-                UmCipL9NiXICDjpC1tn.SheetContext sr = (UmCipL9NiXICDjpC1tn.SheetContext)iter.Current;
+                SheetLoadContexts.SheetContext sr = (SheetLoadContexts.SheetContext)iter.Current;
                 if (sr.RelationshipId != null && "" != sr.RelationshipId)
                 {
                     // Assumes every nonempty relationship id is in the name table; a missing one
@@ -615,7 +615,7 @@ namespace WorkbookLoading
             iter = this.registry.GetBindings().Values.GetEnumerator();
             while (iter.MoveNext())
             {
-                UmCipL9NiXICDjpC1tn.SheetContext sr = (UmCipL9NiXICDjpC1tn.SheetContext)iter.Current;
+                SheetLoadContexts.SheetContext sr = (SheetLoadContexts.SheetContext)iter.Current;
                 if (sr.RelationshipId != null && "" != sr.RelationshipId)
                 {
                     Descriptors.ReferenceInfo rs = (Descriptors.ReferenceInfo)dictRID[sr.RelationshipId];
@@ -632,14 +632,14 @@ namespace WorkbookLoading
             }
         }
 
-        private void ImportMacroSheet(UmCipL9NiXICDjpC1tn.SheetContext sr, string str)
+        private void ImportMacroSheet(SheetLoadContexts.SheetContext sr, string str)
         {
             this.ReadSheetRelationships(sr, SheetType.Worksheet, str);
             this.ImportMacroSheetCharts(sr);
             this.ReadTables(sr);
         }
 
-        private void ImportMacroSheetCharts(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ImportMacroSheetCharts(SheetLoadContexts.SheetContext sr)
         {
             ArrayList al = RelationshipParsing.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/chartsheet");
 
@@ -666,7 +666,7 @@ namespace WorkbookLoading
         /// Progress is reported between steps; pivot tables and comments are read before the cell
         /// content.
         /// </summary>
-        private void ReadWorksheet(UmCipL9NiXICDjpC1tn.SheetContext sr, String fileName)
+        private void ReadWorksheet(SheetLoadContexts.SheetContext sr, String fileName)
         {
             workbook.ReportProgress();
 
@@ -701,7 +701,7 @@ namespace WorkbookLoading
 
         }
 
-        private void ReadVmlDrawings(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadVmlDrawings(SheetLoadContexts.SheetContext sr)
         {
             if (sr.LegacyDrawingId != null)
             {
@@ -740,7 +740,7 @@ namespace WorkbookLoading
         /// <summary>
         /// Reads each table part, then attaches that table's own relationships when it has any.
         /// </summary>
-        private void ReadTables(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadTables(SheetLoadContexts.SheetContext sr)
         {
             ArrayList al = RelationshipParsing.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table");
 
@@ -765,7 +765,7 @@ namespace WorkbookLoading
 
 
 
-        private void ReadCustomPropertyParts(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadCustomPropertyParts(SheetLoadContexts.SheetContext sr)
         {
             IDictionaryEnumerator emu = sr.CustomPropertyIds.GetEnumerator();
             while (emu.MoveNext())
@@ -788,7 +788,7 @@ namespace WorkbookLoading
         }
 
 
-        private void ReadBackground(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadBackground(SheetLoadContexts.SheetContext sr)
         {
             string path = App.CellFormatting.EnumConverters.NormalizePartName(sr.ResolvePath(sr.BackgroundId));
             Threading2.ArchiveEntry rwis = this.archive.GetEntry(path);
@@ -804,7 +804,7 @@ namespace WorkbookLoading
         /// Loads the header/footer VML pictures and attaches the image bytes each one names through
         /// its title.
         /// </summary>
-        private void ReadHeaderFooterPictures(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadHeaderFooterPictures(SheetLoadContexts.SheetContext sr)
         {
             string path = sr.ResolvePath(sr.HeaderFooterDrawingId);
             if (path != null)
@@ -865,7 +865,7 @@ namespace WorkbookLoading
 
 
 
-        private void ReadChartSheet(UmCipL9NiXICDjpC1tn.SheetContext sr, String str)
+        private void ReadChartSheet(SheetLoadContexts.SheetContext sr, String str)
         {
 
             this.ReadSheetRelationships(sr, SheetType.Chart, str);
@@ -886,7 +886,7 @@ namespace WorkbookLoading
         }
 
 
-        private void ReadWorksheetContent(UmCipL9NiXICDjpC1tn.SheetContext sr, String fileName)
+        private void ReadWorksheetContent(SheetLoadContexts.SheetContext sr, String fileName)
         {
 
             string path = "xl/worksheets/" + fileName;
@@ -901,7 +901,7 @@ namespace WorkbookLoading
         /*
          * 该函数支持解析 chart sheet
          */
-        private void ReadSheetRelationships(UmCipL9NiXICDjpC1tn.SheetContext sr, SheetType sheetType, string fileName)
+        private void ReadSheetRelationships(SheetLoadContexts.SheetContext sr, SheetType sheetType, string fileName)
         {
             string path = null;
             if (sheetType == SheetType.Worksheet)
@@ -1086,7 +1086,7 @@ namespace WorkbookLoading
             return this.registry.ReadAliasTable();
         }
 
-        private void ReadSheetPivotTables(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadSheetPivotTables(SheetLoadContexts.SheetContext sr)
         {
             if (sr.Relationships != null && sr.Relationships.Count != 0)
             {
@@ -1114,7 +1114,7 @@ namespace WorkbookLoading
         /// <summary>
         /// A sheet with no slicer drawing id resolves to a null path and is skipped.
         /// </summary>
-        private void ReadSlicerDrawing(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadSlicerDrawing(SheetLoadContexts.SheetContext sr)
         {
             string relationPath = sr.ResolvePath(sr.SlicerDrawingId);
             if (relationPath == null)
@@ -1140,7 +1140,7 @@ namespace WorkbookLoading
             this.workbook.LoadState.MarkPartLoaded(relationPath);
         }
 
-        private void ReadComments(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadComments(SheetLoadContexts.SheetContext sr)
         {
             string tcellArray = sr.GetCommentsPath();
             if (tcellArray != null)
@@ -1152,7 +1152,7 @@ namespace WorkbookLoading
             }
         }
 
-        private void ReadChartSheetContent(UmCipL9NiXICDjpC1tn.SheetContext sr, String fileName)
+        private void ReadChartSheetContent(SheetLoadContexts.SheetContext sr, String fileName)
         {
 
             string path = "xl/chartsheets/" + fileName;
@@ -1163,7 +1163,7 @@ namespace WorkbookLoading
             sr.Worksheet.SheetData.PartPath = path;
         }
 
-        private void ReadDrawing(UmCipL9NiXICDjpC1tn.SheetContext sr)
+        private void ReadDrawing(SheetLoadContexts.SheetContext sr)
         {
             string drawingPath = sr.ResolvePath(sr.DrawingId);
             if (drawingPath == null)
@@ -1240,7 +1240,7 @@ namespace WorkbookLoading
             // A fresh registry and sheet context are used so that this import does not touch the
             // workbook's load-time state.
             SheetImportRegistry.WorksheetRegistry registry = new SheetImportRegistry.WorksheetRegistry(workbook);
-            UmCipL9NiXICDjpC1tn.SheetContext csh = new UmCipL9NiXICDjpC1tn.SheetContext(registry, ws);
+            SheetLoadContexts.SheetContext csh = new SheetLoadContexts.SheetContext(registry, ws);
             ChartDrawingImport.DrawingImporter drawingParser
                 = new ChartDrawingImport.DrawingImporter(csh, doc, relationTable, archive);
 

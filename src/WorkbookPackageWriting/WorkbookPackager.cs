@@ -15,7 +15,7 @@ namespace WorkbookPackageWriting {
     using XmlHelpers;
     using MediaReferences;
     using PackageCustomProperties;
-    using iUOKeSRXTPUoRrmmZlf;
+    using PackageSheetParts;
     using ExternalLinkTargets;
     using StyleForwarding;
     using StyleSerialization;

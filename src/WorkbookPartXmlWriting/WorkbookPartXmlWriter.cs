@@ -156,7 +156,7 @@ namespace WorkbookPartXmlWriting
         {
             for (int i = 0; i < packager.SheetParts.Count; i++)
             {
-                iUOKeSRXTPUoRrmmZlf.PackageSheetPart part = (iUOKeSRXTPUoRrmmZlf.PackageSheetPart)packager.SheetParts[i];
+                PackageSheetParts.PackageSheetPart part = (PackageSheetParts.PackageSheetPart)packager.SheetParts[i];
                 if (part.Sheet.Index == sheetIndex)
                 {
                     return i;
@@ -212,7 +212,7 @@ namespace WorkbookPartXmlWriting
             writer.WriteStartElement(FeatureFlags.GetString(565808));
             for (int i = 0; i < packager.SheetParts.Count; i++)
             {
-                iUOKeSRXTPUoRrmmZlf.PackageSheetPart part = (iUOKeSRXTPUoRrmmZlf.PackageSheetPart)packager.SheetParts[i];
+                PackageSheetParts.PackageSheetPart part = (PackageSheetParts.PackageSheetPart)packager.SheetParts[i];
                 writer.WriteStartElement(FeatureFlags.GetString(567888));
                 writer.WriteAttributeString(FeatureFlags.GetString(567902), part.Sheet.Name);
                 writer.WriteAttributeString(FeatureFlags.GetString(567914), EnumConverters.FormatInt(part.SheetIndex));

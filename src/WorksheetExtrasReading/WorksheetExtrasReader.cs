@@ -24,7 +24,7 @@ namespace WorksheetExtrasReading
 		/// row and cell records are skipped with the other records: they point at the cell formats
 		/// of the styles part, of which the loader reads only the palette.
 		/// </summary>
-		internal void Read(UmCipL9NiXICDjpC1tn.SheetContext sheet, BinaryStreams.VarIntReader reader)
+		internal void Read(SheetLoadContexts.SheetContext sheet, BinaryStreams.VarIntReader reader)
 		{
 			Aspose.Cells.Worksheet worksheet = sheet.Worksheet;
 			Aspose.Cells.PageSetup pageSetup = worksheet.PageSetup;

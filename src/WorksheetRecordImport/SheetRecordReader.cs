@@ -5,7 +5,7 @@ namespace WorksheetRecordImport {
     using BinaryStreams;
     using PaletteReading;
     using RecordFieldCoding;
-    using UmCipL9NiXICDjpC1tn;
+    using SheetLoadContexts;
     using SheetImportRegistry;
     using BinaryWorkbookLoading;
 

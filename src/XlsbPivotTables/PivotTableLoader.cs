@@ -11,7 +11,7 @@ using DataFieldLinks;
 using BinaryWorkbookLoading;
 using SheetImportRegistry;
 using BinaryStreams;
-using UmCipL9NiXICDjpC1tn;
+using SheetLoadContexts;
 using Resources2;
 using PivotAxisItems;
 using PivotAreaReferences;

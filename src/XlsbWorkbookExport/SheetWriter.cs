@@ -17,7 +17,7 @@ namespace XlsbWorkbookExport
         /// Builds the record of one sheet part in the workbook part: whether the sheet is hidden,
         /// its position, the relationship id of its part and its name.
         /// </summary>
-        internal void Build(iUOKeSRXTPUoRrmmZlf.PackageSheetPart part)
+        internal void Build(PackageSheetParts.PackageSheetPart part)
         {
             string relationId = part.RelationId ?? "";
             string name = part.Sheet.Name ?? "";

@@ -7,7 +7,7 @@ using Biff.Records.WorkbookSettings;
 using Biff.Records.WorksheetCollection;
 using CellType;
 using dz;
-using iUOKeSRXTPUoRrmmZlf;
+using PackageSheetParts;
 using Kvt7D05LfOiETBonIxH;
 using LinkModel;
 using MKsGPfRrExcrM1QaKbd;
@@ -114,7 +114,7 @@ namespace XlsbWorkbookExport
 
             for (int i = 0; i < size; i++)
             {
-                iUOKeSRXTPUoRrmmZlf.PackageSheetPart sound = (iUOKeSRXTPUoRrmmZlf.PackageSheetPart)packager.SheetParts[i];
+                PackageSheetParts.PackageSheetPart sound = (PackageSheetParts.PackageSheetPart)packager.SheetParts[i];
 
                 SheetWriter soundstag = new SheetWriter();
                 soundstag.Build(sound);

@@ -8,7 +8,7 @@ using Aspose.Cells.Pivot;
 using App.CellFormatting;
 using Resources2;
 using SheetImportRegistry;
-using UmCipL9NiXICDjpC1tn;
+using SheetLoadContexts;
 using gp;
 using DataFieldLinks;
 using PivotAreaReferences;

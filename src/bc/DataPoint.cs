@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using DataPointFormatting;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using ChartLineFormats;
 using DataPointMarkers;
 using DataLabelSettings;

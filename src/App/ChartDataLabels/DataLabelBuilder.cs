@@ -12,7 +12,7 @@ using SeriesModel;
 using x4PtKOS7ijc4hMnWGo7;
 using YKdWQntT39IrhIASq5X;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using SeriesErrorBars;

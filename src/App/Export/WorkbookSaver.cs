@@ -408,7 +408,7 @@ namespace App.Export
 		/// embedded chart object. Each object's extension is registered so that the content-types
 		/// part can list it.
 		/// </summary>
-		private void WriteDrawing(iUOKeSRXTPUoRrmmZlf.PackageSheetPart ws)
+		private void WriteDrawing(PackageSheetParts.PackageSheetPart ws)
 		{
 			if(FeatureFlags.iew(24396))
 			{
@@ -449,7 +449,7 @@ namespace App.Export
 		{
 			for(int i=0;i<packager.SheetParts.Count;i++)
 			{
-				iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo = (iUOKeSRXTPUoRrmmZlf.PackageSheetPart)packager.SheetParts[i];
+				PackageSheetParts.PackageSheetPart wsInfo = (PackageSheetParts.PackageSheetPart)packager.SheetParts[i];
 
 				WriteSheet(wsInfo);
 
@@ -458,7 +458,7 @@ namespace App.Export
 			}
 		}
 
-		private void WriteSheet(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteSheet(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			// This flag test is the opposite of most others here: when it is true, the sheet is
 			// skipped entirely.
@@ -485,7 +485,7 @@ namespace App.Export
 			WriteQueryTables(wsInfo);				
 		}
 
-		private void WriteQueryTables(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteQueryTables(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			Aspose.Cells.Worksheet ws = wsInfo.B4rsHC2m0;
 			Aspose.Cells.QueryTableCollection qts = ws.QueryTables;
@@ -505,7 +505,7 @@ namespace App.Export
 			}
 		}
 
-		private void WriteEmbeddedPackages(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteEmbeddedPackages(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(FeatureFlags.iew(24404))return;
 			int encryptedPackageParts = wsInfo.pEef0eLSE.Count;
@@ -525,7 +525,7 @@ namespace App.Export
 			}
 		}
 
-		private void WriteSheetImages(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteSheetImages(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(wsInfo.VG7Im4Mak!=null && wsInfo.VG7Im4Mak.Count!=0)
 			{
@@ -545,7 +545,7 @@ namespace App.Export
 			}
 		}
 
-		private void UpdateLinkedParts(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void UpdateLinkedParts(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(FeatureFlags.iew(24408))
 			{
@@ -578,7 +578,7 @@ namespace App.Export
 			}
 		}
 
-		private void WriteOleObjects(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteOleObjects(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(FeatureFlags.iew(24412))
 			{
@@ -615,7 +615,7 @@ namespace App.Export
 			return null;
 		}
 
-		private void WriteTables(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteTables(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(FeatureFlags.iew(24416))return;
 			if(wsInfo.d2DOHeZBC.Count==0) return;			
@@ -665,7 +665,7 @@ namespace App.Export
 			}
 		}
 		
-		private void WritePivotTables(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WritePivotTables(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(FeatureFlags.iew(24420))return;
 			Aspose.Cells.Pivot.PivotTableCollection pivotTables = wsInfo.B4rsHC2m0.Dl2ahC4dX;
@@ -806,7 +806,7 @@ namespace App.Export
 				WriteCharts(dbST.EQ7PfBuhw.NkHguJRcY);		
 		}
 		
-		private void WriteSheetExtension(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteSheetExtension(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(FeatureFlags.iew(24432)) return;
 			SheetPartExtensions.SheetExtensionData extC7wrkshs= wsInfo.QGTaUJ6Zy;
@@ -831,7 +831,7 @@ namespace App.Export
 			}
 		}
 		
-		private void WriteSheetDrawing(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteSheetDrawing(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(FeatureFlags.iew(24436)) return;
 			// A sheet without drawing relationships gets no drawing part.
@@ -854,7 +854,7 @@ namespace App.Export
 			}
 		}
 
-		private void WriteComments(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteComments(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			// Comments are written only when the sheet reports it has some.
 			if(!wsInfo.WKAdlFRJt())return;			
@@ -870,7 +870,7 @@ namespace App.Export
 			w1.Flush();
 		}
 
-		private void WriteSheetRelationships(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteSheetRelationships(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(wsInfo.ejz != null && wsInfo.ejz.Count != 0)
 			{
@@ -885,7 +885,7 @@ namespace App.Export
 			}
 		}
 
-		private void WriteChartSheet(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteChartSheet(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(680944) + App.CellFormatting.EnumConverters.IntToText(wsInfo.ejy);
 			// A binary package's sheet part holds the sheet's records, under the binary suffix.
@@ -900,7 +900,7 @@ namespace App.Export
 			w1.Flush();
 		}
 
-		private void WriteWorksheet(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wsInfo)
+		private void WriteWorksheet(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681000) + App.CellFormatting.EnumConverters.IntToText(wsInfo.ejy);
 			// A binary package's sheet part holds the sheet's records, under the binary suffix.

@@ -18,11 +18,11 @@ namespace App.SheetExport
     {
         Workbook workbook;
         Worksheet worksheet;
-        iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheetWriter;
+        PackageSheetParts.PackageSheetPart worksheetWriter;
 
         #region Constructor
 
-        internal SheetExtensionWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wooksheetWriter)
+        internal SheetExtensionWriter(PackageSheetParts.PackageSheetPart wooksheetWriter)
         {
             Runtime3.Bootstrap.Initialize();
             worksheetWriter = wooksheetWriter;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using Aspose.Cells.Charts;
 using Gradients;
-using mc;
+using ColorModifiers;
 using DrawingUnitConstants;
 
 namespace App.Styling

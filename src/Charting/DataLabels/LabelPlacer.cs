@@ -219,16 +219,16 @@ namespace Charting.DataLabels
 			}
 		}
 
-		internal static ap.MarkerStyle GetAutoMarkerStyle(K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, int index)
+		internal static ChartMarkerStyles.MarkerStyle GetAutoMarkerStyle(K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, int index)
 		{
 			// -1 is treated specially and always yields Square.
 			if (index == -1)
 			{
-				return ap.MarkerStyle.Square;
+				return ChartMarkerStyles.MarkerStyle.Square;
 			}
 			if (series.Type == ChartEnums.ChartType2.Bubble)
 			{
-				return ap.MarkerStyle.Circle;
+				return ChartMarkerStyles.MarkerStyle.Circle;
 			}
 			// Cycles through nine marker shapes by series index. Example: index 9 gives 9 % 9 + 2
 			// = 2, which is Diamond again. Only -1 maps to Square directly.
@@ -237,31 +237,31 @@ namespace Charting.DataLabels
 			switch (index)
 			{
 			default:
-				return ap.MarkerStyle.None;
+				return ChartMarkerStyles.MarkerStyle.None;
 			case 2:
-				return ap.MarkerStyle.Diamond;
+				return ChartMarkerStyles.MarkerStyle.Diamond;
 			case 3:
-				return ap.MarkerStyle.Square;
+				return ChartMarkerStyles.MarkerStyle.Square;
 			case 4:
-				return ap.MarkerStyle.Triangle;
+				return ChartMarkerStyles.MarkerStyle.Triangle;
 			case 5:
-				return ap.MarkerStyle.X;
+				return ChartMarkerStyles.MarkerStyle.X;
 			case 6:
-				return ap.MarkerStyle.Star;
+				return ChartMarkerStyles.MarkerStyle.Star;
 			case 7:
-				return ap.MarkerStyle.Circle;
+				return ChartMarkerStyles.MarkerStyle.Circle;
 			case 8:
-				return ap.MarkerStyle.Plus;
+				return ChartMarkerStyles.MarkerStyle.Plus;
 			case 9:
-				return ap.MarkerStyle.ShortDash;
+				return ChartMarkerStyles.MarkerStyle.ShortDash;
 			case 10:
-				return ap.MarkerStyle.Dash;
+				return ChartMarkerStyles.MarkerStyle.Dash;
 			}
 		}
 
 		internal static void DrawMarker(RenderTargets.RenderContext context, float x, float y, DataPointMarkers.DataPointMarker marker, float size, bool forLegend)
 		{
-			if (marker.MarkerStyle == ap.MarkerStyle.None)
+			if (marker.MarkerStyle == ChartMarkerStyles.MarkerStyle.None)
 			{
 				return;
 			}
@@ -273,7 +273,7 @@ namespace Charting.DataLabels
 					{
 						switch (marker.MarkerStyle)
 						{
-						case ap.MarkerStyle.Diamond:
+						case ChartMarkerStyles.MarkerStyle.Diamond:
 						{
 							// Shapes are shrunk by 1–2 pixels so the outline stroke stays inside
 							// the requested size.
@@ -289,7 +289,7 @@ namespace Charting.DataLabels
 							context.DrawPolygon(pen, points);
 							break;
 						}
-						case ap.MarkerStyle.Square:
+						case ChartMarkerStyles.MarkerStyle.Square:
 						{
 							size -= 2f;
 							float width = size;
@@ -300,7 +300,7 @@ namespace Charting.DataLabels
 							context.DrawRectangle(pen, x, y, width, height);
 							break;
 						}
-						case ap.MarkerStyle.Triangle:
+						case ChartMarkerStyles.MarkerStyle.Triangle:
 						{
 							size -= 1f;
 							PointF[] points = new PointF[]
@@ -313,7 +313,7 @@ namespace Charting.DataLabels
 							context.DrawPolygon(pen, points);
 							break;
 						}
-						case ap.MarkerStyle.X:
+						case ChartMarkerStyles.MarkerStyle.X:
 						{
 							float width = size;
 							float height = size;
@@ -324,7 +324,7 @@ namespace Charting.DataLabels
 							context.DrawLine(pen, x + 2f, y + size - 2f, x + size - 2f, y + 2f);
 							break;
 						}
-						case ap.MarkerStyle.Star:
+						case ChartMarkerStyles.MarkerStyle.Star:
 						{
 							size -= 2f;
 							float width = size;
@@ -337,7 +337,7 @@ namespace Charting.DataLabels
 							context.DrawLine(pen, x + width / 2f, y, x + width / 2f, y + height);
 							break;
 						}
-						case ap.MarkerStyle.Circle:
+						case ChartMarkerStyles.MarkerStyle.Circle:
 							// Legend circles shrink by 2 above 4 pixels and by 1 otherwise. Tiny
 							// circles stay visible.
 							if (forLegend)
@@ -364,7 +364,7 @@ namespace Charting.DataLabels
 								context.DrawEllipse(pen, x, y, width, height);
 							}
 							break;
-						case ap.MarkerStyle.Plus:
+						case ChartMarkerStyles.MarkerStyle.Plus:
 						{
 							size -= 2f;
 							float width = size;
@@ -376,7 +376,7 @@ namespace Charting.DataLabels
 							context.DrawLine(pen, x + width / 2f, y, x + width / 2f, y + height);
 							break;
 						}
-						case ap.MarkerStyle.ShortDash:
+						case ChartMarkerStyles.MarkerStyle.ShortDash:
 						{
 							// ShortDash width is half the size rounded up plus one, starting at x
 							// and not centered. Height is size / 5, rounded down to even, at least
@@ -388,7 +388,7 @@ namespace Charting.DataLabels
 							context.FillRectangle(lineBrush, x, y, width, height);
 							break;
 						}
-						case ap.MarkerStyle.Dash:
+						case ChartMarkerStyles.MarkerStyle.Dash:
 						{
 							float width = (int)(Math.Ceiling((double)size) / 2.0 + 1.0);
 							// Dash is twice the ShortDash width and centered on x.
@@ -482,7 +482,7 @@ namespace Charting.DataLabels
 			{
 				return false;
 			}
-			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
+			SeriesDataPoints.DataPointCollection points = series.method_10();
 			// Varied colors always give per-point entries. Otherwise points must differ in at
 			// least one of the three format parts compared.
 			if (series.IsColorVaried)
@@ -496,7 +496,7 @@ namespace Charting.DataLabels
 			return false;
 		}
 
-		private static bool AllPointsFormattedAlike(DH3u51mvNO4S3eGYqJK.DataPointCollection points)
+		private static bool AllPointsFormattedAlike(SeriesDataPoints.DataPointCollection points)
 		{
 			// Compares every point with the first. An empty or single-point collection counts as
 			// alike.
@@ -520,7 +520,7 @@ namespace Charting.DataLabels
 			host.method_0().FDNLu3M7d();
 			int count = host.ZksNttDJC(series);
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
+			SeriesDataPoints.DataPointCollection points = series.method_10();
 			ChartAreaRendering.AreaRenderer.Mo2NBLa3m(context, host.method_0());
 			float maxHeight = (float)model.Height / 3f;
 			SizeF keySize = LabelPlacer.MeasureLabelArea(context, host);
@@ -662,7 +662,7 @@ namespace Charting.DataLabels
 			host.method_0().FDNLu3M7d();
 			int count = host.ZksNttDJC(series);
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
+			SeriesDataPoints.DataPointCollection points = series.method_10();
 			ChartAreaRendering.AreaRenderer.Mo2NBLa3m(context, host.method_0());
 			float maxHeight = (float)model.Height / 3f;
 			SizeF keySize = LabelPlacer.GetCellSpan(host);
@@ -876,7 +876,7 @@ namespace Charting.DataLabels
 
 		internal static SizeF MeasureLabelBlock(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, SizeF limit)
 		{
-			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
+			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
 			ArrayList categories;
@@ -956,7 +956,7 @@ namespace Charting.DataLabels
 		internal static SizeF MeasureHorizontalLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
+			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
@@ -1176,7 +1176,7 @@ namespace Charting.DataLabels
 
 		internal static SizeF MeasureLabelCellSize(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, SizeF limit)
 		{
-			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
+			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
 			ArrayList categories;
@@ -1236,7 +1236,7 @@ namespace Charting.DataLabels
 		{
 			int spacing = host.method_9();
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
-			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
+			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
@@ -1693,7 +1693,7 @@ namespace Charting.DataLabels
 					{
 						Charting.Pens.PenRenderer.DrawLine(context, bounds.X, bounds.Y + bounds.Height / 2f, bounds.X + bounds.Width, bounds.Y + bounds.Height / 2f, series.method_6());
 					}
-					if (series.method_8().MarkerStyle == ap.MarkerStyle.None)
+					if (series.method_8().MarkerStyle == ChartMarkerStyles.MarkerStyle.None)
 					{
 						return;
 					}

@@ -7,7 +7,7 @@ using Brushes;
 using ChartEnums;
 using Charting.DataLabels;
 using Charting.Pens;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using RenderTargets;
 using TextAlignments;
 using fd;

@@ -16,7 +16,7 @@ namespace Charting.Rendering
     using Charting.DataLabels;
     using Charting.Pens;
     using TextMeasurement;
-    using ap;
+    using ChartMarkerStyles;
     using LegendEntryItems;
     using fd;
     using fDPgJkmLGEEJkdOmjIV;

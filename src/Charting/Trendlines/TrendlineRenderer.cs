@@ -1,6 +1,6 @@
 using ChartSeriesLists;
 using CustomLegendItem = SeriesTrendlines.ErrorBarValue;
-using DH3u51mvNO4S3eGYqJK;
+using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using YKdWQntT39IrhIASq5X;
 using bc;

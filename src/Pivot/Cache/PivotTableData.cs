@@ -20,7 +20,7 @@ using PivotCacheCollections;
 using uYwMDInW00hJ0Z3fQ1g;
 using PivotCacheRecordLists;
 using LinkCleanupPackages;
-using ZfovNwwE8gGuCbw9lbi;
+using FormulaTokenClasses;
 
 namespace Pivot.Cache
 {

@@ -756,24 +756,24 @@ namespace Spreadsheet.Import
 			StyleRecordList list = new StyleRecordList();
 			for (int i = 0; i < count && offset + 4 <= data.Length; i++)
 			{
-				oGGR2Isngn52t2ed0QN.FillKind kind = (oGGR2Isngn52t2ed0QN.FillKind)BitConverter.ToUInt16(data, offset);
+				StyleExtensionProperties.FillKind kind = (StyleExtensionProperties.FillKind)BitConverter.ToUInt16(data, offset);
 				int size = BitConverter.ToUInt16(data, offset + 2);
 				switch (kind)
 				{
-					case oGGR2Isngn52t2ed0QN.FillKind.ForegroundColor:
-					case oGGR2Isngn52t2ed0QN.FillKind.BackgroundColor:
-					case oGGR2Isngn52t2ed0QN.FillKind.TopBorderColor:
-					case oGGR2Isngn52t2ed0QN.FillKind.BottomBorderColor:
-					case oGGR2Isngn52t2ed0QN.FillKind.LeftBorderColor:
-					case oGGR2Isngn52t2ed0QN.FillKind.RightBorderColor:
-					case oGGR2Isngn52t2ed0QN.FillKind.DiagonalBorderColor:
-					case oGGR2Isngn52t2ed0QN.FillKind.TextColor:
+					case StyleExtensionProperties.FillKind.ForegroundColor:
+					case StyleExtensionProperties.FillKind.BackgroundColor:
+					case StyleExtensionProperties.FillKind.TopBorderColor:
+					case StyleExtensionProperties.FillKind.BottomBorderColor:
+					case StyleExtensionProperties.FillKind.LeftBorderColor:
+					case StyleExtensionProperties.FillKind.RightBorderColor:
+					case StyleExtensionProperties.FillKind.DiagonalBorderColor:
+					case StyleExtensionProperties.FillKind.TextColor:
 						list.AddValue(kind, ReadExtendedColor(data, offset + 4));
 						break;
-					case oGGR2Isngn52t2ed0QN.FillKind.FontScheme:
+					case StyleExtensionProperties.FillKind.FontScheme:
 						list.AddValue(kind, data[offset + 4]);
 						break;
-					case oGGR2Isngn52t2ed0QN.FillKind.Indent:
+					case StyleExtensionProperties.FillKind.Indent:
 						list.AddValue(kind, BitConverter.ToInt16(data, offset + 4));
 						break;
 				}

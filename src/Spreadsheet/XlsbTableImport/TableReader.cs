@@ -8,7 +8,7 @@ namespace Spreadsheet.XlsbTableImport
         private BinaryWorkbookLoading.WorkbookLoader loader;
         private BinaryStreams.VarIntReader reader;
         private Aspose.Cells.Worksheet worksheet;
-        private UmCipL9NiXICDjpC1tn.SheetContext sheetContext;
+        private SheetLoadContexts.SheetContext sheetContext;
         private SheetImportRegistry.WorksheetRegistry registry;
         private int recordType;
         private byte[] recordData;
@@ -22,7 +22,7 @@ namespace Spreadsheet.XlsbTableImport
             workbook = loader.workbook;
             registry = loader.loadContext;
         }
-        internal void ReadTable(UmCipL9NiXICDjpC1tn.SheetContext context, BinaryStreams.VarIntReader stream)
+        internal void ReadTable(SheetLoadContexts.SheetContext context, BinaryStreams.VarIntReader stream)
         {
             if (Resources2.FeatureFlags.iew(18556))
             {

@@ -7,12 +7,12 @@ namespace WorkbookFiles.Export
 {
 	internal class CommentExporter
 	{
-		private iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet;
+		private PackageSheetParts.PackageSheetPart worksheet;
 		private MemoryStream stream;
 		private BinaryPartWriting.ChunkSerializer reader;
 		private Hashtable _authors;
 
-		internal CommentExporter(BinaryPartWriting.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet)
+		internal CommentExporter(BinaryPartWriting.ChunkSerializer serializer, PackageSheetParts.PackageSheetPart sheet)
 		{	
 			Runtime3.Bootstrap.Initialize();
 			reader = serializer;

@@ -14,13 +14,13 @@ namespace WorkbookFiles.Export
 	/// </summary>
 	internal class WorksheetExporter
 	{
-		private iUOKeSRXTPUoRrmmZlf.PackageSheetPart part;
+		private PackageSheetParts.PackageSheetPart part;
 		private Worksheet sheet;
 		private MemoryStream stream;
 		private BinaryPartWriting.ChunkSerializer serializer;
 		private Hashtable styleIds;
 
-		internal WorksheetExporter(BinaryPartWriting.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.PackageSheetPart part)
+		internal WorksheetExporter(BinaryPartWriting.ChunkSerializer serializer, PackageSheetParts.PackageSheetPart part)
 		{
 			this.serializer = serializer;
 			this.part = part;

@@ -11,7 +11,7 @@ using Descriptors;
 using RecordFieldCoding;
 using LinkModel;
 using NameModels;
-using UmCipL9NiXICDjpC1tn;
+using SheetLoadContexts;
 using SheetImportRegistry;
 using BinaryWorkbookLoading;
 using WorksheetCellTracking;

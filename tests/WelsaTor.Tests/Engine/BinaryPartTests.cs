@@ -137,7 +137,7 @@ namespace WelsaTor.Tests.Engine
             int position = 24;
             Assert.Equal(new[] { "", "", "Pick" }, new[] { 0, 1, 2 }.Select(i => RecordFieldCodec.eekRPfKlg(rule, ref position)).ToArray());
             Worksheet target = new Workbook().Worksheets[0];
-            new WorksheetExtrasReading.WorksheetExtrasReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
+            new WorksheetExtrasReading.WorksheetExtrasReader(null).Read(new SheetLoadContexts.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
             Assert.Equal("Sales", target.CodeName);
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), target.TabColor.ToArgb());
             Assert.Equal(80, target.Zoom);
@@ -164,7 +164,7 @@ namespace WelsaTor.Tests.Engine
         static WorkbookFiles.Export.WorksheetExporter SheetPart(Workbook book, int index = 0)
         {
             var packager = new WorkbookPackageWriting.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
-            return new WorkbookFiles.Export.WorksheetExporter(null, (iUOKeSRXTPUoRrmmZlf.PackageSheetPart)packager.SheetParts[index]);
+            return new WorkbookFiles.Export.WorksheetExporter(null, (PackageSheetParts.PackageSheetPart)packager.SheetParts[index]);
         }
 
         /// <summary>
@@ -180,10 +180,10 @@ namespace WelsaTor.Tests.Engine
             note.Author = "Ann";
             note.GetTextShape().SetText("Check this");
             var packager = new WorkbookPackageWriting.WorkbookPackager(source, null, false, FileFormatType.Xlsb);
-            byte[] part = WritePart(archive => new WorkbookFiles.Export.CommentExporter(null, new iUOKeSRXTPUoRrmmZlf.PackageSheetPart(packager, sheet, 0, 1)).Save("xl/comments1.bin", archive));
+            byte[] part = WritePart(archive => new WorkbookFiles.Export.CommentExporter(null, new PackageSheetParts.PackageSheetPart(packager, sheet, 0, 1)).Save("xl/comments1.bin", archive));
 
             Worksheet target = new Workbook().Worksheets[0];
-            new ThreadedCommentReading.ThreadedCommentReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
+            new ThreadedCommentReading.ThreadedCommentReader(null).Read(new SheetLoadContexts.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
 
             Comment read = Assert.Single(target.Comments.Cast<Comment>());
             Assert.Equal(new[] { 2, 1 }, new[] { read.Row, read.Column });

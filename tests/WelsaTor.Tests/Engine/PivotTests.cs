@@ -224,7 +224,7 @@ namespace WelsaTor.Tests.Engine
             var workbook = new Workbook();
             Worksheet sheet = workbook.Worksheets[0];
             var registry = new SheetImportRegistry.WorksheetRegistry(workbook);
-            var reader = new XmlPivotTableImport.PivotTableReader(registry, new UmCipL9NiXICDjpC1tn.SheetContext(registry, sheet), "pivotTable1");
+            var reader = new XmlPivotTableImport.PivotTableReader(registry, new SheetLoadContexts.SheetContext(registry, sheet), "pivotTable1");
 
             reader.ReadPivotTable(new XmlTextReader(new StringReader("<pivotTableDefinition xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" name=\"P\" cacheId=\"0\" rowGrandTotals=\"1\"></pivotTableDefinition>")));
 

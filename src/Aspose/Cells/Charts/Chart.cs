@@ -1204,7 +1204,7 @@ namespace Aspose.Cells.Charts
             ArrayList values = series.GetValueSource().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
             ArrayList categories = series.GetCategoryData() == null ? new ArrayList() : series.GetCategoryData().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
             ArrayList bubbles = series.BubbleSizes == null ? new ArrayList() : ((SeriesValueSource)series.method_20()).GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
-            DH3u51mvNO4S3eGYqJK.DataPointCollection points = target.GetPoints();
+            SeriesDataPoints.DataPointCollection points = target.GetPoints();
             for (int i = 0; i < values.Count; i++)
             {
                 PlotCell cell = (PlotCell)values[i];
@@ -1273,15 +1273,15 @@ namespace Aspose.Cells.Charts
                 bool hasMarkers = type == ChartType.Scatter || type == ChartType.LineWithDataMarkers || type == ChartType.LineStackedWithDataMarkers
                     || type == ChartType.Line100PercentStackedWithDataMarkers || type == ChartType.RadarWithDataMarkers
                     || type == ChartType.ScatterConnectedByCurvesWithDataMarker || type == ChartType.ScatterConnectedByLinesWithDataMarker;
-                target.MarkerStyle = hasMarkers ? ap.MarkerStyle.Automatic : ap.MarkerStyle.None;
+                target.MarkerStyle = hasMarkers ? ChartMarkerStyles.MarkerStyle.Automatic : ChartMarkerStyles.MarkerStyle.None;
                 return;
             }
             switch (marker.MarkerStyle)
             {
-                case ChartMarkerType.SquarePlus: target.MarkerStyle = ap.MarkerStyle.Plus; break;
-                case ChartMarkerType.SquareStar: target.MarkerStyle = ap.MarkerStyle.Star; break;
-                case ChartMarkerType.SquareX: target.MarkerStyle = ap.MarkerStyle.X; break;
-                default: target.MarkerStyle = ByName(marker.MarkerStyle, ap.MarkerStyle.Automatic); break;
+                case ChartMarkerType.SquarePlus: target.MarkerStyle = ChartMarkerStyles.MarkerStyle.Plus; break;
+                case ChartMarkerType.SquareStar: target.MarkerStyle = ChartMarkerStyles.MarkerStyle.Star; break;
+                case ChartMarkerType.SquareX: target.MarkerStyle = ChartMarkerStyles.MarkerStyle.X; break;
+                default: target.MarkerStyle = ByName(marker.MarkerStyle, ChartMarkerStyles.MarkerStyle.Automatic); break;
             }
             target.MarkerSize = marker.MarkerSize;
             CopyArea(target.GetFill(), marker.GetArea());

@@ -86,7 +86,7 @@ namespace Aspose.Cells.Tables
 			}
 			try
 			{
-				return manager.CompileFormula(formula, row, column, FormulaParseContexts.ParseContext.Cell, ZfovNwwE8gGuCbw9lbi.TokenClass.Value, false, false);
+				return manager.CompileFormula(formula, row, column, FormulaParseContexts.ParseContext.Cell, FormulaTokenClasses.TokenClass.Value, false, false);
 			}
 			catch (CellsException)
 			{

@@ -12,7 +12,7 @@ namespace Spreadsheet.Comments.Reader
 
 		private string _namespace;
 
-		private UmCipL9NiXICDjpC1tn.SheetContext _sheet;
+		private SheetLoadContexts.SheetContext _sheet;
 
 		private Palette.ColorPalette _palette;
 
@@ -22,7 +22,7 @@ namespace Spreadsheet.Comments.Reader
 		/// </summary>
 		private ArrayList _authors;
 
-		internal CommentsReader(SheetImportRegistry.WorksheetRegistry workbook, UmCipL9NiXICDjpC1tn.SheetContext sheet)
+		internal CommentsReader(SheetImportRegistry.WorksheetRegistry workbook, SheetLoadContexts.SheetContext sheet)
 		{
 			this._workbook = workbook;
 			this._sheet = sheet;

@@ -1,4 +1,4 @@
-namespace ZfovNwwE8gGuCbw9lbi
+namespace FormulaTokenClasses
 {
     /// <summary>
     /// The class of a formula token: value, reference or array. The upper-case names are the

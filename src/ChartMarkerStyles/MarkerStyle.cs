@@ -1,4 +1,4 @@
-namespace ap
+namespace ChartMarkerStyles
 {
     /// <summary>
     /// The shape of the marker drawn at a data point.

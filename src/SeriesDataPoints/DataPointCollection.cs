@@ -3,7 +3,7 @@ using bc;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
 
-namespace DH3u51mvNO4S3eGYqJK
+namespace SeriesDataPoints
 {
     /// <summary>
     /// The points of a chart series.

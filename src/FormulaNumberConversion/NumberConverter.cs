@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace YFptXX8ilne5NUotj04
+namespace FormulaNumberConversion
 {
     /// <summary>
     /// Converts formula values to numbers and whole numbers.

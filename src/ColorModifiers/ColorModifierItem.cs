@@ -1,4 +1,4 @@
-namespace mc
+namespace ColorModifiers
 {
 	/// <summary>
 	/// One colour transform and its value.

@@ -1,4 +1,4 @@
-namespace oGGR2Isngn52t2ed0QN
+namespace StyleExtensionProperties
 {
 	/// <summary>
 	/// The properties of a style's extension entries; each value is the property type stored in the

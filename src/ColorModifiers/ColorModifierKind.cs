@@ -1,4 +1,4 @@
-namespace mc
+namespace ColorModifiers
 {
 	/// <summary>
 	/// The transforms that modify a colour: tint, shade, alpha, luminance and the like.

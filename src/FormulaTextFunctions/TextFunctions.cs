@@ -3,7 +3,7 @@ using System.Text;
 using Aspose.Cells;
 using ErrorValue = ErrorValues2.ErrorValue;
 
-namespace dn
+namespace FormulaTextFunctions
 {
     /// <summary>
     /// The text functions of formulas.

@@ -1,7 +1,7 @@
 using System.Collections;
 using Descriptors;
 
-namespace UmCipL9NiXICDjpC1tn
+namespace SheetLoadContexts
 {
 	/// <summary>
 	/// What a loader knows about one sheet part while it reads it.

@@ -2,7 +2,7 @@ using System.Collections;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
 
-namespace iUOKeSRXTPUoRrmmZlf
+namespace PackageSheetParts
 {
     /// <summary>
     /// One sheet part of a workbook package being written.

@@ -1,4 +1,4 @@
-namespace iUOKeSRXTPUoRrmmZlf
+namespace PackageSheetParts
 {
     /// <summary>
     /// The drawing part of a sheet part being written: the shapes it holds (null when the sheet

@@ -1,7 +1,7 @@
 using System.Collections;
 using Aspose.Cells.Drawing;
 
-namespace iUOKeSRXTPUoRrmmZlf
+namespace PackageSheetParts
 {
     /// <summary>
     /// A legacy drawing part of a sheet part being written (the drawing of its comments and
