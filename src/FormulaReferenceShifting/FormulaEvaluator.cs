@@ -100,7 +100,7 @@ namespace FormulaReferenceShifting
 		/// <summary>
 		/// True when the formula refers to another workbook.
 		/// </summary>
-		internal static bool mH9cG23hk(byte[] tokens, int start, int end, WorksheetCollection worksheets)
+		internal static bool ReferencesOtherWorkbook(byte[] tokens, int start, int end, WorksheetCollection worksheets)
 		{
 			return tokens != null && BiffRecordCodec.ReferencesSheet(tokens, start, end, worksheets);
 		}

@@ -1840,7 +1840,7 @@ namespace Aspose.Cells
 							{
 								ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
 								byte[] formula = arrayFormula.GetTokens();
-								if (FormulaReferenceShifting.FormulaEvaluator.mH9cG23hk(formula, -1, -1, worksheetCollection))
+								if (FormulaReferenceShifting.FormulaEvaluator.ReferencesOtherWorkbook(formula, -1, -1, worksheetCollection))
 								{
 									CellArea cellArea = arrayFormula.GetRange();
 									if (arrayFormula.IsArray())
@@ -1894,7 +1894,7 @@ namespace Aspose.Cells
 							else
 							{
 								byte[] cellFormulaBytes = cell.GetFormulaData();
-								if (FormulaReferenceShifting.FormulaEvaluator.mH9cG23hk(cellFormulaBytes, -1, -1, worksheetCollection))
+								if (FormulaReferenceShifting.FormulaEvaluator.ReferencesOtherWorkbook(cellFormulaBytes, -1, -1, worksheetCollection))
 								{
 									cell.PutValue(cell.Value);
 								}
