@@ -49,8 +49,8 @@ namespace RectangleOutlines
 			// otherwise the shape's own position is used.
 			if (!this.ShapeContext.IsInGroup && !this.ShapeContext.KeepsOffsets)
 			{
-				left = -this.ShapeContext.method_6().X;
-				top = -this.ShapeContext.method_6().Y;
+				left = -this.ShapeContext.GetBounds().X;
+				top = -this.ShapeContext.GetBounds().Y;
 			}
 			else
 			{

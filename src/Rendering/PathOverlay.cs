@@ -83,8 +83,8 @@ namespace Rendering
 			// which case the stored offsets are used.
 			if (!this.ShapeContext.IsInGroup && !this.ShapeContext.KeepsOffsets)
 			{
-				x = -this.ShapeContext.method_6().X;
-				y = -this.ShapeContext.method_6().Y;
+				x = -this.ShapeContext.GetBounds().X;
+				y = -this.ShapeContext.GetBounds().Y;
 			}
 			else
 			{

@@ -145,8 +145,6 @@ namespace Styling4
 
         internal RectangleF method_25() { return this.GetBounds(); }
 
-        internal RectangleF method_6() { return this.GetBounds(); }
-
         internal RectangleF GetShapeRect() { return this.GetBounds(); }
 
         internal RectangleF GetTextBounds() { return this.GetBounds(); }
@@ -185,8 +183,6 @@ namespace Styling4
         internal int GetRotation() { return this.rotation; }
 
         internal void SetRotation(int degrees) { this.rotation = degrees; }
-
-        internal int e6fcpACKE() { return this.rotation; }
 
         internal int GetStyle() { return this.rotation; }
 

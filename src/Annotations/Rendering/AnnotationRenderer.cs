@@ -1521,8 +1521,8 @@ namespace Annotations.Rendering
 			// The width and height are projected onto the axes after rotation. For example, at
 			// 30°, a 100×50 shape spans 100·cos30 + 50·cos60 = 111.6 wide and 100·sin30 + 50·sin60
 			// = 93.3 high.
-			double num5 = Angles.AngleMath.DegreesToRadians(shape.e6fcpACKE());
-			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.e6fcpACKE());
+			double num5 = Angles.AngleMath.DegreesToRadians(shape.GetRotation());
+			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.GetRotation());
 			num = (float)(shape.GetWidth() * Math.Sin(num5));
 			num2 = (float)(shape.GetWidth() * Math.Cos(num5));
 			num3 = (float)(shape.GetHeight() * Math.Cos(num6));
@@ -1543,8 +1543,8 @@ namespace Annotations.Rendering
 			float num2 = 0f;
 			float num3 = 0f;
 			float num4 = 0f;
-			double num5 = Angles.AngleMath.DegreesToRadians(shape.e6fcpACKE());
-			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.e6fcpACKE());
+			double num5 = Angles.AngleMath.DegreesToRadians(shape.GetRotation());
+			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.GetRotation());
 			num = (float)(shape.GetWidth() * Math.Sin(num5));
 			num2 = (float)(shape.GetWidth() * Math.Cos(num5));
 			num3 = (float)(shape.GetHeight() * Math.Cos(num6));
@@ -1577,8 +1577,8 @@ namespace Annotations.Rendering
 			float num2 = 0f;
 			float num3 = 0f;
 			float num4 = 0f;
-			double num5 = Angles.AngleMath.DegreesToRadians(shape.e6fcpACKE());
-			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.e6fcpACKE());
+			double num5 = Angles.AngleMath.DegreesToRadians(shape.GetRotation());
+			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.GetRotation());
 			num = (float)(shape.GetWidth() * Math.Sin(num5));
 			num2 = (float)(shape.GetWidth() * Math.Cos(num5));
 			num3 = (float)(shape.GetHeight() * Math.Cos(num6));
