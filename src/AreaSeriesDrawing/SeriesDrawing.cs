@@ -173,13 +173,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.IsDate1904());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.IsDate1904());
             }
             double minValue = valueAxis.MinValue;
             double maxValue = valueAxis.MaxValue;
@@ -364,13 +364,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.IsDate1904());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.IsDate1904());
             }
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             bool hasDropLines = firstSeries.HasDropLines;
@@ -579,13 +579,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.IsDate1904());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.IsDate1904());
             }
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             bool hasDropLines = firstSeries.HasDropLines;
@@ -737,7 +737,7 @@ namespace AreaSeriesDrawing
         /// </summary>
         private static int GetDateSlotCount(ChartModel chart, Axis2 categoryAxis)
         {
-            int span = AxisLabelRenderer.CountUnits(categoryAxis.BaseUnitScale, (int)categoryAxis.MaxValue, (int)categoryAxis.MinValue, chart.vmethod_0());
+            int span = AxisLabelRenderer.CountUnits(categoryAxis.BaseUnitScale, (int)categoryAxis.MaxValue, (int)categoryAxis.MinValue, chart.IsDate1904());
             if (categoryAxis.AxisBetweenCategories || chart.IsDataTableShown)
                 return span + 1;
             if (span == 0)
@@ -752,8 +752,8 @@ namespace AreaSeriesDrawing
         private static int GetDateOffset(ChartModel chart, DateAxisUnit baseUnit, int minDate, object dateValue)
         {
             int date = int.Parse(dateValue.ToString());
-            date = AxisLabelRenderer.ToUnitValue(baseUnit, date, chart.vmethod_0());
-            return AxisLabelRenderer.CountUnits(baseUnit, date, minDate, chart.vmethod_0());
+            date = AxisLabelRenderer.ToUnitValue(baseUnit, date, chart.IsDate1904());
+            return AxisLabelRenderer.CountUnits(baseUnit, date, minDate, chart.IsDate1904());
         }
 
         private static float GetDateX(ChartModel chart, Axis2 categoryAxis, DateAxisUnit baseUnit, int minDate, double slotWidth, object dateValue, Rectangle plotArea)
@@ -1135,7 +1135,7 @@ namespace AreaSeriesDrawing
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
             ArrayList bands = new ArrayList();
             IList seriesList = allSeries.GetSortedSeries();
-            ArrayList dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+            ArrayList dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.IsDate1904());
             int dateCount = dates.Count;
             bool frontToBack = chart.Rotation >= 0 && chart.Rotation < 90 || chart.Rotation >= 180 && chart.Rotation < 270;
             bool backToFront = chart.Rotation >= 90 && chart.Rotation < 180 || chart.Rotation >= 270 && chart.Rotation < 360;
@@ -1368,7 +1368,7 @@ namespace AreaSeriesDrawing
             bool betweenCategories = categoryAxis.AxisBetweenCategories || chart.IsDataTableShown;
             float slotWidth = chart.method_13().GetBoxWidth() / GetDateSlotCount(chart, categoryAxis);
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
-            ArrayList dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+            ArrayList dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.IsDate1904());
             int dateCount = dates.Count;
             ArrayList layers = new ArrayList();
             ArrayList baseLayer = new ArrayList();

@@ -43,7 +43,6 @@ namespace AxisLabelStyles
         /// </summary>
         internal bool IsAutoRotation() { return autoRotation; }
         internal bool HasAutoRotation() { return autoRotation; }
-        internal bool vmethod_1() { return autoRotation; }
         internal bool bcJYru7wp { get { return autoRotation; } }
         internal void SetAutoRotation(bool value) { autoRotation = value; }
 
@@ -53,8 +52,7 @@ namespace AxisLabelStyles
         internal string GetNumberFormat() { return numberFormat; }
         internal string GetFormatCode() { return numberFormat; }
         internal string GetRegions() { return numberFormat; }
-        internal string imethod_0() { return numberFormat; }
-        internal void imethod_1(string value) { numberFormat = value; }
+        internal void SetNumberFormat(string value) { numberFormat = value; }
 
         /// <summary>
         /// The distance of the labels from the axis in pixels.

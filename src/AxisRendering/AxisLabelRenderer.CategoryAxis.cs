@@ -263,7 +263,7 @@ internal partial struct AxisLabelRenderer
 					if (!(hasLinkedLabels))
 					{
 						text = FormatAxisValue(axis, axis.Labels[i]);
-						color = LabelFormatter.cts(axis.Labels[i], style.imethod_0(), color);
+						color = LabelFormatter.cts(axis.Labels[i], style.GetNumberFormat(), color);
 					}
 					else
 					{
@@ -273,7 +273,7 @@ internal partial struct AxisLabelRenderer
 						// an unlinked source.
 						format = i < points.Count ? ((DataPoint)points[i]).GetName() : "";
 						sourceLinked = i < points.Count ? ((DataPoint)points[i]).IsEnabled() : false;
-						text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), axis.Labels[i], format, sourceLinked);
+						text = LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), axis.Labels[i], format, sourceLinked);
 						color = LabelFormatter.cts(axis.Labels[i], format, color);
 					}
 					float labelHeight = axis.LabelHeight;
@@ -363,10 +363,10 @@ internal partial struct AxisLabelRenderer
 				IList firstLevel = levels[0];
 				// Requires levels[0] to hold at least one point. It is read without a count check.
 				DataPoint firstPoint = (DataPoint)firstLevel[0];
-				string text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), firstPoint.GetValue(), firstPoint.GetName(), firstPoint.IsEnabled());
+				string text = LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), firstPoint.GetValue(), firstPoint.GetName(), firstPoint.IsEnabled());
 				// Only the first point's text is measured, unrotated, to size the band. Its height
 				// adjusts the label top when labels sit at the axis crossing.
-				RenderContext measureContext = axis.GetChart().imethod_0();
+				RenderContext measureContext = axis.GetChart().GetRenderContext();
 				string measuredText = text;
 				int rotation = 0;
 				Font font = style.Font;
@@ -633,12 +633,12 @@ internal partial struct AxisLabelRenderer
 				// The span from minValue to maxValue gives the number of base units. It is forced
 				// to at least 1 so unitWidth stays finite. When drawn between categories, one
 				// extra unit holds the half-unit margins.
-				divisions = CountUnits(baseUnit, maxValue, minValue, axis.GetChart().vmethod_0());
+				divisions = CountUnits(baseUnit, maxValue, minValue, axis.GetChart().IsDate1904());
 				if (divisions == 0)
 					divisions = 1;
 			}
 			else
-				divisions = CountUnits(baseUnit, maxValue, minValue, axis.GetChart().vmethod_0()) + 1;
+				divisions = CountUnits(baseUnit, maxValue, minValue, axis.GetChart().IsDate1904()) + 1;
 			double unitWidth = (double)plotArea.Width / (double)divisions;
 			float majorStep = 0f;
 			float labelX = 0f;
@@ -654,11 +654,11 @@ internal partial struct AxisLabelRenderer
 			{
 				// Each category must parse as an integer. int.Parse throws on any other text.
 				int value = int.Parse(axis.Labels[index].ToString());
-				int units = CountUnits(baseUnit, value, minValue, axis.GetChart().vmethod_0());
+				int units = CountUnits(baseUnit, value, minValue, axis.GetChart().IsDate1904());
 				float distance = (float)(unitWidth * units);
 				// majorX advances by one major unit from this category's value on every pass, so
 				// it accumulates rather than being computed from the start.
-				majorStep = (float)(unitWidth * CountUnits(baseUnit, AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, value, axis.GetChart().vmethod_0()), value, axis.GetChart().vmethod_0()));
+				majorStep = (float)(unitWidth * CountUnits(baseUnit, AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, value, axis.GetChart().IsDate1904()), value, axis.GetChart().IsDate1904()));
 				if (axis.AxisBetweenCategories || model.IsDataTableShown)
 					distance += (float)(unitWidth / 2.0);
 				if (axis.IsPlotOrderReversed)
@@ -684,18 +684,18 @@ internal partial struct AxisLabelRenderer
 						string format = "";
 						bool sourceLinked = false;
 						text = FormatAxisValue(axis, (object)(axis.Labels[index]));
-						color = LabelFormatter.cts(axis.Labels[index], style.imethod_0(), color);
+						color = LabelFormatter.cts(axis.Labels[index], style.GetNumberFormat(), color);
 						IEnumerator enumerator = points.GetEnumerator();
 						try
 						{
 							while (enumerator.MoveNext())
 							{
 								DataPoint point = (DataPoint)enumerator.Current;
-								if (AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == Convert.ToInt32(axis.Labels[index]))
+								if (AxisLayout.ToAxisIndex(point.GetValue(), model.IsDate1904()) == Convert.ToInt32(axis.Labels[index]))
 								{
 									format = point.GetName();
 									sourceLinked = point.IsEnabled();
-									text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), (object)(axis.Labels[index]), format, sourceLinked);
+									text = LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), (object)(axis.Labels[index]), format, sourceLinked);
 									color = LabelFormatter.cts(axis.Labels[index], format, color);
 									break;
 								}
@@ -711,7 +711,7 @@ internal partial struct AxisLabelRenderer
 					else
 					{
 						text = FormatAxisValue(axis, (object)(axis.Labels[index]));
-						color = LabelFormatter.cts(axis.Labels[index], style.imethod_0(), color);
+						color = LabelFormatter.cts(axis.Labels[index], style.GetNumberFormat(), color);
 					}
 					float labelHeight = axis.LabelHeight;
 					Size measured = TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelSize, TextAlignment.Center, TextAlignment.Center);
@@ -744,21 +744,21 @@ internal partial struct AxisLabelRenderer
 			// Walks the axis in minor units from minValue while tracking the next major boundary.
 			// A minor step that lands exactly on a major is not drawn.
 			int previous = minValue;
-			int nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minValue, axis.GetChart().vmethod_0());
+			int nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minValue, axis.GetChart().IsDate1904());
             while (true)
             {
                 bool drawTick = true;
-                int next = AddUnits(axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, previous, axis.GetChart().vmethod_0());
+                int next = AddUnits(axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, previous, axis.GetChart().IsDate1904());
                 if (next == nextMajor)
                 {
                     drawTick = false;
-                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.GetChart().vmethod_0());
+                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.GetChart().IsDate1904());
                 }
                 // Moves the major boundary forward again when a minor step reaches or passes it,
                 // so later coincidences are still detected.
                 if (next >= nextMajor)
-                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.GetChart().vmethod_0());
-                float step = (float)(unitWidth * CountUnits(baseUnit, next, previous, axis.GetChart().vmethod_0()));
+                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.GetChart().IsDate1904());
+                float step = (float)(unitWidth * CountUnits(baseUnit, next, previous, axis.GetChart().IsDate1904()));
                 if (axis.IsPlotOrderReversed)
                     minorX -= step;
                 else
@@ -867,7 +867,7 @@ internal partial struct AxisLabelRenderer
 				return "";
 			LabelStyle style = axis.GetLabelStyle();
 			string format = style == null ? "" : style.GetNumberFormat();
-			return LabelFormatter.Format(axis.GetChart().vmethod_2(), value, format, style != null && style.LinkedSource);
+			return LabelFormatter.Format(axis.GetChart().GetFormatSettings(), value, format, style != null && style.LinkedSource);
 		}
 
 		internal static string FormatLabel(Axis2 axis, object value) { return FormatAxisValue(axis, value); }
@@ -1079,7 +1079,7 @@ internal partial struct AxisLabelRenderer
 				for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
 				{
 					DataPoint item = (DataPoint)items[itemIndex];
-					string text = LabelFormatter.Format(chart.vmethod_2(), item.GetValue(), item.GetName(), item.IsEnabled());
+					string text = LabelFormatter.Format(chart.GetFormatSettings(), item.GetValue(), item.GetName(), item.IsEnabled());
 					float spanWidth = (float)(CountCategorySpan(item) * columnWidth);
 					float textLeft = axis.IsPlotOrderReversed ? position - spanWidth / 2f - itemSize.Width / 2f : position + spanWidth / 2f - itemSize.Width / 2f;
 					float textTop = downward ? levelY : levelY - itemSize.Height;

@@ -150,7 +150,7 @@ namespace AxisRendering
 				// every label, and then either changes rotation, area ratio or spacing and loops
 				// again, or stops. Text and sizes are cached after the first full pass, so later
 				// passes cost only arithmetic unless labels are linked to their source.
-				if (style.vmethod_1())
+				if (style.IsAutoRotation())
 				{
 					// areaRatio is the share of the cross-axis size a label may use. It shrinks by
 					// 4/5 on each retry while labels fill less than half of their slot.
@@ -366,11 +366,11 @@ namespace AxisRendering
 										text = FormatAxisValue(axis, values[labelIndex]);
 										foreach (Trees.DataPoint point in points)
 										{
-											if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+											if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.IsDate1904()) == System.Convert.ToInt32(values[labelIndex]))
 											{
 												numberFormat = point.GetName();
 												formatLinked = point.IsEnabled();
-												text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+												text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
 										}
@@ -386,11 +386,11 @@ namespace AxisRendering
 									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 									if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 									}
 								}
 								else
@@ -669,11 +669,11 @@ namespace AxisRendering
 									text = FormatAxisValue(axis, values[labelIndex]);
 									foreach (Trees.DataPoint point in points)
 									{
-										if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+										if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.IsDate1904()) == System.Convert.ToInt32(values[labelIndex]))
 										{
 											numberFormat = point.GetName();
 											formatLinked = point.IsEnabled();
-											text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+											text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
 									}
@@ -689,11 +689,11 @@ namespace AxisRendering
 								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 								if (series.method_38())
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 								}
 							}
 							else
@@ -822,11 +822,11 @@ namespace AxisRendering
 									text = FormatAxisValue(axis, values[labelIndex]);
 									foreach (Trees.DataPoint point in points)
 									{
-										if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+										if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.IsDate1904()) == System.Convert.ToInt32(values[labelIndex]))
 										{
 											numberFormat = point.GetName();
 											formatLinked = point.IsEnabled();
-											text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+											text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
 									}
@@ -842,11 +842,11 @@ namespace AxisRendering
 								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 								if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 								}
 							}
 							else
@@ -1008,11 +1008,11 @@ namespace AxisRendering
 								text = FormatAxisValue(axis, values[labelIndex]);
 								foreach (Trees.DataPoint point in points)
 								{
-									if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+									if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.IsDate1904()) == System.Convert.ToInt32(values[labelIndex]))
 									{
 										numberFormat = point.GetName();
 										formatLinked = point.IsEnabled();
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 										break;
 									}
 								}
@@ -1028,11 +1028,11 @@ namespace AxisRendering
 							formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 							if (series.method_38())
 							{
-								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 							}
 							else
 							{
-								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 							}
 						}
 						else
@@ -1146,11 +1146,11 @@ namespace AxisRendering
 										text = FormatAxisValue(axis, values[labelIndex]);
 										foreach (Trees.DataPoint point in points)
 										{
-											if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+											if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.IsDate1904()) == System.Convert.ToInt32(values[labelIndex]))
 											{
 												numberFormat = point.GetName();
 												formatLinked = point.IsEnabled();
-												text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+												text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
 										}
@@ -1166,11 +1166,11 @@ namespace AxisRendering
 									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 									if (series.method_38())
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), values[labelIndex], numberFormat, formatLinked);
 									}
 								}
 								else

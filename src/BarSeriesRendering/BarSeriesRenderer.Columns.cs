@@ -240,7 +240,7 @@ namespace BarSeriesRendering
             DateAxisUnit scale = xAxis.BaseUnitScale;
 
             //获取刻度单位为bUnit的情况下刻度值的总个数
-            int tickCount = (AxisRenderer.CountUnits(scale, scaledMax, scaledMin, chartArea.vmethod_0()) + 1);
+            int tickCount = (AxisRenderer.CountUnits(scale, scaledMax, scaledMin, chartArea.IsDate1904()) + 1);
 
             float len = chartArea.method_13().GetBoxWidth() / tickCount;
 
@@ -250,7 +250,7 @@ namespace BarSeriesRendering
 
             float barWidth = heightDelta * chartArea.GapWidth / 100.0f;
 
-            ArrayList aryTick = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.vmethod_0());
+            ArrayList aryTick = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.IsDate1904());
 
             int tickCount1 = aryTick.Count;
 
@@ -264,8 +264,8 @@ namespace BarSeriesRendering
                 // Tick values are parsed back from text. An entry that is not an integer string
                 // throws FormatException.
                 int value = int.Parse(aryTick[iPosition].ToString());
-                value = AxisRenderer.AlignToUnit(scale, value, chartArea.vmethod_0());
-                int iscale = AxisRenderer.CountUnits(scale, value, (int)xAxis.MinValue, chartArea.vmethod_0());
+                value = AxisRenderer.AlignToUnit(scale, value, chartArea.IsDate1904());
+                int iscale = AxisRenderer.CountUnits(scale, value, (int)xAxis.MinValue, chartArea.IsDate1904());
 
                 // x comes from the tick's unit distance to MinValue, not from the loop index. Gaps
                 // between dates therefore leave empty slots.
@@ -625,7 +625,7 @@ namespace BarSeriesRendering
             int minScale = (int)xAxis.MinValue;
             DateAxisUnit scale = xAxis.BaseUnitScale;
             //获取以bUnit为刻度单位的情况下刻度标的总个数
-            int tickCount = (AxisRenderer.CountUnits(scale, maxScale, minScale, chartArea.vmethod_0()) + 1);
+            int tickCount = (AxisRenderer.CountUnits(scale, maxScale, minScale, chartArea.IsDate1904()) + 1);
 
             float len = chartArea.method_13().GetBoxWidth() / tickCount;
 
@@ -640,7 +640,7 @@ namespace BarSeriesRendering
 
             IList list = seriesCol.GetDataSeries();
 
-            ArrayList tickList = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.vmethod_0());
+            ArrayList tickList = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.IsDate1904());
 
             int tickCount1 = tickList.Count;
 
@@ -674,10 +674,10 @@ namespace BarSeriesRendering
                         // FormatException.
                         int value = int.Parse(tickList[iPosition].ToString());
 
-                        value = AxisRenderer.AlignToUnit(scale, value, chartArea.vmethod_0());
+                        value = AxisRenderer.AlignToUnit(scale, value, chartArea.IsDate1904());
                         // The slot comes from the tick's unit distance to the axis minimum, so
                         // empty dates keep their space.
-                        int iscale = AxisRenderer.CountUnits(scale, value, (int)xAxis.MinValue, chartArea.vmethod_0());
+                        int iscale = AxisRenderer.CountUnits(scale, value, (int)xAxis.MinValue, chartArea.IsDate1904());
 
                         //第i个分类开始绘制圆柱
                         float x1 = (float)(len * iscale);
@@ -739,10 +739,10 @@ namespace BarSeriesRendering
 
                     int value = int.Parse(tickList[iPosition].ToString());
 
-                    value = AxisRenderer.AlignToUnit(scale, value, chartArea.vmethod_0());
+                    value = AxisRenderer.AlignToUnit(scale, value, chartArea.IsDate1904());
                     // Slot x is computed once per tick and shared by every series drawn at that
                     // tick.
-                    int iscale = AxisRenderer.CountUnits(scale, value, (int)xAxis.MinValue, chartArea.vmethod_0());
+                    int iscale = AxisRenderer.CountUnits(scale, value, (int)xAxis.MinValue, chartArea.IsDate1904());
                     //第i个分类开始绘制圆柱
                     float x1 = (float)(len * iscale);
                     float x = chartArea.method_13().GetBoxLeft() + x1 + spaceLen / 2;

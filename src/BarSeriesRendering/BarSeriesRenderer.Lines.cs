@@ -616,13 +616,13 @@ namespace BarSeriesRendering
 			{
 				xAxis = curveList.method_1();
 				yAxis = curveList.method_9();
-				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().GetPrimaryCategories(), curveList.vmethod_0() );
+				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().GetPrimaryCategories(), curveList.IsDate1904() );
 			}
 			else
 			{
 				xAxis = curveList.method_2();
 				yAxis = curveList.method_10();
-				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().GetSecondaryCategories(), curveList.vmethod_0() );
+				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().GetSecondaryCategories(), curveList.IsDate1904() );
 			}
 
 			double yMax = yAxis.IsLogarithmic ? yAxis.ToLogValue( yAxis.MaxValue ) : yAxis.MaxValue;
@@ -648,13 +648,13 @@ namespace BarSeriesRendering
 			{
 				// The count of base units between the axis minimum and maximum. The +1 in the
 				// between-categories case gives room for the half-unit centring shift.
-				index = Charting.Axes.AxisRenderer.CountUnits( timeUnit, imax, imin, curveList.vmethod_0() );
+				index = Charting.Axes.AxisRenderer.CountUnits( timeUnit, imax, imin, curveList.IsDate1904() );
 
 				if( index == 0 )
 					index = 1;
 			}
 			else
-				index = Charting.Axes.AxisRenderer.CountUnits( timeUnit, imax, imin, curveList.vmethod_0() ) + 1;
+				index = Charting.Axes.AxisRenderer.CountUnits( timeUnit, imax, imin, curveList.IsDate1904() ) + 1;
 
 			double barBase = ( double )rect.Width / ( double )index;
 
@@ -702,14 +702,14 @@ namespace BarSeriesRendering
 					}
 
 					int x = int.Parse( list[i].ToString() ); // DesignValue
-					x = Charting.Axes.AxisRenderer.AlignToUnit( timeUnit, x, curveList.vmethod_0() );
+					x = Charting.Axes.AxisRenderer.AlignToUnit( timeUnit, x, curveList.IsDate1904() );
 
-					int plotIndex = Charting.Axes.AxisRenderer.CountUnits( timeUnit, x, imin, curveList.vmethod_0() );
+					int plotIndex = Charting.Axes.AxisRenderer.CountUnits( timeUnit, x, imin, curveList.IsDate1904() );
 					float xPos = ( float )( barBase * plotIndex );
 					// plus is the width of one major unit at this point, in pixels. It sizes the
 					// up/down bars in place of the per-category width.
 					plus = ( float )( barBase * Charting.Axes.AxisRenderer.CountUnits( timeUnit, Charting.Axes.AxisRenderer.AddUnits( xAxis.BaseUnitScale,
-						xAxis.MajorUnitScale, ( int )xAxis.MajorUnit, x, curveList.vmethod_0() ), x, curveList.vmethod_0() ) );
+						xAxis.MajorUnitScale, ( int )xAxis.MajorUnit, x, curveList.IsDate1904() ), x, curveList.IsDate1904() ) );
 
 					if( xAxis.AxisBetweenCategories || curveList.IsDataTableShown )
 						xPos += ( float )( barBase / 2.0 );
@@ -937,7 +937,7 @@ namespace BarSeriesRendering
 						radius += ( int )( dataPoint.method_5().MarkerSize / 2f );
 				}
 
-				DataLabelPositions.LabelPosition position = label.vmethod_0();
+				DataLabelPositions.LabelPosition position = label.GetPosition();
 
 				if( position == DataLabelPositions.LabelPosition.Auto )
 					position = ChartLabelFormatting.LabelFormatter.P6PdboCmM( curveList.GetSeries( classIndex ).Type );

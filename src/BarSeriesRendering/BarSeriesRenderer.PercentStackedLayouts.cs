@@ -38,14 +38,14 @@ namespace BarSeriesRendering
                 categoryAxis = chartArea.method_1();
                 valueAxis = chartArea.method_9();
                 clusterCount = seriesCollection.CountSeries(AxisGroup.Primary, chartType);
-                categoryValues = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.vmethod_0());
+                categoryValues = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.IsDate1904());
             }
             else
             {
                 categoryAxis = chartArea.method_2();
                 valueAxis = chartArea.method_10();
                 clusterCount = seriesCollection.CountSeries(AxisGroup.Secondary, chartType);
-                categoryValues = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetSecondaryCategories(), chartArea.vmethod_0());
+                categoryValues = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetSecondaryCategories(), chartArea.IsDate1904());
             }
             // baseY is the pixel row of value zero. With MinValue 0 and MaxValue 100 on a
             // 200-pixel-high area it lands at rect.Y + 200, the bottom edge, so every percent bar
@@ -69,11 +69,11 @@ namespace BarSeriesRendering
             // the extra +1: categories 1..5 need 5 slots, not 4.
             if (categoryAxis.AxisBetweenCategories || (chartArea.IsDataTableShown))
             {
-                categorySpan = Charting.Axes.AxisRenderer.CountUnits(baseUnit, maxCategory, minCategory, chartArea.vmethod_0()) + 1;
+                categorySpan = Charting.Axes.AxisRenderer.CountUnits(baseUnit, maxCategory, minCategory, chartArea.IsDate1904()) + 1;
             }
             else
             {
-                categorySpan = Charting.Axes.AxisRenderer.CountUnits(baseUnit, maxCategory, minCategory, chartArea.vmethod_0());
+                categorySpan = Charting.Axes.AxisRenderer.CountUnits(baseUnit, maxCategory, minCategory, chartArea.IsDate1904());
                 // A single category on an on-tick axis would give a span of zero and a division by
                 // zero in categoryWidth.
                 if (categorySpan == 0)
@@ -94,8 +94,8 @@ namespace BarSeriesRendering
                 float overlapWidth = barWidth * overlap;
                 float gapSize = barWidth * gapWidth;
                 int categoryValue = int.Parse(categoryValues[i].ToString());
-                categoryValue = Charting.Axes.AxisRenderer.AlignToUnit(baseUnit, categoryValue, chartArea.vmethod_0());
-                int categoryOffset = Charting.Axes.AxisRenderer.CountUnits(baseUnit, categoryValue, minCategory, chartArea.vmethod_0());
+                categoryValue = Charting.Axes.AxisRenderer.AlignToUnit(baseUnit, categoryValue, chartArea.IsDate1904());
+                int categoryOffset = Charting.Axes.AxisRenderer.CountUnits(baseUnit, categoryValue, minCategory, chartArea.IsDate1904());
                 float categoryPosition = (float)(categoryWidth * ((float)categoryOffset));
                 // On-tick axes centre the slot on the tick, so the slot starts half a width
                 // earlier.

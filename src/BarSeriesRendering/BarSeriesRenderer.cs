@@ -334,14 +334,14 @@ namespace BarSeriesRendering
 				categoryAxis = chartArea.method_1();
 				valueAxis = chartArea.method_9();
 				seriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Primary);
-				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.vmethod_0());
+				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.IsDate1904());
 			}
 			else
 			{
 				categoryAxis = chartArea.method_2();
 				valueAxis = chartArea.method_10();
 				seriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Secondary);
-				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetSecondaryCategories(), chartArea.vmethod_0());
+				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetSecondaryCategories(), chartArea.IsDate1904());
 			}
 			double max = (!valueAxis.IsLogarithmic) ? valueAxis.MaxValue : valueAxis.ToLogValue(valueAxis.MaxValue);
 			double min = (!valueAxis.IsLogarithmic) ? valueAxis.MinValue : valueAxis.ToLogValue(valueAxis.MinValue);
@@ -354,7 +354,7 @@ namespace BarSeriesRendering
 			int categorySlots = 0;
 			if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 			{
-				categorySlots = AxisRenderer.CountUnits(baseUnit, axisMax, axisMin, chartArea.vmethod_0());
+				categorySlots = AxisRenderer.CountUnits(baseUnit, axisMax, axisMin, chartArea.IsDate1904());
 				if (categorySlots == 0)
 				{
 					categorySlots = 1;
@@ -364,7 +364,7 @@ namespace BarSeriesRendering
 			{
 				// Between-categories layout needs one more slot than the number of unit steps from
 				// min to max.
-				categorySlots = AxisRenderer.CountUnits(baseUnit, axisMax, axisMin, chartArea.vmethod_0()) + 1;
+				categorySlots = AxisRenderer.CountUnits(baseUnit, axisMax, axisMin, chartArea.IsDate1904()) + 1;
 			}
 			double categoryWidth = (double)plotArea.Width / (double)categorySlots;
 			int i = 0;
@@ -377,8 +377,8 @@ namespace BarSeriesRendering
 				// Category values go through their string form to become int. Each value is
 				// snapped to the base time unit before the offset is measured.
 				int categoryValue = int.Parse(categoryValues[i].ToString());
-				categoryValue = AxisRenderer.AlignToUnit(baseUnit, categoryValue, chartArea.vmethod_0());
-				int categoryOffset = AxisRenderer.CountUnits(baseUnit, categoryValue, axisMin, chartArea.vmethod_0());
+				categoryValue = AxisRenderer.AlignToUnit(baseUnit, categoryValue, chartArea.IsDate1904());
+				int categoryOffset = AxisRenderer.CountUnits(baseUnit, categoryValue, axisMin, chartArea.IsDate1904());
 				float categoryX = (float)(categoryWidth * categoryOffset);
 				if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
@@ -567,10 +567,10 @@ namespace BarSeriesRendering
 			HighLowLineSet lineFormat = dataPoint.method_4();
 			if (labelFormat.ShouldInvertFill() && !labelFormat.HasCustomFill() && labelFormat.Formatting != FormattingMode.None)
 			{
-				// With 16 or fewer (imethod_7), inverted fills fall back to a white background
+				// With 16 or fewer (GetStyle), inverted fills fall back to a white background
 				// with a black outline. The outline is left alone when its formatting is
 				// automatic. Otherwise the foreground colour is copied to the background.
-				if (dataPoint.LonZKh2CN().imethod_7() <= 16)
+				if (dataPoint.LonZKh2CN().GetStyle() <= 16)
 				{
 					if (labelFormat.BackgroundColor.IsEmpty)
 					{
@@ -612,7 +612,7 @@ namespace BarSeriesRendering
 			SizeF sizeF = LabelFormatter.dcz(context, axis, seriesCollection, seriesIndex, pointIndex, maxWidth);
 			float x = barRect.X + barRect.Width / 2f - sizeF.Width / 2f;
 			float y = 0f;
-			LabelPosition position = labelOptions.vmethod_0();
+			LabelPosition position = labelOptions.GetPosition();
 			if (position == LabelPosition.Automatic)
 			{
 				// Automatic position resolves to the default position for the series type.

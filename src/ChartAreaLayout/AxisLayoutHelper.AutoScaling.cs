@@ -40,10 +40,10 @@ namespace ChartAreaLayout
 
 			string maxValue = AxisRenderer.FormatAxisValue(axis,axis.MaxValue) ;
 			SizeF borderSize = new SizeF(rect.Width,rect.Height);
-			bool isVerticalText = axis.GetLabelStyle().vmethod_1();
+			bool isVerticalText = axis.GetLabelStyle().IsAutoRotation();
 
 			//The size of maximum label for this axis.
-            Size sz = TextMeasurer.MeasureRotatedText(chartArea.imethod_0(), maxValue, 0,axis.GetLabelStyle().Font, borderSize, TextAlignment.Center, TextAlignment.Center);
+            Size sz = TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), maxValue, 0,axis.GetLabelStyle().Font, borderSize, TextAlignment.Center, TextAlignment.Center);
 
 			float width,height;
 			if (isCatAxis)
@@ -79,13 +79,13 @@ namespace ChartAreaLayout
 			// label slot is needed.
 			if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 			{
-				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.GetChart().vmethod_0());	
+				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.GetChart().IsDate1904());	
 				// An empty span still counts as one label so the division below is never by zero.
 				if(maxCount == 0)
 					maxCount = 1;
 			}
 			else
-				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.GetChart().vmethod_0()) +1;
+				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.GetChart().IsDate1904()) +1;
 
 			// If the major unit and minor unit auto.
 			if(axis.IsMajorUnitAuto() && axis.IsMinorUnitAuto())
@@ -224,7 +224,7 @@ namespace ChartAreaLayout
 			{
                 // Label count comes from the user-set minor unit: the span measured in
                 // MinorUnitScale divided by MinorUnit.
-                int scaleCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MinorUnitScale, max, min,axis.GetChart().vmethod_0())/axis.MinorUnit));
+                int scaleCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MinorUnitScale, max, min,axis.GetChart().IsDate1904())/axis.MinorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = scaleCount;
@@ -432,7 +432,7 @@ namespace ChartAreaLayout
 				if(!isVerticalText || isLastAxis)
 					return;
 								
-                int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.GetChart().vmethod_0())/axis.MajorUnit));
+                int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.GetChart().IsDate1904())/axis.MajorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = majorCount;
@@ -468,7 +468,7 @@ namespace ChartAreaLayout
 			//both major unit and minor unit are user-defined.
 			if(isVerticalText && !isLastAxis)
 			{
-				int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.GetChart().vmethod_0())/axis.MajorUnit));
+				int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.GetChart().IsDate1904())/axis.MajorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = majorCount;
@@ -817,7 +817,7 @@ namespace ChartAreaLayout
 				if(isSourceLinked)
 				{
 					s = LabelFormatter.EkUTeF2tJ(
-						chartArea.vmethod_2(),
+						chartArea.GetFormatSettings(),
 						labelValue,
 						numFormat,
 						isPercent);
@@ -828,7 +828,7 @@ namespace ChartAreaLayout
 				}
 				
 				Size  sz = TextMeasurer.MeasureRotatedFromSize(
-                    axis.GetChart().imethod_0(),
+                    axis.GetChart().GetRenderContext(),
                     s,
 					labelStyle.Rotation ,
 					labelStyle.Font,

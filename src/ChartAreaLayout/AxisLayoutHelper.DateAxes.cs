@@ -315,8 +315,8 @@ namespace ChartAreaLayout
                         // of numbers and text.
                         if (item.IsVisible() && hasStrings)
                         {
-                            DateTime date = Utilities.MathHelper.rGUjtJYYI(Convert.ToDouble(item.GetValue()), area.vmethod_0());
-                            string text = Localization.ResourceLookup.LookupString(area.vmethod_2(), date, item.GetName());
+                            DateTime date = Utilities.MathHelper.rGUjtJYYI(Convert.ToDouble(item.GetValue()), area.IsDate1904());
+                            string text = Localization.ResourceLookup.LookupString(area.GetFormatSettings(), date, item.GetName());
                             labels.Add(text);
                         }
                         else
@@ -628,7 +628,7 @@ namespace ChartAreaLayout
                         }
                         else
                         {
-                            int tick = ToTickIndex(value.GetValue(), axis.GetChart().vmethod_0());
+                            int tick = ToTickIndex(value.GetValue(), axis.GetChart().IsDate1904());
                             if (tick >= 0)
                             {
                                 values.Add(tick);
@@ -678,7 +678,7 @@ namespace ChartAreaLayout
                         if (point != null)
                         {
                             Trees.DataPoint category = (Trees.DataPoint)items[pointIndex];
-                            int tick = ToTickIndex(category.GetValue(), axis.GetChart().vmethod_0());
+                            int tick = ToTickIndex(category.GetValue(), axis.GetChart().IsDate1904());
                             point.XValue = tick;
                         }
                     }
@@ -690,15 +690,15 @@ namespace ChartAreaLayout
                 {
                     // Reads sorted[0] and the last entry with no count check, so values must hold
                     // at least one tick here.
-                    axis.MaxValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[sorted.Count - 1], area.vmethod_0());
+                    axis.MaxValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[sorted.Count - 1], area.IsDate1904());
                 }
                 if (axis.IsMinAuto())
                 {
-                    axis.MinValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[0], area.vmethod_0());
+                    axis.MinValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[0], area.IsDate1904());
                 }
                 if (axis.GetAutoScale())
                 {
-                    DateAxisUnits.DateAxisUnit baseUnitScale = GetDateUnitScale(sorted, area.vmethod_0());
+                    DateAxisUnits.DateAxisUnit baseUnitScale = GetDateUnitScale(sorted, area.IsDate1904());
                     axis.BaseUnitScale = baseUnitScale;
                 }
                 AutoFitAxisUnits(context, axis, bounds, chartType, autoFit, useIndex);
@@ -708,11 +708,11 @@ namespace ChartAreaLayout
                 // The first tick is always the minimum. Each next tick comes from the major unit,
                 // and ticks are added while they stay at or below the maximum.
                 ticks.Add(minimum);
-                int current = AxisRenderer.AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minimum, area.vmethod_0());
+                int current = AxisRenderer.AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minimum, area.IsDate1904());
                 while ((maximum - current) >= 0)
                 {
                     ticks.Add(current);
-                    current = AxisRenderer.AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, current, area.vmethod_0());
+                    current = AxisRenderer.AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, current, area.IsDate1904());
                 }
             }
         }

@@ -19,9 +19,9 @@ namespace ChartAreaLayout
 			}
 			// The text rendering hint is captured before any drawing because several steps below
 			// switch to AntiAlias and must restore exactly this value afterwards.
-			System.Drawing.Text.TextRenderingHint textRenderingHint = chartArea.imethod_0().GetTextRenderingHint();
+			System.Drawing.Text.TextRenderingHint textRenderingHint = chartArea.GetRenderContext().GetTextRenderingHint();
 			Charting.Trendlines.TrendlineRenderer.ComputeTrendlines(chartArea);
-			RenderTargets.RenderContext context = chartArea.imethod_0();
+			RenderTargets.RenderContext context = chartArea.GetRenderContext();
 			ChartSeriesLists.ChartSeriesList allSeries = chartArea.method_7();
 			// Nothing is drawn when there are no series or no series has points, which also keeps
 			// primarySeriesList.cwx(0) below from running on an empty chart.
@@ -304,7 +304,7 @@ namespace ChartAreaLayout
 			// captured hint is put back once the axes are done.
 			if (chartArea.method_3().method_1().method_2())
 			{
-				chartArea.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
+				chartArea.GetRenderContext().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 			}
 			if (primarySeries.method_34())
 			{
@@ -378,7 +378,7 @@ namespace ChartAreaLayout
 			}
 			if (chartArea.method_3().method_1().method_2())
 			{
-				chartArea.imethod_0().SetTextRenderingHint(textRenderingHint);
+				chartArea.GetRenderContext().SetTextRenderingHint(textRenderingHint);
 			}
 			// The AntiAlias switch is done per series around each trendline label and restored
 			// each time, so the next series always starts with the original hint.
@@ -386,13 +386,13 @@ namespace ChartAreaLayout
 			{
 				if (chartArea.method_3().method_1().method_2() && chartArea.method_8().method_1().method_2())
 				{
-					chartArea.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
+					chartArea.GetRenderContext().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 				}
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries labelSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[l];
 				Charting.Trendlines.TrendlineRenderer.DrawTrendlineLabels(context, labelSeries);
 				if (chartArea.method_3().method_1().method_2() && chartArea.method_8().method_1().method_2())
 				{
-					chartArea.imethod_0().SetTextRenderingHint(textRenderingHint);
+					chartArea.GetRenderContext().SetTextRenderingHint(textRenderingHint);
 				}
 			}
 			if (chartArea.method_1().GetTitle().WpWulqm0v())
@@ -435,7 +435,7 @@ namespace ChartAreaLayout
 			{
 				if (chartArea.method_3().method_1().method_2() && chartArea.method_6().method_0().method_1().method_2())
 				{
-					chartArea.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
+					chartArea.GetRenderContext().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 				}
 				// A single-group pie or doughnut chart, or a legend by point, lists one entry per
 				// point and not one per series.
@@ -462,7 +462,7 @@ namespace ChartAreaLayout
 				}
 				if (chartArea.method_3().method_1().method_2() && chartArea.method_6().method_0().method_1().method_2())
 				{
-					chartArea.imethod_0().SetTextRenderingHint(textRenderingHint);
+					chartArea.GetRenderContext().SetTextRenderingHint(textRenderingHint);
 				}
 			}
 			// This runs last, so it paints over everything drawn above.

@@ -14,12 +14,12 @@ namespace ChartAreaLayout
                 c = !c;
             if ( c )
                 if ( a.IsPrimary )
-                    if ( b.X < s.Width + FirstValue && a.GetTitle( ).method_0( ).imethod_0( ) )
+                    if ( b.X < s.Width + FirstValue && a.GetTitle( ).method_0( ).CanMoveHorizontally( ) )
                         a.GetTitle( ).method_0( ).cxb.X = b.X - s.Width;
                     else
                         a.GetTitle( ).method_0( ).cxb.X = b.X - s.Width;
                 else
-                if ( ii.cwj( ).Right - b.Right < s.Width + FirstValue && a.GetTitle( ).method_0( ).imethod_0( ) )
+                if ( ii.cwj( ).Right - b.Right < s.Width + FirstValue && a.GetTitle( ).method_0( ).CanMoveHorizontally( ) )
                     a.GetTitle( ).method_0( ).cxb.X = ii.cwj( ).Right - s.Width - FirstValue;
                 else
                     a.GetTitle( ).method_0( ).cxb.X = b.Right;
@@ -230,7 +230,7 @@ namespace ChartAreaLayout
                 {
                     // l is the length of the axis range as returned by CountUnits. Zero is raised
                     // to 1 so the later division cannot divide by zero.
-                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.GetChart( ).vmethod_0( ) );
+                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.GetChart( ).IsDate1904( ) );
                     if ( l == 0 )
                         l = 1;
                 }
@@ -238,12 +238,12 @@ namespace ChartAreaLayout
                 {
                     // Between categories or with a data table, the maximum is first extended by
                     // one base unit before the span is measured.
-                    j = Charting.Axes.AxisRenderer.AddUnits( bb, bb, 1, j, ii.vmethod_0( ) );
-                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.GetChart( ).vmethod_0( ) );
+                    j = Charting.Axes.AxisRenderer.AddUnits( bb, bb, 1, j, ii.IsDate1904( ) );
+                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.GetChart( ).IsDate1904( ) );
                 }
                 // CrossAt is converted into the axis's time units through AlignToUnit before
                 // clamping to MinValue..MaxValue.
-                int m = Charting.Axes.AxisRenderer.AlignToUnit( bb, ( int ) a.CrossAt, ii.vmethod_0( ) );
+                int m = Charting.Axes.AxisRenderer.AlignToUnit( bb, ( int ) a.CrossAt, ii.IsDate1904( ) );
                 if ( a.CrossType == AxisCrossTypes.AxisCrossType.Maximum )
                     m = j;
                 if ( m > j )
@@ -254,10 +254,10 @@ namespace ChartAreaLayout
                 a.CrossAt = m;
                 if ( i )
                     h = b + c -
-                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.GetChart( ).vmethod_0( ) ) / l * c;
+                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.GetChart( ).IsDate1904( ) ) / l * c;
                 else
                     h = b +
-                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.GetChart( ).vmethod_0( ) ) / l * c;
+                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.GetChart( ).IsDate1904( ) ) / l * c;
             }
             return h;
         }
@@ -387,7 +387,7 @@ namespace ChartAreaLayout
                         // With this condition the chart area's own fields are grown, and the
                         // rectangle at method_4 is shifted to match. Otherwise the plot rectangle
                         // i is shrunk.
-                        if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                        if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                         {
                             a.FAbNXpY5md += e.Height;
                             a.FAbNXpY5md += g.Height;
@@ -400,7 +400,7 @@ namespace ChartAreaLayout
                         }
                         break;
                     case 2:
-                        if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                        if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                         {
                             a.QJuNtUDJdD -= e.Height;
                             a.FAbNXpY5md += e.Height;
@@ -417,7 +417,7 @@ namespace ChartAreaLayout
                         break;
                     case 3:
                         {
-                            if ( a.method_8( ).imethod_3( ) )
+                            if ( a.method_8( ).IsAutoLayout( ) )
                             {
                                 if ( a.IsDataTableShown )
                                 {
@@ -438,7 +438,7 @@ namespace ChartAreaLayout
                         //none
                     break;
                     case 1:
-                        if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                        if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                         {
                             if ( !a.IsDataTableShown )
                             {
@@ -481,7 +481,7 @@ namespace ChartAreaLayout
                         }
                         break;
                     case 2:
-                        if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                        if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                         {
                             a.YxsN8MsAAe += e.Width;
                             a.YxsN8MsAAe += g.Width;
@@ -553,7 +553,7 @@ namespace ChartAreaLayout
                     case 0:
                         break;
                     case 1:
-                        if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                        if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                         {
                             if ( !a.IsDataTableShown )
                             {
@@ -589,7 +589,7 @@ namespace ChartAreaLayout
                         }
                         break;
                     case 2:
-                        if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                        if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                             a.YxsN8MsAAe += e.Width + g;
                         else
                             i.Width -= e.Width + g;
@@ -620,7 +620,7 @@ namespace ChartAreaLayout
                     case 0:
                         break;
                     case 1:
-                        if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                        if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                         {
                             a.FAbNXpY5md += e.Height + g;
                             a.method_4( ).Bounds.Y += e.Height + g;
@@ -632,7 +632,7 @@ namespace ChartAreaLayout
                             break;
                         }
                     case 2:
-                        if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                        if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                         {
                             if ( a.IsDataTableShown && c.CategoryType == AxisKind.AxisCategoryType.TimeScale )
                             {
@@ -662,7 +662,7 @@ namespace ChartAreaLayout
                         }
                     case 3:
                         {
-                            if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
+                            if ( !a.method_8( ).IsAutoLayout( ) && ( a.PlotArea.IsAutoLayout( ) || a.IsInnerMode ) )
                             {
                                 if ( a.IsDataTableShown && c.CategoryType == AxisKind.AxisCategoryType.TimeScale )
                                 {
@@ -733,7 +733,7 @@ namespace ChartAreaLayout
                     // everything unchanged.
                     int j1 = ( int ) ( f.Width - o );
                     if ( j1 > 0 )
-                        if ( ii.method_8( ).imethod_3( ) )
+                        if ( ii.method_8( ).IsAutoLayout( ) )
                         {
                             if ( a.IsPlotOrderReversed )
                                 b.Width -= j1;
@@ -767,7 +767,7 @@ namespace ChartAreaLayout
                     b = new Rectangle( b1.X, b1.Y, b1.Width, b1.Height );
                     int j1 = ( int ) ( f.Height - o );
                     if ( j1 > 0 )
-                        if ( ii.method_8( ).imethod_3( ) )
+                        if ( ii.method_8( ).IsAutoLayout( ) )
                         {
                             if ( a.IsPlotOrderReversed )
                             {

@@ -95,26 +95,18 @@ namespace ChartFrameFormatting
 
         internal Rectangle GetLocation() { return new Rectangle(X, Y, Width, Height); }
 
-        internal Rectangle vmethod_1() { return GetLocation(); }
-
         /// <summary>
         /// True when the element is placed by the layout, false when its manual layout is used.
         /// </summary>
         internal bool IsAutoLayout() { return AutoLayout; }
 
-        internal bool imethod_3() { return AutoLayout; }
-
         internal bool IsAutomatic() { return AutoLayout; }
 
         internal bool CanMoveHorizontally() { return AutoX; }
 
-        internal bool imethod_0() { return AutoX; }
-
         internal bool CanMoveVertically() { return AutoY; }
 
         internal bool IsYAutomatic() { return AutoY; }
-
-        internal bool vmethod_2() { return AutoY; }
 
         internal bool IsHidden() { return Hidden; }
 

@@ -156,7 +156,7 @@ namespace ChartLabelFormatting
                 {
                     text += separator;
                 }
-                text += Format(chart.vmethod_2(), categoryAxis.Categories[pointIndex], categoryAxis.GetLabelStyle().GetNumberFormat(), label.LinkedSource);
+                text += Format(chart.GetFormatSettings(), categoryAxis.Categories[pointIndex], categoryAxis.GetLabelStyle().GetNumberFormat(), label.LinkedSource);
             }
             if (label.IsValueShown)
             {
@@ -164,7 +164,7 @@ namespace ChartLabelFormatting
                 {
                     text += separator;
                 }
-                text += Format(chart.vmethod_2(), point.YValue, format, label.LinkedSource);
+                text += Format(chart.GetFormatSettings(), point.YValue, format, label.LinkedSource);
             }
             return text;
         }

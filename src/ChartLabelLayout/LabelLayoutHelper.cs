@@ -45,7 +45,7 @@ namespace ChartLabelLayout
 				}
 				// A fixed 4-pixel border is taken from every side first, so the rectangle loses 8
 				// pixels in each dimension.
-				if (area.method_8().imethod_3())
+				if (area.method_8().IsAutoLayout())
 				{
 					bounds.X += 4;
 					bounds.Y += 4;
@@ -55,7 +55,7 @@ namespace ChartLabelLayout
 					{
 						// Labels drawn outside the slices need further room: 6% of the area size
 						// per side, so a 500-wide area loses 30 pixels left and 30 right.
-						if (series.method_2().vmethod_0() == LabelPosition.OutsideEnd || series.method_2().vmethod_0() == LabelPosition.BestFit)
+						if (series.method_2().GetPosition() == LabelPosition.OutsideEnd || series.method_2().GetPosition() == LabelPosition.BestFit)
 						{
 							int insetX = MathHelper.T9psCURnb(area.Width / 100f * 6f);
 							int insetY = MathHelper.T9psCURnb(area.Height / 100f * 6f);
@@ -112,7 +112,7 @@ namespace ChartLabelLayout
 			Series2 series = (Series2)area.method_7().GetDataSeries()[0];
 			DataPointCollection points = series.method_9();
 			Color[] colors = new Color[points.Count];
-			Color[] variedColors = area.method_16().GetTheme().GetStyleColors(area.imethod_7(), points.Count);
+			Color[] variedColors = area.method_16().GetTheme().GetStyleColors(area.GetStyle(), points.Count);
 			for (int i = 0; i < points.Count; i++)
 			{
 				DataPoint point = points.dSJN7OMu2(i);
@@ -180,30 +180,30 @@ namespace ChartLabelLayout
 			ArrayList categories = area.method_7().GetPrimaryCategories();
 			Axis2 axis = area.method_1();
 			LabelOptions options = point.method_6();
-			bool linked = options.vmethod_1();
+			bool linked = options.LinkedSource;
 			bool linkedSource = options.LinkedSource;
 			// While percentages are shown, the value part is formatted without the number format,
 			// so that format applies to the percentage alone.
-			string valueFormat = options.IsPercentageShown ? "" : options.imethod_2();
-			string percentFormat = options.imethod_2() == "" ? FeatureFlags.IUuZohKNx(255596) : options.imethod_2();
+			string valueFormat = options.IsPercentageShown ? "" : options.GetNumberFormat();
+			string percentFormat = options.GetNumberFormat() == "" ? FeatureFlags.IUuZohKNx(255596) : options.GetNumberFormat();
 			string seriesName = series.Name;
 			// A category is looked up only if the index is within the axis category count;
 			// otherwise an empty string is used.
-			string categoryText = index < axis.Values.Count ? LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], valueFormat, linked) : "";
+			string categoryText = index < axis.Values.Count ? LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), axis.Values[index], valueFormat, linked) : "";
 			// With linked source, the category and value use the format of their own data instead
 			// of the label format.
 			if (linkedSource)
 			{
 				string categoryFormat = !(index >= 0 && index < categories.Count) ? "" : ((CategoryItem)categories[index]).GetName();
 				bool categoryLinked = index >= 0 && index < categories.Count && ((CategoryItem)categories[index]).IsEnabled();
-				categoryText = !(index >= 0 && index < axis.Values.Count) ? "" : LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], categoryFormat, categoryLinked);
+				categoryText = !(index >= 0 && index < axis.Values.Count) ? "" : LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), axis.Values[index], categoryFormat, categoryLinked);
 			}
-			string valueText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, valueFormat, linked);
+			string valueText = LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), (object)point.YValue, valueFormat, linked);
 			if (linkedSource)
 			{
-				valueText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, point.GetNumberFormat(), point.IsFormatLinked());
+				valueText = LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), (object)point.YValue, point.GetNumberFormat(), point.IsFormatLinked());
 			}
-			string percentText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)fraction, percentFormat, linked);
+			string percentText = LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), (object)fraction, percentFormat, linked);
 			string separator = LabelFormatter.ddb(options.Separator);
 			string text = "";
 			if (options.IsSeriesNameShown)

@@ -273,9 +273,9 @@ namespace ChartLayout
                 chartSeries.GetArea().Mo2NBLa3m(fillColor);
                 if (chartSeries.UsesStyleColors())
                 {
-                    // Line colour is applied when the line format is Automatic, or when vmethod_0
+                    // Line colour is applied when the line format is Automatic, or when AutomaticColor
                     // is true and the format is not None. This leaves user-set formats alone.
-                    if (chartSeries.method_6().Formatting == FormattingMode.Automatic || (chartSeries.method_6().vmethod_0() && chartSeries.method_6().Formatting != FormattingMode.None))
+                    if (chartSeries.method_6().Formatting == FormattingMode.Automatic || (chartSeries.method_6().AutomaticColor && chartSeries.method_6().Formatting != FormattingMode.None))
                     {
                         switch (type)
                         {
@@ -303,7 +303,7 @@ namespace ChartLayout
                 }
                 else
                 {
-                    if (chartSeries.method_6().Formatting == FormattingMode.Automatic || (chartSeries.method_6().vmethod_0() && chartSeries.method_6().Formatting != FormattingMode.None))
+                    if (chartSeries.method_6().Formatting == FormattingMode.Automatic || (chartSeries.method_6().AutomaticColor && chartSeries.method_6().Formatting != FormattingMode.None))
                     {
                         switch (type)
                         {
@@ -401,7 +401,7 @@ namespace ChartLayout
                             dataPoint.method_3().Mo2NBLa3m(pointFillColor);
                             if (chartSeries.UsesStyleColors())
                             {
-                                if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().vmethod_0() && dataPoint.method_4().Formatting != FormattingMode.None))
+                                if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().AutomaticColor && dataPoint.method_4().Formatting != FormattingMode.None))
                                 {
                                     switch (type)
                                     {
@@ -427,7 +427,7 @@ namespace ChartLayout
                             }
                             else
                             {
-                                if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().vmethod_0() && dataPoint.method_4().Formatting != FormattingMode.None))
+                                if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().AutomaticColor && dataPoint.method_4().Formatting != FormattingMode.None))
                                 {
                                     switch (type)
                                     {
@@ -495,7 +495,7 @@ namespace ChartLayout
                             dataPoint.method_3().Mo2NBLa3m(fillColor);
                             if (chartSeries.UsesStyleColors())
                             {
-                                if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().vmethod_0() && dataPoint.method_4().Formatting != FormattingMode.None))
+                                if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().AutomaticColor && dataPoint.method_4().Formatting != FormattingMode.None))
                                 {
                                     switch (type)
                                     {
@@ -521,7 +521,7 @@ namespace ChartLayout
                             }
                             else
                             {
-                                if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().vmethod_0() && dataPoint.method_4().Formatting != FormattingMode.None))
+                                if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().AutomaticColor && dataPoint.method_4().Formatting != FormattingMode.None))
                                 {
                                     switch (type)
                                     {

@@ -248,7 +248,7 @@ namespace ChartLayout
 					for (int snapshotIndex = 0 ; snapshotIndex < snapshot.Count ;snapshotIndex ++ )
 					{
 						DataPoint point = (DataPoint) snapshot[ snapshotIndex ] ;
-						int position = ToAxisIndex(point.GetValue(),axis.GetChart().vmethod_0()) ;
+						int position = ToAxisIndex(point.GetValue(),axis.GetChart().IsDate1904()) ;
 						// ToAxisIndex returns -10000 for values it cannot convert, so any negative
 						// result counts as unconvertible.
 						if (( position >= 0 ))
@@ -302,7 +302,7 @@ namespace ChartLayout
 							DataPoint category = (DataPoint) categories[ pointIndex ] ;
 							// The position is recomputed from the category, so a skipped category
 							// that could not be converted gives -10000 as its series X value.
-							int position = ToAxisIndex(category.GetValue(),axis.GetChart().vmethod_0()) ;
+							int position = ToAxisIndex(category.GetValue(),axis.GetChart().IsDate1904()) ;
 							seriesPoint.XValue = position;
 						}
 					}
@@ -313,15 +313,15 @@ namespace ChartLayout
 				// no index was collected.
 				sorted.Sort();
 				if (( axis.IsMaxAuto() ))
-				axis.MaxValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[sorted.Count - 1],model.vmethod_0());
+				axis.MaxValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[sorted.Count - 1],model.IsDate1904());
 				if (( axis.IsMinAuto() ))
-				axis.MinValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[0],model.vmethod_0());
+				axis.MinValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[0],model.IsDate1904());
 				DateAxisUnit baseUnit ;
 				// The base unit is detected before the units are applied because
 				// ApplyMajorMinorUnits reads BaseUnitScale.
 				if (( axis.GetAutoScale() ))
 				{
-					baseUnit = DetectBaseUnitScale(sorted,model.vmethod_0()) ;
+					baseUnit = DetectBaseUnitScale(sorted,model.IsDate1904()) ;
 					axis.BaseUnitScale = baseUnit;
 				}
 				ApplyMajorMinorUnits(renderContext,axis,bounds,chartType,vertical,useSequence);
@@ -333,11 +333,11 @@ namespace ChartLayout
 				// including MaxValue. The first tick is always added, even when MinValue is above
 				// MaxValue.
 				ticks.Add(first);
-				tick = AxisRendering.AxisLabelRenderer.AddUnits(axis.BaseUnitScale,axis.MajorUnitScale,(int)axis.MajorUnit,tick,model.vmethod_0());
+				tick = AxisRendering.AxisLabelRenderer.AddUnits(axis.BaseUnitScale,axis.MajorUnitScale,(int)axis.MajorUnit,tick,model.IsDate1904());
 				while (( last - tick >= 0 ))
 				{
 					ticks.Add(tick);
-					tick = AxisRendering.AxisLabelRenderer.AddUnits(axis.BaseUnitScale,axis.MajorUnitScale,(int)axis.MajorUnit,tick,model.vmethod_0());
+					tick = AxisRendering.AxisLabelRenderer.AddUnits(axis.BaseUnitScale,axis.MajorUnitScale,(int)axis.MajorUnit,tick,model.IsDate1904());
 				}
 			}
 		}
@@ -410,8 +410,8 @@ namespace ChartLayout
 			float gap = 0 ;
 			string maxLabel = AxisRendering.AxisLabelRenderer.FormatAxisValue(axis,axis.MaxValue);
 			SizeF area = new SizeF(bounds.Width,bounds.Height);
-			bool autoRotate = axis.GetLabelStyle().vmethod_1();
-			Size labelSize = TextMeasurement.TextMeasurer.MeasureRotatedFit(model.imethod_0(),maxLabel,0,axis.GetLabelStyle().Font,area,TextAlignments.TextAlignment.Center,TextAlignments.TextAlignment.Center);
+			bool autoRotate = axis.GetLabelStyle().IsAutoRotation();
+			Size labelSize = TextMeasurement.TextMeasurer.MeasureRotatedFit(model.GetRenderContext(),maxLabel,0,axis.GetLabelStyle().Font,area,TextAlignments.TextAlignment.Center,TextAlignments.TextAlignment.Center);
 			float available,labelExtent ;
 			if (( vertical ))
 			{
@@ -443,12 +443,12 @@ namespace ChartLayout
 			// never fewer than one.
 			if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 			{
-				labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.GetChart().vmethod_0());
+				labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.GetChart().IsDate1904());
 				if (( labelCount == 0 ))
 				labelCount = 1;
 			}
 			else
-			labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.GetChart().vmethod_0()) + 1;
+			labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.GetChart().IsDate1904()) + 1;
 			if (( axis.IsMajorUnitAuto() && axis.IsMinorUnitAuto() ))
 			{
 				// Rotation is only tried here when it is still 0; one pass moves it to 45, so this
@@ -581,7 +581,7 @@ namespace ChartLayout
 			{
 				// The label count is taken from the fixed minor unit: the span measured in
 				// minor-unit scale, divided by MinorUnit.
-				int unitCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MinorUnitScale,maxValue,minValue,axis.GetChart().vmethod_0()) / axis.MinorUnit));
+				int unitCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MinorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MinorUnit));
 				int step ;
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
@@ -774,7 +774,7 @@ namespace ChartLayout
 				axis.MinorUnitScale = axis.MajorUnitScale;
 				if (( !autoRotate || usesSequence))
 				return;
-				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().vmethod_0()) / axis.MajorUnit));
+				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MajorUnit));
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
 					labelCount = majorCount;
@@ -803,7 +803,7 @@ namespace ChartLayout
 			}
 			else if (( autoRotate && !usesSequence ))
 			{
-				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().vmethod_0()) / axis.MajorUnit));
+				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MajorUnit));
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
 					labelCount = majorCount;

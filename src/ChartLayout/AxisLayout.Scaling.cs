@@ -392,9 +392,9 @@ namespace ChartLayout
 				oldmin = defaultMax;
 				rangeMin = defaultMax;
 				axis.MinValue = 0.0;
-				if (isDate && axis.TickLabels.imethod_0() == "")
+				if (isDate && axis.TickLabels.GetNumberFormat() == "")
 				{
-					axis.TickLabels.imethod_1(FeatureFlags.IUuZohKNx(249060));
+					axis.TickLabels.SetNumberFormat(FeatureFlags.IUuZohKNx(249060));
 					axis.TickLabels.LinkedSource = false;
 				}
 			}
@@ -1005,7 +1005,7 @@ namespace ChartLayout
 				// The value is scaled by ten to the power of the axis unit setting, so the label
 				// shows the displayed magnitude.
 				value *= Math.Pow(10.0, (int)axis.GetTitle().vmethod_0());
-				label = (linked ? LabelFormatter.ctr(axis.GetChart().vmethod_2(), value, text, seriesfxLocaleDecimal) : AxisLabelRenderer.FormatAxisValue(axis, value));
+				label = (linked ? LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), value, text, seriesfxLocaleDecimal) : AxisLabelRenderer.FormatAxisValue(axis, value));
 				if (label.Length > longest.Length)
 				{
 					longest = label;
@@ -1013,7 +1013,7 @@ namespace ChartLayout
 				i++;
 			}
 			Size size = new Size(rect.Width, rect.Height);
-			Size measured = ((labelStyle.Rotation == 0) ? TextMeasurer.MeasureRotatedFromSize(axis.GetChart().imethod_0(), longest, labelStyle.Rotation, labelStyle.Font, size, TextAlignment.Auto, TextAlignment.Auto) : TextMeasurer.MeasureRotatedFromSize(axis.GetChart().imethod_0(), longest, labelStyle.Rotation, labelStyle.Font, size, TextAlignment.Auto, TextAlignment.Auto));
+			Size measured = ((labelStyle.Rotation == 0) ? TextMeasurer.MeasureRotatedFromSize(axis.GetChart().GetRenderContext(), longest, labelStyle.Rotation, labelStyle.Font, size, TextAlignment.Auto, TextAlignment.Auto) : TextMeasurer.MeasureRotatedFromSize(axis.GetChart().GetRenderContext(), longest, labelStyle.Rotation, labelStyle.Font, size, TextAlignment.Auto, TextAlignment.Auto));
 			float total = 0f;
 			// Only the longest label is measured and then multiplied by the number of gaps. For
 			// example, 6 labels of 40 pixels give 40 × 5 = 200.

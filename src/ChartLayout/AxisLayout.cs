@@ -29,7 +29,7 @@ namespace ChartLayout {
 		/// <param name="oChart"> A Chart class object.</param>
 		internal static void LayoutChart(ChartModel oChart) {
             if (Resources2.FeatureFlags.iew(8328)) {
-				RenderContext oModel = oChart.imethod_0();
+				RenderContext oModel = oChart.GetRenderContext();
 				ChartSeriesList cs = oChart.method_7();
 				// With no series, or no series that has any points, layout stops here, so
 				// KK3cWAFQ8 is not set and no axis or plot rectangle is touched.
@@ -58,10 +58,10 @@ namespace ChartLayout {
 						secondSeries.Add(t);
 				}
 
-				// When imethod_3 is hidden and HasSecondaryAxisSeries holds, both method_1 and method_2 get
+				// When GetSecondaryCategoryAxis is hidden and HasSecondaryAxisSeries holds, both method_1 and method_2 get
 				// IsShared. Later, method_2 then copies its whole scale from method_1 instead of
 				// being populated from the secondary series.
-				if(!oChart.imethod_3().IsVisible && HasSecondaryAxisSeries(oChart))
+				if(!oChart.GetSecondaryCategoryAxis().IsVisible && HasSecondaryAxisSeries(oChart))
 				{
 					oChart.method_2().IsShared = true;
 					oChart.method_1().IsShared = true;
@@ -78,14 +78,14 @@ namespace ChartLayout {
 				if(oChart.NSeries.GetSecondarySeries().Count >0)
 					oChart.method_7().HasSecondary = true;
 				// Each setter receives a value derived from its own axis group's series list,
-				// imethod_0 for the primary group and imethod_1 for the secondary group.
+				// GetPrimarySeries for the primary group and GetSecondarySeries for the secondary group.
 				oChart.method_7().SetPrimaryCategories(BuildCategories(oChart.method_7().GetPrimarySeries()));
 				oChart.method_7().SetSecondaryCategories(BuildCategories(oChart.method_7().GetSecondarySeries()));
 				oChart.method_7().SetPrimaryNames(BuildCategoryLevels(oChart.method_7().GetPrimarySeries()));
 				oChart.method_7().SetSecondaryNames(BuildCategoryLevels(oChart.method_7().GetSecondarySeries()));
 				// Synchronize value axes' Max,Min,Majorunit, Minorunit
 				if (oChart.method_2().IsShared) {
-					CopyAutoScaleSettings(oChart.imethod_3(), oChart.CategoryAxis);
+					CopyAutoScaleSettings(oChart.GetSecondaryCategoryAxis(), oChart.CategoryAxis);
                     SyncValueAxes(oChart);
 				}
 
@@ -242,15 +242,15 @@ namespace ChartLayout {
 
 
 				// Computing plot area's size.
-				if (!oChart.method_8().imethod_3()) {
-					oChart.method_28(oChart.method_8().vmethod_1());
-					oChart.Bt9B4TrlI = oChart.method_8().vmethod_1();
-					if (oChart.method_8().vmethod_1().Y < 0) {
-						oChart.method_8().Height += oChart.method_8().vmethod_1().Y;
+				if (!oChart.method_8().IsAutoLayout()) {
+					oChart.method_28(oChart.method_8().GetLocation());
+					oChart.Bt9B4TrlI = oChart.method_8().GetLocation();
+					if (oChart.method_8().GetLocation().Y < 0) {
+						oChart.method_8().Height += oChart.method_8().GetLocation().Y;
 						oChart.method_8().Y = 0;
 					}
-					if (oChart.method_8().vmethod_1().X < 0) {
-						oChart.method_8().Width += oChart.method_8().vmethod_1().X;
+					if (oChart.method_8().GetLocation().X < 0) {
+						oChart.method_8().Width += oChart.method_8().GetLocation().X;
 						oChart.method_8().X = 0;
 					}
 					// The far edges are capped at 4000 in both directions. For example, X = 3900
@@ -310,7 +310,7 @@ namespace ChartLayout {
 					// then also skips reserving category label space later.
 					if(bValueAxisL==false 
 						&& bValueAxisR==false
-						&& (oChart.CategoryAxis.CategoryType!= AxisCategoryType.CategoryScale && oChart.imethod_3().CategoryType!= AxisCategoryType.CategoryScale))
+						&& (oChart.CategoryAxis.CategoryType!= AxisCategoryType.CategoryScale && oChart.GetSecondaryCategoryAxis().CategoryType!= AxisCategoryType.CategoryScale))
 					{
 						// when both value axes are banded to zero, with different scales
 						// we make sure that numbers in datatable is positive.
@@ -320,8 +320,8 @@ namespace ChartLayout {
 						oChart.CategoryAxis.MinorTickMark=TickMarkKind.None;
 						
 						oChart.method_2().LabelSide=0;
-						oChart.imethod_3().MajorTickMark =TickMarkKind.None;
-						oChart.imethod_3().MinorTickMark =TickMarkKind.None;
+						oChart.GetSecondaryCategoryAxis().MajorTickMark =TickMarkKind.None;
+						oChart.GetSecondaryCategoryAxis().MinorTickMark =TickMarkKind.None;
 
 						IsBothCrossAtZero=true;
 					}
@@ -826,7 +826,7 @@ namespace ChartLayout {
 				}
 
 				// Whether drawing gridlines at top of chart for Category axis is decided in the Draw.
-				if (oChart.method_8().imethod_3() && oChart.method_1().IsVisible &&
+				if (oChart.method_8().IsAutoLayout() && oChart.method_1().IsVisible &&
 					(basicPS.method_22() == ChartType2.Bar)) {					
 					int categoryLabelLength = MeasureLabelsLength(oModel,oChart.method_1(),true,basicPS,oR);					
 					

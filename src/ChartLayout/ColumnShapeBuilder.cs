@@ -80,7 +80,7 @@ namespace ChartLayout
                 }
                 DataLabel label = point.method_6();
                 SizeF size = LabelFormatter.dcz(g, axis, seriesCollection, seriesIndex, pointIndex, maxWidth);
-                LabelPosition position = label.vmethod_0();
+                LabelPosition position = label.GetPosition();
                 if (position == LabelPosition.Automatic)
                 {
                     position = LabelFormatter.P6PdboCmM(series.Type);

@@ -152,7 +152,6 @@ namespace ChartLineFormats
         /// </summary>
         internal bool AutomaticColor = true;
 
-        internal bool vmethod_0() { return AutomaticColor; }
 
         internal void SetColor(Color value) { if (Formatting == FormattingMode.Automatic) Color = value; }
 

@@ -421,7 +421,7 @@ namespace ChartRendering
 				string text = "" + number;
 				//有效则使用
 				if(number - 1 < categories.Count)
-					text = FormatCategoryPath(area, (CategoryItem) categories[number - 1], area.vmethod_0());
+					text = FormatCategoryPath(area, (CategoryItem) categories[number - 1], area.IsDate1904());
 				else if(categories.Count != 0)
 					text = "#VALUE!";
 
@@ -531,7 +531,7 @@ namespace ChartRendering
 				{
 					SizeF size2;
 					if(categories.Count >= points.Count)
-						size2 = context.MeasureString(FormatCategoryPath(area, (CategoryItem)categories[index], area.vmethod_0()), element.method_0().Font);
+						size2 = context.MeasureString(FormatCategoryPath(area, (CategoryItem)categories[index], area.IsDate1904()), element.method_0().Font);
 					else
 						size2 = context.MeasureString("#VALUE!", element.method_0().Font);
 
@@ -584,11 +584,11 @@ namespace ChartRendering
 			{
 				double number = Convert.ToDouble(value.GetValue());
 				DateTime date = MathHelper.rGUjtJYYI( number, date1904);
-				return ResourceLookup.LookupString(area.vmethod_2(), date, format);
+				return ResourceLookup.LookupString(area.GetFormatSettings(), date, format);
 			}
 			else
 			{
-				return ResourceLookup.LookupString(area.vmethod_2(), value.GetValue(), format);
+				return ResourceLookup.LookupString(area.GetFormatSettings(), value.GetValue(), format);
 			}
 		}
 
@@ -613,7 +613,7 @@ namespace ChartRendering
 				{
 					SizeF size2;
 					if(categories.Count >= points.Count)
-						size2 = context.MeasureString(FormatCategoryPath(area, (CategoryItem)categories[index], area.vmethod_0()), element.method_0().Font);
+						size2 = context.MeasureString(FormatCategoryPath(area, (CategoryItem)categories[index], area.IsDate1904()), element.method_0().Font);
 					else
 						size2 = context.MeasureString("#VALUE!", element.method_0().Font);
 					
@@ -638,7 +638,7 @@ namespace ChartRendering
 		internal static Size CalculateLabelAreaSize(RenderContext context,  ChartElement element, Series2 series)
 		{
 			// A fixed-size label area returns its stored size without measuring.
-			if( ! element.method_0().imethod_3())
+			if( ! element.method_0().IsAutoLayout())
 				return element.method_0().LonZKh2CN();
 				
 			//计算内容大小
@@ -851,7 +851,7 @@ namespace ChartRendering
 			SizeF symbolSize = GetDefaultItemSize(context, element);
 			ChartArea area = element.method_0().cxf();
 			UpDownBarFormat format = element.method_0();
-			if( ! format.imethod_3())
+			if( ! format.IsAutoLayout())
 			{
 				//非自动大小,直接返回预计大小
 				Size contentSize = new Size();

@@ -67,8 +67,8 @@ namespace ChartSeriesRecords
                 }
                 if (errorBarValue != null)
                 {
-                    count = (ushort) errorBarValue.imethod_11();
-                    if (errorBarValue.imethod_13() == CellValueKind.ValueSourceType.Literal)
+                    count = (ushort) errorBarValue.GetValueCount();
+                    if (errorBarValue.GetSourceType() == CellValueKind.ValueSourceType.Literal)
                     {
                         this.bzz[2] = 3;
                     }
@@ -95,8 +95,8 @@ namespace ChartSeriesRecords
             ushort valueCount = 0;
             if (series.method_16() != null)
             {
-                valueCount = (ushort) series.method_16().imethod_11();
-                if (series.method_16().imethod_13() == CellValueKind.ValueSourceType.Literal)
+                valueCount = (ushort) series.method_16().GetValueCount();
+                if (series.method_16().GetSourceType() == CellValueKind.ValueSourceType.Literal)
                 {
                     this.bzz[2] = 3;
                 }
@@ -107,22 +107,22 @@ namespace ChartSeriesRecords
             categoryCount = 0;
             if (series.method_18() != null)
             {
-                categoryCount = (ushort) series.method_18().imethod_11();
+                categoryCount = (ushort) series.method_18().GetValueCount();
                 // Text categories are clamped to the value count when they outnumber the values on
                 // a non-XY chart. For example, 12 categories with 10 values are written as 10.
-                if ((categoryCount > valueCount) && !ChartCollection.IsXYType(chartType) && (series.method_18().imethod_13() != CellValueKind.ValueSourceType.Literal) && (series.method_18().imethod_13() != CellValueKind.ValueSourceType.AreaReference) && (series.method_16() != null) && series.method_16().imethod_0())
+                if ((categoryCount > valueCount) && !ChartCollection.IsXYType(chartType) && (series.method_18().GetSourceType() != CellValueKind.ValueSourceType.Literal) && (series.method_18().GetSourceType() != CellValueKind.ValueSourceType.AreaReference) && (series.method_16() != null) && series.method_16().IsCellReference())
                 {
                     categoryCount = valueCount;
                 }
-                if (series.method_18().imethod_13() == CellValueKind.ValueSourceType.Literal)
+                if (series.method_18().GetSourceType() == CellValueKind.ValueSourceType.Literal)
                 {
                     this.bzz[0] = 3;
                 }
-                else if (series.method_18().imethod_13() != CellValueKind.ValueSourceType.AreaReference)
+                else if (series.method_18().GetSourceType() != CellValueKind.ValueSourceType.AreaReference)
                 {
                     // If any category item is a string, byte 0 is set to 3, the same as for a
                     // numeric source. The loop stops at the first string it finds.
-                    ArrayList categories = series.method_18().imethod_2();
+                    ArrayList categories = series.method_18().GetLiterals();
                     if (categories != null)
                     {
                         int i = 0;
@@ -156,8 +156,8 @@ namespace ChartSeriesRecords
                 categoryCount = 0;
                 if (series.method_20() != null)
                 {
-                    categoryCount = (ushort) series.method_20().imethod_11();
-                    if (series.method_20().imethod_13() == CellValueKind.ValueSourceType.Literal)
+                    categoryCount = (ushort) series.method_20().GetValueCount();
+                    if (series.method_20().GetSourceType() == CellValueKind.ValueSourceType.Literal)
                     {
                         this.bzz[8] = 3;
                     }

@@ -70,15 +70,12 @@ namespace DataLabelSettings
         /// The text of the label, run by run, when it has its own formatting.
         /// </summary>
         internal RunList GetRuns() { return runs; }
-        internal RunList imethod_4() { return runs; }
 
         internal DataLablesSeparatorType Separator { get; set; }
 
         // The number format of the value.
         internal string GetNumberFormat() { return numberFormat; }
-        internal string imethod_2() { return numberFormat; }
         internal bool LinkedSource { get { return numberFormatLinked; } }
-        internal bool vmethod_1() { return numberFormatLinked; }
         internal bool IsInternetFormat() { return numberFormatLinked; }
 
         /// <summary>
@@ -93,7 +90,6 @@ namespace DataLabelSettings
 
         // Where and how the label is drawn.
         internal LabelPosition GetPosition() { return position; }
-        internal LabelPosition vmethod_0() { return position; }
         internal int Rotation { get; set; }
         internal TextAlignment TextHorizontalAlignment { get; set; }
         internal TextAlignment TextVerticalAlignment { get; set; }
@@ -102,7 +98,6 @@ namespace DataLabelSettings
         /// The frame of the label: its bounds, font, fill and border.
         /// </summary>
         internal BarFill method_0() { return frame; }
-        internal BarFill imethod_0() { return frame; }
         internal BarFill GetFrame() { return frame; }
         internal BarFill GetTextBox() { return frame; }
         internal BarFill GetTextFormat() { return frame; }

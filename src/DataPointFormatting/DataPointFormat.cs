@@ -290,12 +290,12 @@ namespace DataPointFormatting
                     // The chart style number is read here in bands of 8. Styles up to 32 use one
                     // theme slot, styles 33 to 40 use another, and higher styles use the base
                     // colour.
-                    if (chartArea.imethod_7() <= 32)
+                    if (chartArea.GetStyle() <= 32)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252808));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 40)
+                    else if (chartArea.GetStyle() <= 40)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252818));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
@@ -326,95 +326,95 @@ namespace DataPointFormatting
                 // the indexed slots, so the two bar kinds get contrasting shades from the same
                 // style.
                 case FillKind.DownBars:
-                    if (chartArea.imethod_7() == 1)
+                    if (chartArea.GetStyle() == 1)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 2)
+                    else if (chartArea.GetStyle() == 2)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 8)
+                    else if (chartArea.GetStyle() <= 8)
                     {
                         // Within each band of 8 styles, the first two pick shades of the base
                         // colour. The remaining six index consecutive theme slots from an offset.
                         // For example, style 5 gives index 3 past the band's start slot.
-                        int num = chartArea.imethod_7() - 2;
+                        int num = chartArea.GetStyle() - 2;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252828) + num);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 9)
+                    else if (chartArea.GetStyle() == 9)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 10)
+                    else if (chartArea.GetStyle() == 10)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 16)
+                    else if (chartArea.GetStyle() <= 16)
                     {
-                        int num2 = chartArea.imethod_7() - 10;
+                        int num2 = chartArea.GetStyle() - 10;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252844) + num2);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 17)
+                    else if (chartArea.GetStyle() == 17)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 18)
+                    else if (chartArea.GetStyle() == 18)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 24)
+                    else if (chartArea.GetStyle() <= 24)
                     {
-                        int num3 = chartArea.imethod_7() - 18;
+                        int num3 = chartArea.GetStyle() - 18;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252860) + num3);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 25)
+                    else if (chartArea.GetStyle() == 25)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 26)
+                    else if (chartArea.GetStyle() == 26)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 32)
+                    else if (chartArea.GetStyle() <= 32)
                     {
-                        int num4 = chartArea.imethod_7() - 26;
+                        int num4 = chartArea.GetStyle() - 26;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252876) + num4);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 40)
+                    else if (chartArea.GetStyle() <= 40)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252892));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 41)
+                    else if (chartArea.GetStyle() == 41)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 42)
+                    else if (chartArea.GetStyle() == 42)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252902));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 48)
+                    else if (chartArea.GetStyle() <= 48)
                     {
-                        int num5 = chartArea.imethod_7() - 42;
+                        int num5 = chartArea.GetStyle() - 42;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252912) + num5);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
@@ -423,104 +423,104 @@ namespace DataPointFormatting
                     // foreground colour unchanged, but they still clear colorsPending.
                     break;
                 case FillKind.UpBars:
-                    if (chartArea.imethod_7() == 1)
+                    if (chartArea.GetStyle() == 1)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 2)
+                    else if (chartArea.GetStyle() == 2)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 8)
+                    else if (chartArea.GetStyle() <= 8)
                     {
-                        int num6 = chartArea.imethod_7() - 2;
+                        int num6 = chartArea.GetStyle() - 2;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252928) + num6);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 9)
+                    else if (chartArea.GetStyle() == 9)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 10)
+                    else if (chartArea.GetStyle() == 10)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 16)
+                    else if (chartArea.GetStyle() <= 16)
                     {
-                        int num7 = chartArea.imethod_7() - 10;
+                        int num7 = chartArea.GetStyle() - 10;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252944) + num7);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 17)
+                    else if (chartArea.GetStyle() == 17)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 18)
+                    else if (chartArea.GetStyle() == 18)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 24)
+                    else if (chartArea.GetStyle() <= 24)
                     {
-                        int num8 = chartArea.imethod_7() - 18;
+                        int num8 = chartArea.GetStyle() - 18;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252960) + num8);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 25)
+                    else if (chartArea.GetStyle() == 25)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 26)
+                    else if (chartArea.GetStyle() == 26)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 32)
+                    else if (chartArea.GetStyle() <= 32)
                     {
-                        int num9 = chartArea.imethod_7() - 26;
+                        int num9 = chartArea.GetStyle() - 26;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252976) + num9);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 33)
+                    else if (chartArea.GetStyle() == 33)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 34)
+                    else if (chartArea.GetStyle() == 34)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 40)
+                    else if (chartArea.GetStyle() <= 40)
                     {
-                        int num10 = chartArea.imethod_7() - 34;
+                        int num10 = chartArea.GetStyle() - 34;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252992) + num10);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 41)
+                    else if (chartArea.GetStyle() == 41)
                     {
                         foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() == 42)
+                    else if (chartArea.GetStyle() == 42)
                     {
                         foregroundColor = baseColor;
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
-                    else if (chartArea.imethod_7() <= 48)
+                    else if (chartArea.GetStyle() <= 48)
                     {
-                        int num11 = chartArea.imethod_7() - 42;
+                        int num11 = chartArea.GetStyle() - 42;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253008) + num11);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
@@ -541,7 +541,7 @@ namespace DataPointFormatting
             {
                 return;
             }
-            if (chartArea.imethod_7() <= 32)
+            if (chartArea.GetStyle() <= 32)
             {
                 if (!onRule)
                 {
@@ -550,16 +550,16 @@ namespace DataPointFormatting
                 foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253024));
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
-            else if (chartArea.imethod_7() <= 34)
+            else if (chartArea.GetStyle() <= 34)
             {
                 foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253034));
                 foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.2);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
-            else if (chartArea.imethod_7() <= 40)
+            else if (chartArea.GetStyle() <= 40)
             {
                 // Styles 35 to 40 map to slot offsets 1 to 6, for example style 37 gives offset 3.
-                int num = chartArea.imethod_7() - 34;
+                int num = chartArea.GetStyle() - 34;
                 foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253044) + num);
                 foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.2);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
@@ -615,7 +615,7 @@ namespace DataPointFormatting
                     if (shape != null)
                     {
                         Brush brush = CreateBrushForPath(shape, brightness);
-                        RenderContext renderContext = chartArea.imethod_0();
+                        RenderContext renderContext = chartArea.GetRenderContext();
                         renderContext.FillPath(brush, path);
                         // The brush is handed back through ReleaseBrush because custom fill
                         // brushes belong to fillFormat, while solid brushes are disposed here.

@@ -93,7 +93,7 @@ namespace ErrorBarRecords
                     }
                     if (valueRef != null)
                     {
-                        count = (ushort) valueRef.imethod_11();
+                        count = (ushort) valueRef.GetValueCount();
                         Array.Copy(BitConverter.GetBytes(count), 0, this.bzz, 12, 2);
                     }
                 }

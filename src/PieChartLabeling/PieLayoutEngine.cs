@@ -331,7 +331,7 @@ namespace PieChartLabeling
                        
 				float sliceWidth;		 
 
-				if (chart.method_8().imethod_0())
+				if (chart.method_8().CanMoveHorizontally())
 				{
 					if (dataLabel.method_0().method_2().BNfuvV6Za())
 						sliceWidth = chart.Width*(0.175f*1.0f);
@@ -354,17 +354,17 @@ namespace PieChartLabeling
 				PointF labelPoint;
 				float average;
 
-				switch(dataLabel.vmethod_0())
+				switch(dataLabel.GetPosition())
 				{
 					case LabelPosition.PieLabelAndLeaderLine:
 					{
 						int labelPositionOffset = 0;
 						float sine = (float) Math.Sin(chart.Elevation*Math.PI/180);
-						if (!dataLabel.method_0().imethod_0())
+						if (!dataLabel.method_0().CanMoveHorizontally())
 							labelPositionOffset = dataLabel.method_0().X;
 
 						float position = 0;
-						if (!dataLabel.method_0().vmethod_2())
+						if (!dataLabel.method_0().CanMoveVertically())
 							position = ((float) dataLabel.method_0().Y)/500.0f;
 
 						labelPoint = slice.vmethod_1(0.5f + position/2.0f, labelPositionOffset, out average);
@@ -435,7 +435,7 @@ namespace PieChartLabeling
 
 				PieChartRenderer.DrawLabel(g, chart, series.bcJYru7wp(), dataPoint.cri(), fraction, sliceMark,0.0); 
 
-				if (dataPoint.method_1().method_0().HasLeaderLines && dataLabel.vmethod_0() == LabelPosition.PieLabelAndLeaderLine)
+				if (dataPoint.method_1().method_0().HasLeaderLines && dataLabel.GetPosition() == LabelPosition.PieLabelAndLeaderLine)
 				{
 					PointF sliceLabelPoint = slice.vmethod_0(0.5f, out average);
 					// On 0..180 the line starts from the point shifted down by method_4 instead of

@@ -18,7 +18,7 @@ namespace PlotAreaLayout
 		{
 			if (Resources2.FeatureFlags.iew(9980))
 			{
-				RenderTargets.RenderContext context = chart.imethod_0();
+				RenderTargets.RenderContext context = chart.GetRenderContext();
 				ChartSeriesLists.ChartSeriesList seriesCollection = chart.method_7();
 				if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().GetDataSeries()) != 0)
 				{
@@ -129,7 +129,7 @@ namespace PlotAreaLayout
 					}
 					ChartLabelLayout.LabelLayoutHelper.InsetLabelBounds(chart, ref bounds, firstSeries);
 					chart.method_8().cxb = new System.Drawing.Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height);
-					if (!chart.method_8().imethod_3())
+					if (!chart.method_8().IsAutoLayout())
 					{
 						// Coordinates for the stored plot rectangle are kept on the same 4000
 						// scale. Width and height are trimmed so the right and bottom edges never
@@ -215,7 +215,7 @@ namespace PlotAreaLayout
 							// grow bounds outward around a fixed plot. Otherwise they shrink
 							// bounds inward. The series are re-laid out only in the shrinking
 							// case, which is why each block ends with the reversed test.
-							if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+							if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 							{
 								chart.method_4().Bounds.X = bounds.X + headerSize.Width;
 								chart.method_4().Bounds.Y = bounds.Bottom;
@@ -232,7 +232,7 @@ namespace PlotAreaLayout
 						}
 						else if (octant == 0 || octant == 3 || octant == 4 || octant == 7 || octant == 8)
 						{
-							if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+							if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 							{
 								bounds.Height += tableHeight + InnerPadding;
 								bounds.X -= headerSize.Width;
@@ -248,7 +248,7 @@ namespace PlotAreaLayout
 							chart.method_1().MajorTickMark = TickMarkStyle.TickMarkKind.cross;
 							chart.method_1().MinorTickMark = TickMarkStyle.TickMarkKind.cross;
 						}
-						if (chart.method_8().imethod_3() || !chart.IsInnerMode)
+						if (chart.method_8().IsAutoLayout() || !chart.IsInnerMode)
 						{
 							Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
 						}
@@ -285,7 +285,7 @@ namespace PlotAreaLayout
 									// offset, measured below the title.
 									if (bounds.Bottom - depthTitleSize.Height - (int)edgePoints[0].Y < requiredSpace)
 									{
-										if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+										if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 										{
 											bounds.Height += requiredSpace - (bounds.Bottom - depthTitleSize.Height - (int)edgePoints[0].Y);
 										}
@@ -314,7 +314,7 @@ namespace PlotAreaLayout
 										if ((int)System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2 - bounds.X < requiredWidth)
 										{
 											int overflow = requiredWidth - ((int)System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2 - bounds.X);
-											if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+											if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 											{
 												bounds.X -= overflow;
 												bounds.Width += overflow;
@@ -334,7 +334,7 @@ namespace PlotAreaLayout
 										if (bounds.Right - (int)System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2 < requiredWidth)
 										{
 											int overflow = requiredWidth - (bounds.Right - (int)System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2);
-											if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+											if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 											{
 												bounds.Width += overflow;
 											}
@@ -352,7 +352,7 @@ namespace PlotAreaLayout
 									float rise = stepHeight * (float)System.Math.Sin((double)chart.Elevation * 3.141592653589793 / 180.0);
 									if ((int)((float)bounds.Bottom - edgePoints[lowerIndex].Y + rise) < depthLabelSize.Height)
 									{
-										if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+										if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 										{
 											bounds.Height += depthLabelSize.Height - (int)((float)bounds.Bottom - edgePoints[lowerIndex].Y + rise);
 										}
@@ -371,7 +371,7 @@ namespace PlotAreaLayout
 							int available = (int)(anchor.X - (float)bounds.X);
 							if (available < requiredSpace)
 							{
-								if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+								if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 								{
 									bounds.X -= requiredSpace;
 									bounds.Width += requiredSpace;
@@ -383,7 +383,7 @@ namespace PlotAreaLayout
 								}
 							}
 						}
-						if (chart.method_8().imethod_3() || !chart.IsInnerMode)
+						if (chart.method_8().IsAutoLayout() || !chart.IsInnerMode)
 						{
 							Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, false);
 						}
@@ -411,7 +411,7 @@ namespace PlotAreaLayout
 								}
 								if (spaceLeft < labelWidth)
 								{
-									if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+									if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 									{
 										bounds.X -= labelWidth;
 										bounds.Width += labelWidth;
@@ -428,7 +428,7 @@ namespace PlotAreaLayout
 								int spaceRight = (int)((float)bounds.Right - anchor.X);
 								if (spaceRight < valueLabelSize.Width)
 								{
-									if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+									if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 									{
 										bounds.Width += valueLabelSize.Width;
 									}
@@ -451,7 +451,7 @@ namespace PlotAreaLayout
 								case 6:
 									if (bounds.Bottom - anchor.Y < (float)(valueLabelSize.Height / 2))
 									{
-										if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+										if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 										{
 											bounds.Height += valueLabelSize.Height / 2;
 										}
@@ -467,7 +467,7 @@ namespace PlotAreaLayout
 							{
 								if (anchor.Y - chart.method_13().GetBoxHeight() - (float)bounds.Y < (float)(valueLabelSize.Height / 2))
 								{
-									if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+									if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 									{
 										bounds.Y -= valueLabelSize.Height / 2;
 									}
@@ -476,7 +476,7 @@ namespace PlotAreaLayout
 										bounds.Y += valueLabelSize.Height / 2;
 									}
 								}
-								if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+								if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 								{
 									bounds.Height += valueLabelSize.Height / 2;
 								}
@@ -492,7 +492,7 @@ namespace PlotAreaLayout
 							int labelHeight = valueLabelSize.Height;
 							if (bounds.Bottom - (int)corners[0].Y < labelHeight)
 							{
-								if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+								if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 								{
 									bounds.Height += labelHeight - (bounds.Bottom - (int)corners[0].Y);
 								}
@@ -502,7 +502,7 @@ namespace PlotAreaLayout
 								}
 							}
 						}
-						if (chart.method_8().imethod_3() || !chart.IsInnerMode)
+						if (chart.method_8().IsAutoLayout() || !chart.IsInnerMode)
 						{
 							Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
 						}
@@ -540,7 +540,7 @@ namespace PlotAreaLayout
 								{
 									if (bounds.Bottom - categoryTitleSize.Height - (int)corners[0].Y < requiredSpace)
 									{
-										if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+										if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 										{
 											bounds.Height += requiredSpace - (bounds.Bottom - categoryTitleSize.Height - (int)corners[0].Y);
 										}
@@ -566,7 +566,7 @@ namespace PlotAreaLayout
 										if ((int)System.Math.Abs(corners[0].X + corners[1].X) / 2 - bounds.X < requiredWidth)
 										{
 											int overflow = requiredWidth - ((int)System.Math.Abs(corners[0].X + corners[1].X) / 2 - bounds.X);
-											if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+											if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 											{
 												bounds.X -= overflow;
 												bounds.Width += overflow;
@@ -585,7 +585,7 @@ namespace PlotAreaLayout
 										if (bounds.Right - (int)System.Math.Abs(corners[0].X + corners[1].X) / 2 < requiredWidth)
 										{
 											int overflow = requiredWidth - (bounds.Right - (int)System.Math.Abs(corners[0].X + corners[1].X) / 2);
-											if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+											if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 											{
 												bounds.Width += overflow;
 											}
@@ -600,7 +600,7 @@ namespace PlotAreaLayout
 									float rise = stepHeight * (float)System.Math.Sin((double)chart.Elevation * 3.141592653589793 / 180.0);
 									if ((int)((float)bounds.Bottom - corners[lowerIndex].Y + rise) < categoryLabelSize.Height)
 									{
-										if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+										if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 										{
 											bounds.Height += categoryLabelSize.Height - (int)((float)bounds.Bottom - corners[lowerIndex].Y + rise);
 										}
@@ -619,7 +619,7 @@ namespace PlotAreaLayout
 							int available = (int)(anchor.X - (float)bounds.X);
 							if (available < requiredSpace)
 							{
-								if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+								if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 								{
 									bounds.X -= requiredSpace;
 									bounds.Width += requiredSpace;
@@ -631,7 +631,7 @@ namespace PlotAreaLayout
 								}
 							}
 						}
-						if (chart.method_8().imethod_3() || !chart.IsInnerMode)
+						if (chart.method_8().IsAutoLayout() || !chart.IsInnerMode)
 						{
 							Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
 						}
@@ -651,7 +651,7 @@ namespace PlotAreaLayout
 							bool raised = chart.Elevation > 0 && !isHorizontal;
 							if (!raised || octant == 1 || octant == 2 || octant == 5 || octant == 6)
 							{
-								if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+								if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 								{
 									chart.method_4().Bounds.Y += growth;
 									bounds.Height += growth;
@@ -664,7 +664,7 @@ namespace PlotAreaLayout
 							}
 							else if (octant == 0 || octant == 3 || octant == 4 || octant == 7 || octant == 8)
 							{
-								if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+								if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 								{
 									bounds.Height += growth + InnerPadding;
 								}
@@ -676,7 +676,7 @@ namespace PlotAreaLayout
 								chart.method_1().MajorTickMark = TickMarkStyle.TickMarkKind.cross;
 								chart.method_1().MinorTickMark = TickMarkStyle.TickMarkKind.cross;
 							}
-							if (chart.method_8().imethod_3() || !chart.IsInnerMode)
+							if (chart.method_8().IsAutoLayout() || !chart.IsInnerMode)
 							{
 								Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
 							}
@@ -712,7 +712,7 @@ namespace PlotAreaLayout
 					// bounds go on to place the axis titles. The two rectangles are therefore
 					// swapped here: bounds takes the stored rectangle and the stored rectangle
 					// takes the grown bounds.
-					if (!chart.method_8().imethod_3() && chart.IsInnerMode && chart.Type != ChartEnums.ChartType2.pie && chart.Type != ChartEnums.ChartType2.pie3D)
+					if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode && chart.Type != ChartEnums.ChartType2.pie && chart.Type != ChartEnums.ChartType2.pie3D)
 					{
 						System.Drawing.Rectangle innerBounds = new System.Drawing.Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height);
 						bounds = new System.Drawing.Rectangle(chart.method_8().cxb.X, chart.method_8().cxb.Y, chart.method_8().cxb.Width, chart.method_8().cxb.Height);
@@ -807,10 +807,10 @@ namespace PlotAreaLayout
 				return;
 			}
 			ArrangeChart(chart);
-			RenderTargets.RenderContext context = chart.imethod_0();
+			RenderTargets.RenderContext context = chart.GetRenderContext();
 			// The caller's text hint is saved so that the antialiasing switched on for axes and
 			// the legend can be undone afterwards.
-			System.Drawing.Text.TextRenderingHint previousHint = chart.imethod_0().GetTextRenderingHint();
+			System.Drawing.Text.TextRenderingHint previousHint = chart.GetRenderContext().GetTextRenderingHint();
 			chart.method_7();
 			if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().GetDataSeries()) != 0)
 			{
@@ -896,7 +896,7 @@ namespace PlotAreaLayout
 				// on.
 				if (chart.method_3().method_1().method_2() && chart.method_8().method_1().method_2())
 				{
-					chart.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
+					chart.GetRenderContext().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 				}
 				if (chart.method_9().IsVisible)
 				{
@@ -926,7 +926,7 @@ namespace PlotAreaLayout
 				}
 				if (chart.method_3().method_1().method_2() && chart.method_8().method_1().method_2())
 				{
-					chart.imethod_0().SetTextRenderingHint(previousHint);
+					chart.GetRenderContext().SetTextRenderingHint(previousHint);
 				}
 				if (chart.method_9().GetTitle().WpWulqm0v() && chart.method_9().IsVisible)
 				{
@@ -952,7 +952,7 @@ namespace PlotAreaLayout
 				{
 					if (chart.method_3().method_1().method_2() && chart.method_6().method_0().method_1().method_2())
 					{
-						chart.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
+						chart.GetRenderContext().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 					}
 					if (chart.Type != ChartEnums.ChartType2.pie3D && chart.Type != ChartEnums.ChartType2.pie && !chart.method_6().fVuKor3XA)
 					{
@@ -964,7 +964,7 @@ namespace PlotAreaLayout
 					}
 					if (chart.method_3().method_1().method_2() && chart.method_6().method_0().method_1().method_2())
 					{
-						chart.imethod_0().SetTextRenderingHint(previousHint);
+						chart.GetRenderContext().SetTextRenderingHint(previousHint);
 					}
 				}
 				return;
@@ -1644,7 +1644,7 @@ namespace PlotAreaLayout
 				titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
 				axis.GetTitle().method_0().cxb.Size = titleSize;
 				axis.GetTitle().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
-				if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+				if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 				{
 					int spaceBelow = bounds.Bottom - (int)edgePoints[0].Y;
 					if (spaceBelow < titleSize.Height + InnerPadding)
@@ -1660,7 +1660,7 @@ namespace PlotAreaLayout
 						bounds.Height -= titleSize.Height + InnerPadding - spaceBelow;
 					}
 				}
-				if (chart.method_8().imethod_3() || !chart.IsInnerMode)
+				if (chart.method_8().IsAutoLayout() || !chart.IsInnerMode)
 				{
 					Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, false);
 				}
@@ -1675,7 +1675,7 @@ namespace PlotAreaLayout
 					axis.GetTitle().method_0().cxb.Size = titleSize;
 					int spaceBelow = 0;
 					axis.GetTitle().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
-					if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+					if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 					{
 						spaceBelow = bounds.Bottom - (int)edgePoints[0].Y;
 						if (spaceBelow < titleSize.Height + InnerPadding)
@@ -1705,7 +1705,7 @@ namespace PlotAreaLayout
 						if ((int)System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2 - bounds.X < titleSize.Width)
 						{
 							int overflow = titleSize.Width - ((int)System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2 - bounds.X);
-							if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+							if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 							{
 								bounds.X -= overflow;
 								bounds.Width += overflow;
@@ -1725,7 +1725,7 @@ namespace PlotAreaLayout
 						if (bounds.Right - (int)System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2 < titleSize.Width)
 						{
 							int overflow = titleSize.Width - (bounds.Right - (int)System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2);
-							if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+							if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 							{
 								bounds.Width += overflow;
 							}
@@ -1739,7 +1739,7 @@ namespace PlotAreaLayout
 					}
 					if (bounds.Bottom - (int)System.Math.Abs(edgePoints[0].Y + edgePoints[1].Y) / 2 < titleSize.Height)
 					{
-						if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+						if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 						{
 							bounds.Height += titleSize.Height + InnerPadding - (bounds.Bottom - (int)System.Math.Abs(edgePoints[0].Y + edgePoints[1].Y) / 2);
 						}
@@ -1751,7 +1751,7 @@ namespace PlotAreaLayout
 				}
 				// In inner mode the series are not re-laid out here, because the plot size is
 				// fixed.
-				if (!chart.method_8().imethod_3() && chart.IsInnerMode)
+				if (!chart.method_8().IsAutoLayout() && chart.IsInnerMode)
 				{
 					return;
 				}

@@ -190,7 +190,7 @@ namespace SeriesRecords
                 record.WriteInt32(0);
                 return;
             }
-            switch (values.imethod_13())
+            switch (values.GetSourceType())
             {
                 case CellValueKind.ValueSourceType.Empty:
                 case CellValueKind.ValueSourceType.Invalid:
@@ -215,7 +215,7 @@ namespace SeriesRecords
                     {
                         record.WriteInt32(0);
                     }
-                    record.WriteAllBytes(values.imethod_4());
+                    record.WriteAllBytes(values.GetStoredData());
                     break;
                 case CellValueKind.ValueSourceType.AreaReference:
                     record.WriteInt16FromInt(19);
@@ -230,11 +230,11 @@ namespace SeriesRecords
                     {
                         record.WriteInt32(0);
                     }
-                    record.WriteAllBytes(values.imethod_4());
+                    record.WriteAllBytes(values.GetStoredData());
                     break;
                 case CellValueKind.ValueSourceType.Formula:
                 case CellValueKind.ValueSourceType.Literal:
-                    byte[] data = values.imethod_4();
+                    byte[] data = values.GetStoredData();
                     record.WriteInt16((short)(data.Length + 6));
                     record.WriteByte(type);
                     record.WriteByte(2);

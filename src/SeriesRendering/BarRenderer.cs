@@ -276,14 +276,14 @@ namespace SeriesRendering
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
                 groupSeriesCount = seriesCollection.CountVisibleSeries(AxisGroup.PrimaryOrAuto);
-                categoryValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
+                categoryValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), series.d459woTNm().IsDate1904());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
                 groupSeriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Secondary);
-                categoryValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
+                categoryValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), series.d459woTNm().IsDate1904());
             }
             double maxValue, minValue;
             maxValue = valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(valueAxis.MaxValue) : valueAxis.MaxValue;
@@ -300,10 +300,10 @@ namespace SeriesRendering
             int slotCount;
             if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown)
             {
-                slotCount = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0());
+                slotCount = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().IsDate1904());
                 if (slotCount == 0) slotCount = 1;
             }
-            else slotCount = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0()) + 1;
+            else slotCount = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().IsDate1904()) + 1;
             double slotWidth;
             slotWidth = (double)plotArea.Width / (double)slotCount;
             for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
@@ -322,9 +322,9 @@ namespace SeriesRendering
                 categoryValue = int.Parse(categoryValues[pointIndex].ToString());
                 // Rounds the date to the base unit before its slot is counted from the axis
                 // minimum.
-                categoryValue = AxisLabelRenderer.ToUnitValue(baseUnit, categoryValue, series.d459woTNm().vmethod_0());
+                categoryValue = AxisLabelRenderer.ToUnitValue(baseUnit, categoryValue, series.d459woTNm().IsDate1904());
                 int slotIndex;
-                slotIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, minCategory, series.d459woTNm().vmethod_0());
+                slotIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, minCategory, series.d459woTNm().IsDate1904());
                 float slotX;
                 slotX = (float)(slotWidth * slotIndex);
                 if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown) slotX -= (float)(slotWidth / 2d);
@@ -533,7 +533,7 @@ namespace SeriesRendering
                 float top;
                 top = 0;
                 LabelPosition position;
-                position = label.vmethod_0();
+                position = label.GetPosition();
                 // Custom positions fall back to the default for the series' chart type.
                 if (position == LabelPosition.Custom) position = LabelFormatter.pSLA7Wdp2(seriesCollection[seriesIndex].Type);
                 switch (position)

@@ -79,10 +79,10 @@ namespace SeriesRendering
             // When bars sit between category ticks, every category needs its own slot, so the tick
             // span is one more than the difference from the axis helper.
             if (betweenCategories)
-                categorySlots = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, myFocus.vmethod_0()) + 1;
+                categorySlots = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, myFocus.IsDate1904()) + 1;
             else
             {
-                categorySlots = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, myFocus.vmethod_0());
+                categorySlots = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, myFocus.IsDate1904());
                 // A single-category axis can yield zero slots, and zero would make the division
                 // for categoryWidth produce infinity. It is clamped to one.
                 if (categorySlots == 0)
@@ -100,7 +100,7 @@ namespace SeriesRendering
             points = new ArrayList();//保存某系列在某类别上的一组点
 
             seriesItems = seriesCollection.GetSortedSeries();
-            categories = AxisLayout.ToCategoryNumbers(myFocus.method_7().GetPrimaryCategories(), myFocus.vmethod_0());
+            categories = AxisLayout.ToCategoryNumbers(myFocus.method_7().GetPrimaryCategories(), myFocus.IsDate1904());
             categoryCount = categories.Count;
 
             #region    绘制柱体
@@ -135,11 +135,11 @@ namespace SeriesRendering
                         // Category entries are stored as objects whose text must parse as an
                         // integer. Anything else makes int.Parse throw.
                         int categoryValue = int.Parse(categories[categoryPos].ToString());
-                        categoryValue = AxisLabelRenderer.ToUnitValue(baseUnit, categoryValue, myFocus.vmethod_0());
+                        categoryValue = AxisLabelRenderer.ToUnitValue(baseUnit, categoryValue, myFocus.IsDate1904());
 
                         // The tick index counts base units from the axis minimum. Multiplying it
                         // by categoryWidth places the bar along the category axis.
-                        int tickIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, (int)categoryAxis.MinValue, myFocus.vmethod_0());
+                        int tickIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, (int)categoryAxis.MinValue, myFocus.IsDate1904());
                         float tickOffset = categoryWidth * tickIndex;
                         float yTick = myFocus.method_13().GetBoxLeft() + tickOffset;
                         // Between-category placement moves the bar to the middle of its slot
@@ -223,8 +223,8 @@ namespace SeriesRendering
                             categoryPos = categoryCount - 1 - categoryPos;
 
                         int categoryValue = int.Parse(categories[categoryPos].ToString());
-                        categoryValue = AxisLabelRenderer.ToUnitValue(baseUnit, categoryValue, myFocus.vmethod_0());
-                        int tickIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, (int)categoryAxis.MinValue, myFocus.vmethod_0());
+                        categoryValue = AxisLabelRenderer.ToUnitValue(baseUnit, categoryValue, myFocus.IsDate1904());
+                        int tickIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, (int)categoryAxis.MinValue, myFocus.IsDate1904());
                         float tickOffset = categoryWidth * tickIndex;
                         float yTick = myFocus.method_13().GetBoxLeft() + tickOffset;
                         if (betweenCategories)

@@ -49,14 +49,14 @@ namespace SeriesRendering
                 //主坐标轴
                 categoryScaling = model.method_1();
                 valueScaling = model.method_9();
-                categories = AxisLayout.ToCategoryNumbers(model.method_7().GetPrimaryCategories(), chart.d459woTNm().vmethod_0());
+                categories = AxisLayout.ToCategoryNumbers(model.method_7().GetPrimaryCategories(), chart.d459woTNm().IsDate1904());
             }
             else
             {
                 //次坐标轴
                 categoryScaling = model.method_2();
                 valueScaling = model.method_10();
-                categories = AxisLayout.ToCategoryNumbers(model.method_7().GetSecondaryCategories(), chart.d459woTNm().vmethod_0());
+                categories = AxisLayout.ToCategoryNumbers(model.method_7().GetSecondaryCategories(), chart.d459woTNm().IsDate1904());
             }
 
             float baseY = 0;                //数值轴0值的Y坐标
@@ -82,7 +82,7 @@ namespace SeriesRendering
             if (categoryScaling.AxisBetweenCategories == false && !model.IsDataTableShown)
             {
                 //标在文字之上
-                interval = AxisLabelRenderer.CountUnits(baseScale, baseMax, baseMin, chart.d459woTNm().vmethod_0());
+                interval = AxisLabelRenderer.CountUnits(baseScale, baseMax, baseMin, chart.d459woTNm().IsDate1904());
                 // An interval of 0 would make MajorUnit below a division by zero, so at least one
                 // slot is kept.
                 if (interval == 0)
@@ -91,7 +91,7 @@ namespace SeriesRendering
             else
             {
                 //标在间隔之上
-                interval = AxisLabelRenderer.CountUnits(baseScale, baseMax, baseMin, chart.d459woTNm().vmethod_0()) + 1;
+                interval = AxisLabelRenderer.CountUnits(baseScale, baseMax, baseMin, chart.d459woTNm().IsDate1904()) + 1;
             }
             // Width of one category slot. For example, width 600 with interval 12 gives 50 px.
             double MajorUnit = (double)rect.Width / (double)interval;  //大刻度长度
@@ -148,13 +148,13 @@ namespace SeriesRendering
                     // Category values are stored as objects and parsed back to int. A non-numeric
                     // entry throws here.
                     int baseInterVal = int.Parse(categories[index].ToString());
-                    baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.d459woTNm().vmethod_0());
+                    baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.d459woTNm().IsDate1904());
 
-                    int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, baseMin, chart.d459woTNm().vmethod_0());
+                    int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, baseMin, chart.d459woTNm().IsDate1904());
                     // Pixel offset of this category from the axis start, measured in whole base
                     // units from baseMin.
                     float pt_Temp = (float)(MajorUnit * interVal);
-                    categoryWidth = (float)(MajorUnit * AxisLabelRenderer.CountUnits(baseScale, AxisLabelRenderer.AddUnits(categoryScaling.BaseUnitScale, categoryScaling.MajorUnitScale, (int)categoryScaling.MajorUnit, baseInterVal, chart.d459woTNm().vmethod_0()), baseInterVal, chart.d459woTNm().vmethod_0()));
+                    categoryWidth = (float)(MajorUnit * AxisLabelRenderer.CountUnits(baseScale, AxisLabelRenderer.AddUnits(categoryScaling.BaseUnitScale, categoryScaling.MajorUnitScale, (int)categoryScaling.MajorUnit, baseInterVal, chart.d459woTNm().IsDate1904()), baseInterVal, chart.d459woTNm().IsDate1904()));
 
                     // When points sit between ticks or a data table is shown, they move half a
                     // slot to the slot centre.
@@ -591,14 +591,14 @@ namespace SeriesRendering
             DateAxisUnit baseScale = categoryScaling.BaseUnitScale;
 
             // Slot count covers min to max inclusive. From unit 0 to unit 11 that is 12 slots.
-            int series = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
+            int series = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.IsDate1904()) + 1;
             float canvasWidth = chart.method_13().GetBoxWidth() / series;
 
             float sliceWidth = chart.method_13().ComputeBoxBarWidth(false, series, chartGroupsCount);
             float sliceProportion = chart.method_13().GetBoxMargin();
             float intraCategorySpacing = sliceWidth * chart.GapWidth / 100f;
 
-            ArrayList categorieValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+            ArrayList categorieValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.IsDate1904());
             int cateCount = categorieValues.Count;
 
             for (int ii = 0; ii < cateCount; ii++)
@@ -608,11 +608,11 @@ namespace SeriesRendering
                     index = cateCount - 1 - ii;
 
                 int baseInterVal = int.Parse(categorieValues[index].ToString());
-                baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.vmethod_0());
+                baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.IsDate1904());
 
                 // A category's slot is its distance in base units from the axis minimum, so gaps
                 // in the dates leave empty slots.
-                int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, (int)categoryScaling.MinValue, chart.vmethod_0());  //后减前
+                int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, (int)categoryScaling.MinValue, chart.IsDate1904());  //后减前
                 float pt_Temp = (float)(canvasWidth * interVal);
 
                 float guideY = pt_Temp;                             //图形相对位置
@@ -818,14 +818,14 @@ namespace SeriesRendering
             DateAxisUnit baseScale = pointScaling.BaseUnitScale;
 
             // Slot count from the date axis: unit distance plus one, inclusive of both ends.
-            int interval = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
+            int interval = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.IsDate1904()) + 1;
             float canvasWidth = chart.method_13().GetBoxWidth() / interval;
 
             float sliceProportion = chart.method_13().ComputeBoxBarWidth(false, interval, 1);
             float rateY = chart.method_13().GetBoxMargin();
             float spacing = sliceProportion * chart.GapWidth / 100f;
 
-            ArrayList categorieValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+            ArrayList categorieValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.IsDate1904());
             int cateCount = categorieValues.Count;
 
             for (int ii = 0; ii < cateCount; ii++)
@@ -835,9 +835,9 @@ namespace SeriesRendering
                     index = cateCount - 1 - ii; //从右到左的绘图顺序
 
                 int baseInterVal = int.Parse(categorieValues[index].ToString());
-                baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.vmethod_0());
+                baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.IsDate1904());
 
-                int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, (int)pointScaling.MinValue, chart.vmethod_0());
+                int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, (int)pointScaling.MinValue, chart.IsDate1904());
                 float pt_Temp = (float)(canvasWidth * interVal);
 
                 //一个绘图区域左侧到图形左侧的距离

@@ -15,11 +15,11 @@ namespace SeriesRendering {
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                categories = ChartLayout.AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), series.d459woTNm().IsDate1904());
             } else {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                categories = ChartLayout.AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), series.d459woTNm().IsDate1904());
             }
             float baseY = 0f;
             // Pixel row of value zero: MaxValue/(Max-Min) of the height from the top, or from the
@@ -40,9 +40,9 @@ namespace SeriesRendering {
             // edges, so the width splits into one interval fewer; a single category would give
             // zero and is raised to 1 to avoid a divide by zero.
             if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown) {
-                intervals = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0());
+                intervals = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().IsDate1904());
                 if (intervals == 0) intervals = 1;
-            } else intervals = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0()) + 1;
+            } else intervals = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().IsDate1904()) + 1;
             double categoryWidth = (double)bounds.Width / (double)intervals;
             float majorWidth = 0f;
             System.Collections.ArrayList seriesPoints = new System.Collections.ArrayList();
@@ -79,10 +79,10 @@ namespace SeriesRendering {
                     // Category labels are expected to hold integers; a label that does not parse
                     // throws.
                     int category = int.Parse(categories[pointIndex].ToString());
-                    category = AxisRendering.AxisLabelRenderer.ToUnitValue(baseUnit, category, series.d459woTNm().vmethod_0());
-                    int categoryOffset = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, category, minCategory, series.d459woTNm().vmethod_0());
+                    category = AxisRendering.AxisLabelRenderer.ToUnitValue(baseUnit, category, series.d459woTNm().IsDate1904());
+                    int categoryOffset = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, category, minCategory, series.d459woTNm().IsDate1904());
                     float position = (float)(categoryWidth * categoryOffset);
-                    majorWidth = (float)(categoryWidth * AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, AxisRendering.AxisLabelRenderer.AddUnits(categoryAxis.BaseUnitScale, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, category, series.d459woTNm().vmethod_0()), category, series.d459woTNm().vmethod_0()));
+                    majorWidth = (float)(categoryWidth * AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, AxisRendering.AxisLabelRenderer.AddUnits(categoryAxis.BaseUnitScale, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, category, series.d459woTNm().IsDate1904()), category, series.d459woTNm().IsDate1904()));
                     // With between-categories spacing or a data table, points sit in the middle of
                     // their slot instead of on the tick.
                     if (categoryAxis.AxisBetweenCategories || chart.IsDataTableShown) position += (float)(categoryWidth / 2d);

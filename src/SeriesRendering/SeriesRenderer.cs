@@ -26,14 +26,14 @@ namespace SeriesRendering
                 categoryAxis = model.method_1();
                 valueAxis = model.method_9();
                 seriesCount = seriesCollection.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Primary, barType);
-                categories = ChartLayout.AxisLayout.ToCategoryNumbers(model.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.ToCategoryNumbers(model.method_7().GetPrimaryCategories(), series.d459woTNm().IsDate1904());
             }
             else
             {
                 categoryAxis = model.method_2();
                 valueAxis = model.method_10();
                 seriesCount = seriesCollection.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, barType);
-                categories = ChartLayout.AxisLayout.ToCategoryNumbers(model.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.ToCategoryNumbers(model.method_7().GetSecondaryCategories(), series.d459woTNm().IsDate1904());
             }
 
             float baseline = 0;
@@ -62,7 +62,7 @@ namespace SeriesRendering
             // never divides by zero.
             if (!categoryAxis.AxisBetweenCategories && !model.IsDataTableShown)
             {
-                slotCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0());
+                slotCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().IsDate1904());
                 if (slotCount == 0)
                 {
                     slotCount = 1;
@@ -72,7 +72,7 @@ namespace SeriesRendering
             {
                 // Between tick marks, every category gets a full slot, so the span count is one
                 // higher.
-                slotCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0()) + 1;
+                slotCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().IsDate1904()) + 1;
             }
 
             // 图表宽度 /  数据点数
@@ -92,9 +92,9 @@ namespace SeriesRendering
                 float gap = barWidth * gapWidth;
                 int category = int.Parse(categories[index].ToString());
 
-                category = AxisRendering.AxisLabelRenderer.ToUnitValue(baseUnit, category, series.d459woTNm().vmethod_0());
+                category = AxisRendering.AxisLabelRenderer.ToUnitValue(baseUnit, category, series.d459woTNm().IsDate1904());
 
-                int slot = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, category, minCategory, series.d459woTNm().vmethod_0());
+                int slot = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit, category, minCategory, series.d459woTNm().IsDate1904());
 
                 float offset = (float)(slotWidth * slot);
                 if (!categoryAxis.AxisBetweenCategories && !model.IsDataTableShown)

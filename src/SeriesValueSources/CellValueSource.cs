@@ -10,27 +10,27 @@ namespace SeriesValueSources
         /// <summary>
         /// The source refers to worksheet cells.
         /// </summary>
-        bool imethod_0();
+        bool IsCellReference();
 
         /// <summary>
         /// The literal values of the source, or null when it refers to cells.
         /// </summary>
-        ArrayList imethod_2();
+        ArrayList GetLiterals();
 
         /// <summary>
         /// The source in its stored binary form: the parsed reference or formula, or the literal
         /// values.
         /// </summary>
-        byte[] imethod_4();
+        byte[] GetStoredData();
 
         /// <summary>
         /// The number of values the source gives.
         /// </summary>
-        int imethod_11();
+        int GetValueCount();
 
         /// <summary>
         /// What the source holds.
         /// </summary>
-        CellValueKind.ValueSourceType imethod_13();
+        CellValueKind.ValueSourceType GetSourceType();
     }
 }

@@ -173,7 +173,7 @@ namespace TrendlineRendering
 							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
-							series.d459woTNm().vmethod_0());
+							series.d459woTNm().IsDate1904());
 			double startOffset;
 			double endOffset;
 			// When points sit between categories (or a data table is shown), the axis gains one
@@ -284,7 +284,7 @@ namespace TrendlineRendering
 							categoryAxis.MajorUnitScale, (int)categoryAxis
 								.MajorUnit,
 							0, series.d459woTNm()
-								.vmethod_0());
+								.IsDate1904());
 			if (!categoryAxis.AxisBetweenCategories &&
 					!model.IsDataTableShown)
 				categoryRange = categoryMax - categoryMin;
@@ -383,7 +383,7 @@ namespace TrendlineRendering
 							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
-							series.d459woTNm().vmethod_0());
+							series.d459woTNm().IsDate1904());
 			if (!categoryAxis.AxisBetweenCategories && !model.IsDataTableShown)
 				categoryRange = categoryMax - categoryMin;
 			else
@@ -514,7 +514,7 @@ namespace TrendlineRendering
 							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
-							series.d459woTNm().vmethod_0());
+							series.d459woTNm().IsDate1904());
 			double startOffset;
 			double endOffset;
 			if (!categoryAxis.AxisBetweenCategories && !model.IsDataTableShown)
@@ -616,7 +616,7 @@ namespace TrendlineRendering
 							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
-							series.d459woTNm().vmethod_0());
+							series.d459woTNm().IsDate1904());
 			if (!categoryAxis.AxisBetweenCategories &&
 					!model.IsDataTableShown)
 				categoryRange = categoryMax - categoryMin;
@@ -704,7 +704,7 @@ namespace TrendlineRendering
 							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
-							series.d459woTNm().vmethod_0());
+							series.d459woTNm().IsDate1904());
 			if (!categoryAxis.AxisBetweenCategories &&
 					!model.IsDataTableShown)
 				categoryRange = categoryMax - categoryMin;
@@ -1253,9 +1253,9 @@ namespace TrendlineRendering
 						// An empty label number format keeps the default; a format that matches
 						// the general format name (compared case-insensitively) is also treated as
 						// the default.
-						if (trendline.DataLabels.imethod_2() != "")
+						if (trendline.DataLabels.GetNumberFormat() != "")
 						{
-							format = trendline.DataLabels.imethod_2();
+							format = trendline.DataLabels.GetNumberFormat();
 							useDefaultFormat = false;
 							if (format.ToLower().Equals(
 										Resources2.FeatureFlags.IUuZohKNx(251300)))
@@ -1271,7 +1271,7 @@ namespace TrendlineRendering
 						string valueText =
 							Localization.ResourceLookup.LookupString(
 									series.d459woTNm()
-									.vmethod_2(),
+									.GetFormatSettings(),
 									trendline.method_6(), format);
 						// When the default format rounds R² to zero, it is reformatted in exponent
 						// form so that a tiny but non-zero R² still shows digits; the mantissa has
@@ -1321,9 +1321,9 @@ namespace TrendlineRendering
 						// Superscripts use 70 % of the label font size.
 						Font smallFont =
 							new Font(
-							label.imethod_0().Font
+							label.GetFrame().Font
 							.FontFamily,
-							label.imethod_0().Font
+							label.GetFrame().Font
 							.Size *
 							0.7f);
 						SizeF equationSize = new SizeF(0, 0);
@@ -1334,7 +1334,7 @@ namespace TrendlineRendering
 								equationSize =
 									TextMeasurement.TextMeasurer
 									.MeasureUnwrappedText(context,
-										equationText, label.imethod_0()
+										equationText, label.GetFrame()
 								.Font);
 							}
 							else
@@ -1343,7 +1343,7 @@ namespace TrendlineRendering
 								SizeF firstSize =
 									TextMeasurement.TextMeasurer
 									.MeasureUnwrappedText(context,
-										firstPart, label.imethod_0()
+										firstPart, label.GetFrame()
 								.Font);
 								equationSize.Width += firstSize.Width;
 								equationSize.Height += firstSize.Height;
@@ -1360,7 +1360,7 @@ namespace TrendlineRendering
 										TextMeasurement.TextMeasurer
 										.MeasureUnwrappedText(
 										context, thirdPart,
-										label.imethod_0()
+										label.GetFrame()
 										.Font);
 									equationSize.Width += thirdSize.Width;
 								}
@@ -1374,7 +1374,7 @@ namespace TrendlineRendering
 							SizeF prefixSize =
 								TextMeasurement.TextMeasurer
 								.MeasureUnwrappedText(context,
-									prefix, label.imethod_0()
+									prefix, label.GetFrame()
 								.Font);
 							rSquaredSize.Width += prefixSize.Width;
 							rSquaredSize.Height += prefixSize.Height;
@@ -1388,7 +1388,7 @@ namespace TrendlineRendering
 							SizeF valueSize =
 								TextMeasurement.TextMeasurer
 								.MeasureUnwrappedText(context,
-									valuePart, label.imethod_0()
+									valuePart, label.GetFrame()
 								.Font);
 							rSquaredSize.Width += valueSize.Width;
 						}
@@ -1758,7 +1758,7 @@ namespace TrendlineRendering
 				.ToStringAlignment(label.TextVerticalAlignment));
 
 			RichTextLayout.TextBlockLayout layout = new RichTextLayout.TextBlockLayout(
-				bounds, format, label.imethod_4(), label.method_0().Font);
+				bounds, format, label.GetRuns(), label.method_0().Font);
 			layout.Draw(context);
 		}
 

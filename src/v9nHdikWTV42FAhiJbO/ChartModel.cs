@@ -71,18 +71,16 @@ namespace v9nHdikWTV42FAhiJbO
         internal Aspose.Cells.Charts.Chart method_16() { return chart; }
 
         internal RenderContext GetRenderContext() { return renderContext; }
-        internal RenderContext imethod_0() { return renderContext; }
         internal RenderContext GetGraphics() { return renderContext; }
 
         /// <summary>
         /// The number format settings that labels are formatted with.
         /// </summary>
-        internal NumberFormatCultures.ColorPalette vmethod_2() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetFormatSettings() { return numberSettings; }
         internal NumberFormatCultures.ColorPalette GetCulture() { return numberSettings; }
         internal NumberFormatCultures.ColorPalette GetFormatContext() { return numberSettings; }
         internal NumberFormatCultures.ColorPalette GetFormatProvider() { return numberSettings; }
         internal NumberFormatCultures.ColorPalette GetDataHandler() { return numberSettings; }
-        internal NumberFormatCultures.ColorPalette GetFormatSettings() { return numberSettings; }
         internal NumberFormatCultures.ColorPalette GetLabelFormat() { return numberSettings; }
         internal NumberFormatCultures.ColorPalette GetNumberFormat() { return numberSettings; }
         internal NumberFormatCultures.ColorPalette GetWorkbook() { return numberSettings; }
@@ -95,7 +93,6 @@ namespace v9nHdikWTV42FAhiJbO
         internal bool UsesDateCategories() { return date1904; }
         internal bool GetDateSystem() { return date1904; }
         internal bool GetUnitOptions() { return date1904; }
-        internal bool vmethod_0() { return date1904; }
         internal bool Use1904DateSystem() { return date1904; }
         internal bool GetDateBase() { return date1904; }
         internal bool GetReferenceDate() { return date1904; }
@@ -125,7 +122,6 @@ namespace v9nHdikWTV42FAhiJbO
         internal Axis2 GetSecondaryXAxis() { return secondaryCategoryAxis; }
         internal Axis2 GetSecondCategoryAxis() { return secondaryCategoryAxis; }
         internal Axis2 GetSecondaryCategoryAxisOptions() { return secondaryCategoryAxis; }
-        internal Axis2 imethod_3() { return secondaryCategoryAxis; }
 
         // The secondary value axis.
         internal Axis2 GetSecondaryValueAxis() { return secondaryValueAxis; }
@@ -230,7 +226,6 @@ namespace v9nHdikWTV42FAhiJbO
         /// The chart style number (1 to 48) that picks the theme colours of the series.
         /// </summary>
         internal int GetStyle() { return style; }
-        internal int imethod_7() { return style; }
 
         /// <summary>
         /// The palette at the given index, or the default palette when there is none there.

@@ -78,7 +78,7 @@ namespace Charting.Axes
                 // arithmetic.
                 if (i == 0)
                 {
-                    Size size2 = TextMeasurer.clOuVUoK8(b.GetChart().imethod_0(), FeatureFlags.IUuZohKNx(254572), tickLabels.Rotation, tickLabels.Font, e.Size, TextAlignment.Center, TextAlignment.Center);
+                    Size size2 = TextMeasurer.clOuVUoK8(b.GetChart().GetRenderContext(), FeatureFlags.IUuZohKNx(254572), tickLabels.Rotation, tickLabels.Font, e.Size, TextAlignment.Center, TextAlignment.Center);
                     b.GetLabelStyle().method_2(size2.Width * b.GetLabelStyle().Offset / num);
                 }
                 i++;
@@ -181,13 +181,13 @@ namespace Charting.Axes
                         // overridden by the formatter.
                         if (sourceLinked)
                         {
-                            text = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), num7, name, linked);
+                            text = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), num7, name, linked);
                             color = LabelFormatter.ddc(num7, name, color);
                         }
                         else
                         {
                             text = AxisRenderer.FormatAxisValue(b, num7);
-                            color = LabelFormatter.ddc(num7, labelStyle.imethod_0(), color);
+                            color = LabelFormatter.ddc(num7, labelStyle.GetNumberFormat(), color);
                         }
                         // The box is the measured label height, centred on the tick's Y
                         // coordinate.
@@ -426,7 +426,7 @@ namespace Charting.Axes
                 if (num10 < b.Values.Count)
                 {
                     text2 = AxisRenderer.FormatAxisValue(b, b.Values[num10]);
-                    fontColor = LabelFormatter.ddc(b.Values[num10], labelStyle.imethod_0(), fontColor);
+                    fontColor = LabelFormatter.ddc(b.Values[num10], labelStyle.GetNumberFormat(), fontColor);
                     if (labelStyle.LinkedSource && arrayList.Count > 0)
                     {
                         string text3 = text;
@@ -441,7 +441,7 @@ namespace Charting.Axes
                             text3 = text;
                             linked = false;
                         }
-                        text2 = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), b.Values[num10], text3, linked);
+                        text2 = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), b.Values[num10], text3, linked);
                         fontColor = LabelFormatter.ddc(b.Values[num10], text3, fontColor);
                     }
                 }
@@ -599,8 +599,8 @@ namespace Charting.Axes
             {
                 IList list = array2[0];
                 CategoryItem categoryItem = (CategoryItem)list[0];
-                string text3 = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), categoryItem.GetValue(), categoryItem.GetName(), categoryItem.IsEnabled());
-                TextMeasurer.MeasureText(b.GetChart().imethod_0(), text3, 0, labelStyle.Font, new SizeF((float)e.Width, (float)e.Height), TextAlignment.Center, TextAlignment.Center);
+                string text3 = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), categoryItem.GetValue(), categoryItem.GetName(), categoryItem.IsEnabled());
+                TextMeasurer.MeasureText(b.GetChart().GetRenderContext(), text3, 0, labelStyle.Font, new SizeF((float)e.Width, (float)e.Height), TextAlignment.Center, TextAlignment.Center);
                 float num12;
                 if (!b.IsPlotOrderReversed)
                 {

@@ -95,13 +95,13 @@ namespace Charting.Axes
                     Color labelColor = labelStyle.FontColor;
                     if (useLinkedFormat)
                     {
-                        labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), labelValue, numberFormat, sourceLinked);
+                        labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), labelValue, numberFormat, sourceLinked);
                         labelColor = ChartLabelFormatting.LabelFormatter.ddc(labelValue, numberFormat, labelColor);
                     }
                     else
                     {
                         labelText = FormatAxisValue(axis, labelValue);
-                        labelColor = ChartLabelFormatting.LabelFormatter.ddc(labelValue, labelStyle.imethod_0(), labelColor);
+                        labelColor = ChartLabelFormatting.LabelFormatter.ddc(labelValue, labelStyle.GetNumberFormat(), labelColor);
                     }
                     // The label box is centred horizontally on the value position and hangs below
                     // the label top.
@@ -299,7 +299,7 @@ namespace Charting.Axes
                         if (!useLinkedFormat)
                         {
                             labelText = FormatAxisValue(axis, axis.Values[index]);
-                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], labelStyle.imethod_0(), labelColor);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], labelStyle.GetNumberFormat(), labelColor);
                         }
                         else
                         {
@@ -309,7 +309,7 @@ namespace Charting.Axes
                             // end of the list it falls back to an empty format, not linked.
                             numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).GetName() : "";
                             sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).IsEnabled() : false;
-                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], numberFormat, sourceLinked);
+                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), axis.Values[index], numberFormat, sourceLinked);
                             labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], numberFormat, labelColor);
                         }
                         labelBounds = new System.Drawing.RectangleF(labelLeft,
@@ -333,9 +333,9 @@ namespace Charting.Axes
                     System.Collections.IList firstLevel = categoryLevels[levelIndex];
                     // The first level is assumed to hold at least one item.
                     Trees.DataPoint firstItem = (Trees.DataPoint)firstLevel[0];
-                    string firstText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstItem.GetValue(), firstItem.GetName(), firstItem.IsEnabled());
+                    string firstText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), firstItem.GetValue(), firstItem.GetName(), firstItem.IsEnabled());
                     // The result of this measurement is not used here.
-                    TextMeasurement.TextMeasurer.MeasureText(axis.GetChart().imethod_0(),
+                    TextMeasurement.TextMeasurer.MeasureText(axis.GetChart().GetRenderContext(),
                         firstText, 0, labelStyle.Font,
                         new SizeF(bounds.Width, bounds.Height),
                         TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
@@ -408,7 +408,7 @@ namespace Charting.Axes
                 DateAxisUnits.DateAxisUnit baseUnit = axis.BaseUnitScale;
                 int unitCount = CountUnits(baseUnit, maxValue,
                     minValue,
-                axis.GetChart().vmethod_0());
+                axis.GetChart().IsDate1904());
                 // One is added so that both the minimum and the maximum get a slot. For example, a
                 // span of 6 units gives 7 slots.
                 unitCount += 1;
@@ -430,7 +430,7 @@ namespace Charting.Axes
                     // data leave empty slots.
                     unitOffset = CountUnits(baseUnit, value,
                         minValue,
-                    axis.GetChart().vmethod_0());
+                    axis.GetChart().IsDate1904());
                     offset = unitHeight * unitOffset;
                     offset += unitHeight / 2f;
                     if (axis.IsPlotOrderReversed)
@@ -445,7 +445,7 @@ namespace Charting.Axes
                         if (!useLinkedFormat)
                         {
                             labelText = FormatAxisValue(axis, axis.Values[index]);
-                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], labelStyle.imethod_0(), labelColor);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], labelStyle.GetNumberFormat(), labelColor);
                         }
                         else
                         {
@@ -453,7 +453,7 @@ namespace Charting.Axes
                             sourceLinked = false;
                             numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).GetName() : "";
                             sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).IsEnabled() : false;
-                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], numberFormat, sourceLinked);
+                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), axis.Values[index], numberFormat, sourceLinked);
                             labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], numberFormat, labelColor);
                         }
                         // The label box is centred vertically on the slot centre by moving it up
@@ -665,7 +665,7 @@ namespace Charting.Axes
                 // slots. Any other axis divides its height by the raw value range.
                 if ((int)axis.GetPosition() == 0
                     && axis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-                    unitCount = CountUnits(baseUnit, (int)axis.MaxValue, (int)axis.MinValue, axis.GetChart().vmethod_0()) + 1;
+                    unitCount = CountUnits(baseUnit, (int)axis.MaxValue, (int)axis.MinValue, axis.GetChart().IsDate1904()) + 1;
                 else
                     unitCount = axis.MaxValue - axis.MinValue;
                 float unitStep = (float)((end.Y - start.Y) / unitCount);
@@ -687,7 +687,7 @@ namespace Charting.Axes
                     // advance.
                     tickY +=
                     unitStep * CountUnits(baseUnit, AddUnits(
-                        axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, (int)axis.MinValue, axis.GetChart().vmethod_0()), (int)axis.MinValue, axis.GetChart().vmethod_0());
+                        axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, (int)axis.MinValue, axis.GetChart().IsDate1904()), (int)axis.MinValue, axis.GetChart().IsDate1904());
                 }
 
                 bool minorInside = false;
@@ -726,7 +726,7 @@ namespace Charting.Axes
                     // scale.
                     tickY +=
                     unitStep * CountUnits(baseUnit, AddUnits(
-                        axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, (int)axis.MinValue, axis.GetChart().vmethod_0()), (int)axis.MinValue, axis.GetChart().vmethod_0());
+                        axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, (int)axis.MinValue, axis.GetChart().IsDate1904()), (int)axis.MinValue, axis.GetChart().IsDate1904());
                 }
                 if (crossOffset <= 0) return;
                 corners[0].X =

@@ -157,7 +157,7 @@ namespace Charting.Axes
             int maxHeight = 0;
             int firstOverhang = 0;
             int lastOverhang = 0;
-            if (labelStyle.vmethod_1())
+            if (labelStyle.IsAutoRotation())
             {
                 float sizeRatio = 0.55f;
                 int lastWidth = 0;
@@ -382,13 +382,13 @@ namespace Charting.Axes
                                 itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).IsEnabled() : false);
                                 if (series.method_22() != ChartType2.Scatter && series.method_22() != ChartType2.Bubble)
                                 {
-                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), values[index], itemFormat, itemLinked);
+                                    label = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), values[index], itemFormat, itemLinked);
                                 }
                                 else
                                 {
                                     // Scatter and bubble values are scaled by 10 raised to the
                                     // axis's method_12 exponent before formatting.
-                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
+                                    label = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
                                 }
                             }
                             else
@@ -599,10 +599,10 @@ namespace Charting.Axes
                 int lastWidth = 0;
                 int lastHeight = 0;
                 bool spacingReduced = false;
-                // When imethod_3 is false, spacingReduced starts out true. The spacing search is
+                // When IsAutoLayout is false, spacingReduced starts out true. The spacing search is
                 // then skipped, and the loop ends after the first pass that the sizeRatio check
                 // does not repeat.
-                if (!chartArea.method_8().imethod_3())
+                if (!chartArea.method_8().IsAutoLayout())
                 {
                     spacingReduced = true;
                 }
@@ -651,7 +651,7 @@ namespace Charting.Axes
                             // The horizontal label height is limited to the room between the plot
                             // bottom and the chart bottom. It is 0 when the plot reaches past the
                             // chart bottom.
-                            if (chartArea.method_8().imethod_3())
+                            if (chartArea.method_8().IsAutoLayout())
                             {
                                 labelBox.Height = chartRect.Height * sizeRatio;
                             }
@@ -720,11 +720,11 @@ namespace Charting.Axes
                                 itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).IsEnabled() : false);
                                 if (series.method_36())
                                 {
-                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
+                                    label = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
                                 }
                                 else
                                 {
-                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), values[index], itemFormat, itemLinked);
+                                    label = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), values[index], itemFormat, itemLinked);
                                 }
                             }
                             else
@@ -929,11 +929,11 @@ namespace Charting.Axes
                         itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).IsEnabled() : false);
                         if (series.method_22() != ChartType2.Scatter && series.method_22() != ChartType2.Bubble)
                         {
-                            label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), values[index], itemFormat, itemLinked);
+                            label = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), values[index], itemFormat, itemLinked);
                         }
                         else
                         {
-                            label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
+                            label = LabelFormatter.EkUTeF2tJ(chartArea.GetFormatSettings(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
                         }
                     }
                     else

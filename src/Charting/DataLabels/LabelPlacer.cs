@@ -512,7 +512,7 @@ namespace Charting.DataLabels
 
 		internal static void DrawColumnLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
-			if (!host.method_0().imethod_3())
+			if (!host.method_0().IsAutoLayout())
 			{
 				LabelPlacer.DrawHorizontalLabels(context, host, series);
 				return;
@@ -611,7 +611,7 @@ namespace Charting.DataLabels
 					string text = i.ToString();
 					if (i - 1 < categories.Count)
 					{
-						text = LabelPlacer.FormatCategoryLabel(model, (Trees.DataPoint)categories[i - 1], model.vmethod_0());
+						text = LabelPlacer.FormatCategoryLabel(model, (Trees.DataPoint)categories[i - 1], model.IsDate1904());
 					}
 					else if (categories.Count != 0)
 					{
@@ -765,7 +765,7 @@ namespace Charting.DataLabels
 					string text = i.ToString();
 					if (i - 1 < categories.Count)
 					{
-						text = LabelPlacer.FormatCategoryLabel(model, (Trees.DataPoint)categories[i - 1], model.vmethod_0());
+						text = LabelPlacer.FormatCategoryLabel(model, (Trees.DataPoint)categories[i - 1], model.IsDate1904());
 					}
 					else if (categories.Count != 0)
 					{
@@ -898,7 +898,7 @@ namespace Charting.DataLabels
 					if (categories.Count >= points.Count)
 					{
 						Trees.DataPoint category = (Trees.DataPoint)categories[i];
-						string text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
+						string text = LabelPlacer.FormatCategoryLabel(model, category, model.IsDate1904());
 						size = PathBoundsHelpers.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, 0, host.method_0().Font, limit, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center));
 					}
 					else
@@ -948,9 +948,9 @@ namespace Charting.DataLabels
 			{
 				double value = Convert.ToDouble(category.GetValue());
 				DateTime date = fd.AxisMath.WZKj0Af7I(value, dateMode);
-				return Localization.ResourceLookup.LookupString(model.vmethod_2(), date, format);
+				return Localization.ResourceLookup.LookupString(model.GetFormatSettings(), date, format);
 			}
-			return Localization.ResourceLookup.LookupString(model.vmethod_2(), category.GetValue(), format);
+			return Localization.ResourceLookup.LookupString(model.GetFormatSettings(), category.GetValue(), format);
 		}
 
 		internal static SizeF MeasureHorizontalLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
@@ -977,7 +977,7 @@ namespace Charting.DataLabels
 					if (categories.Count >= points.Count)
 					{
 						Trees.DataPoint category = (Trees.DataPoint)categories[i];
-						string text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
+						string text = LabelPlacer.FormatCategoryLabel(model, category, model.IsDate1904());
 						size = context.MeasureString(text, host.method_0().Font);
 					}
 					else
@@ -1008,7 +1008,7 @@ namespace Charting.DataLabels
 
 		internal static Size ComputeLabelAreaSize(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
-			if (!host.method_0().imethod_3())
+			if (!host.method_0().IsAutoLayout())
 			{
 				return host.method_0().lrNZ70LIH();
 			}
@@ -1196,7 +1196,7 @@ namespace Charting.DataLabels
 					if (categories.Count >= points.Count)
 					{
 						Trees.DataPoint category = (Trees.DataPoint)categories[i];
-						text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
+						text = LabelPlacer.FormatCategoryLabel(model, category, model.IsDate1904());
 					}
 					else
 					{
@@ -1256,7 +1256,7 @@ namespace Charting.DataLabels
 					if (categories.Count >= points.Count)
 					{
 						Trees.DataPoint category = (Trees.DataPoint)categories[i];
-						text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
+						text = LabelPlacer.FormatCategoryLabel(model, category, model.IsDate1904());
 						size = TextMeasurement.TextMeasurer.MeasureWrappedFromSize(context, text, host.method_0().Font, host.method_0().vFeUCb7BW.Size);
 					}
 					else
@@ -1356,7 +1356,7 @@ namespace Charting.DataLabels
 		internal static Size ComputeLabelSize(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host)
 		{
 			SizeF keySize = LabelPlacer.GetPlotCellSize(context, host);
-			if (!host.method_0().imethod_3())
+			if (!host.method_0().IsAutoLayout())
 			{
 				Size size = host.method_0().lrNZ70LIH();
 				SizeF labelSize = LabelPlacer.MeasureRowLabels(context, host, new SizeF((float)host.method_0().K5OqEEE5K().Width, (float)host.method_0().K5OqEEE5K().Height));

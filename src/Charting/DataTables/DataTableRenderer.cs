@@ -24,10 +24,10 @@ namespace Charting.DataTables
 			    // The current hint is saved here so the end of the method can restore it. The same
 			    // condition guards both the switch to AntiAlias and the restore, so they stay
 			    // paired.
-			    System.Drawing.Text.TextRenderingHint previousHint = area.imethod_0().GetTextRenderingHint();
+			    System.Drawing.Text.TextRenderingHint previousHint = area.GetRenderContext().GetTextRenderingHint();
 			    if (area.method_3().method_1().method_2())
 			    {
-				    area.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
+				    area.GetRenderContext().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 			    }
 			    bool reversed = area.method_1().IsPlotOrderReversed;
 			    System.Drawing.Size headerSize = table.method_1();
@@ -119,7 +119,7 @@ namespace Charting.DataTables
 						    // count, so these guards always pick the category's own values.
 						    formatCode = ((categoryIndex >= categories.Count) ? "" : category.GetName());
 						    isLinked = ((categoryIndex < categories.Count) ? category.IsEnabled() : false);
-						    label = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.GetValue(), formatCode, isLinked);
+						    label = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), category.GetValue(), formatCode, isLinked);
 					    }
 				    }
 				    // The label cell starts labelOffset below the top and loses the same amount of
@@ -136,8 +136,8 @@ namespace Charting.DataTables
 				    float levelOffset = (float)labelOffset;
 				    System.Collections.IList firstLevel = categoryLevels[0];
 				    Trees.DataPoint firstCategory = (Trees.DataPoint)firstLevel[0];
-				    string firstLabel = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstCategory.GetValue(), firstCategory.GetName(), firstCategory.IsEnabled());
-				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.GetChart().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
+				    string firstLabel = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), firstCategory.GetValue(), firstCategory.GetName(), firstCategory.IsEnabled());
+				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.GetChart().GetRenderContext(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 				    float baseline = (float)top;
 				    bool downward = false;
 				    float levelTop = (float)seriesBounds.Top;
@@ -201,7 +201,7 @@ namespace Charting.DataTables
 						    {
 							    string pointFormat = point.GetNumberFormat();
 							    bool pointLinked = point.IsFormatLinked();
-							    text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, pointFormat, pointLinked);
+							    text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), (object)point.YValue, pointFormat, pointLinked);
 							    textSize = TextMeasurement.TextMeasurer.MeasureString(context, text, font);
 							    textOrigin = new System.Drawing.PointF((float)left + (float)pointColumn * columnWidth + columnWidth / 2f - textSize.Width / 2f, rowTop + rowHeight / 2f - textSize.Height / 2f);
 							    context.DrawString(text, font, brush, textOrigin, new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic));
@@ -219,7 +219,7 @@ namespace Charting.DataTables
 			    // it.
 			    if (area.method_3().method_1().method_2())
 			    {
-				    area.imethod_0().SetTextRenderingHint(previousHint);
+				    area.GetRenderContext().SetTextRenderingHint(previousHint);
 			    }
 			    return;
 		    }
@@ -244,7 +244,7 @@ namespace Charting.DataTables
 				    for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
 				    {
 					    Trees.DataPoint item = (Trees.DataPoint)items[itemIndex];
-					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.GetValue(), item.GetName(), item.IsEnabled());
+					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), item.GetValue(), item.GetName(), item.IsEnabled());
 					    int span = Charting.Axes.AxisRenderer.CountCategorySpan(item);
 					    float spanWidth = (float)((double)span * columnWidth);
 					    float textLeft;
@@ -315,7 +315,7 @@ namespace Charting.DataTables
 		    for (int index = 0; index < items.Count; index++)
 		    {
 			    Trees.DataPoint item = (Trees.DataPoint)items[index];
-			    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.GetValue(), item.GetName(), item.IsEnabled());
+			    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), item.GetValue(), item.GetName(), item.IsEnabled());
 			    System.Drawing.Size size = TextMeasurement.TextMeasurer.MeasureText(context, text, rotation, table.Font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 			    if (size.Width > maxWidth)
 			    {
@@ -441,7 +441,7 @@ namespace Charting.DataTables
 				    for (int index = 0; index < categories.Count; index++)
 				    {
 					    Trees.DataPoint category = (Trees.DataPoint)categories[index];
-					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.GetValue(), category.GetName(), category.IsEnabled());
+					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.GetFormatSettings(), category.GetValue(), category.GetName(), category.IsEnabled());
 					    System.Drawing.Size size = TextMeasurement.TextMeasurer.MeasureText(context, text, 0, font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 					    if (size.Width > maxSize.Width)
 					    {

@@ -47,9 +47,9 @@ namespace Charting.Rendering
                 // The current text rendering hint is saved so it can be put back at the end; the
                 // restore uses the same condition as the change, so the hint is only restored when
                 // it was altered.
-                TextRenderingHint originalHint = model.imethod_0().GetTextRenderingHint();
+                TextRenderingHint originalHint = model.GetRenderContext().GetTextRenderingHint();
                 if(model.method_3().method_1().method_3())
-                    model.imethod_0().SetTextRenderingHint(TextRenderingHint.AntiAlias);
+                    model.GetRenderContext().SetTextRenderingHint(TextRenderingHint.AntiAlias);
                 //deicide if plot order reversed
                 bool isPlotOrderReversed=model.method_1().IsPlotOrderReversed;
                 
@@ -142,8 +142,8 @@ namespace Charting.Rendering
                         float padding = area.GetPadding();
                         IList ilist = dataArrays[0];
                         DataPoint iterm = (DataPoint)ilist[0];
-                        string iresult = LabelFormatter.ctr(model.vmethod_2(), iterm.GetValue(), iterm.GetName(), iterm.IsEnabled());
-                        TextMeasurer.MeasureRotatedFromSize(config.GetChart().imethod_0(), iresult, 0, textFondForDrawing, new Size(width, area.method_9()), TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
+                        string iresult = LabelFormatter.ctr(model.GetFormatSettings(), iterm.GetValue(), iterm.GetName(), iterm.IsEnabled());
+                        TextMeasurer.MeasureRotatedFromSize(config.GetChart().GetRenderContext(), iresult, 0, textFondForDrawing, new Size(width, area.method_9()), TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                         
                         float yCoordinate = y;
                         bool addPadding = false;
@@ -202,7 +202,7 @@ namespace Charting.Rendering
                             if (point.IsEmpty()) continue;
                             string iresult = point.GetNumberFormat();
                             bool ipadding = point.IsFormatLinked();
-                            txt = LabelFormatter.ctr(model.vmethod_2(), (object)point.YValue, iresult, ipadding);
+                            txt = LabelFormatter.ctr(model.GetFormatSettings(), (object)point.YValue, iresult, ipadding);
                             // The cell height removes padding at the top and bottom of the stored
                             // row height.
                             RectangleF rect = new RectangleF(x+seriesIndex*rectWidth, tableTop + area.GetPadding(), rectWidth, style.Bt9B4TrlI.Height-2*area.GetPadding());
@@ -214,7 +214,7 @@ namespace Charting.Rendering
                         tableTop += style.Bt9B4TrlI.Height;
                     }
                 }
-                if (model.method_3().method_1().method_3()) model.imethod_0().SetTextRenderingHint(originalHint);
+                if (model.method_3().method_1().method_3()) model.GetRenderContext().SetTextRenderingHint(originalHint);
             }
         }
         
@@ -240,7 +240,7 @@ namespace Charting.Rendering
                 for (int curValueLabelIndex = 0; curValueLabelIndex < dataClassesArray.Count; curValueLabelIndex++)
                 {
                     DataPoint curDataClass = (DataPoint)dataClassesArray[curValueLabelIndex];
-                    string valueLabelContent = LabelFormatter.ctr(area.GetChart().vmethod_2(), curDataClass.GetValue(), curDataClass.GetName(), curDataClass.IsEnabled());
+                    string valueLabelContent = LabelFormatter.ctr(area.GetChart().GetFormatSettings(), curDataClass.GetValue(), curDataClass.GetName(), curDataClass.IsEnabled());
                     Size tempSize = TextMeasurer.MeasureRotatedText(graphics, valueLabelContent, 0, font, dataLabelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                     if (tempSize.Width > maxDatatLabelSize.Width) maxDatatLabelSize.Width = tempSize.Width;
                     if (tempSize.Height > maxDatatLabelSize.Height) maxDatatLabelSize.Height = tempSize.Height;
@@ -395,7 +395,7 @@ namespace Charting.Rendering
                 for (int cellIndex = 0; cellIndex < seriesList.Count; cellIndex++)
                 {
                     DataPoint item = (DataPoint)seriesList[cellIndex];
-                    string valueLabel = LabelFormatter.ctr(chartSettings.vmethod_2(), item.GetValue(), item.GetName(), item.IsEnabled());
+                    string valueLabel = LabelFormatter.ctr(chartSettings.GetFormatSettings(), item.GetValue(), item.GetName(), item.IsEnabled());
                     
                     int count = AxisLabelRenderer.CountCategorySpan(item);
                     // A point can span several columns; its width is that span times the column
@@ -456,7 +456,7 @@ namespace Charting.Rendering
             for (int index = 0; index < points.Count; index++)
             {
                 DataPoint point = (DataPoint)points[index];
-                string label = LabelFormatter.ctr(area.GetChart().vmethod_2(), point.GetValue(), point.GetName(), point.IsEnabled());
+                string label = LabelFormatter.ctr(area.GetChart().GetFormatSettings(), point.GetValue(), point.GetName(), point.IsEnabled());
                 Size size = TextMeasurer.MeasureRotatedText(graphics, label, rotation, area.Font, cellArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                 if (size.Width > maxWidth) maxWidth = size.Width;
                 if (size.Height > maxHeight) maxHeight = size.Height;

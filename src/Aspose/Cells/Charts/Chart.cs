@@ -1112,7 +1112,7 @@ namespace Aspose.Cells.Charts
             result.labelStyle.LinkedSource = tickLabels.NumberFormatLinked;
             result.labelStyle.Offset = tickLabels.Offset;
             if (tickLabels.NumberFormat != null)
-                result.labelStyle.imethod_1(tickLabels.NumberFormat);
+                result.labelStyle.SetNumberFormat(tickLabels.NumberFormat);
 
             result.lineFormat = new ChartLineFormats.BarFormat(model);
             CopyLine(result.lineFormat, axis.AxisLine);

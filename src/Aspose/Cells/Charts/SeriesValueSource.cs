@@ -153,22 +153,22 @@ namespace Aspose.Cells.Charts
             return value.Trim();
         }
 
-        public bool imethod_0()
+        public bool IsCellReference()
         {
             return this.kind == ValueSourceType.CellReference || this.kind == ValueSourceType.AreaReference;
         }
 
-        public ArrayList imethod_2()
+        public ArrayList GetLiterals()
         {
             return this.literals;
         }
 
-        public byte[] imethod_4()
+        public byte[] GetStoredData()
         {
             return this.GetFormulaData();
         }
 
-        public int imethod_11()
+        public int GetValueCount()
         {
             switch (this.kind)
             {
@@ -181,7 +181,7 @@ namespace Aspose.Cells.Charts
             return 0;
         }
 
-        public ValueSourceType imethod_13()
+        public ValueSourceType GetSourceType()
         {
             return this.kind;
         }
@@ -232,7 +232,7 @@ namespace Aspose.Cells.Charts
                     result.Add(new PlotCell(item, -1, -1, true));
                 return result;
             }
-            if (!this.imethod_0())
+            if (!this.IsCellReference())
                 return result;
             Worksheet sheet = this.GetSheet();
             if (sheet == null)
