@@ -450,7 +450,7 @@ namespace AutoFilterConditionWriting
 
         private static void WriteFilterColumns(XmlTextWriter writer, AutoFilter autoFilter)
         {
-            FilterColumnCollection columns = autoFilter.method_5();
+            FilterColumnCollection columns = autoFilter.FilterColumnCollection;
             for (int i = 0; i < columns.Count; i++)
             {
                 FilterColumn column = columns.GetByIndex(i);

@@ -18,7 +18,7 @@ namespace AutoFilterRecordWriting
 		internal static void XMjKJ1ysn(AutoFilter autoFilter, MemoryStream stream)
 		{
 			new App.Records.CellArea.CellAreaRecord(autoFilter.method_7()).O2WNIQFKr(stream);
-			FilterColumnCollection columns = autoFilter.method_5();
+			FilterColumnCollection columns = autoFilter.FilterColumnCollection;
 			for (int i = 0; i < columns.Count; i++)
 			{
 				WriteColumn(stream, columns.GetByIndex(i));

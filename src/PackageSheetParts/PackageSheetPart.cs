@@ -119,7 +119,7 @@ namespace PackageSheetParts
             Media.Clear();
             AWECHribF.Clear();
             eka.emc.Clear();
-            ShapeCollection shapes = worksheet.r8KrOFpty();
+            ShapeCollection shapes = worksheet.GetShapeContainer();
             if (shapes != null)
             {
                 int objectNumber = 0;

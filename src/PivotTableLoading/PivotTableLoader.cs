@@ -48,7 +48,7 @@ namespace PivotTableLoading
 			loader=workbookLoader;
 			registry=worksheetRegistry;
 			entryName=name;
-			pivotTables=worksheetRegistry.Workbook.Worksheets.method_89();
+			pivotTables=worksheetRegistry.Workbook.Worksheets.GetPivotCaches();
 			workbook = worksheetRegistry.Workbook;
 			cacheId = id ;
 			archive = packageArchive ;

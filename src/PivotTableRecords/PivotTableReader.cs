@@ -861,9 +861,9 @@ namespace PivotTableRecords
 
                 int cacheIndex = System.BitConverter.ToUInt16(data, 14);
 
-                if (worksheets.method_89().Count > 0)
+                if (worksheets.GetPivotCaches().Count > 0)
                 {
-                    Pivot.Cache.PivotTableData cache = worksheets.method_89().bjsOixt0J(cacheIndex);
+                    Pivot.Cache.PivotTableData cache = worksheets.GetPivotCaches().bjsOixt0J(cacheIndex);
                     cache.CacheItemCount++;
 
                     PivotTableSourceType sourceType = cache.SourceType;

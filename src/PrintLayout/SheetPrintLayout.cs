@@ -186,7 +186,7 @@ namespace PrintLayout
 
 		void CollectShapes(Worksheet worksheet)
 		{
-			ShapeCollection shapeCollection = worksheet.r8KrOFpty();
+			ShapeCollection shapeCollection = worksheet.GetShapeContainer();
 			ArrayList list = new ArrayList();
 			if(shapeCollection != null)
 			{
@@ -773,7 +773,7 @@ namespace PrintLayout
 									if(cell.StringValue != null && cell.StringValue.Length > 0)
 										return true;
 							}
-				ShapeCollection shapeCollection = sheet.r8KrOFpty();
+				ShapeCollection shapeCollection = sheet.GetShapeContainer();
 				if(shapeCollection != null && shapeCollection.Count > 0)
 				{
 					foreach(Shape shape in shapeCollection)

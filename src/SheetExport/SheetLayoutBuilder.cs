@@ -331,7 +331,7 @@ namespace SheetExport
 		{
             // ShapeAnchors stays null when the sheet has no shapes, and TakeShapesAt handles that
             // case.
-            if ((this.Sheet.r8KrOFpty() != null) && (this.Sheet.Shapes.Count != 0))
+            if ((this.Sheet.GetShapeContainer() != null) && (this.Sheet.Shapes.Count != 0))
 			{
 				ShapeAnchors = new ArrayList();
 							
@@ -556,7 +556,7 @@ namespace SheetExport
 		#region Comments
 		internal Aspose.Cells.Comment FindComment(int row, int column)
 		{
-            if (this.Sheet.r8KrOFpty() != null && this.Sheet.Shapes.Count != 0)
+            if (this.Sheet.GetShapeContainer() != null && this.Sheet.Shapes.Count != 0)
 			{
 				// Only the first comment found at the given row and column is returned; null means
 				// there is none.

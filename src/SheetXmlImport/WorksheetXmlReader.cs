@@ -723,7 +723,7 @@ namespace SheetXmlImport
                 {
                     case "filters":
                     {
-                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column = new FilterColumn(autoFilter.FilterColumnCollection, index, hideArrow, showButton);
                         column.FilterType = FilterType.MultipleFilters;
                         MultipleFilterCollection filters = new MultipleFilterCollection();
                         column.Filter = filters;
@@ -732,7 +732,7 @@ namespace SheetXmlImport
                     }
                     case "customFilters":
                     {
-                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column = new FilterColumn(autoFilter.FilterColumnCollection, index, hideArrow, showButton);
                         column.FilterType = FilterType.CustomFilters;
                         CustomFilterCollection filters = new CustomFilterCollection();
                         column.Filter = filters;
@@ -741,7 +741,7 @@ namespace SheetXmlImport
                     }
                     case "top10":
                     {
-                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column = new FilterColumn(autoFilter.FilterColumnCollection, index, hideArrow, showButton);
                         column.FilterType = FilterType.Top10;
                         Top10Filter top10 = new Top10Filter(reader.GetAttribute("top") != "0", reader.GetAttribute("percent") == "1", ParseInt(reader.GetAttribute("val"), 10));
                         column.Filter = top10;
@@ -753,7 +753,7 @@ namespace SheetXmlImport
                     }
                     case "dynamicFilter":
                     {
-                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column = new FilterColumn(autoFilter.FilterColumnCollection, index, hideArrow, showButton);
                         column.FilterType = FilterType.DynamicFilter;
                         DynamicFilter dynamic = new DynamicFilter();
                         column.Filter = dynamic;
@@ -771,7 +771,7 @@ namespace SheetXmlImport
                     }
                     case "colorFilter":
                     {
-                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column = new FilterColumn(autoFilter.FilterColumnCollection, index, hideArrow, showButton);
                         column.FilterType = FilterType.ColorFilter;
                         ColorFilter color = new ColorFilter(column);
                         column.Filter = color;
@@ -782,7 +782,7 @@ namespace SheetXmlImport
                     }
                     case "iconFilter":
                     {
-                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column = new FilterColumn(autoFilter.FilterColumnCollection, index, hideArrow, showButton);
                         column.FilterType = FilterType.IconFilter;
                         IconFilter icon = new IconFilter(column);
                         column.Filter = icon;
@@ -803,7 +803,7 @@ namespace SheetXmlImport
             }
             reader.ReadEndElement();
             if (column != null)
-                autoFilter.method_5().dxHNOSgKe(column);
+                autoFilter.FilterColumnCollection.dxHNOSgKe(column);
         }
 
         private static void ReadMultipleFilters(XmlTextReader reader, MultipleFilterCollection filters)

@@ -1252,10 +1252,10 @@ namespace SpreadsheetImport
 			{
 				int zoom = BitConverter.ToUInt16 (recordData, 10); 
 				if (zoom != 0)
-					currentSheet.method_39()[1] = zoom; 
+					currentSheet.GetZoomScales()[1] = zoom; 
 				zoom = BitConverter.ToUInt16 (recordData, 12); 
 				if (zoom != 0)
-					currentSheet.method_39()[0] = zoom; 
+					currentSheet.GetZoomScales()[0] = zoom; 
 			}
 		}
 

@@ -27,7 +27,7 @@ namespace TableDataImport
         {
             this.registry = registry;
             this.dataName = dataName;
-            this.pivotTables = registry.Workbook.Worksheets.method_89();
+            this.pivotTables = registry.Workbook.Worksheets.GetPivotCaches();
             this.pivotData = pivotData;
             this.workbook = registry.Workbook;
             this.archive = archive;

@@ -43,7 +43,7 @@ namespace WorkbookPackageWriting
         {
             for (int i = 0; i < worksheets.Count; i++)
             {
-                ShapeCollection shapes = worksheets[i].r8KrOFpty();
+                ShapeCollection shapes = worksheets[i].GetShapeContainer();
                 if (shapes == null)
                 {
                     continue;

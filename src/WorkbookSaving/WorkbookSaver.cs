@@ -370,7 +370,7 @@ namespace WorkbookSaving
 			{
 				Worksheet worksheet = worksheets[i];
 				shapeStates[i] = new SheetShapeState();
-				if (worksheet.r8KrOFpty() != null)
+				if (worksheet.GetShapeContainer() != null)
 				{
 					// The column record is copied first so its original values can be restored
 					// after saving.
@@ -380,9 +380,9 @@ namespace WorkbookSaving
 				int num = worksheet.method_24();
 				int num2 = (worksheet.Validations.method_8() ? 1 : 0);
 				int num3 = 0;
-				if (worksheet.Dl2ahC4dX != null && worksheet.Dl2ahC4dX.Count > 0)
+				if (worksheet.ExistingPivotTables != null && worksheet.ExistingPivotTables.Count > 0)
 				{
-					foreach (PivotTable item in worksheet.Dl2ahC4dX)
+					foreach (PivotTable item in worksheet.ExistingPivotTables)
 					{
 						PivotFieldCollection pageFields = item.PageFields;
 						num3 += pageFields.Count;
@@ -396,7 +396,7 @@ namespace WorkbookSaving
 					continue;
 				}
 				shapeStates[i].AddedDropDownCount = num4;
-				if (worksheet.r8KrOFpty() != null)
+				if (worksheet.GetShapeContainer() != null)
 				{
 					int num5 = worksheets.method_84().GetExternalPart().Kt9uFefHx(worksheet.Shapes.method_4().method_2()
 						.GetFirstColumn(), num4);
@@ -427,11 +427,11 @@ namespace WorkbookSaving
 					worksheet.Shapes.CvoxSeTcn(comboBox2);
 					worksheet.Validations.method_7(comboBox2.method_23());
 				}
-				if (worksheet.Dl2ahC4dX == null || worksheet.Dl2ahC4dX.Count <= 0)
+				if (worksheet.ExistingPivotTables == null || worksheet.ExistingPivotTables.Count <= 0)
 				{
 					continue;
 				}
-				foreach (PivotTable item2 in worksheet.Dl2ahC4dX)
+				foreach (PivotTable item2 in worksheet.ExistingPivotTables)
 				{
 					PivotFieldCollection pageFields2 = item2.PageFields;
 					if (pageFields2.Count != 0)
@@ -483,7 +483,7 @@ namespace WorkbookSaving
 			for (int i = 0; i < sheetCount; i++)
 			{
 				Worksheet worksheet = worksheets[i];
-				ShapeCollection shapes = worksheet.r8KrOFpty();
+				ShapeCollection shapes = worksheet.GetShapeContainer();
 				if (shapes == null)
 				{
 					continue;

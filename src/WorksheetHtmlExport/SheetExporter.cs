@@ -81,7 +81,7 @@ namespace WorksheetHtmlExport
 
 		private void CollectShapes(HtmlWriter writer, string path, string keyPrefix, string reserved1, string reserved2, HtmlSaveOptions options)
 		{
-			ShapeCollection shapeCollection = this.worksheet.r8KrOFpty();
+			ShapeCollection shapeCollection = this.worksheet.GetShapeContainer();
 			if (shapeCollection != null && shapeCollection.Count != 0)
 			{
 				string text = "";
@@ -415,7 +415,7 @@ namespace WorksheetHtmlExport
 					num = cellArea.EndRow;
 				}
 			}
-			ShapeCollection shapeCollection = this.worksheet.r8KrOFpty();
+			ShapeCollection shapeCollection = this.worksheet.GetShapeContainer();
 			if (shapeCollection != null && shapeCollection.Count > 0)
 			{
 				for (int i = 0; i < shapeCollection.Count; i++)
@@ -515,7 +515,7 @@ namespace WorksheetHtmlExport
 					}
 				}
 			}
-			ShapeCollection shapeCollection = this.worksheet.r8KrOFpty();
+			ShapeCollection shapeCollection = this.worksheet.GetShapeContainer();
 			if (shapeCollection != null && shapeCollection.Count > 0)
 			{
 				int num3 = 0;

@@ -642,9 +642,9 @@ namespace XlsbPivotTables
 						ReadAutoFilter(filter.Conditions);
 						break;
 					case 602:
-						for (int i = 0; i< filter.Conditions.method_5().Count; i++)
+						for (int i = 0; i< filter.Conditions.FilterColumnCollection.Count; i++)
 						{
-							FilterColumn column = filter.Conditions.method_5().GetByIndex(i);
+							FilterColumn column = filter.Conditions.FilterColumnCollection.GetByIndex(i);
 							if (column.FilterType == FilterType.Top10)
 							{
 								PivotField field = this.pivotTable.BaseFields[filter.FieldIndex];
@@ -724,10 +724,10 @@ namespace XlsbPivotTables
 				{
 					case 164:
 						reader.Skip(1L);
-						if (column != null) autoFilter.method_5().dxHNOSgKe(column);
+						if (column != null) autoFilter.FilterColumnCollection.dxHNOSgKe(column);
                         return;
 					case 165:
-						column = new FilterColumn(autoFilter.method_5(), n1, b1, b2);
+						column = new FilterColumn(autoFilter.FilterColumnCollection, n1, b1, b2);
 						column.FilterType = FilterType.MultipleFilters;
 						MultipleFilterCollection multipleFilters = new MultipleFilterCollection();
 						column.Filter = multipleFilters;
@@ -735,7 +735,7 @@ namespace XlsbPivotTables
 						break;
 					case 168:
 						data = loader.ReadRecordBytes(reader);
-						column = new FilterColumn(autoFilter.method_5(), n1, b1, b2);
+						column = new FilterColumn(autoFilter.FilterColumnCollection, n1, b1, b2);
 						column.FilterType = FilterType.ColorFilter;
 						ColorFilter colorFilter = new ColorFilter(column);
 						column.Filter = colorFilter;
@@ -746,7 +746,7 @@ namespace XlsbPivotTables
 						data	= loader.ReadRecordBytes(reader);
 						int n2		= BitConverter.ToInt32(data, 0);
 						int n3		= BitConverter.ToInt32(data, 4);
-						column			= new FilterColumn(autoFilter.method_5(), n1, b1, b2);
+						column			= new FilterColumn(autoFilter.FilterColumnCollection, n1, b1, b2);
 						column.FilterType = FilterType.IconFilter;
 						IconFilter	iconFilter = new IconFilter(column);
 						column.Filter	= iconFilter;
@@ -755,7 +755,7 @@ namespace XlsbPivotTables
 						break;
 					case 170:
 						data	= loader.ReadRecordBytes(reader);
-						column		= new FilterColumn(autoFilter.method_5(), n1, b1, b2);
+						column		= new FilterColumn(autoFilter.FilterColumnCollection, n1, b1, b2);
 						column.FilterType = FilterType.Top10;
 						bool isTop	= ((data[0] & 1) == 0 ? 0 : 1) != 0;
 						bool isPercent	= ((data[0] & 2) == 0 ? 0 : 1) != 0;
@@ -774,7 +774,7 @@ namespace XlsbPivotTables
 						break;
 					case 171:
 						data	= loader.ReadRecordBytes(reader);
-						column		= new FilterColumn(autoFilter.method_5(), n1, b1, b2);
+						column		= new FilterColumn(autoFilter.FilterColumnCollection, n1, b1, b2);
 						column.FilterType = FilterType.DynamicFilter;
 						DynamicFilter dynamicFilter = new DynamicFilter();
 						column.Filter = dynamicFilter;
@@ -787,7 +787,7 @@ namespace XlsbPivotTables
 						dynamicFilter.Value = value;
 						break;
 					case 172:
-						column = new FilterColumn(autoFilter.method_5(), n1, b1, b2);
+						column = new FilterColumn(autoFilter.FilterColumnCollection, n1, b1, b2);
 						column.FilterType = FilterType.CustomFilters;
 						CustomFilterCollection customFilters = new CustomFilterCollection();
 						column.Filter = customFilters;

@@ -73,7 +73,7 @@ namespace XmlPivotTableImport
                 // The table is created and added to the sheet's pivot collection before any XML is
                 // read. If parsing throws partway, a partly filled table is left in the
                 // collection.
-                this.pivotTable = new PivotTable(this.wsh.VK9oDwATV.Dl2ahC4dX);
+                this.pivotTable = new PivotTable(this.wsh.VK9oDwATV.ExistingPivotTables);
                 this.pivotTable.IsLoaded = true;
                 this.wsh.VK9oDwATV.PivotTables.Add(this.pivotTable);
 
@@ -2521,9 +2521,9 @@ namespace XmlPivotTableImport
                     // The auto-filter reader fills the filter's own auto-filter object. The loop
                     // after it looks for Top10 columns in it.
                     WorksheetXmlReader.ReadAutoFilter(xtr, pf.Conditions);
-                    for (int i = 0; i < pf.Conditions.method_5().Count; i++)
+                    for (int i = 0; i < pf.Conditions.FilterColumnCollection.Count; i++)
                     {
-                        FilterColumn fc = pf.Conditions.method_5().GetByIndex(i);
+                        FilterColumn fc = pf.Conditions.FilterColumnCollection.GetByIndex(i);
                         if (fc.FilterType == FilterType.Top10)
                         {
                             // A Top10 column copies its item count onto the base field whose index

@@ -668,7 +668,7 @@ namespace App.Export
 		private void WritePivotTables(PackageSheetParts.PackageSheetPart wsInfo)
 		{
 			if(FeatureFlags.iew(24420))return;
-			Aspose.Cells.Pivot.PivotTableCollection pivotTables = wsInfo.B4rsHC2m0.Dl2ahC4dX;
+			Aspose.Cells.Pivot.PivotTableCollection pivotTables = wsInfo.B4rsHC2m0.ExistingPivotTables;
 			if(pivotTables != null && pivotTables.Count != 0)
 			{
 				for(int i=0;i<pivotTables.Count;i++)

@@ -219,7 +219,7 @@ namespace App.LinkCleanup
 				for(int i=0; i<m; i++)
 				{
 					Worksheet sheet = Workbook.Worksheets[i];
-					if (ContainsFile(sheet.r8KrOFpty(), a))
+					if (ContainsFile(sheet.GetShapeContainer(), a))
 						return true;
 					// A null Charts collection is treated as having no charts.
 					int n =sheet.Charts == null ? 0 : sheet.Charts.Count;

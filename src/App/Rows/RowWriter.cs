@@ -32,7 +32,7 @@ namespace App.Rows
                 if (row.IsHidden) flags |= 16;
                 // The bit is set when the height is not matched, so its meaning is inverted.
                 if (!row.IsHeightMatched) flags |= 32;
-                if (row.method_20()) flags |= 64;
+                if (row.method_27()) flags |= 64;
                 aRHKwoGEL[11] = flags;
                 // Bytes 13 to 24 hold a fixed count of 1, then the first and last column of the
                 // single span.

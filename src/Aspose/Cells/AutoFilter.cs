@@ -182,11 +182,6 @@ namespace Aspose.Cells
 
 		// ----- filters -----
 
-		internal FilterColumnCollection method_5()
-		{
-			return this.filterColumns;
-		}
-
 		internal FilterColumnCollection FilterColumnCollection
 		{
 			get { return this.filterColumns; }

@@ -406,11 +406,6 @@ namespace Aspose.Cells
 			return (this.flags & 0x80) != 0;
 		}
 
-		internal bool method_20()
-		{
-			return method_27();
-		}
-
 		internal void method_21(bool hasStyle)
 		{
 			SetFlag(0x80, hasStyle);

@@ -6,7 +6,7 @@ namespace Aspose.Cells
 	/// <remarks>
 	/// A sheet belongs to one WorksheetCollection; its index is its place there. The collections
 	/// of its objects (shapes, charts, comments, hyperlinks, tables, ...) are made the first time
-	/// they are asked for; the members that give null while nothing was made (r8KrOFpty for
+	/// they are asked for; the members that give null while nothing was made (GetShapeContainer for
 	/// shapes, ConditionalFormatsOrNull for conditional formats, wS0Ku9AWC for tables) tell writers whether a
 	/// part has to be written.
 	/// </remarks>
@@ -367,14 +367,6 @@ namespace Aspose.Cells
 		}
 
 		/// <summary>
-		/// The shapes of the sheet, or null while the sheet has none.
-		/// </summary>
-		internal Drawing.ShapeCollection r8KrOFpty()
-		{
-			return this.shapes;
-		}
-
-		/// <summary>
 		/// Prepares the sheet for the binary save: its built-in names (filter range, print area and
 		/// print titles) are rebuilt from its settings, as the package save rebuilds them all.
 		/// </summary>
@@ -726,18 +718,13 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The zoom of the views: 0 normal, 1 page break preview, 2 page layout (0 = default).
 		/// </summary>
-		internal int[] method_39()
+		internal int[] GetZoomScales()
 		{
 			if (this.zoomScales == null)
 			{
 				this.zoomScales = new int[3];
 			}
 			return this.zoomScales;
-		}
-
-		internal int[] GetZoomScales()
-		{
-			return method_39();
 		}
 
 		public bool IsRulerVisible
@@ -1053,14 +1040,6 @@ namespace Aspose.Cells
 			}
 		}
 
-		/// <summary>
-		/// The pivot tables of the sheet, or null while it has none.
-		/// </summary>
-		internal Pivot.PivotTableCollection Dl2ahC4dX
-		{
-			get { return this.pivotTables; }
-		}
-
 		internal Pivot.PivotTableCollection PivotTableList
 		{
 			get { return this.pivotTables; }
@@ -1072,6 +1051,9 @@ namespace Aspose.Cells
 			get { return this.pivotTables; }
 		}
 
+		/// <summary>
+		/// The pivot tables of the sheet, or null while it has none.
+		/// </summary>
 		internal Pivot.PivotTableCollection ExistingPivotTables
 		{
 			get { return this.pivotTables; }

@@ -1001,7 +1001,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The pivot caches of the workbook.
 		/// </summary>
-		internal PivotCacheCollections.PivotCacheCollection method_89()
+		internal PivotCacheCollections.PivotCacheCollection GetPivotCaches()
 		{
 			if (this.pivotCaches == null)
 			{
@@ -1010,19 +1010,14 @@ namespace Aspose.Cells
 			return this.pivotCaches;
 		}
 
-		internal PivotCacheCollections.PivotCacheCollection GetPivotCaches()
-		{
-			return method_89();
-		}
-
 		internal PivotCacheCollections.PivotCacheCollection GetPivotCacheList()
 		{
-			return method_89();
+			return GetPivotCaches();
 		}
 
 		internal PivotCacheCollections.PivotCacheCollection GetPivotTableCollection()
 		{
-			return method_89();
+			return GetPivotCaches();
 		}
 
 		/// <summary>

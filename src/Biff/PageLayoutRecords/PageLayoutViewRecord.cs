@@ -31,8 +31,8 @@ namespace Biff.PageLayoutRecords
             bzz[1] = 0x08;
 
             // Without method_39 data, offset 12 defaults to 0x64 (100).
-            if (sheet.method_39() != null)
-                System.Array.Copy(BitConverter.GetBytes((ushort)sheet.method_39()[2]), 0, bzz, 12, 2);
+            if (sheet.GetZoomScales() != null)
+                System.Array.Copy(BitConverter.GetBytes((ushort)sheet.GetZoomScales()[2]), 0, bzz, 12, 2);
             else
                 bzz[12] = 0x64;
 

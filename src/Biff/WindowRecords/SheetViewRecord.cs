@@ -56,8 +56,8 @@ namespace Biff.WindowRecords
 
 				// Element 1 goes to offset 10 and element 0 to offset 12, the reverse of their
 				// array order.
-				System.Array.Copy(System.BitConverter.GetBytes(sheet.method_39()[1]), 0, bzz, 10, 2);
-				System.Array.Copy(System.BitConverter.GetBytes(sheet.method_39()[0]), 0, bzz, 12, 2);
+				System.Array.Copy(System.BitConverter.GetBytes(sheet.GetZoomScales()[1]), 0, bzz, 10, 2);
+				System.Array.Copy(System.BitConverter.GetBytes(sheet.GetZoomScales()[0]), 0, bzz, 12, 2);
 			}
 		}
 

@@ -399,20 +399,20 @@ namespace Pivot.Cache
             Worksheets.method_3(null);
             foreach (Worksheet sheet in Workbook.TCkpZArQK)
             {
-                if (sheet.Dl2ahC4dX != null && sheet.Dl2ahC4dX.Count != 0)
+                if (sheet.ExistingPivotTables != null && sheet.ExistingPivotTables.Count != 0)
                 {
-                    for (int i = 0; i < sheet.Dl2ahC4dX.Count; ++i)
+                    for (int i = 0; i < sheet.ExistingPivotTables.Count; ++i)
                     {
-                        if (sheet.Dl2ahC4dX[i].CacheData == this)
+                        if (sheet.ExistingPivotTables[i].CacheData == this)
                         {
                             // Every pivot table built on this cache gets the new field, along with
                             // any earlier fields of that kind it is still missing.
-                            sheet.Dl2ahC4dX[i].BaseFields.AddCacheField(item);
+                            sheet.ExistingPivotTables[i].BaseFields.AddCacheField(item);
                             for (int j = 0; j < Fields.Count; j++)
                             {
                                 PivotCacheField vs = (PivotCacheField)Fields[j];
-                                if (vs.method_18() && vs != item && sheet.Dl2ahC4dX[i].BaseFields.GetField(vs.lZVmjYsW0) == null)
-                                    sheet.Dl2ahC4dX[i].BaseFields.AddCacheField(vs);
+                                if (vs.method_18() && vs != item && sheet.ExistingPivotTables[i].BaseFields.GetField(vs.lZVmjYsW0) == null)
+                                    sheet.ExistingPivotTables[i].BaseFields.AddCacheField(vs);
                             }
                         }
                     }

@@ -274,10 +274,10 @@ namespace Spreadsheet.Biff
         internal void WriteSheetFeatures(BiffStreams.LittleEndianWriter writer)
         {
             if (Resources2.FeatureFlags.iew(6716)) return;
-            if (worksheet.r8KrOFpty() != null && worksheet.r8KrOFpty().Count != 0)
+            if (worksheet.GetShapeContainer() != null && worksheet.GetShapeContainer().Count != 0)
             {
                 WorksheetDrawingExport.WorksheetDrawingWriter drawingWriter = new WorksheetDrawingExport.WorksheetDrawingWriter(
-                    worksheets, worksheet, worksheet.r8KrOFpty(), writer);
+                    worksheets, worksheet, worksheet.GetShapeContainer(), writer);
                 drawingWriter.WriteShapes();
             }
             if (worksheet.Cells.qBuFoPck9().GetHeaderFooterPictures() != null && worksheet.Cells.qBuFoPck9().GetHeaderFooterPictures().Count != 0)
@@ -300,9 +300,9 @@ namespace Spreadsheet.Biff
                         commentRecord.Write(writer);
                     }
             }
-            if (worksheet.Dl2ahC4dX != null && worksheet.Dl2ahC4dX.Count != 0)
+            if (worksheet.ExistingPivotTables != null && worksheet.ExistingPivotTables.Count != 0)
             {
-                foreach (Aspose.Cells.Pivot.PivotTable pivotTable in worksheet.Dl2ahC4dX)
+                foreach (Aspose.Cells.Pivot.PivotTable pivotTable in worksheet.ExistingPivotTables)
                     pivotTable.WriteRecords(writer);
             }
 
@@ -798,11 +798,11 @@ namespace Spreadsheet.Biff
                 writer.WriteInt16FromInt(157);
                 writer.WriteInt16FromInt(2);
                 writer.WriteUInt16((ushort)worksheet.method_24());
-                if (worksheet.AutoFilter.method_5() != null && worksheet.AutoFilter.method_5().Count > 0)
+                if (worksheet.AutoFilter.FilterColumnCollection != null && worksheet.AutoFilter.FilterColumnCollection.Count > 0)
                 {
                     // When bhx is set, the filter is refreshed before its columns are written.
                     if (worksheet.AutoFilter.bhx) worksheet.AutoFilter.Refresh();
-                    FilterColumnCollection filterColumns = worksheet.AutoFilter.method_5();
+                    FilterColumnCollection filterColumns = worksheet.AutoFilter.FilterColumnCollection;
                     for (int i = 0; i < filterColumns.Count; i++)
                     {
                         FilterColumn filterColumn = filterColumns.GetByIndex(i);

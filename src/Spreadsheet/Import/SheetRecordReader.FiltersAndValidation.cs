@@ -245,8 +245,8 @@ namespace Spreadsheet.Import
 			}
 			finally
 			{
-				FilterColumn fc = filter.ToFilterColumn(autoFilter.method_5());
-				autoFilter.method_5().dxHNOSgKe(fc);
+				FilterColumn fc = filter.ToFilterColumn(autoFilter.FilterColumnCollection);
+				autoFilter.FilterColumnCollection.dxHNOSgKe(fc);
 				autoFilter.bhx = false;
 			}
 		}
@@ -354,7 +354,7 @@ namespace Spreadsheet.Import
 				filterColumn.Filter = multipleFilterCollection;
 				filterColumn.FilterType = FilterType.MultipleFilters;
 
-				autoFilter.method_5().dxHNOSgKe(filterColumn);
+				autoFilter.FilterColumnCollection.dxHNOSgKe(filterColumn);
 			}
 		}
 
@@ -535,12 +535,12 @@ namespace Spreadsheet.Import
 				int sv = System.BitConverter.ToUInt16(recordData, 10);
             
 				if(sv != 0)
-					currentSheet.method_39()[1] = sv;
+					currentSheet.GetZoomScales()[1] = sv;
 
 				sv = System.BitConverter.ToUInt16(recordData, 12);
 
 				if(sv != 0)
-					currentSheet.method_39()[0] = sv;
+					currentSheet.GetZoomScales()[0] = sv;
 			}
 
 		}

@@ -686,14 +686,14 @@ namespace Spreadsheet.Import
                     break;
 
                     case 0xD5:
-                        pivotData = new PivotTableData(this.worksheets.method_89());
-                        this.worksheets.method_89().FV3KOagYu(pivotData);
-                        this.worksheets.method_89().CTA6OEGO5++;
+                        pivotData = new PivotTableData(this.worksheets.GetPivotCaches());
+                        this.worksheets.GetPivotCaches().FV3KOagYu(pivotData);
+                        this.worksheets.GetPivotCaches().CTA6OEGO5++;
                         pivotData.RawChunks = new System.Collections.ArrayList();
                         pivotData.SourceIndex = BitConverter.ToUInt16(this.recordData, 4);
-                        if (pivotData.SourceIndex > this.worksheets.method_89().f60nenXeL)
+                        if (pivotData.SourceIndex > this.worksheets.GetPivotCaches().f60nenXeL)
                         {
-                            this.worksheets.method_89().f60nenXeL = pivotData.SourceIndex;
+                            this.worksheets.GetPivotCaches().f60nenXeL = pivotData.SourceIndex;
                         }
                     break;
                 }

@@ -235,7 +235,7 @@ namespace Spreadsheet.XlsbTableImport
                     switch (recordType)
                     {
                         case 172:
-                            column = new Aspose.Cells.FilterColumn(autoFilter.method_5(), fieldIndex, hideArrow, showButton);
+                            column = new Aspose.Cells.FilterColumn(autoFilter.FilterColumnCollection, fieldIndex, hideArrow, showButton);
                             column.FilterType = Aspose.Cells.FilterType.CustomFilters;
                             Aspose.Cells.CustomFilterCollection customFilters = new Aspose.Cells.CustomFilterCollection();
                             column.Filter = customFilters;
@@ -243,7 +243,7 @@ namespace Spreadsheet.XlsbTableImport
                             break;
                         case 171:
                             recordData = loader.ReadRecordBytes(reader);
-                            column = new Aspose.Cells.FilterColumn(autoFilter.method_5(), fieldIndex, hideArrow, showButton);
+                            column = new Aspose.Cells.FilterColumn(autoFilter.FilterColumnCollection, fieldIndex, hideArrow, showButton);
                             column.FilterType = Aspose.Cells.FilterType.DynamicFilter;
                             Aspose.Cells.DynamicFilter dynamicFilter = new Aspose.Cells.DynamicFilter();
                             column.Filter = dynamicFilter;
@@ -258,7 +258,7 @@ namespace Spreadsheet.XlsbTableImport
                             break;
                         case 170:
                             recordData = loader.ReadRecordBytes(reader);
-                            column = new Aspose.Cells.FilterColumn(autoFilter.method_5(), fieldIndex, hideArrow, showButton);
+                            column = new Aspose.Cells.FilterColumn(autoFilter.FilterColumnCollection, fieldIndex, hideArrow, showButton);
                             column.FilterType = Aspose.Cells.FilterType.Top10;
                             bool isTop = (recordData[0] & 1) == 0 ? false : true;
                             bool isPercent = (recordData[0] & 2) == 0 ? false : true;
@@ -282,7 +282,7 @@ namespace Spreadsheet.XlsbTableImport
                             recordData = loader.ReadRecordBytes(reader);
                             int iconSet = BitConverter.ToInt32(recordData, 0);
                             int iconId = BitConverter.ToInt32(recordData, 4);
-                            column = new Aspose.Cells.FilterColumn(autoFilter.method_5(), fieldIndex, hideArrow, showButton);
+                            column = new Aspose.Cells.FilterColumn(autoFilter.FilterColumnCollection, fieldIndex, hideArrow, showButton);
                             column.FilterType = Aspose.Cells.FilterType.IconFilter;
                             Aspose.Cells.IconFilter iconFilter = new Aspose.Cells.IconFilter(column);
                             column.Filter = iconFilter;
@@ -291,7 +291,7 @@ namespace Spreadsheet.XlsbTableImport
                             break;
                         case 168:
                             recordData = loader.ReadRecordBytes(reader);
-                            column = new Aspose.Cells.FilterColumn(autoFilter.method_5(), fieldIndex, hideArrow, showButton);
+                            column = new Aspose.Cells.FilterColumn(autoFilter.FilterColumnCollection, fieldIndex, hideArrow, showButton);
                             column.FilterType = Aspose.Cells.FilterType.ColorFilter;
                             Aspose.Cells.ColorFilter colorFilter = new Aspose.Cells.ColorFilter(column);
                             column.Filter = colorFilter;
@@ -299,7 +299,7 @@ namespace Spreadsheet.XlsbTableImport
                             colorFilter.method_2(BitConverter.ToInt32(recordData, 0));
                             break;
                         case 165:
-                            column = new Aspose.Cells.FilterColumn(autoFilter.method_5(), fieldIndex, hideArrow, showButton);
+                            column = new Aspose.Cells.FilterColumn(autoFilter.FilterColumnCollection, fieldIndex, hideArrow, showButton);
                             column.FilterType = Aspose.Cells.FilterType.MultipleFilters;
                             Aspose.Cells.MultipleFilterCollection multipleFilters = new Aspose.Cells.MultipleFilterCollection();
                             column.Filter = multipleFilters;
@@ -313,7 +313,7 @@ namespace Spreadsheet.XlsbTableImport
                 }
                 reader.Skip(1L);
                 if (column != null)
-                    autoFilter.method_5().dxHNOSgKe(column);
+                    autoFilter.FilterColumnCollection.dxHNOSgKe(column);
             }
         }
 
