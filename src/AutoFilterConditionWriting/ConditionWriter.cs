@@ -131,7 +131,7 @@ namespace AutoFilterConditionWriting
                 writer.WriteAttributeString("min", index);
                 writer.WriteAttributeString("max", index);
                 writer.WriteAttributeString("width", ToText(column.Width));
-                int styleIndex = column.method_5();
+                int styleIndex = column.GetStyleIndex();
                 if (styleIndex != -1)
                 {
                     writer.WriteAttributeString("style", ToText(GetFormatIndex(styleIndex)));
@@ -141,9 +141,9 @@ namespace AutoFilterConditionWriting
                     writer.WriteAttributeString("hidden", "1");
                 }
                 writer.WriteAttributeString("customWidth", "1");
-                if (column.method_3() != 0)
+                if (column.GetOutlineLevel() != 0)
                 {
-                    writer.WriteAttributeString("outlineLevel", ToText(column.method_3()));
+                    writer.WriteAttributeString("outlineLevel", ToText(column.GetOutlineLevel()));
                 }
                 if (column.method_14())
                 {
@@ -161,9 +161,9 @@ namespace AutoFilterConditionWriting
             {
                 writer.WriteStartElement(Key(573052));
                 writer.WriteAttributeString(Key(573126), ToText(row.Index + 1));
-                if (row.method_27())
+                if (row.HasStyle())
                 {
-                    writer.WriteAttributeString(Key(573132), ToText(GetFormatIndex(row.method_10())));
+                    writer.WriteAttributeString(Key(573132), ToText(GetFormatIndex(row.GetStoredStyleIndex())));
                     writer.WriteAttributeString(Key(573138), Key(573166));
                 }
                 if (!row.IsHeightMatched)
@@ -175,9 +175,9 @@ namespace AutoFilterConditionWriting
                 {
                     writer.WriteAttributeString(Key(573214), Key(573230));
                 }
-                if (row.method_24() != 0)
+                if (row.GetOutlineLevel() != 0)
                 {
-                    writer.WriteAttributeString(Key(573236), ToText(row.method_24()));
+                    writer.WriteAttributeString(Key(573236), ToText(row.GetOutlineLevel()));
                 }
                 if (row.method_15())
                 {
@@ -204,7 +204,7 @@ namespace AutoFilterConditionWriting
         {
             CellValueType type = cell.Type;
             string formula = cell.IsFormula ? cell.Formula : null;
-            int styleIndex = GetFormatIndex(cell.method_35());
+            int styleIndex = GetFormatIndex(cell.GetStyleIndexOrDefault());
             if (type == CellValueType.IsNull && formula == null && styleIndex == 0)
             {
                 return;

@@ -43,10 +43,10 @@ namespace Biff
 
             // 15 is used whenever the column reports -1 as its format index.
             int XF = 15;
-            if (column.method_5() == -1)
+            if (column.GetStyleIndex() == -1)
                 XF = 15;
             else
-                XF = column.method_5();
+                XF = column.GetStyleIndex();
             //6. XF index
             System.Array.Copy(System.BitConverter.GetBytes(XF), 0, bzz, 6, 2);
 
@@ -66,7 +66,7 @@ namespace Biff
             bzz[8] = options;
 
             //1100.1. Collapsed level
-            options = column.method_3();
+            options = column.GetOutlineLevel();
             // Byte 9 holds the level from method_3, with 0x10 added when method_14 returns true.
             if (column.method_14())
                 options |= 0x10;

@@ -120,7 +120,7 @@ namespace BiffSheetWriting
 		/// </summary>
 		private static bool WriteCell(BiffStreams.LittleEndianWriter writer, WorksheetCollection worksheets, Cell cell, bool date1904)
 		{
-			ushort style = (ushort)cell.method_35();
+			ushort style = (ushort)cell.GetStyleIndexOrDefault();
 			object value = cell.aiz();
 			byte[] tokens = cell.IsFormula ? cell.GetFormulaData() : null;
 			if (tokens != null)
@@ -129,7 +129,7 @@ namespace BiffSheetWriting
 				CellValueRecords.CellValueRecord formula = new CellValueRecords.CellValueRecord(tokens);
 				formula.WriteValue((ushort)cell.Row, (byte)cell.Column, style, result, cell.method_45(), 0, date1904);
 				formula.Write(writer);
-				ArrayFormulas.ArrayFormula header = cell.method_50();
+				ArrayFormulas.ArrayFormula header = cell.GetArrayFormula();
 				BiffRecordBase.BiffRecord headerRecord = null;
 				if (header != null && header.IsArray())
 				{
@@ -168,7 +168,7 @@ namespace BiffSheetWriting
 			else if (value is string)
 			{
 				type = 0xFD;
-				body = BitConverter.GetBytes(worksheets.aQXNy8MJqB.Add(MakeString(worksheets, cell, (string)value)));
+				body = BitConverter.GetBytes(worksheets.SharedStrings.Add(MakeString(worksheets, cell, (string)value)));
 			}
 			else if (value is bool)
 			{

@@ -242,7 +242,7 @@ namespace CellAreas
                                         }
                                         // Also carries over whatever method_35 returns; this runs
                                         // even for value kinds the switch does not copy.
-                                        startCell.SetStyleIndex(cell.method_35());
+                                        startCell.SetStyleIndex(cell.GetStyleIndexOrDefault());
                                     }
 
                                     first = true;
@@ -357,7 +357,7 @@ namespace CellAreas
                                             break;
                                     }
 
-                                    cell2.SetStyleIndex(cell.method_35());
+                                    cell2.SetStyleIndex(cell.GetStyleIndexOrDefault());
                                 }
                                 valDuplicated = true;
                             }

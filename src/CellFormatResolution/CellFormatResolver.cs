@@ -73,7 +73,7 @@ namespace CellFormatResolution
             }
             reader.Read();
             Aspose.Cells.WorksheetCollection worksheets = registry.Workbook.Worksheets;
-            return worksheets.aQXNy8MJqB.Add(new RichTextStrings.RichString(text.ToString(), -1));
+            return worksheets.SharedStrings.Add(new RichTextStrings.RichString(text.ToString(), -1));
         }
     }
 }

@@ -194,7 +194,7 @@ namespace CellRendering
                 Color background = Color.FromArgb(255, Cell.method_7().BackgroundColor);
                 // Same background override as in FillPattern: when this style flag is set, the
                 // second gradient color becomes white.
-                if (Cell.method_7().y6e7Z7su6.method_2())
+                if (Cell.method_7().InternalBackgroundColor.method_2())
                     background = Color.White;
                 ArrayList gradientParts = GradientBuilder.Build(
                     foreground, background,
@@ -304,7 +304,7 @@ namespace CellRendering
             Color background = Color.FromArgb(255, Cell.method_7().BackgroundColor);
             // Draws a white hatch background instead of the style background color when this style
             // flag is set.
-            if (Cell.method_7().y6e7Z7su6.method_2())
+            if (Cell.method_7().InternalBackgroundColor.method_2())
                 background = Color.White;
             // A new HatchBrush is created for every call; only solid brushes are cached.
             Brush brush = new HatchBrush(hatchStyle, foreground, background);

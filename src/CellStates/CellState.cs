@@ -32,7 +32,7 @@ namespace CellStates
 
 		internal new int StyleIndex
 		{
-			get { return kZNNKrbBJS; }
+			get { return styleIndex; }
 			set { SetStyleIndex(value); }
 		}
 

@@ -62,7 +62,7 @@ namespace CellStyleIndexing
 		/// </summary>
 		internal int t8kuVhJqd(Aspose.Cells.Style style)
 		{
-			int index = style.method_5().QYFFgACZW(style);
+			int index = style.GetWorksheets().QYFFgACZW(style);
 			this.ApplyStyle(style, index);
 			return index;
 		}

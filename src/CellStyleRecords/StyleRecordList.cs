@@ -72,7 +72,7 @@ namespace CellStyleRecords
         /// </summary>
         internal void FillFromStyle(Style a)
         {
-            WorksheetCollection collection = a.method_5();
+            WorksheetCollection collection = a.GetWorksheets();
             // The fixed record holds indent in four bits, so only levels above 15 need an extra
             // entry.
             if (a.IsModified(StyleModifyFlag.Indent) && (a.IndentLevel > 15))
@@ -88,39 +88,39 @@ namespace CellStyleRecords
             if (a.IsGradient)
             {
                 GradientFill fill = new GradientFill(null, null);
-                fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.GetGradientVariant());
+                fill.lYOSYE11G(GradientColorType.TwoColors, a.InternalForegroundColor, 0.0, a.InternalBackgroundColor, a.method_51(), a.GetGradientVariant());
                 this.AddValue(StyleExtensionProperties.FillKind.GradientFill, fill);
             }
             else if (a.IsModified(StyleModifyFlag.CellShading))
             {
-                if (a.IsModified(StyleModifyFlag.ForegroundColor) && this.IsCustomColor(collection, a.A0x4La2RC))
+                if (a.IsModified(StyleModifyFlag.ForegroundColor) && this.IsCustomColor(collection, a.InternalForegroundColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.A0x4La2RC);
+                    this.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.InternalForegroundColor);
                 }
-                if (a.IsModified(StyleModifyFlag.BackgroundColor) && this.IsCustomColor(collection, a.y6e7Z7su6))
+                if (a.IsModified(StyleModifyFlag.BackgroundColor) && this.IsCustomColor(collection, a.InternalBackgroundColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.BackgroundColor, a.y6e7Z7su6);
+                    this.AddValue(StyleExtensionProperties.FillKind.BackgroundColor, a.InternalBackgroundColor);
                 }
             }
             // Each border colour is recorded only if that border was modified and its colour is
             // custom.
             if (a.IsModified(StyleModifyFlag.Borders))
             {
-                if (a.IsModified(StyleModifyFlag.LeftBorder) && this.IsCustomColor(collection, a.Borders[BorderType.LeftBorder].AiHoroWuP))
+                if (a.IsModified(StyleModifyFlag.LeftBorder) && this.IsCustomColor(collection, a.Borders[BorderType.LeftBorder].InternalColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.LeftBorderColor, a.Borders[BorderType.LeftBorder].AiHoroWuP);
+                    this.AddValue(StyleExtensionProperties.FillKind.LeftBorderColor, a.Borders[BorderType.LeftBorder].InternalColor);
                 }
-                if (a.IsModified(StyleModifyFlag.RightBorder) && this.IsCustomColor(collection, a.Borders[BorderType.RightBorder].AiHoroWuP))
+                if (a.IsModified(StyleModifyFlag.RightBorder) && this.IsCustomColor(collection, a.Borders[BorderType.RightBorder].InternalColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.RightBorderColor, a.Borders[BorderType.RightBorder].AiHoroWuP);
+                    this.AddValue(StyleExtensionProperties.FillKind.RightBorderColor, a.Borders[BorderType.RightBorder].InternalColor);
                 }
-                if (a.IsModified(StyleModifyFlag.TopBorder) && this.IsCustomColor(collection, a.Borders[BorderType.TopBorder].AiHoroWuP))
+                if (a.IsModified(StyleModifyFlag.TopBorder) && this.IsCustomColor(collection, a.Borders[BorderType.TopBorder].InternalColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.TopBorderColor, a.Borders[BorderType.TopBorder].AiHoroWuP);
+                    this.AddValue(StyleExtensionProperties.FillKind.TopBorderColor, a.Borders[BorderType.TopBorder].InternalColor);
                 }
-                if (a.IsModified(StyleModifyFlag.BottomBorder) && this.IsCustomColor(collection, a.Borders[BorderType.BottomBorder].AiHoroWuP))
+                if (a.IsModified(StyleModifyFlag.BottomBorder) && this.IsCustomColor(collection, a.Borders[BorderType.BottomBorder].InternalColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.BottomBorderColor, a.Borders[BorderType.BottomBorder].AiHoroWuP);
+                    this.AddValue(StyleExtensionProperties.FillKind.BottomBorderColor, a.Borders[BorderType.BottomBorder].InternalColor);
                 }
                 if (a.IsModified(StyleModifyFlag.Diagonal) && this.IsCustomColor(collection, a.Borders.method_7()))
                 {
@@ -142,39 +142,39 @@ namespace CellStyleRecords
                 switch (entry.fcl)
                 {
                     case StyleExtensionProperties.FillKind.ForegroundColor:
-                        a.A0x4La2RC = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.InternalForegroundColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     case StyleExtensionProperties.FillKind.BackgroundColor:
-                        a.y6e7Z7su6 = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.InternalBackgroundColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     case StyleExtensionProperties.FillKind.GradientFill:
                     {
                         GradientFill fill = (GradientFill) entry.hPNZtWh3q;
-                        fill.jNxurbDbS(a, a.method_5().GetWorkbook());
+                        fill.jNxurbDbS(a, a.GetWorksheets().GetWorkbook());
                         break;
                     }
                     case StyleExtensionProperties.FillKind.TopBorderColor:
-                        a.Borders[BorderType.TopBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.Borders[BorderType.TopBorder].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     case StyleExtensionProperties.FillKind.BottomBorderColor:
-                        a.Borders[BorderType.BottomBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.Borders[BorderType.BottomBorder].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     case StyleExtensionProperties.FillKind.LeftBorderColor:
-                        a.Borders[BorderType.LeftBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.Borders[BorderType.LeftBorder].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     case StyleExtensionProperties.FillKind.RightBorderColor:
-                        a.Borders[BorderType.RightBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.Borders[BorderType.RightBorder].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     // One entry carries the colour for both diagonal directions.
                     case StyleExtensionProperties.FillKind.DiagonalBorderColor:
-                        a.Borders[BorderType.DiagonalDown].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
-                        a.Borders[BorderType.DiagonalUp].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.Borders[BorderType.DiagonalDown].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.Borders[BorderType.DiagonalUp].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     case StyleExtensionProperties.FillKind.TextColor:

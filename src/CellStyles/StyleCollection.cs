@@ -134,9 +134,9 @@ namespace CellStyles
                 {
                     // The style belongs to another workbook, so its parent index means nothing
                     // here. The parent is looked up by name in this list instead.
-                    if ((object)style.method_5() != (object)this.worksheets)
+                    if ((object)style.GetWorksheets() != (object)this.worksheets)
                     {
-                        Style parent = style.method_5().GetStyles()[style.GetParentIndex()];
+                        Style parent = style.GetWorksheets().GetStyles()[style.GetParentIndex()];
                         bool parentFound = false;
                         int parentIndex;
                         for (parentIndex = 0; parentIndex < this.InnerList.Count; ++parentIndex)

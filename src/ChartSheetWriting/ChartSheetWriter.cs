@@ -42,9 +42,9 @@ namespace ChartSheetWriting
                 WriteRelationship(writer, FeatureFlags.IUuZohKNx(699796), FeatureFlags.IUuZohKNx(700268), FindRelationship(part, part.Cl5XTMXnW.QKNi19bau));
             }
             WriteRelationship(writer, FeatureFlags.IUuZohKNx(699878), FeatureFlags.IUuZohKNx(699932), FindRelationship(part, part.JNZvDiE1T));
-            if (worksheet.Zc4633BiD != null && worksheet.Zc4633BiD.ehb != null)
+            if (worksheet.RangeTracker != null && worksheet.RangeTracker.ehb != null)
             {
-                writer.WriteRaw(worksheet.Zc4633BiD.ehb);
+                writer.WriteRaw(worksheet.RangeTracker.ehb);
             }
             writer.WriteEndElement();
             writer.WriteEndDocument();
@@ -82,7 +82,7 @@ namespace ChartSheetWriting
         private void WriteSheetProperties(XmlTextWriter writer, PageSetup pageSetup)
         {
             string codeName = worksheet.CodeName;
-            string kept = worksheet.Zc4633BiD == null ? null : worksheet.Zc4633BiD.jCUYYJ5DG;
+            string kept = worksheet.RangeTracker == null ? null : worksheet.RangeTracker.jCUYYJ5DG;
             if (codeName == null && kept == null && !pageSetup.IsPercentScale)
             {
                 return;

@@ -113,7 +113,7 @@ namespace ChartSheetXml
 		{
 			// The whole extension list is kept as raw XML. ReadOuterXml also moves the reader past
 			// the element.
-			this.worksheet.Zc4633BiD.ehb = a.ReadOuterXml();
+			this.worksheet.RangeTracker.ehb = a.ReadOuterXml();
 		}
 
 		[Attributes.MarkerAttribute(true)]
@@ -205,7 +205,7 @@ namespace ChartSheetXml
 		{
 			if (Resources2.FeatureFlags.iew(24748))
 			{
-				this.worksheet.Zc4633BiD.jCUYYJ5DG = a.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(700134));
+				this.worksheet.RangeTracker.jCUYYJ5DG = a.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(700134));
 				string attribute = a.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(700156));
 				if (attribute != null)
 				{
@@ -278,11 +278,11 @@ namespace ChartSheetXml
 			string text = this.context.bah(this.context.bag);
 			if (text[0] == '/')
 			{
-				this.worksheet.Zc4633BiD.VuhPpv3is = Resources2.FeatureFlags.IUuZohKNx(700338) + text.Substring(3);
+				this.worksheet.RangeTracker.VuhPpv3is = Resources2.FeatureFlags.IUuZohKNx(700338) + text.Substring(3);
 			}
 			else
 			{
-				this.worksheet.Zc4633BiD.VuhPpv3is = Resources2.FeatureFlags.IUuZohKNx(700346) + text.Substring(2);
+				this.worksheet.RangeTracker.VuhPpv3is = Resources2.FeatureFlags.IUuZohKNx(700346) + text.Substring(2);
 			}
 		}
 

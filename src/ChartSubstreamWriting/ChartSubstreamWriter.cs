@@ -33,7 +33,7 @@ namespace ChartSubstreamWriting
         /// </summary>
         internal void pCbTgZQpt(Chart chart)
         {
-            new BofRecords.BofRecord(SheetType.Chart, worksheets.method_23()).Write(writer);
+            new BofRecords.BofRecord(SheetType.Chart, worksheets.GetFileFormat()).Write(writer);
             WriteRecord(0x1001, new byte[2]);
             byte[] position = new byte[16];
             Aspose.Cells.Drawing.ChartShape shape = chart.ChartObject;
@@ -85,8 +85,8 @@ namespace ChartSubstreamWriting
             {
                 new App.Charts.GapWidth.GapWidthRecord(group.GetGapWidth()).Write(writer);
                 writer.WriteInt32(4147);
-                new LineRecord(worksheets.method_23(), worksheets.GetPalette()).Write(writer);
-                new App.Charts.Formatting.PatternFillFormatter(worksheets.method_23(), worksheets.GetPalette()).Write(writer);
+                new LineRecord(worksheets.GetFileFormat(), worksheets.GetPalette()).Write(writer);
+                new App.Charts.Formatting.PatternFillFormatter(worksheets.GetFileFormat(), worksheets.GetPalette()).Write(writer);
                 writer.WriteInt32(4148);
             }
             if (group.HasDropLines())
@@ -139,7 +139,7 @@ namespace ChartSubstreamWriting
         private void WriteWithLine(BiffRecordBase.BiffRecord record, Aspose.Cells.Drawing.Line line, bool showAxis)
         {
             record.Write(writer);
-            LineRecord format = new LineRecord(worksheets.method_23(), worksheets.GetPalette());
+            LineRecord format = new LineRecord(worksheets.GetFileFormat(), worksheets.GetPalette());
             format.SetAxisLine(line, showAxis);
             format.Write(writer);
         }
@@ -190,7 +190,7 @@ namespace ChartSubstreamWriting
                 {
                     continue;
                 }
-                wrapper.WriteFont(axes[i].DisplayUnitLabel.Font, worksheets.method_23());
+                wrapper.WriteFont(axes[i].DisplayUnitLabel.Font, worksheets.GetFileFormat());
                 wrapper.Write(writer);
                 if (axes[i].DisplayUnitLabel.GetLinkedPlacement() != null)
                 {
@@ -227,7 +227,7 @@ namespace ChartSubstreamWriting
                 range.Write(writer);
                 WriteDisplayUnits(axis);
             }
-            TickRecord tick = new TickRecord(worksheets.method_23());
+            TickRecord tick = new TickRecord(worksheets.GetFileFormat());
             tick.SetAxis(axis);
             tick.Write(writer);
             WriteWithLine(new AxisLineFormatRecord(0), axis.AxisLine, axis.IsVisible);
@@ -292,7 +292,7 @@ namespace ChartSubstreamWriting
             units.Write(writer);
             WriteObjectBoundary(16, true);
             App.Charts.Writers.ChartRecordWriter wrapper = new App.Charts.Writers.ChartRecordWriter();
-            wrapper.WriteAxisDisplayUnitLabel(axis, label, worksheets.method_23());
+            wrapper.WriteAxisDisplayUnitLabel(axis, label, worksheets.GetFileFormat());
             wrapper.Write(writer);
             wrapper.WriteHeaderSize();
             wrapper.Write(writer);
@@ -373,7 +373,7 @@ namespace ChartSubstreamWriting
             }
             else
             {
-                App.Charts.BarTypes.BarTypeRecord record = new App.Charts.BarTypes.BarTypeRecord(worksheets.method_23(), stacked ? 100 : 0, 150);
+                App.Charts.BarTypes.BarTypeRecord record = new App.Charts.BarTypes.BarTypeRecord(worksheets.GetFileFormat(), stacked ? 100 : 0, 150);
                 record.SetBarType(type, group.method_22());
                 record.Write(writer);
             }

@@ -89,12 +89,12 @@ namespace CommentExport
 
 			// With formatting runs, the text is written run by run, each run a substring of the
 			// comment text. Without runs, the whole text is written with the comment's font.
-			if( comment.method_2().GetFontSettingList() != null && comment.method_2().GetFontSettingList().Count != 0)
+			if( comment.GetTextBody().GetFontSettingList() != null && comment.GetTextBody().GetFontSettingList().Count != 0)
 			{
-				int fonst_len = comment.method_2().GetFontSettingList().Count;
+				int fonst_len = comment.GetTextBody().GetFontSettingList().Count;
 				for( int j = 0; j < fonst_len; j++)
 				{
-					FontSetting fs = (FontSetting)comment.method_2().GetFontSettingList()[j];
+					FontSetting fs = (FontSetting)comment.GetTextBody().GetFontSettingList()[j];
 					
 					Font curFont = fs.PCYZn4Wtw();
 					// A run with no font of its own falls back to the comment's font.
@@ -102,14 +102,14 @@ namespace CommentExport
 						curFont = xlFont;
 
 					// StartIndex and Length must lie inside the text, or Substring throws.
-					string fontText = comment.method_2().GetBodyText().Substring(fs.StartIndex, fs.Length);
+					string fontText = comment.GetTextBody().GetBodyText().Substring(fs.StartIndex, fs.Length);
 					
 					AddFont(xtw,curFont,fontText);
 				}
 			}
 			else
 			{
-				AddFont(xtw,xlFont,comment.method_2().GetBodyText());
+				AddFont(xtw,xlFont,comment.GetTextBody().GetBodyText());
 			}
 			
 			xtw.WriteEndElement();

@@ -210,7 +210,7 @@ namespace DrawingImport
 						// stored on the shape state.
 						if (shape.MsoDrawingType != MsoDrawingType.Comment && shape.MsoDrawingType != MsoDrawingType.Picture)
 						{
-							this.sheetContext.VK9oDwATV.Zc4633BiD.IeemfD8pa.Add(value);
+							this.sheetContext.VK9oDwATV.RangeTracker.IeemfD8pa.Add(value);
 						}
 						shape.ImportState.fco = value;
 					}
@@ -274,11 +274,11 @@ namespace DrawingImport
 				// The second id takes precedence; the name is used only when that id is absent.
 				if (shape.ImportState.hPNZtWh3q != null)
 				{
-					this.sheetContext.VK9oDwATV.Zc4633BiD.ehd.Add(shape.ImportState.hPNZtWh3q);
+					this.sheetContext.VK9oDwATV.RangeTracker.ehd.Add(shape.ImportState.hPNZtWh3q);
 				}
 				else if (shape.ImportState.fco != null)
 				{
-					this.sheetContext.VK9oDwATV.Zc4633BiD.ehd.Add(shape.ImportState.fco);
+					this.sheetContext.VK9oDwATV.RangeTracker.ehd.Add(shape.ImportState.fco);
 				}
 				// When the markup gives no explicit fill or stroke flag, check boxes and radio
 				// buttons default to a visible fill and line, and OLE objects default to no line.
@@ -466,7 +466,7 @@ namespace DrawingImport
 			if (data != null)
 			{
 				Shape shape = this.sheetContext.VK9oDwATV.Shapes.Y4e96QFSu(MsoDrawingType.Picture, PlacementType.FreeFloating, 0, 0, 0, 0, 0, 0, 0, 0, data);
-				this.sheetContext.VK9oDwATV.Zc4633BiD.ehe.Add(firstId + FeatureFlags.IUuZohKNx(421772) + secondId);
+				this.sheetContext.VK9oDwATV.RangeTracker.ehe.Add(firstId + FeatureFlags.IUuZohKNx(421772) + secondId);
 				return shape;
 			}
 			return null;

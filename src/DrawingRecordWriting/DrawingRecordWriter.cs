@@ -62,7 +62,7 @@ namespace DrawingRecordWriting
         /// </summary>
         internal int FdBVBjarm(ShapeCollection shapes, Shape shape)
         {
-            DrawingContext context = shapes.method_4();
+            DrawingContext context = shapes.GetDrawingContext();
             int groupLength = (int)context.GetShapesSize() + GroupHeadersSize(shapes);
             int containerLength = context.GetRecordSize() + groupLength + SolverLength(context);
             this.header = new byte[80];

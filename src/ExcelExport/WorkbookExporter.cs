@@ -71,20 +71,20 @@ namespace ExcelExport
 			}
 			else if ((array = target.GetFormulaData()) == null)
 			{
-				return target.method_17().WqAouagAc;
+				return target.GetFormulaResult().WqAouagAc;
 			}
 			else
 			{
-				if (!this.Workbook.Worksheets.JGt2d1F45().HasFormulaFlag(1, array))
+				if (!this.Workbook.Worksheets.GetFormulaManager().HasFormulaFlag(1, array))
 				{
 					return this.textResolver.ResolveText(-1, array, target.Row, target.Column, false);
 				}
-				this.Workbook.Worksheets.JGt2d1F45().ReadFormulaInfo(array, out row, out column);
+				this.Workbook.Worksheets.GetFormulaManager().ReadFormulaInfo(array, out row, out column);
 			}
 			Cell cell = target.GetCells()[row, column];
-			if (cell.method_50() != null)
+			if (cell.GetArrayFormula() != null)
 			{
-				return this.textResolver.ResolveTextAt(-1, -1, cell.method_50().GetTokens(), target.Row, target.Column, !cell.method_50().IsArray());
+				return this.textResolver.ResolveTextAt(-1, -1, cell.GetArrayFormula().GetTokens(), target.Row, target.Column, !cell.GetArrayFormula().IsArray());
 			}
 			return null;
 		}

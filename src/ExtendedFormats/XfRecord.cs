@@ -54,9 +54,9 @@ namespace ExtendedFormats
             {
                 if (a.Pattern == BackgroundType.Solid)
                 {
-                    return a.A0x4La2RC.FindOrAddPaletteIndex(a.method_5(), 0x41, out b);
+                    return a.InternalForegroundColor.FindOrAddPaletteIndex(a.GetWorksheets(), 0x41, out b);
                 }
-                return a.A0x4La2RC.FindOrAddPaletteIndex(a.method_5(), 0x40, out b);
+                return a.InternalForegroundColor.FindOrAddPaletteIndex(a.GetWorksheets(), 0x40, out b);
             }
             return 0x40;
         }
@@ -76,13 +76,13 @@ namespace ExtendedFormats
                 case BackgroundType.Solid:
                     return 0x40;
             }
-            return a.y6e7Z7su6.FindOrAddPaletteIndex(a.method_5(), 0x41, out b);
+            return a.InternalBackgroundColor.FindOrAddPaletteIndex(a.GetWorksheets(), 0x41, out b);
         }
 
         internal int GetColorIndex(Style a, App.Styling.CellColor b, out bool c)
         {
             c = true;
-            return b.FindOrAddPaletteIndex(a.method_5(), 0x40, out c);
+            return b.FindOrAddPaletteIndex(a.GetWorksheets(), 0x40, out c);
         }
 
         /// <summary>
@@ -129,14 +129,14 @@ namespace ExtendedFormats
                 int patternIndex = this.GetPatternIndex(a, out flag);
                 if (!flag)
                 {
-                    records.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.A0x4La2RC);
+                    records.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.InternalForegroundColor);
                 }
                 // Keeps only the top bit of byte 0x12, which holds part of the background index,
                 // before ORring in the seven-bit foreground index.
                 this.bzz[0x12] = (byte) (this.bzz[0x12] & 0x80);
                 this.bzz[0x12] = (byte) (this.bzz[0x12] | ((byte) patternIndex));
                 GradientFill fill = new GradientFill(null, null);
-                fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.GetGradientVariant());
+                fill.lYOSYE11G(GradientColorType.TwoColors, a.InternalForegroundColor, 0.0, a.InternalBackgroundColor, a.method_51(), a.GetGradientVariant());
                 records.AddValue(StyleExtensionProperties.FillKind.GradientFill, fill);
             }
             else
@@ -146,7 +146,7 @@ namespace ExtendedFormats
                     int backgroundIndex = this.GetBackgroundColorIndex(a, out flag);
                     if (!flag)
                     {
-                        records.AddValue(StyleExtensionProperties.FillKind.BackgroundColor, a.y6e7Z7su6);
+                        records.AddValue(StyleExtensionProperties.FillKind.BackgroundColor, a.InternalBackgroundColor);
                     }
                     // The background index is split: its low bit goes into the top bit of byte
                     // 0x12 and the rest into byte 0x13; index 0x41 gives bit 1 and 0x20.
@@ -175,7 +175,7 @@ namespace ExtendedFormats
                     int foregroundIndex = this.GetPatternIndex(a, out flag);
                     if (!flag)
                     {
-                        records.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.A0x4La2RC);
+                        records.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.InternalForegroundColor);
                     }
                     this.bzz[0x12] = (byte) (this.bzz[0x12] & 0x80);
                     this.bzz[0x12] = (byte) (this.bzz[0x12] | ((byte) foregroundIndex));
@@ -262,7 +262,7 @@ namespace ExtendedFormats
             int bits;
             int colorIndex = -1;
             bool found = false;
-            App.Styling.CellColor color = a.Borders[BorderType.LeftBorder].AiHoroWuP;
+            App.Styling.CellColor color = a.Borders[BorderType.LeftBorder].InternalColor;
             CellBorderType lineStyle = a.Borders[BorderType.LeftBorder].LineStyle;
             if (lineStyle != CellBorderType.None)
             {
@@ -273,7 +273,7 @@ namespace ExtendedFormats
                 }
                 this.bzz[12] = (byte) (this.bzz[12] | ((byte) colorIndex));
             }
-            color = a.Borders[BorderType.RightBorder].AiHoroWuP;
+            color = a.Borders[BorderType.RightBorder].InternalColor;
             lineStyle = a.Borders[BorderType.RightBorder].LineStyle;
             if (lineStyle != CellBorderType.None)
             {
@@ -294,7 +294,7 @@ namespace ExtendedFormats
                 }
                 this.bzz[13] = (byte) (this.bzz[13] | ((byte) colorIndex));
             }
-            color = a.Borders[BorderType.TopBorder].AiHoroWuP;
+            color = a.Borders[BorderType.TopBorder].InternalColor;
             lineStyle = a.Borders[BorderType.TopBorder].LineStyle;
             if (lineStyle != CellBorderType.None)
             {
@@ -305,7 +305,7 @@ namespace ExtendedFormats
                 }
                 this.bzz[14] = (byte) (this.bzz[14] | ((byte) colorIndex));
             }
-            color = a.Borders[BorderType.BottomBorder].AiHoroWuP;
+            color = a.Borders[BorderType.BottomBorder].InternalColor;
             lineStyle = a.Borders[BorderType.BottomBorder].LineStyle;
             if (lineStyle != CellBorderType.None)
             {

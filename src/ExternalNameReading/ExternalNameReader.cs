@@ -33,7 +33,7 @@ namespace ExternalNameReading
                 byte[] runs = runCount > 0 ? source.ReadBytes(runCount * 4) : null;
                 source.Skip(extraLength);
                 RichTextStrings.RichString item = runs != null ? new Spreadsheet.RichText.CellRichText(text, runs, i) : new RichTextStrings.RichString(text, i);
-                worksheets.aQXNy8MJqB.Add(item);
+                worksheets.SharedStrings.Add(item);
             }
         }
 

@@ -824,7 +824,7 @@ namespace FormulaEvaluation {
                 IterativeCalculation.IterationEntry entry;
                 entry = new IterativeCalculation.IterationEntry();
                 FormulaTokens3.FormulaNode formula;
-                formula = this.tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
+                formula = this.tXQulkerJN.Worksheets.GetFormulaManager().ParseCellFormula(cell);
                 entry.J4FNNUPQ3 = formula;
                 entry.LCDZOkd0D = 1;
                 entry.RY1umYL8W = cell.Value;

@@ -394,7 +394,7 @@ namespace FormulaEvaluation
         /// </summary>
         internal void RecalcDependents(Aspose.Cells.Cell source, Aspose.Cells.Cell target)
         {
-            Aspose.Cells.CellArea area = source.method_50().GetRange();
+            Aspose.Cells.CellArea area = source.GetArrayFormula().GetRange();
             for (int rowIndex = area.StartRow; rowIndex <= area.EndRow; rowIndex++)
             {
                 Aspose.Cells.Row row = source.GetCells().Rows.pgyvkqntG(rowIndex);
@@ -419,10 +419,10 @@ namespace FormulaEvaluation
                     {
                         current.method_61(1);
 
-                        FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(current);
+                        FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.GetFormulaManager().ParseCellFormula(current);
                         // With KeepStoredValues set and ShouldRecalc true, evaluation is skipped and the
                         // cell is just marked done, keeping its stored value.
-                        if (KeepStoredValues && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc) parsed = null;
+                        if (KeepStoredValues && tXQulkerJN.Worksheets.GetFormulaManager().ShouldRecalc) parsed = null;
 
                         if (parsed != null)
                         {
@@ -548,7 +548,7 @@ namespace FormulaEvaluation
                             return existing.RY1umYL8W;
                         }
                         entry = new IterativeCalculation.IterationEntry();
-                        formulaNode = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
+                        formulaNode = tXQulkerJN.Worksheets.GetFormulaManager().ParseCellFormula(cell);
                         entry.J4FNNUPQ3 = formulaNode;
                         entry.LCDZOkd0D = 1;
                         entry.RY1umYL8W = cell.Value;
@@ -581,10 +581,10 @@ namespace FormulaEvaluation
             // A cell inside an array formula range has its value produced by the array header. The
             // header's range is recomputed up to this cell first, and this only happens if the
             // header itself has not been evaluated yet.
-            if (cell.GetFormulaData() != null && tXQulkerJN.Worksheets.JGt2d1F45().HasFormulaFlag(1, cell.GetFormulaData()))
+            if (cell.GetFormulaData() != null && tXQulkerJN.Worksheets.GetFormulaManager().HasFormulaFlag(1, cell.GetFormulaData()))
             {
                 var arrayCell = cell.aiw();
-                if (arrayCell != null && arrayCell.method_60() == 0 && arrayCell.method_50() != null && !arrayCell.method_50().IsArray())
+                if (arrayCell != null && arrayCell.method_60() == 0 && arrayCell.GetArrayFormula() != null && !arrayCell.GetArrayFormula().IsArray())
                 {
                     RecalcDependents(arrayCell, cell);
                 }
@@ -598,8 +598,8 @@ namespace FormulaEvaluation
             // The cell is marked in progress before evaluation so that a reference back to it is
             // detected as circular instead of recursing forever.
             cell.method_61(1);
-            FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
-            if (KeepStoredValues && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc)
+            FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.GetFormulaManager().ParseCellFormula(cell);
+            if (KeepStoredValues && tXQulkerJN.Worksheets.GetFormulaManager().ShouldRecalc)
             {
                 parsed = null;
             }

@@ -550,7 +550,7 @@ namespace FormulaEvaluation
                         //if formula
                         case 0:
                             //gets tree
-                            FormulaTokens3.FormulaNode tree = workbook.Worksheets.JGt2d1F45().ParseCellFormula(anchor);
+                            FormulaTokens3.FormulaNode tree = workbook.Worksheets.GetFormulaManager().ParseCellFormula(anchor);
 
                             //checks if tree is not null
                             if (tree != null)

@@ -498,7 +498,7 @@ namespace FormulaParsing {
                         } else {
                             sourceCell = cell.GetCells().aju(row, column, false);
                         }
-                        if (sourceCell.method_50() != null) return ReadTokens(cell, sourceCell.method_50().GetTokens(), -1);
+                        if (sourceCell.GetArrayFormula() != null) return ReadTokens(cell, sourceCell.GetArrayFormula().GetTokens(), -1);
                         return null;
                     default: return null;
                 }

@@ -36,7 +36,7 @@ namespace FormulaTokenRewriting
 						Cell cell = cells.CheckCell(firstRow, firstColumn);
 						if (cell != null)
 						{
-							ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
+							ArrayFormulas.ArrayFormula arrayFormula = cell.GetArrayFormula();
 							formula = arrayFormula.GetTokens();
 							return CollectReferredAreas(formula, -1, -1, baseRow, baseColumn, worksheets, cells, areas, isExternal, externalPath, sheetName);
 						}
@@ -346,7 +346,7 @@ namespace FormulaTokenRewriting
 						Cell cell = cells.CheckCell(firstRow, firstColumn);
 						if (cell != null)
 						{
-							ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
+							ArrayFormulas.ArrayFormula arrayFormula = cell.GetArrayFormula();
 							formula = arrayFormula.GetTokens();
 							return ContainsCellReference(baseRow, baseColumn, formula, -1, -1, row, column, externSheetIndex, cells, checkReferences, names);
 						}

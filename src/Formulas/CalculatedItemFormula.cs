@@ -47,7 +47,7 @@ namespace Formulas
             // The sheet index must be set before parsing because name resolution during the parse
             // reads it.
             sheetIndex = a;
-            CompiledFormula = cells.JGt2d1F45().HZTuntEqm(b, 0, 0, ParseContext.isNumeric, TokenClass.EN, false, false);
+            CompiledFormula = cells.GetFormulaManager().HZTuntEqm(b, 0, 0, ParseContext.isNumeric, TokenClass.EN, false, false);
             cells.method_3(null);
             // The raw text is stored only after a successful parse, so a throwing parse leaves the
             // previous text.

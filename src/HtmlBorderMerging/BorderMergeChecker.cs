@@ -35,7 +35,7 @@ namespace HtmlBorderMerging
 		{
 			if (a == null || b == null)
 				return a == b;
-			return a.LineStyle == b.LineStyle && !a.AiHoroWuP.IsDifferentFrom(b.AiHoroWuP);
+			return a.LineStyle == b.LineStyle && !a.InternalColor.IsDifferentFrom(b.InternalColor);
 		}
 
 		/// <summary>

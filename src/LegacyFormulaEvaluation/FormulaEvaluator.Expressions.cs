@@ -1046,7 +1046,7 @@ namespace LegacyFormulaEvaluation
                     return undefined;
                 // The name's formula is evaluated without a cell; a reference that it gives is
                 // read as an area of the name would be.
-                object value = EvaluateCell(sheets.JGt2d1F45().ParseDefinedName(name, cell), null);
+                object value = EvaluateCell(sheets.GetFormulaManager().ParseDefinedName(name, cell), null);
                 if (!(value is ReferenceModels.RangeReference))
                     return value;
                 ReferenceModels.RangeReference reference = (ReferenceModels.RangeReference)value;

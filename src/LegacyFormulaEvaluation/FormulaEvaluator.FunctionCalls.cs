@@ -125,7 +125,7 @@ namespace LegacyFormulaEvaluation {
 
                                 // The break assumes stored rows come in ascending row order. Once
                                 // one row lies past lastRow, no later row can be inside the range.
-                                if (r.ujShAeSoZ > lastRow)
+                                if (r.index > lastRow)
                                     break;
 
 

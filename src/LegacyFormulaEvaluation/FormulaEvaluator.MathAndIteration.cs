@@ -448,12 +448,12 @@ namespace LegacyFormulaEvaluation
         {
             if (Resources2.FeatureFlags.iew(15496))
                 return;
-            CellArea area = a.method_50().GetRange();
-            a.method_50().SetChainState(1);
+            CellArea area = a.GetArrayFormula().GetRange();
+            a.GetArrayFormula().SetChainState(1);
             // The helper decides the walk direction for this area. When it returns true, cells are
             // visited from the bottom-right backwards; otherwise they are visited from the
             // top-left forwards.
-            if (FormulaAreaTests.FormulaAreaTester.o6QFEKcxp(a.method_50().GetTokens(), -1, -1, a.Row, a.Column, area))
+            if (FormulaAreaTests.FormulaAreaTester.o6QFEKcxp(a.GetArrayFormula().GetTokens(), -1, -1, a.Row, a.Column, area))
             {
                 int endRow1 = area.EndRow;
                 while (endRow1 >= area.StartRow)
@@ -475,7 +475,7 @@ namespace LegacyFormulaEvaluation
                                 // The cell is marked as in progress before evaluation, so that a
                                 // reference back to it is seen as circular by CalculateCell.
                                 cellOrNull.method_61((byte) 1);
-                                FormulaTokens3.FormulaNode node = Workbook.Worksheets.JGt2d1F45().ParseCellFormula(cellOrNull);
+                                FormulaTokens3.FormulaNode node = Workbook.Worksheets.GetFormulaManager().ParseCellFormula(cellOrNull);
                                 if (node != null)
                                 {
                                     object obj = EvaluateCell(node, cellOrNull);
@@ -485,7 +485,7 @@ namespace LegacyFormulaEvaluation
                                     cellOrNull.method_61((byte) 2);
                                 if (cellOrNull == b)
                                 {
-                                    a.method_50().SetChainState(0);
+                                    a.GetArrayFormula().SetChainState(0);
                                     return;
                                 }
                             }
@@ -510,7 +510,7 @@ namespace LegacyFormulaEvaluation
                                 if (cellOrNull.method_60() != (byte) 0)
                                     break;
                                 cellOrNull.method_61((byte) 1);
-                                FormulaTokens3.FormulaNode node = Workbook.Worksheets.JGt2d1F45().ParseCellFormula(cellOrNull);
+                                FormulaTokens3.FormulaNode node = Workbook.Worksheets.GetFormulaManager().ParseCellFormula(cellOrNull);
                                 if (node != null)
                                 {
                                     object obj = EvaluateCell(node, cellOrNull);
@@ -520,7 +520,7 @@ namespace LegacyFormulaEvaluation
                                     cellOrNull.method_61((byte) 2);
                                 if (cellOrNull == b)
                                 {
-                                    a.method_50().SetChainState(0);
+                                    a.GetArrayFormula().SetChainState(0);
                                     return;
                                 }
                             }
@@ -528,7 +528,7 @@ namespace LegacyFormulaEvaluation
                     }
                 }
             }
-            a.method_50().SetChainState(2);
+            a.GetArrayFormula().SetChainState(2);
         }
 
         /// <summary>
@@ -609,7 +609,7 @@ namespace LegacyFormulaEvaluation
                             return existing.RY1umYL8W;
                         }
                         IterativeCalculation.IterationEntry entry = new IterativeCalculation.IterationEntry();
-                        FormulaTokens3.FormulaNode iterationNode = Workbook.Worksheets.JGt2d1F45().ParseCellFormula(a);
+                        FormulaTokens3.FormulaNode iterationNode = Workbook.Worksheets.GetFormulaManager().ParseCellFormula(a);
                         entry.J4FNNUPQ3 = iterationNode;
                         entry.LCDZOkd0D = (byte) 1;
                         // The last stored value is used as the starting point for the first
@@ -630,10 +630,10 @@ namespace LegacyFormulaEvaluation
                 // For a shared-formula member, the cells of the shared area are calculated first,
                 // up to this cell. The chain runs only if the head cell is not yet calculated and
                 // the chain state is 0.
-                if (a.GetFormulaData() != null && Workbook.Worksheets.JGt2d1F45().HasFormulaFlag(1, a.GetFormulaData()))
+                if (a.GetFormulaData() != null && Workbook.Worksheets.GetFormulaManager().HasFormulaFlag(1, a.GetFormulaData()))
                 {
                     Cell head = a.aiw();
-                    if (head != null && head.method_60() == 0 && head.method_50() != null && !head.method_50().IsArray() && head.method_50().GetChainState() == 0)
+                    if (head != null && head.method_60() == 0 && head.GetArrayFormula() != null && !head.GetArrayFormula().IsArray() && head.GetArrayFormula().GetChainState() == 0)
                         RecalculateChain(head, a);
                 }
                 // The chain may already have calculated this cell, so its state is checked again
@@ -641,7 +641,7 @@ namespace LegacyFormulaEvaluation
                 if (a.method_60() != 0)
                     return a.aiz();
                 a.method_61((byte) 1);
-                FormulaTokens3.FormulaNode node = Workbook.Worksheets.JGt2d1F45().ParseCellFormula(a);
+                FormulaTokens3.FormulaNode node = Workbook.Worksheets.GetFormulaManager().ParseCellFormula(a);
                 if (node == null)
                 {
                     a.method_61((byte) 2);

@@ -236,7 +236,7 @@ namespace LegacyFormulaEvaluation
 					{
 					case 0:
 					{
-						FormulaManagement.FormulaManager formulaManager = Workbook.Worksheets.JGt2d1F45();
+						FormulaManagement.FormulaManager formulaManager = Workbook.Worksheets.GetFormulaManager();
 						FormulaTokens3.FormulaNode anchorNode = formulaManager.ParseCellFormula(anchorCell);
 						if (anchorNode == null)
 						{

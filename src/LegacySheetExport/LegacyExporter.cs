@@ -50,7 +50,7 @@ namespace LegacySheetExport
             byte[] data = cell.GetFormulaData();
             if (data == null)
             {
-                CellFormulaData.FormulaResult result = cell.method_17();
+                CellFormulaData.FormulaResult result = cell.GetFormulaResult();
                 return result == null ? null : result.WqAouagAc;
             }
             return this.resolver.ewt(-1, -1, data, cell.Row, cell.Column, false);

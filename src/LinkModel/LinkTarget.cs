@@ -289,7 +289,7 @@ namespace LinkModel
 					return "";
 					
 				default:
-					if(workbook.method_19()!= null)result.Append(workbook.method_19());
+					if(workbook.GetFileName()!= null)result.Append(workbook.GetFileName());
 					result.Append(text);
 					return result.ToString();
 			}
@@ -320,31 +320,31 @@ namespace LinkModel
 						}
 						break;
 					case (char)(byte)2:
-						if(workbook.method_19() != null)
-							result.Append(PathHelpers.PathHelper.vlANoysA9(workbook.method_19()));
+						if(workbook.GetFileName() != null)
+							result.Append(PathHelpers.PathHelper.vlANoysA9(workbook.GetFileName()));
 						else
 							result.Append("");
 						break;
 					case (char)(byte)3:
 						// Marker 3 inserts method_19 only at the very start of the result.
-						if(workbook.method_19() != null && result.Length == 0)
-							result.Append(workbook.method_19());
+						if(workbook.GetFileName() != null && result.Length == 0)
+							result.Append(workbook.GetFileName());
 						else
 							result.Append("");
 						break;
 					case (char)(byte)4:
-						if(workbook.method_19() != null)
+						if(workbook.GetFileName() != null)
 						{
-							int j = workbook.method_19().LastIndexOf('\\');
+							int j = workbook.GetFileName().LastIndexOf('\\');
 							// Takes the text up to and including its last backslash, e.g.
 							// "C:\a\b.xls" gives "C:\a\".
-							if(j != -1 && j != workbook.method_19().Length-1)
+							if(j != -1 && j != workbook.GetFileName().Length-1)
 							{
-								result.Append(workbook.method_19().Substring(0,j+1));
+								result.Append(workbook.GetFileName().Substring(0,j+1));
 							}
 							else
 							{
-								result.Append(workbook.method_19());
+								result.Append(workbook.GetFileName());
 							}
 						}
 						else
@@ -377,7 +377,7 @@ namespace LinkModel
 					default:
 						// A plain char straight after the leading marker is prefixed by method_19,
 						// making the path relative to it.
-						if(i == 1 && workbook.method_19()!= null)result.Append(workbook.method_19());
+						if(i == 1 && workbook.GetFileName()!= null)result.Append(workbook.GetFileName());
 						result.Append(chars[i]);
 						break;
 				}

@@ -46,7 +46,7 @@ namespace ModernSheetExport
             byte[] data = cell.GetFormulaData();
             if (data == null)
             {
-                CellFormulaData.FormulaResult result = cell.method_17();
+                CellFormulaData.FormulaResult result = cell.GetFormulaResult();
                 return result == null ? null : result.WqAouagAc;
             }
             return this.resolver.LCDZOkd0D(-1, -1, data, cell.Row, cell.Column, false);

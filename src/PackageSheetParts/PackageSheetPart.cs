@@ -105,7 +105,7 @@ namespace PackageSheetParts
         /// </summary>
         internal bool rAXSsRwqZ()
         {
-            return packager.Archive != null && worksheet.Zc4633BiD != null && worksheet.Zc4633BiD.VuhPpv3is != null;
+            return packager.Archive != null && worksheet.RangeTracker != null && worksheet.RangeTracker.VuhPpv3is != null;
         }
 
         /// <summary>

@@ -1071,7 +1071,7 @@ namespace PivotStyling
 			{
 				if (calculator == null)
 					calculator = new CalculationRouting.EngineRouter(workbook);
-				FormulaTokens3.FormulaNode node = worksheets.JGt2d1F45().ParseWithEvaluator(null, field.kOm1K1CHu, 0);
+				FormulaTokens3.FormulaNode node = worksheets.GetFormulaManager().ParseWithEvaluator(null, field.kOm1K1CHu, 0);
 				return calculator.EvaluateFunction(node, null);
 			}
 			finally

@@ -45,12 +45,12 @@ namespace PivotTableBorders
 				cellStyle.Pattern = style.Pattern;
 			if (style.IsModified(StyleModifyFlag.ForegroundColor))
 			{
-				cellStyle.A0x4La2RC.CopyFrom(style.A0x4La2RC);
+				cellStyle.InternalForegroundColor.CopyFrom(style.InternalForegroundColor);
 				cellStyle.jm06sQLHl(StyleModifyFlag.ForegroundColor);
 			}
 			if (style.IsModified(StyleModifyFlag.BackgroundColor))
 			{
-				cellStyle.y6e7Z7su6.CopyFrom(style.y6e7Z7su6);
+				cellStyle.InternalBackgroundColor.CopyFrom(style.InternalBackgroundColor);
 				cellStyle.jm06sQLHl(StyleModifyFlag.BackgroundColor);
 			}
 			if (style.GetBordersIfSet() == null)
@@ -104,7 +104,7 @@ namespace PivotTableBorders
 			result.O2WNIQFKr = (Style)matched[0];
 			if (merge)
 			{
-				Style merged = new Style(style == null ? null : style.method_5());
+				Style merged = new Style(style == null ? null : style.GetWorksheets());
 				merged.Copy(style);
 				PivotCells.BorderOptions edges = new PivotCells.BorderOptions();
 				edges.LeftEdge = edges.RightEdge = edges.TopEdge = edges.BottomEdge = true;

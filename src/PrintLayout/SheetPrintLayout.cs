@@ -424,9 +424,9 @@ namespace PrintLayout
 			for(int rowIndex = rows.Count - 1; rowIndex >= 0; rowIndex--)
 			{
 				Row row = rows.GetRowByIndex(rowIndex);
-				if(row.ujShAeSoZ < startRow)
+				if(row.index < startRow)
 					break;
-				if(row.ujShAeSoZ <= endRow && sheet.Cells.GetRowHeight(row.ujShAeSoZ) != 0f)
+				if(row.index <= endRow && sheet.Cells.GetRowHeight(row.index) != 0f)
 				{
 					for(int cellIndex = 0; cellIndex < row.GetCellCount(); cellIndex++)
 					{

@@ -20,7 +20,7 @@ namespace RowRecords
 			{
 				return;
 			}
-			Array.Copy(BitConverter.GetBytes((ushort)row.ujShAeSoZ), 0, this.bzz, 0, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)row.index), 0, this.bzz, 0, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)firstColumn), 0, this.bzz, 2, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)lastColumn), 0, this.bzz, 4, 2);
 			Array.Copy(BitConverter.GetBytes(row.method_13()), 0, this.bzz, 6, 2);

@@ -111,7 +111,7 @@ namespace SeriesRecords
                         bzz = new byte[8];
                         bzz[1] = 0x01;
                         this.Write(rq);
-                        WriteSeriesText(sheets.method_23(), (string)builtInName, rq);
+                        WriteSeriesText(sheets.GetFileFormat(), (string)builtInName, rq);
                         #endregion built-in name is string
                     }
                     else
@@ -141,13 +141,13 @@ namespace SeriesRecords
                                 byte col = (byte)names[pos + 5];
                                 Aspose.Cells.Cell cell = cells.aju((int)row, (int)col, false);
                                 string strName = cell.StringValue;
-                                WriteSeriesText(sheets.method_23(), strName, rq);
+                                WriteSeriesText(sheets.GetFileFormat(), strName, rq);
                             }
                             else
                             {
                                 if (series.bt7gQPhwg != null)
                                 {
-                                    WriteSeriesText(sheets.method_23(), series.bt7gQPhwg, rq);
+                                    WriteSeriesText(sheets.GetFileFormat(), series.bt7gQPhwg, rq);
                                 }
                             } 
                             #endregion builtIn name is byte[]

@@ -197,7 +197,7 @@ namespace SheetExport
 						ExportedRowSections.ExportedRowSection temp = (ExportedRowSections.ExportedRowSection)Context.ExtraItems[i];
 						if(temp.mg2NIwdZ3(rv, r))
 						{
-							RowSectionKeys.Add(rv.ujShAeSoZ, temp.fsb());
+							RowSectionKeys.Add(rv.index, temp.fsb());
 							bShared = true;
 							break;
 						}
@@ -212,7 +212,7 @@ namespace SheetExport
 						// The section name is the prefix plus the list count after the add, so the
 						// first new row section ends in 1 and names follow list order.
 						temp1.fsc(Resources2.FeatureFlags.IUuZohKNx(625058) + Context.ExtraItems.Count);
-						RowSectionKeys.Add(rv.ujShAeSoZ, temp1.fsb());
+						RowSectionKeys.Add(rv.index, temp1.fsb());
 					}
 				}
 			}
@@ -231,7 +231,7 @@ namespace SheetExport
 				// The hidden flag is only ever set, never cleared, so one hidden column marks the
 				// whole sheet.
 				if(!HasHiddenColumn)
-					if(c.method_10())
+					if(c.HasStyle())
 						HasHiddenColumn = true;
 
                 // Columns that match the default section get no key and fall back to the default

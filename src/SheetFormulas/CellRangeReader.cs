@@ -44,7 +44,7 @@ namespace SheetFormulas
 				{
 					text = "'" + Sheet.Name + "'!" + text;
 				}
-				FormulaBytes = Sheet.GetWorksheets().JGt2d1F45().HZTuntEqm("=" + text, 0, 0, default(FormulaParseContexts.ParseContext), default(FormulaTokenClasses.TokenClass), false, true);
+				FormulaBytes = Sheet.GetWorksheets().GetFormulaManager().HZTuntEqm("=" + text, 0, 0, default(FormulaParseContexts.ParseContext), default(FormulaTokenClasses.TokenClass), false, true);
 			}
 		}
 		internal RangeCellSnapshots.CellSnapshot[] GetValues()

@@ -403,14 +403,14 @@ namespace SheetHtmlExport
             if (record.OutlineLevel == -1)
             {
                 Aspose.Cells.Column column = worksheet.Cells.Columns[record.Sx1NiSOKU];
-                if (column != null && column.method_5() != -1)
+                if (column != null && column.GetStyleIndex() != -1)
                 {
-                    record.OutlineLevel = column.method_5();
+                    record.OutlineLevel = column.GetStyleIndex();
                     record.Style = column.GetShownStyle();
                 }
-                if (row != null && row.method_10() != -1)
+                if (row != null && row.GetStoredStyleIndex() != -1)
                 {
-                    record.OutlineLevel = row.method_10();
+                    record.OutlineLevel = row.GetStoredStyleIndex();
                     record.Style = row.ain();
                 }
             }
@@ -839,14 +839,14 @@ namespace SheetHtmlExport
                     case Aspose.Cells.BackgroundType.None:
                         break;
                     case Aspose.Cells.BackgroundType.Solid:
-                        if (!style.A0x4La2RC.method_2())
+                        if (!style.InternalForegroundColor.method_2())
                             background = Resources2.FeatureFlags.IUuZohKNx(618714) + App.CellFormatting.EnumConverters.ColorToRgbHex(style.ForegroundColor);
                         pattern = Resources2.FeatureFlags.IUuZohKNx(618720);
                         break;
                     default:
-                        if (!style.y6e7Z7su6.method_2())
+                        if (!style.InternalBackgroundColor.method_2())
                             background = Resources2.FeatureFlags.IUuZohKNx(618696) + App.CellFormatting.EnumConverters.ColorToRgbHex(style.BackgroundColor);
-                        if (!style.A0x4La2RC.method_2())
+                        if (!style.InternalForegroundColor.method_2())
                             foreground = Resources2.FeatureFlags.IUuZohKNx(618702) + App.CellFormatting.EnumConverters.ColorToRgbHex(style.ForegroundColor);
                         pattern = Resources2.FeatureFlags.IUuZohKNx(618708) + FillPatternNames.PatternNames.cUrZR86PD(style.Pattern);
                         break;
@@ -1174,7 +1174,7 @@ namespace SheetHtmlExport
             Aspose.Cells.CellBorderType lineStyle = border.LineStyle;
             string lineName = FillPatternNames.PatternNames.dqr(lineStyle);
             builder.Append(lineName);
-            if (!border.AiHoroWuP.method_2())
+            if (!border.InternalColor.method_2())
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(619820) + App.CellFormatting.EnumConverters.ColorToRgbHex(border.Color));
             else
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(619828));

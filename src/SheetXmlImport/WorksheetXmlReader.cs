@@ -406,7 +406,7 @@ namespace SheetXmlImport
                     object style = m_BookLoader.sheetCache[styleIndex];
                     if (style != null)
                     {
-                        row.method_11((int)style);
+                        row.SetStoredStyleIndex((int)style);
                         row.method_21(true);
                     }
                     else
@@ -594,7 +594,7 @@ namespace SheetXmlImport
                     if (cellType == Resources2.FeatureFlags.IUuZohKNx(573560) && m_StyleResolver != null)
                     {
                         int index = m_StyleResolver.fep(reader);
-                        m_BookLoader.Workbook.Worksheets.aQXNy8MJqB.SetCellString(cell, index);
+                        m_BookLoader.Workbook.Worksheets.SharedStrings.SetCellString(cell, index);
                     }
                     else
                     {
@@ -627,7 +627,7 @@ namespace SheetXmlImport
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573588))
             {
                 int index = EnumConverters.ParseInvariantInt(value);
-                m_BookLoader.Workbook.Worksheets.aQXNy8MJqB.SetCellString(cell, index);
+                m_BookLoader.Workbook.Worksheets.SharedStrings.SetCellString(cell, index);
             }
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573594) || cellType == Resources2.FeatureFlags.IUuZohKNx(573604))
             {

@@ -107,8 +107,8 @@ namespace SpreadsheetDrawingImport
                     }
                     this.SetShapes(this.shapes);
                     offset += 0x10;
-                    this.shapes.method_4().method_2().method_2(BitConverter.ToInt32(this.recordData, offset));
-                    this.shapes.method_4().method_2().method_4(BitConverter.ToInt32(this.recordData, offset + 4));
+                    this.shapes.GetDrawingContext().method_2().method_2(BitConverter.ToInt32(this.recordData, offset));
+                    this.shapes.GetDrawingContext().method_2().method_4(BitConverter.ToInt32(this.recordData, offset + 4));
                     offset += 8;
                     ushort recordId;
                     do
@@ -127,7 +127,7 @@ namespace SpreadsheetDrawingImport
                                 EnsureInRange(this.recordData, offset, blockSize);
                                 byte[] sourceArray = new byte[blockSize];
                                 Array.Copy(this.recordData, offset, sourceArray, 0, sourceArray.Length);
-                                this.shapes.method_4().method_3().FdBVBjarm = sourceArray;
+                                this.shapes.GetDrawingContext().method_3().FdBVBjarm = sourceArray;
                                 offset += sourceArray.Length;
                                 break;
                             }
@@ -154,7 +154,7 @@ namespace SpreadsheetDrawingImport
                     {
                         byte[] solverData = new byte[solverSize];
                         this.CopyContinued(0, offset, solverData, 0, solverSize);
-                        this.shapes.method_4().method_6().gaa = solverData;
+                        this.shapes.GetDrawingContext().method_6().gaa = solverData;
                     }
                     return;
                 }
@@ -273,7 +273,7 @@ namespace SpreadsheetDrawingImport
                     this.worksheet.Comments.KajZ6me8u(comment);
                     shape = comment.CommentShape;
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
-                    this.ReadTextObject(shape, comment.method_2(), true);
+                    this.ReadTextObject(shape, comment.GetTextBody(), true);
                     break;
                 }
                 case MsoDrawingType.CellsDrawing:
@@ -1527,7 +1527,7 @@ namespace SpreadsheetDrawingImport
                         {
                             byte[] destinationArray = new byte[size];
                             this.CopyContinued(0, offset, destinationArray, 0, size);
-                            this.shapes.method_4().method_6().gaa = destinationArray;
+                            this.shapes.GetDrawingContext().method_6().gaa = destinationArray;
                         }
                         return a;
                     }

@@ -409,7 +409,7 @@ namespace SpreadsheetExport
             if (border.LineStyle == CellBorderType.None) return;
             string name = XmlValueConverter.BorderLineName(border.LineStyle);
             // The colour is appended straight after the line-style text, with no separator.
-            if (!border.AiHoroWuP.method_2())
+            if (!border.InternalColor.method_2())
                 name += XmlValueConverter.ColorToHex(border.Color);
             writer.WriteAttributeString(prefix, localName, null, name);
         }

@@ -867,8 +867,8 @@ namespace SpreadsheetImport
 				ca.EndColumn = (int) recordData [5];
 				byte[] bu = new byte[recordLength - 12];
 				Array.Copy (recordData, 12, bu, 0, bu.Length); 
-				cell.method_51(new ArrayFormulas.ArrayFormula(ca, true, bu));
-				cell.method_17 ().method_8 (true); 
+				cell.SetArrayFormula(new ArrayFormulas.ArrayFormula(ca, true, bu));
+				cell.GetFormulaResult ().method_8 (true); 
 			}
 		}
 
@@ -883,7 +883,7 @@ namespace SpreadsheetImport
 			ca.EndColumn = (int) recordData [5];
 			byte[] bu = new byte[recordLength - 8];
 			Array.Copy (recordData, 8, bu, 0, bu.Length); 
-			cell.method_51(new ArrayFormulas.ArrayFormula(ca, false, bu));
+			cell.SetArrayFormula(new ArrayFormulas.ArrayFormula(ca, false, bu));
 		}
 
 		private void ReadBoolErr (Streams.MemoryReader rdr)
@@ -1178,8 +1178,8 @@ namespace SpreadsheetImport
 				t |= 0x000f0000;			
 			if (h <= 0) t |= 0x000000020; 
 			row.method_9 ((int)t); 
-			if (row.method_24 () > cells.method_29 ()) 
-				cells.method_30 (row.method_24 ()); 			
+			if (row.GetOutlineLevel () > cells.method_29 ()) 
+				cells.method_30 (row.GetOutlineLevel ()); 			
 		}
 
 		private void ReadDefaultRowHeight (Streams.MemoryReader rdr)
@@ -1232,8 +1232,8 @@ namespace SpreadsheetImport
 				}
 				Aspose.Cells.Column col = cells.Columns[j]; 
 				col.LoadColumnRecord (recordData);
-				if (col.method_3() > cells.method_27())
-					cells.method_28 (col.method_3()); 
+				if (col.GetOutlineLevel() > cells.method_27())
+					cells.method_28 (col.GetOutlineLevel()); 
 			}
 			return; 
 		}
@@ -1346,7 +1346,7 @@ namespace SpreadsheetImport
 
 			worksheets.ExternalLinks.fxs (worksheets.GetExternalLinks ()); 
 			ReadSheets (rdr);
-            worksheets.aQXNy8MJqB.ClearAfterLoad();
+            worksheets.SharedStrings.ClearAfterLoad();
 		}
 
 		private void ReadPalette (Streams.MemoryReader rdr)

@@ -15,7 +15,7 @@ namespace StyleForwarding
 		{
 			this.packager = packager;
 			this.dataProvider = dataProvider;
-			this.BaseCount = packager.Workbook.Worksheets.aQXNy8MJqB.GetItemCount();
+			this.BaseCount = packager.Workbook.Worksheets.SharedStrings.GetItemCount();
 		}
 
 		/// <summary>

@@ -328,7 +328,7 @@ namespace StyleRecords
 				if (style.IsModified(StyleModifyFlag.LeftBorder))
 				{
 					value3 |= (ushort)style.Borders[BorderType.LeftBorder].LineStyle;
-					num3 = style.mMPl8pnSq(style.Borders[BorderType.LeftBorder].AiHoroWuP, 64);
+					num3 = style.mMPl8pnSq(style.Borders[BorderType.LeftBorder].InternalColor, 64);
 					value4 |= (ushort)num3;
 				}
 				else
@@ -338,7 +338,7 @@ namespace StyleRecords
 				if (style.IsModified(StyleModifyFlag.RightBorder))
 				{
 					value3 |= (ushort)((int)style.Borders[BorderType.RightBorder].LineStyle << 4);
-					num3 = style.mMPl8pnSq(style.Borders[BorderType.RightBorder].AiHoroWuP, 64);
+					num3 = style.mMPl8pnSq(style.Borders[BorderType.RightBorder].InternalColor, 64);
 					value4 |= (ushort)(num3 << 7);
 				}
 				else
@@ -348,7 +348,7 @@ namespace StyleRecords
 				if (style.IsModified(StyleModifyFlag.TopBorder))
 				{
 					value3 |= (ushort)((int)style.Borders[BorderType.TopBorder].LineStyle << 8);
-					num3 = style.mMPl8pnSq(style.Borders[BorderType.TopBorder].AiHoroWuP, 64);
+					num3 = style.mMPl8pnSq(style.Borders[BorderType.TopBorder].InternalColor, 64);
 					value5 |= (uint)num3;
 				}
 				else
@@ -358,7 +358,7 @@ namespace StyleRecords
 				if (style.IsModified(StyleModifyFlag.BottomBorder))
 				{
 					value3 |= (ushort)((int)style.Borders[BorderType.BottomBorder].LineStyle << 12);
-					num3 = style.mMPl8pnSq(style.Borders[BorderType.BottomBorder].AiHoroWuP, 64);
+					num3 = style.mMPl8pnSq(style.Borders[BorderType.BottomBorder].InternalColor, 64);
 					value5 |= (uint)(num3 << 7);
 				}
 				else
@@ -371,7 +371,7 @@ namespace StyleRecords
 				{
 					value4 |= 16384;
 					value5 |= (uint)((int)style.Borders[BorderType.DiagonalDown].LineStyle << 21);
-					num3 = style.mMPl8pnSq(style.Borders[BorderType.DiagonalDown].AiHoroWuP, 64);
+					num3 = style.mMPl8pnSq(style.Borders[BorderType.DiagonalDown].InternalColor, 64);
 					value5 |= (uint)(num3 << 14);
 				}
 				else
@@ -382,7 +382,7 @@ namespace StyleRecords
 				{
 					value4 |= 32768;
 					value5 |= (uint)((int)style.Borders[BorderType.DiagonalUp].LineStyle << 21);
-					num3 = style.mMPl8pnSq(style.Borders[BorderType.DiagonalUp].AiHoroWuP, 64);
+					num3 = style.mMPl8pnSq(style.Borders[BorderType.DiagonalUp].InternalColor, 64);
 					value5 |= (uint)(num3 << 14);
 				}
 				else
@@ -410,7 +410,7 @@ namespace StyleRecords
 				int num4 = 64;
 				if (style.IsModified(StyleModifyFlag.ForegroundColor))
 				{
-					num4 = style.mMPl8pnSq(style.A0x4La2RC, 64);
+					num4 = style.mMPl8pnSq(style.InternalForegroundColor, 64);
 					value7 |= num4;
 				}
 				else
@@ -421,7 +421,7 @@ namespace StyleRecords
 				{
 					// The background colour falls back to 65 instead of the 64 used for the
 					// foreground.
-					num4 = style.mMPl8pnSq(style.y6e7Z7su6, 65);
+					num4 = style.mMPl8pnSq(style.InternalBackgroundColor, 65);
 					value7 |= num4 << 7;
 				}
 				else

@@ -34,7 +34,7 @@ namespace StyledRows
 				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Limitation, Resources2.FeatureFlags.IUuZohKNx(220156));
 			}
 			this.method_21(true);
-			this.method_11(this.styleIndexMap.t8kuVhJqd(style));
+			this.SetStoredStyleIndex(this.styleIndexMap.t8kuVhJqd(style));
 		}
 	}
 }

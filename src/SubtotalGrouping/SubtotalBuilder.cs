@@ -124,7 +124,7 @@ namespace SubtotalGrouping
 					{
 						continue;
 					}
-					if (row.method_24() != 0)
+					if (row.GetOutlineLevel() != 0)
 					{
 						row.method_25(0);
 						levelReset = true;
@@ -152,15 +152,15 @@ namespace SubtotalGrouping
 					for (int k = 0; k < this.rows.Count; k++)
 					{
 						Row rowByIndex = this.rows.GetRowByIndex(k);
-						if (rowByIndex.ujShAeSoZ >= area.StartRow)
+						if (rowByIndex.index >= area.StartRow)
 						{
-							if (rowByIndex.ujShAeSoZ > area.EndRow)
+							if (rowByIndex.index > area.EndRow)
 							{
 								break;
 							}
-							if (rowByIndex.method_24() > maxLevel)
+							if (rowByIndex.GetOutlineLevel() > maxLevel)
 							{
-								maxLevel = rowByIndex.method_24();
+								maxLevel = rowByIndex.GetOutlineLevel();
 							}
 						}
 					}
@@ -175,9 +175,9 @@ namespace SubtotalGrouping
 				for (int m = 0; m < this.rows.Count; m++)
 				{
 					Row row3 = this.rows.GetRowByIndex(m);
-					if (row3.ujShAeSoZ >= area.StartRow)
+					if (row3.index >= area.StartRow)
 					{
-						if (row3.ujShAeSoZ > area.EndRow)
+						if (row3.index > area.EndRow)
 						{
 							break;
 						}
@@ -395,7 +395,7 @@ namespace SubtotalGrouping
 					for (int j = 0; j < this.totalColumns.Length; j++)
 					{
 						Cell previous = this.cells.GetCell(this.currentRow - 1, this.totalColumns[j]);
-						savedValues[j] = previous.kZNNKrbBJS;
+						savedValues[j] = previous.styleIndex;
 					}
 					subtotalCount = 1;
 					this.currentRow++;
@@ -472,7 +472,7 @@ namespace SubtotalGrouping
 				this.ResetNumberFormat(resetFormat, grandCell);
 				if (savedValues != null)
 				{
-					grandCell.kZNNKrbBJS = savedValues[m];
+					grandCell.styleIndex = savedValues[m];
 				}
 			}
 			if (this.groupRows && !reachedEnd)

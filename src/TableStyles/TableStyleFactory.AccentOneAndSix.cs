@@ -192,18 +192,18 @@ internal partial class TableStyleFactory
 		// Header and grand-total borders are set through a call that takes no colour or tint,
 		// unlike the other border calls. Their look comes only from the resource value, not from a
 		// theme colour.
-		style.AF4CP3Abm(3, Resources2.FeatureFlags.IUuZohKNx(733488));
-		style.AF4CP3Abm(4, Resources2.FeatureFlags.IUuZohKNx(733500));
-		style.AF4CP3Abm(8, Resources2.FeatureFlags.IUuZohKNx(733512));
+		style.SetBorderLineStyle(3, Resources2.FeatureFlags.IUuZohKNx(733488));
+		style.SetBorderLineStyle(4, Resources2.FeatureFlags.IUuZohKNx(733500));
+		style.SetBorderLineStyle(8, Resources2.FeatureFlags.IUuZohKNx(733512));
 		style = new Style(worksheets);
 		array[11] = style;
 		style.GfdTZA9gU(0, ColorType.Theme, 0, 0.0);
 		style.Pattern = BackgroundType.Solid;
 		style.GfdTZA9gU(1, ColorType.Theme, 1, 0.0);
 		style.GfdTZA9gU(2, ColorType.Theme, 1, 0.0);
-		style.AF4CP3Abm(3, Resources2.FeatureFlags.IUuZohKNx(733524));
-		style.AF4CP3Abm(4, Resources2.FeatureFlags.IUuZohKNx(733536));
-		style.AF4CP3Abm(8, Resources2.FeatureFlags.IUuZohKNx(733548));
+		style.SetBorderLineStyle(3, Resources2.FeatureFlags.IUuZohKNx(733524));
+		style.SetBorderLineStyle(4, Resources2.FeatureFlags.IUuZohKNx(733536));
+		style.SetBorderLineStyle(8, Resources2.FeatureFlags.IUuZohKNx(733548));
 		style = new Style(worksheets);
 		array[12] = style;
 		style.GfdTZA9gU(0, ColorType.Theme, 1, 0.0);
@@ -308,18 +308,18 @@ internal partial class TableStyleFactory
 		style.Pattern = BackgroundType.Solid;
 		style.GfdTZA9gU(1, ColorType.Theme, 1, 0.0);
 		style.GfdTZA9gU(2, ColorType.Theme, 1, 0.0);
-		style.AF4CP3Abm(3, Resources2.FeatureFlags.IUuZohKNx(733780));
-		style.AF4CP3Abm(4, Resources2.FeatureFlags.IUuZohKNx(733792));
-		style.AF4CP3Abm(8, Resources2.FeatureFlags.IUuZohKNx(733804));
+		style.SetBorderLineStyle(3, Resources2.FeatureFlags.IUuZohKNx(733780));
+		style.SetBorderLineStyle(4, Resources2.FeatureFlags.IUuZohKNx(733792));
+		style.SetBorderLineStyle(8, Resources2.FeatureFlags.IUuZohKNx(733804));
 		style = new Style(worksheets);
 		array[11] = style;
 		style.GfdTZA9gU(0, ColorType.Theme, 0, 0.0);
 		style.Pattern = BackgroundType.Solid;
 		style.GfdTZA9gU(1, ColorType.Theme, 1, 0.0);
 		style.GfdTZA9gU(2, ColorType.Theme, 1, 0.0);
-		style.AF4CP3Abm(3, Resources2.FeatureFlags.IUuZohKNx(733816));
-		style.AF4CP3Abm(4, Resources2.FeatureFlags.IUuZohKNx(733828));
-		style.AF4CP3Abm(8, Resources2.FeatureFlags.IUuZohKNx(733840));
+		style.SetBorderLineStyle(3, Resources2.FeatureFlags.IUuZohKNx(733816));
+		style.SetBorderLineStyle(4, Resources2.FeatureFlags.IUuZohKNx(733828));
+		style.SetBorderLineStyle(8, Resources2.FeatureFlags.IUuZohKNx(733840));
 		style = new Style(worksheets);
 		array[12] = style;
 		style.GfdTZA9gU(0, ColorType.Theme, 1, 0.0);

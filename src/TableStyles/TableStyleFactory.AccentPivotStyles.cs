@@ -199,18 +199,18 @@ namespace TableStyles {
             style.GfdTZA9gU(2, Aspose.Cells.ColorType.Theme, 1, 0d);
             // AF4CP3Abm takes only an index and a looked-up value, with no colour type or theme
             // arguments.
-            style.AF4CP3Abm(3, Resources2.FeatureFlags.IUuZohKNx(735182));
-            style.AF4CP3Abm(4, Resources2.FeatureFlags.IUuZohKNx(735194));
-            style.AF4CP3Abm(8, Resources2.FeatureFlags.IUuZohKNx(735206));
+            style.SetBorderLineStyle(3, Resources2.FeatureFlags.IUuZohKNx(735182));
+            style.SetBorderLineStyle(4, Resources2.FeatureFlags.IUuZohKNx(735194));
+            style.SetBorderLineStyle(8, Resources2.FeatureFlags.IUuZohKNx(735206));
             style = new Aspose.Cells.Style(worksheets);
             styles[11] = style;
             style.GfdTZA9gU(0, Aspose.Cells.ColorType.Theme, 0, 0d);
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
             style.GfdTZA9gU(1, Aspose.Cells.ColorType.Theme, 1, 0d);
             style.GfdTZA9gU(2, Aspose.Cells.ColorType.Theme, 1, 0d);
-            style.AF4CP3Abm(3, Resources2.FeatureFlags.IUuZohKNx(735218));
-            style.AF4CP3Abm(4, Resources2.FeatureFlags.IUuZohKNx(735230));
-            style.AF4CP3Abm(8, Resources2.FeatureFlags.IUuZohKNx(735242));
+            style.SetBorderLineStyle(3, Resources2.FeatureFlags.IUuZohKNx(735218));
+            style.SetBorderLineStyle(4, Resources2.FeatureFlags.IUuZohKNx(735230));
+            style.SetBorderLineStyle(8, Resources2.FeatureFlags.IUuZohKNx(735242));
             style = new Aspose.Cells.Style(worksheets);
             styles[12] = style;
             // Slot 12 becomes WholeTable. It uses theme index 1 with 0d for its 0 call and the
@@ -307,18 +307,18 @@ namespace TableStyles {
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
             style.GfdTZA9gU(1, Aspose.Cells.ColorType.Theme, 1, 0d);
             style.GfdTZA9gU(2, Aspose.Cells.ColorType.Theme, 1, 0d);
-            style.AF4CP3Abm(3, Resources2.FeatureFlags.IUuZohKNx(735474));
-            style.AF4CP3Abm(4, Resources2.FeatureFlags.IUuZohKNx(735486));
-            style.AF4CP3Abm(8, Resources2.FeatureFlags.IUuZohKNx(735498));
+            style.SetBorderLineStyle(3, Resources2.FeatureFlags.IUuZohKNx(735474));
+            style.SetBorderLineStyle(4, Resources2.FeatureFlags.IUuZohKNx(735486));
+            style.SetBorderLineStyle(8, Resources2.FeatureFlags.IUuZohKNx(735498));
             style = new Aspose.Cells.Style(worksheets);
             styles[11] = style;
             style.GfdTZA9gU(0, Aspose.Cells.ColorType.Theme, 0, 0d);
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
             style.GfdTZA9gU(1, Aspose.Cells.ColorType.Theme, 1, 0d);
             style.GfdTZA9gU(2, Aspose.Cells.ColorType.Theme, 1, 0d);
-            style.AF4CP3Abm(3, Resources2.FeatureFlags.IUuZohKNx(735510));
-            style.AF4CP3Abm(4, Resources2.FeatureFlags.IUuZohKNx(735522));
-            style.AF4CP3Abm(8, Resources2.FeatureFlags.IUuZohKNx(735534));
+            style.SetBorderLineStyle(3, Resources2.FeatureFlags.IUuZohKNx(735510));
+            style.SetBorderLineStyle(4, Resources2.FeatureFlags.IUuZohKNx(735522));
+            style.SetBorderLineStyle(8, Resources2.FeatureFlags.IUuZohKNx(735534));
             style = new Aspose.Cells.Style(worksheets);
             styles[12] = style;
             style.GfdTZA9gU(0, Aspose.Cells.ColorType.Theme, 1, 0d);

@@ -85,7 +85,7 @@ namespace VmlPartExport
             // Loading also detects which templates already exist, so they are not duplicated.
             if (loadExisting)
             {
-                document = SpreadsheetDrawingImporter.LoadXmlDocument(worksheet.DH6604WKh.Archive, worksheet.B4rsHC2m0.Zc4633BiD.VuhPpv3is);
+                document = SpreadsheetDrawingImporter.LoadXmlDocument(worksheet.DH6604WKh.Archive, worksheet.B4rsHC2m0.RangeTracker.VuhPpv3is);
                 if (document != null)
                     RemoveObsoleteShapes();
             }
@@ -1580,7 +1580,7 @@ namespace VmlPartExport
                 string type = EnumConverters.DecodeName(refr.Value);
                 // The type name is decoded before it is looked up in the sheet's IeemfD8pa
                 // collection.
-                if (worksheet.B4rsHC2m0.Zc4633BiD.IeemfD8pa.Contains(type))
+                if (worksheet.B4rsHC2m0.RangeTracker.IeemfD8pa.Contains(type))
                     return true;
             }
             return false;
@@ -1717,7 +1717,7 @@ namespace VmlPartExport
             string shapeType = EnumConverters.DecodeName(EnumConverters.GetAttributeValue(shapeNode, "fmcstheesp"));
             string shapeId = shapeName + " " + shapeType;
             // Shapes are looked up by the decoded name and type joined with a single space.
-            if (!worksheet.B4rsHC2m0.Zc4633BiD.ehe.Contains(shapeId)) return false;
+            if (!worksheet.B4rsHC2m0.RangeTracker.ehe.Contains(shapeId)) return false;
             // The stored name and type must both match for a shape to be found.
             Shape format = FindShape(shapeName, shapeType);
             // A listed shape that no longer exists on the sheet is marked for removal.

@@ -83,7 +83,7 @@ namespace WorkbookGlobalsExport
 			{
 				return;
 			}
-			BofRecord bof = new BofRecord(this.sheets.method_23());
+			BofRecord bof = new BofRecord(this.sheets.GetFileFormat());
 			bof.Write(writer);
 			// The write-protect marker is written this early, straight after BOF; the fuller
 			// write-protect record comes later, after the encryption header.
@@ -148,10 +148,10 @@ namespace WorkbookGlobalsExport
 					writer.WriteInt32(0x1bd);
 				}
 			}
-			if (this.sheets.xlHPHYKXX() != null)
+			if (this.sheets.GetCodeName() != null)
 			{
 				BiffStringRecords.StringRecord stringRecord = new BiffStringRecords.StringRecord();
-				stringRecord.WriteString(this.sheets.xlHPHYKXX());
+				stringRecord.WriteString(this.sheets.GetCodeName());
 				stringRecord.Write(writer);
 			}
 			// Each sheet costs 2 bytes of payload, so with 0x1010 sheets the length is 0x2020;
@@ -479,11 +479,11 @@ namespace WorkbookGlobalsExport
 			ChunkedRecordWriter chunked = new ChunkedRecordWriter();
 			if ((this.options != null) && (this.options.wE7ZXFBjF != null))
 			{
-				chunked.ContinueBlock(this.sheets.aQXNy8MJqB, this.options.wE7ZXFBjF);
+				chunked.ContinueBlock(this.sheets.SharedStrings, this.options.wE7ZXFBjF);
 			}
 			else
 			{
-				chunked.StartBlock(this.sheets.aQXNy8MJqB);
+				chunked.StartBlock(this.sheets.SharedStrings);
 			}
 			chunked.FlushBlock(writer, this.sheets);
 			if (this.sheets.method_50() != null)
@@ -671,7 +671,7 @@ namespace WorkbookGlobalsExport
 
 		private void WriteExternSheet(LittleEndianWriter writer, int linkIndex)
 		{
-			ExternSheetRecord externSheet = new ExternSheetRecord(this.sheets.method_23());
+			ExternSheetRecord externSheet = new ExternSheetRecord(this.sheets.GetFileFormat());
 			this.sheets.GetExternSheets().ExportTo(externSheet.Entries);
 			externSheet.WriteTo(writer);
 		}

@@ -48,7 +48,7 @@ namespace WorkbookPartWriting
 		{
 			// When this flag is set nothing is written and the saved part is empty.
 			if (FeatureFlags.iew(18824)) return;
-			SharedStringList sheet = workbook.Worksheets.aQXNy8MJqB;
+			SharedStringList sheet = workbook.Worksheets.SharedStrings;
 			SheetHeaderWriter header = new SheetHeaderWriter();
 			header.QSnNf1Eyw(sheet.method_2(), 0);
 			header.O2WNIQFKr(stream);

@@ -92,9 +92,9 @@ namespace WorkbookPartXmlWriting
         {
             WorksheetCollection worksheets = workbook.Worksheets;
             writer.WriteStartElement(FeatureFlags.GetString(565892));
-            if (worksheets.xlHPHYKXX() != null)
+            if (worksheets.GetCodeName() != null)
             {
-                writer.WriteAttributeString(FeatureFlags.GetString(567210), worksheets.xlHPHYKXX());
+                writer.WriteAttributeString(FeatureFlags.GetString(567210), worksheets.GetCodeName());
             }
             if (workbook.Settings.Date1904)
             {

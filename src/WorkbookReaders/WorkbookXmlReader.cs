@@ -476,8 +476,8 @@ namespace WorkbookReaders
                             }
                             Worksheet sheet = registry.Workbook.Worksheets[registry.Workbook.Worksheets.Add()];
                             sheet.pgyvkqntG(sheetName);
-                            sheet.Zc4633BiD = new WorksheetRangeTracker(sheet);
-                            sheet.Zc4633BiD.SheetName = sheetId;
+                            sheet.RangeTracker = new WorksheetRangeTracker(sheet);
+                            sheet.RangeTracker.SheetName = sheetId;
                             if (visibility != null)
                             {
                                 if (visibility == FeatureFlags.GetString(567990)) sheet.EQMQ03lHS(false, false);

@@ -15,13 +15,13 @@ namespace WorkbookSanitizer
 		/// </summary>
 		internal bool HasCleanableContent()
 		{
-			CompoundFiles.CompoundFileHolder holder = workbook.Worksheets.method_10();
+			CompoundFiles.CompoundFileHolder holder = workbook.Worksheets.GetCompoundFile();
 			if(holder != null)
 				return holder.method_9().ContainsKey(Resources2.FeatureFlags.IUuZohKNx(556156));
 			if(!workbook.Settings.method_7())
 				return false;
-			if(workbook.Worksheets.method_10() != null)
-				return workbook.Worksheets.method_10().method_9().GetStream(Resources2.FeatureFlags.IUuZohKNx(556184)) != null;
+			if(workbook.Worksheets.GetCompoundFile() != null)
+				return workbook.Worksheets.GetCompoundFile().method_9().GetStream(Resources2.FeatureFlags.IUuZohKNx(556184)) != null;
 			if(workbook.ati != null)
 			foreach(PackageCustomProperties.PackageCustomProperty property in workbook.ati.CTA6OEGO5)
 			{
@@ -39,7 +39,7 @@ namespace WorkbookSanitizer
 			if(Resources2.FeatureFlags.iew(21980))
 			{
 				workbook.Settings.method_8(false);
-				CompoundFiles.CompoundFileHolder holder = workbook.Worksheets.method_10();
+				CompoundFiles.CompoundFileHolder holder = workbook.Worksheets.GetCompoundFile();
 				if(holder != null)
 				{
 					holder.method_9().Remove(Resources2.FeatureFlags.IUuZohKNx(556458));

@@ -81,7 +81,7 @@ namespace WorkbookSaving
 				using (FileStream fileStream = File.Create(text))
 				{
 					WriteWorkbookStream(fileStream);
-					worksheets.method_10().p4VVhnjv7(output);
+					worksheets.GetCompoundFile().p4VVhnjv7(output);
 					// Entries added to the shared compound file only for this save are taken out
 					// again so a later save starts from the same state.
 					RestoreAfterSave();
@@ -92,7 +92,7 @@ namespace WorkbookSaving
 			{
 				MemoryStream memoryStream = new MemoryStream();
 				WriteWorkbookStream(memoryStream);
-				worksheets.method_10().p4VVhnjv7(output);
+				worksheets.GetCompoundFile().p4VVhnjv7(output);
 				RestoreAfterSave();
 				memoryStream.Close();
 			}
@@ -109,24 +109,24 @@ namespace WorkbookSaving
 				}
 				// The compound file container is created once and reused on later saves; any
 				// source stream is copied in as a storage.
-				if (worksheets.method_10() == null)
+				if (worksheets.GetCompoundFile() == null)
 				{
-					worksheets.method_11(new CompoundFileHolder(WorksheetCollection.auk));
+					worksheets.SetCompoundFile(new CompoundFileHolder(WorksheetCollection.auk));
 					Stream sourceStream = worksheets.BnoZQKGn4();
 					if (sourceStream != null)
 					{
 						CompoundFileHolder holder = new CompoundFileHolder(sourceStream);
 						worksheets.method_18(true);
-						worksheets.method_10().method_9().cdk(IUuZohKNx(220354), holder.method_9());
+						worksheets.GetCompoundFile().method_9().cdk(IUuZohKNx(220354), holder.method_9());
 					}
 				}
 				// Sheets are written before the stream is registered, so the container holds the
 				// complete workbook stream.
 				WriteSheets(writer);
-				worksheets.method_10().method_9().Add(IUuZohKNx(220390), stream);
+				worksheets.GetCompoundFile().method_9().Add(IUuZohKNx(220390), stream);
 				// XML maps are serialized only when no such entry already exists, so an existing
 				// one is kept.
-				if (worksheets.XmlMaps.Count > 0 && worksheets.method_10().method_9().GetStream(IUuZohKNx(220410)) == null)
+				if (worksheets.XmlMaps.Count > 0 && worksheets.GetCompoundFile().method_9().GetStream(IUuZohKNx(220410)) == null)
 				{
 					MemoryStream memoryStream = new MemoryStream();
 					XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
@@ -134,19 +134,19 @@ namespace WorkbookSaving
 					XmlMapsWriter xmlMapWriter = new XmlMapsWriter(worksheets.GetWorkbook());
 					xmlMapWriter.Write(xmlTextWriter);
 					xmlTextWriter.Flush();
-					worksheets.method_10().method_9().mICNcajAJ(IUuZohKNx(220420), memoryStream);
+					worksheets.GetCompoundFile().method_9().mICNcajAJ(IUuZohKNx(220420), memoryStream);
 				}
 				if (worksheets.DQ4AxeTm1() != null)
 				{
 					PivotCacheCollection pivotTables = worksheets.DQ4AxeTm1();
 					if (pivotTables.Count > 0)
 					{
-						CacheStorage pivotStorage = worksheets.method_10().method_9()
+						CacheStorage pivotStorage = worksheets.GetCompoundFile().method_9()
 							.p4VVhnjv7(IUuZohKNx(220430));
 						if (pivotStorage == null)
 						{
 							pivotStorage = new CacheStorage(new Guid(IUuZohKNx(220454)));
-							worksheets.method_10().method_9().cdk(IUuZohKNx(220530), pivotStorage);
+							worksheets.GetCompoundFile().method_9().cdk(IUuZohKNx(220530), pivotStorage);
 						}
 						// Each pivot cache is stored under a key built from its source index;
 						// caches sharing a source are stored only once.
@@ -166,42 +166,42 @@ namespace WorkbookSaving
 				// then a non-empty password.
 				if (worksheets.method_28() != null)
 				{
-					EncryptWithCryptoInfo(stream, worksheets.method_10(), worksheets.method_28());
+					EncryptWithCryptoInfo(stream, worksheets.GetCompoundFile(), worksheets.method_28());
 				}
 				else if (worksheets.method_30() != null)
 				{
-					EncryptWithRecordData(stream, worksheets.method_10(), worksheets.method_30());
+					EncryptWithRecordData(stream, worksheets.GetCompoundFile(), worksheets.method_30());
 					// Record data is cleared after use so it applies to this save only.
 					worksheets.method_31(null);
 				}
 				else if (workbook.Settings.Password != null && workbook.Settings.Password != "")
 				{
 					EncryptionInfo encryptionInfo = new EncryptionInfo(workbook.Settings.Password);
-					EncryptWithPassword(stream, worksheets.method_10(), encryptionInfo);
+					EncryptWithPassword(stream, worksheets.GetCompoundFile(), encryptionInfo);
 				}
 				if (worksheets.GetBuiltInPropertiesOrNull() != null || worksheets.avb() != null)
 				{
 					PropertySetWriter propertyWriter = new PropertySetWriter();
-					propertyWriter.Write(worksheets.BuiltInDocumentProperties, worksheets.CustomDocumentProperties, worksheets.method_10().method_9());
+					propertyWriter.Write(worksheets.BuiltInDocumentProperties, worksheets.CustomDocumentProperties, worksheets.GetCompoundFile().method_9());
 				}
 				// Shared workbooks need two extra streams; when missing they are copied from an
 				// embedded template workbook.
 				if (worksheets.GetWorkbook().Settings.Shared)
 				{
-					MemoryStream memoryStream3 = worksheets.method_10().method_9().GetStream(IUuZohKNx(220554));
+					MemoryStream memoryStream3 = worksheets.GetCompoundFile().method_9().GetStream(IUuZohKNx(220554));
 					if (memoryStream3 == null)
 					{
 						MemoryStream stream2 = new MemoryStream(ImageStreamLoader.mICNcajAJ());
 						Workbook templateWorkbook = new Workbook(stream2);
-						memoryStream3 = templateWorkbook.Worksheets.method_10().method_9().GetStream(IUuZohKNx(220578));
-						worksheets.method_10().method_9()[IUuZohKNx(220602)] = memoryStream3;
-						memoryStream3 = templateWorkbook.Worksheets.method_10().method_9().GetStream(IUuZohKNx(220626));
-						worksheets.method_10().method_9()[IUuZohKNx(220654)] = memoryStream3;
+						memoryStream3 = templateWorkbook.Worksheets.GetCompoundFile().method_9().GetStream(IUuZohKNx(220578));
+						worksheets.GetCompoundFile().method_9()[IUuZohKNx(220602)] = memoryStream3;
+						memoryStream3 = templateWorkbook.Worksheets.GetCompoundFile().method_9().GetStream(IUuZohKNx(220626));
+						worksheets.GetCompoundFile().method_9()[IUuZohKNx(220654)] = memoryStream3;
 					}
 				}
 				else
 				{
-					worksheets.method_10().method_9().Remove(IUuZohKNx(220682));
+					worksheets.GetCompoundFile().method_9().Remove(IUuZohKNx(220682));
 				}
 				for (int j = 0; j < sheetCount; j++)
 				{
@@ -210,12 +210,12 @@ namespace WorkbookSaving
 					// skipped.
 					if (worksheet.A9AL3P4xs() != null && !worksheet.OleObjects.method_0() && worksheet.OleObjects.Count > 0)
 					{
-						if (worksheets.method_10().method_9().GetStream(IUuZohKNx(220706)) == null)
+						if (worksheets.GetCompoundFile().method_9().GetStream(IUuZohKNx(220706)) == null)
 						{
 							byte[] source = ImageStreamLoader.Kt9uFefHx();
 							MemoryStream memoryStream4 = new MemoryStream();
 							memoryStream4.Write(source, 0, source.Length);
-							worksheets.method_10().method_9().mICNcajAJ(IUuZohKNx(220726), memoryStream4);
+							worksheets.GetCompoundFile().method_9().mICNcajAJ(IUuZohKNx(220726), memoryStream4);
 						}
 						for (int k = 0; k < worksheet.OleObjects.Count; k++)
 						{
@@ -228,7 +228,7 @@ namespace WorkbookSaving
 									CacheStorage objectStorage = new CacheStorage(oleObject.method_99());
 									MemoryStream stream3 = new MemoryStream(oleObject.ObjectData);
 									objectStorage.mICNcajAJ(IUuZohKNx(220756), stream3);
-									worksheets.method_10().method_9().cdk(key, objectStorage);
+									worksheets.GetCompoundFile().method_9().cdk(key, objectStorage);
 								}
 								else if (oleObject.method_85())
 								{
@@ -242,7 +242,7 @@ namespace WorkbookSaving
 									CacheStorage packageStorage = new CacheStorage(id);
 									MemoryStream stream4 = new MemoryStream(oleObject.BnoZQKGn4());
 									packageStorage.mICNcajAJ(IUuZohKNx(220774), stream4);
-									worksheets.method_10().method_9().cdk(key, packageStorage);
+									worksheets.GetCompoundFile().method_9().cdk(key, packageStorage);
 								}
 								else if (NumericText.m3WWAx0NW(oleObject.ObjectData))
 								{
@@ -271,14 +271,14 @@ namespace WorkbookSaving
 										messageStorage.cdk(IUuZohKNx(220828), embeddedStorage);
 										embeddedStorage = messageStorage;
 									}
-									worksheets.method_10().method_9().cdk(key, embeddedStorage);
+									worksheets.GetCompoundFile().method_9().cdk(key, embeddedStorage);
 								}
 								else
 								{
 									CacheStorage rawStorage = new CacheStorage(oleObject.method_99());
 									MemoryStream stream6 = new MemoryStream(oleObject.ObjectData);
 									rawStorage.mICNcajAJ(IUuZohKNx(220854), stream6);
-									worksheets.method_10().method_9().cdk(key, rawStorage);
+									worksheets.GetCompoundFile().method_9().cdk(key, rawStorage);
 								}
 							}
 						}
@@ -375,7 +375,7 @@ namespace WorkbookSaving
 					// The column record is copied first so its original values can be restored
 					// after saving.
 					shapeStates[i].SavedDrawingRecord = new ColumnRecord(0);
-					shapeStates[i].SavedDrawingRecord.CopyFrom(worksheet.Shapes.method_4().method_2());
+					shapeStates[i].SavedDrawingRecord.CopyFrom(worksheet.Shapes.GetDrawingContext().method_2());
 				}
 				int num = worksheet.method_24();
 				int num2 = (worksheet.Validations.method_8() ? 1 : 0);
@@ -398,11 +398,11 @@ namespace WorkbookSaving
 				shapeStates[i].AddedDropDownCount = num4;
 				if (worksheet.GetShapeContainer() != null)
 				{
-					int num5 = worksheets.method_84().GetExternalPart().Kt9uFefHx(worksheet.Shapes.method_4().method_2()
+					int num5 = worksheets.method_84().GetExternalPart().Kt9uFefHx(worksheet.Shapes.GetDrawingContext().method_2()
 						.GetFirstColumn(), num4);
 					if (num5 != -1)
 					{
-						worksheet.Shapes.method_4().method_2()
+						worksheet.Shapes.GetDrawingContext().method_2()
 							.SetWidth(num5);
 					}
 				}
@@ -415,11 +415,11 @@ namespace WorkbookSaving
 					// One shape is added per drop-down group, so the counters are raised by the
 					// count minus one for the remaining entries.
 					shapes.method_9(shapes.method_8() + (num6 - 1));
-					ColumnRecord column2 = worksheet.Shapes.method_4().method_2();
+					ColumnRecord column2 = worksheet.Shapes.GetDrawingContext().method_2();
 					column2.SetWidth(column2.GetWidth() + (num6 - 1));
-					ColumnRecord column3 = worksheet.Shapes.method_4().method_2();
+					ColumnRecord column3 = worksheet.Shapes.GetDrawingContext().method_2();
 					column3.SetState(column3.GetState() + (num6 - 1));
-					worksheets.method_84().GetExternalPart().p4VVhnjv7(worksheet.Shapes.method_4().method_2().GetFirstColumn(), num6 - 1);
+					worksheets.method_84().GetExternalPart().p4VVhnjv7(worksheet.Shapes.GetDrawingContext().method_2().GetFirstColumn(), num6 - 1);
 				}
 				if (worksheet.Validations.method_8())
 				{
@@ -441,11 +441,11 @@ namespace WorkbookSaving
 						pageFields2.FirstDropDownId = comboBox3.method_23();
 						ShapeCollection shapes = worksheet.Shapes;
 						shapes.method_9(shapes.method_8() + (pageFields2.Count - 1));
-						ColumnRecord column4 = worksheet.Shapes.method_4().method_2();
+						ColumnRecord column4 = worksheet.Shapes.GetDrawingContext().method_2();
 						column4.SetWidth(column4.GetWidth() + (pageFields2.Count - 1));
-						ColumnRecord column5 = worksheet.Shapes.method_4().method_2();
+						ColumnRecord column5 = worksheet.Shapes.GetDrawingContext().method_2();
 						column5.SetState(column5.GetState() + (pageFields2.Count - 1));
-						worksheets.method_84().GetExternalPart().p4VVhnjv7(worksheet.Shapes.method_4().method_2().GetFirstColumn(), pageFields2.Count - 1);
+						worksheets.method_84().GetExternalPart().p4VVhnjv7(worksheet.Shapes.GetDrawingContext().method_2().GetFirstColumn(), pageFields2.Count - 1);
 					}
 				}
 			}
@@ -461,18 +461,18 @@ namespace WorkbookSaving
 			{
 				return;
 			}
-			worksheets.method_10().method_9().Remove(IUuZohKNx(220874));
+			worksheets.GetCompoundFile().method_9().Remove(IUuZohKNx(220874));
 			if (worksheets.GetBuiltInPropertiesOrNull() != null)
 			{
-				worksheets.method_10().method_9().Remove(IUuZohKNx(220894));
-				worksheets.method_10().method_9().Remove(IUuZohKNx(220936));
+				worksheets.GetCompoundFile().method_9().Remove(IUuZohKNx(220894));
+				worksheets.GetCompoundFile().method_9().Remove(IUuZohKNx(220936));
 			}
 			if (worksheets.DQ4AxeTm1() != null)
 			{
 				PivotCacheCollection pivotTables = worksheets.DQ4AxeTm1();
 				if (pivotTables.Count > 0)
 				{
-					CacheStorage pivotStorage = worksheets.method_10().method_9().p4VVhnjv7(IUuZohKNx(220994));
+					CacheStorage pivotStorage = worksheets.GetCompoundFile().method_9().p4VVhnjv7(IUuZohKNx(220994));
 					foreach (PivotTableData item in pivotTables)
 					{
 						string key = KeyFormatter.KoTKlWS43(item.SourceIndex);
@@ -500,7 +500,7 @@ namespace WorkbookSaving
 					}
 					else
 					{
-						shapes.method_4().method_2().CopyFrom(state.SavedDrawingRecord);
+						shapes.GetDrawingContext().method_2().CopyFrom(state.SavedDrawingRecord);
 					}
 				}
 				for (int j = 0; j < shapes.Count; j++)
@@ -511,7 +511,7 @@ namespace WorkbookSaving
 						OleObject oleObject = (OleObject)shapes[j];
 						if (!oleObject.method_69())
 						{
-							worksheets.method_10().method_9().Remove(IUuZohKNx(221018) + KeyFormatter.t41Oj7SwQ(oleObject.GetObjectId()));
+							worksheets.GetCompoundFile().method_9().Remove(IUuZohKNx(221018) + KeyFormatter.t41Oj7SwQ(oleObject.GetObjectId()));
 						}
 					}
 				}

@@ -78,9 +78,9 @@ namespace WorksheetDrawingExport
 					first = false;
 				}
 
-				if (shapes.method_4().i2PuxPf0v() != null && shapes.method_4().i2PuxPf0v().gaa != null)
+				if (shapes.GetDrawingContext().i2PuxPf0v() != null && shapes.GetDrawingContext().i2PuxPf0v().gaa != null)
 				{
-					byte[] byte1 = shapes.method_4().i2PuxPf0v().gaa;
+					byte[] byte1 = shapes.GetDrawingContext().i2PuxPf0v().gaa;
 
 					// Data of 8224 bytes or less is written as a single record with id 236 and a
 					// 16-bit length prefix. Larger data is split into chunks so no length exceeds
@@ -312,7 +312,7 @@ namespace WorksheetDrawingExport
 						break;
 
 					case MsoDrawingType.Comment:
-						WriteShapeText(shape, ((CommentShape)shape).method_69().method_2());
+						WriteShapeText(shape, ((CommentShape)shape).method_69().GetTextBody());
 						break;
 
 					case MsoDrawingType.Rectangle:

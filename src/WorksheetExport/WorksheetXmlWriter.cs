@@ -45,7 +45,7 @@ namespace WorksheetExport
                 {
                     writer.WriteAttributeString(FeatureFlags.GetString(0xa562a), EnumConverters.PlaceholderText2);
                 }
-                SharedStringTables.SharedStringList worksheet = this.workbook.Worksheets.aQXNy8MJqB;
+                SharedStringTables.SharedStringList worksheet = this.workbook.Worksheets.SharedStrings;
                 ColumnIndexMap lightData = this.packager.LightData;
                 // With light data present, the total and item counts come from it instead of the
                 // worksheet, and the item count includes the extra strings appended after the

@@ -398,7 +398,7 @@ namespace WorksheetHtmlExport
 			int num = cells.i8WM6N85F(0);
 			if (cells.Rows.Count > 0)
 			{
-				int rowIndex = cells.Rows.GetRowByIndex(cells.Rows.Count - 1).ujShAeSoZ;
+				int rowIndex = cells.Rows.GetRowByIndex(cells.Rows.Count - 1).index;
 				if (rowIndex > num)
 				{
 					num = rowIndex;
@@ -536,7 +536,7 @@ namespace WorksheetHtmlExport
 		{
 			CacheEntry entry = new CacheEntry();
 			entry.ColumnIndex = column.Index;
-			entry.Lifetime = column.method_5();
+			entry.Lifetime = column.GetStyleIndex();
 			entry.Style = column.GetShownStyle();
 			entry.Priority = this.GetColumnWidth(column.Index);
 			// Hidden columns, and columns where the other flag is set, are locked with zero width.
@@ -547,7 +547,7 @@ namespace WorksheetHtmlExport
 			}
 			// A column counts as default only when its value is 15 and its width equals the
 			// sheet's standard pixel width, which matches CreateDefaultColumnEntry.
-			if (column.method_5() == 15 && entry.Priority == this.worksheet.Cells.StandardWidthPixels)
+			if (column.GetStyleIndex() == 15 && entry.Priority == this.worksheet.Cells.StandardWidthPixels)
 			{
 				entry.IsDefault = true;
 			}

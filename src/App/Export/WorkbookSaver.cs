@@ -553,7 +553,7 @@ namespace App.Export
 				// whose type matches the constant are updated. The matching part is rewritten from
 				// the source, and its relationships are copied unchanged.
 				if(workbook.ati==null)return;
-				if(wsInfo.B4rsHC2m0.Zc4633BiD==null)return;
+				if(wsInfo.B4rsHC2m0.RangeTracker==null)return;
 
 				int c = wsInfo.ejz.Count;
 				for(int i=0;i<c;i++)
@@ -561,7 +561,7 @@ namespace App.Export
 					Descriptors.ReferenceInfo rels = (Descriptors.ReferenceInfo)wsInfo.ejz[i];
 					if(rels.Scope == FeatureFlags.IUuZohKNx(679330))
 					{
-						object obj = wsInfo.B4rsHC2m0.Zc4633BiD.YkqnpOSKB[rels.Path];
+						object obj = wsInfo.B4rsHC2m0.RangeTracker.YkqnpOSKB[rels.Path];
 						if(obj != null)
 						{
 							TrackedRanges.RangeEntry webAxis = (TrackedRanges.RangeEntry)obj;

@@ -232,9 +232,9 @@ namespace App.LinkCleanup
 
 
 
-					if (sheet.Zc4633BiD != null)
+					if (sheet.RangeTracker != null)
 					{
-						System.Collections.IEnumerator id = sheet.Zc4633BiD.AhlcxD4mm.GetEnumerator();
+						System.Collections.IEnumerator id = sheet.RangeTracker.AhlcxD4mm.GetEnumerator();
 						while(id.MoveNext())
 						{
 							ReferenceInfo entry = (ReferenceInfo)id.Current;

@@ -19,20 +19,20 @@ namespace App.Rows
             if (Resources2.FeatureFlags.iew(18240))
             {
                 aRHKwoGEL = new byte[25];
-                Array.Copy(BitConverter.GetBytes(row.ujShAeSoZ), 0, aRHKwoGEL, 0, 4);
+                Array.Copy(BitConverter.GetBytes(row.index), 0, aRHKwoGEL, 0, 4);
                 // The style key must exist in the table; unboxing a missing entry throws.
-                int styleIndex = (int)styleIndexes[row.method_10()];
+                int styleIndex = (int)styleIndexes[row.GetStoredStyleIndex()];
                 Array.Copy(BitConverter.GetBytes(styleIndex), 0, aRHKwoGEL, 4, 4);
                 Array.Copy(BitConverter.GetBytes(row.method_13()), 0, aRHKwoGEL, 8, 2);
                 byte flags = 0;
                 // The low bits of the flag byte come directly from this value; the higher flags
                 // start at 8, so it must stay below 8.
-                if (row.method_24() > 0) flags |= row.method_24();
+                if (row.GetOutlineLevel() > 0) flags |= row.GetOutlineLevel();
                 if (row.method_15()) flags |= 8;
                 if (row.IsHidden) flags |= 16;
                 // The bit is set when the height is not matched, so its meaning is inverted.
                 if (!row.IsHeightMatched) flags |= 32;
-                if (row.method_27()) flags |= 64;
+                if (row.HasStyle()) flags |= 64;
                 aRHKwoGEL[11] = flags;
                 // Bytes 13 to 24 hold a fixed count of 1, then the first and last column of the
                 // single span.

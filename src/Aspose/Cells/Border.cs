@@ -51,7 +51,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The colour as it is stored.
 		/// </summary>
-		internal CellColor AiHoroWuP
+		internal CellColor InternalColor
 		{
 			get { return color; }
 			set { color = value; }

@@ -35,7 +35,7 @@ namespace Aspose.Cells
 				Border border = (Border)borders[borderType];
 				if (border == null)
 				{
-					border = new Border(style.method_5());
+					border = new Border(style.GetWorksheets());
 					borders[borderType] = border;
 				}
 				return border;
@@ -88,9 +88,9 @@ namespace Aspose.Cells
 		{
 			if (!IsSet(BorderType.DiagonalDown) && IsSet(BorderType.DiagonalUp))
 			{
-				return this[BorderType.DiagonalUp].AiHoroWuP;
+				return this[BorderType.DiagonalUp].InternalColor;
 			}
-			return this[BorderType.DiagonalDown].AiHoroWuP;
+			return this[BorderType.DiagonalDown].InternalColor;
 		}
 
 		/// <summary>

@@ -51,7 +51,7 @@ namespace Aspose.Cells
         {
             BorderInfo info = new BorderInfo();
             info.LineStyle = EnumConverters.FormatCellBorderType(border.LineStyle);
-            info.Color.CopyFrom(border.AiHoroWuP);
+            info.Color.CopyFrom(border.InternalColor);
             return info;
         }
 
@@ -81,7 +81,7 @@ namespace Aspose.Cells
                 return;
             }
             border.LineStyle = EnumConverters.ParseCellBorderType(info.LineStyle);
-            border.AiHoroWuP.CopyFrom(info.Color);
+            border.InternalColor.CopyFrom(info.Color);
         }
 
         internal static bool AreEqual(BorderSet a, BorderSet b)

@@ -12,10 +12,10 @@ namespace Aspose.Cells
     /// </summary>
     /// <remarks>
     /// A cell lives in the cell list of its Row, sorted by column; its row number is the row's, so
-    /// renumbering a row moves its cells with it. dDYNLjtaIJ holds the content: a plain value
+    /// renumbering a row moves its cells with it. content holds what the cell holds: a plain value
     /// (null, int, double, string, bool, DateTime or an ErrorValue) or, for a formula cell, the
     /// FormulaResult that holds the formula; the value a formula calculated is kept apart in
-    /// formulaValue. kZNNKrbBJS is the index of the cell's style in the workbook's style list, -1
+    /// formulaValue. styleIndex is the index of the cell's style in the workbook's style list, -1
     /// when the cell has none of its own (it then shows as the default style 15).
     /// </remarks>
     public class Cell
@@ -24,9 +24,9 @@ namespace Aspose.Cells
 
         internal int column;
 
-        internal int kZNNKrbBJS = -1;
+        internal int styleIndex = -1;
 
-        internal object dDYNLjtaIJ;
+        internal object content;
 
         private object formulaValue;
 
@@ -50,7 +50,7 @@ namespace Aspose.Cells
 
         public int Row
         {
-            get { return this.row.ujShAeSoZ; }
+            get { return this.row.index; }
         }
 
         public int Column
@@ -93,24 +93,24 @@ namespace Aspose.Cells
 
         // ----- style -----
 
-        internal int method_35()
+        internal int GetStyleIndexOrDefault()
         {
-            return this.kZNNKrbBJS == -1 ? 15 : this.kZNNKrbBJS;
+            return this.styleIndex == -1 ? 15 : this.styleIndex;
         }
 
         internal void SetStyleIndex(int styleIndex)
         {
-            this.kZNNKrbBJS = styleIndex;
+            this.styleIndex = styleIndex;
         }
 
         internal int GetStyleIndex()
         {
-            return this.kZNNKrbBJS;
+            return this.styleIndex;
         }
 
         internal int StyleIndex
         {
-            get { return this.kZNNKrbBJS; }
+            get { return this.styleIndex; }
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace Aspose.Cells
 
         internal int GetStyleData()
         {
-            return this.kZNNKrbBJS;
+            return this.styleIndex;
         }
 
         internal void SetStyleData(int styleIndex)
@@ -137,7 +137,7 @@ namespace Aspose.Cells
         internal Style GetSharedStyle()
         {
             CellStyles.StyleCollection styles = GetWorksheets().GetStyles();
-            int index = method_35();
+            int index = GetStyleIndexOrDefault();
             if (index < styles.Count)
             {
                 return styles[index];
@@ -178,10 +178,10 @@ namespace Aspose.Cells
         {
             if (style == null)
             {
-                this.kZNNKrbBJS = -1;
+                this.styleIndex = -1;
                 return;
             }
-            this.kZNNKrbBJS = GetWorksheets().QYFFgACZW(style);
+            this.styleIndex = GetWorksheets().QYFFgACZW(style);
         }
 
         public void SetStyle(Style style)
@@ -198,7 +198,7 @@ namespace Aspose.Cells
 
         public bool IsFormula
         {
-            get { return this.dDYNLjtaIJ is FormulaResult; }
+            get { return this.content is FormulaResult; }
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace Aspose.Cells
         /// </summary>
         private object RawValue
         {
-            get { return IsFormula ? this.formulaValue : this.dDYNLjtaIJ; }
+            get { return IsFormula ? this.formulaValue : this.content; }
         }
 
         private static CellErrorCode KindOf(object value)
@@ -244,7 +244,7 @@ namespace Aspose.Cells
             {
                 return CellErrorCode.Value4;
             }
-            return KindOf(this.dDYNLjtaIJ);
+            return KindOf(this.content);
         }
 
         internal CellErrorCode GetCellKind()
@@ -499,7 +499,7 @@ namespace Aspose.Cells
         /// </summary>
         private void SetPlainValue(object value)
         {
-            this.dDYNLjtaIJ = value;
+            this.content = value;
             this.formulaValue = null;
             this.runs = null;
             this.arrayFormula = null;
@@ -641,7 +641,7 @@ namespace Aspose.Cells
                 this.formulaValue = Normalize(value);
                 return;
             }
-            this.dDYNLjtaIJ = Normalize(value);
+            this.content = Normalize(value);
         }
 
         internal void lCG8vbAyI(double value)
@@ -666,7 +666,7 @@ namespace Aspose.Cells
         internal bool IsSharedFormulaReference()
         {
             byte[] data = GetFormulaData();
-            return data != null && GetWorksheets().JGt2d1F45().HasFormulaFlag(1, data);
+            return data != null && GetWorksheets().GetFormulaManager().HasFormulaFlag(1, data);
         }
 
         // ----- rich text -----
@@ -682,12 +682,12 @@ namespace Aspose.Cells
         /// </summary>
         internal int method_21()
         {
-            return GetWorksheets().aQXNy8MJqB.GetIndex(this);
+            return GetWorksheets().SharedStrings.GetIndex(this);
         }
 
         internal bool IsRichText()
         {
-            return this.runs != null && this.runs.Count > 0 && this.dDYNLjtaIJ is string;
+            return this.runs != null && this.runs.Count > 0 && this.content is string;
         }
 
         /// <summary>
@@ -720,14 +720,14 @@ namespace Aspose.Cells
         /// </summary>
         internal void CopyTextAndRuns(Cell source, object unused)
         {
-            SetRichText(source.dDYNLjtaIJ as string, source.runs == null ? null : (ArrayList)source.runs.Clone());
+            SetRichText(source.content as string, source.runs == null ? null : (ArrayList)source.runs.Clone());
         }
 
         // ----- formula -----
 
-        internal FormulaResult method_17()
+        internal FormulaResult GetFormulaResult()
         {
-            return this.dDYNLjtaIJ as FormulaResult;
+            return this.content as FormulaResult;
         }
 
         /// <summary>
@@ -735,7 +735,7 @@ namespace Aspose.Cells
         /// </summary>
         internal byte[] GetFormulaData()
         {
-            FormulaResult formula = method_17();
+            FormulaResult formula = GetFormulaResult();
             return formula == null ? null : formula.Data;
         }
 
@@ -748,7 +748,7 @@ namespace Aspose.Cells
         {
             get
             {
-                FormulaResult formula = method_17();
+                FormulaResult formula = GetFormulaResult();
                 return formula == null ? null : formula.WqAouagAc;
             }
             set
@@ -758,13 +758,13 @@ namespace Aspose.Cells
                     SetPlainValue(null);
                     return;
                 }
-                GetWorksheets().JGt2d1F45().SetFormulaValue(this, value, 0, false);
+                GetWorksheets().GetFormulaManager().SetFormulaValue(this, value, 0, false);
             }
         }
 
         internal void SetFormulaResult(FormulaResult result)
         {
-            this.dDYNLjtaIJ = result;
+            this.content = result;
             this.formulaValue = null;
             this.runs = null;
             this.calcState = 0;
@@ -800,7 +800,7 @@ namespace Aspose.Cells
             }
             else
             {
-                this.dDYNLjtaIJ = Normalize(value);
+                this.content = Normalize(value);
             }
             this.calcState = state;
         }
@@ -822,7 +822,7 @@ namespace Aspose.Cells
 
         public void SetArrayFormula(string arrayFormula, int rowNumber, int columnNumber)
         {
-            GetWorksheets().JGt2d1F45().SetArrayFormula(this, arrayFormula, rowNumber, columnNumber);
+            GetWorksheets().GetFormulaManager().SetArrayFormula(this, arrayFormula, rowNumber, columnNumber);
         }
 
         /// <summary>
@@ -831,7 +831,7 @@ namespace Aspose.Cells
         /// </summary>
         internal byte[] MakeSharedFormula(string formula, CellArea area)
         {
-            GetWorksheets().JGt2d1F45().SetSharedFormula(this, formula, area.EndRow - area.StartRow + 1, area.EndColumn - area.StartColumn + 1);
+            GetWorksheets().GetFormulaManager().SetSharedFormula(this, formula, area.EndRow - area.StartRow + 1, area.EndColumn - area.StartColumn + 1);
             return GetFormulaData();
         }
 
@@ -887,12 +887,12 @@ namespace Aspose.Cells
             this.tableRecord = record;
         }
 
-        internal ArrayFormula method_50()
+        internal ArrayFormula GetArrayFormula()
         {
             return this.arrayFormula;
         }
 
-        internal void method_51(ArrayFormula arrayFormula)
+        internal void SetArrayFormula(ArrayFormula arrayFormula)
         {
             this.arrayFormula = arrayFormula;
         }
@@ -912,7 +912,7 @@ namespace Aspose.Cells
             {
                 return null;
             }
-            FormulaManagement.FormulaManager manager = GetWorksheets().JGt2d1F45();
+            FormulaManagement.FormulaManager manager = GetWorksheets().GetFormulaManager();
             if (!manager.HasFormulaFlag(1, data))
             {
                 return null;
@@ -973,7 +973,7 @@ namespace Aspose.Cells
             Cell header = aiw();
             byte[] data = (byte[])shared.GetTokens().Clone();
             FormulaTokenRewriting.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - header.Row, 0, this.column, this.column - header.column, 0, data, -1, -1);
-            FormulaResult formula = new FormulaResult(method_17().WqAouagAc, data, null);
+            FormulaResult formula = new FormulaResult(GetFormulaResult().WqAouagAc, data, null);
             object value = this.formulaValue;
             SetFormulaResult(formula);
             this.formulaValue = value;
@@ -1096,7 +1096,7 @@ namespace Aspose.Cells
         {
             if (source.IsFormula && copyFormula)
             {
-                FormulaResult sourceFormula = source.method_17();
+                FormulaResult sourceFormula = source.GetFormulaResult();
                 byte[] data = sourceFormula.Data == null ? null : (byte[])sourceFormula.Data.Clone();
                 if (data != null)
                 {
@@ -1131,11 +1131,11 @@ namespace Aspose.Cells
         {
             if (source.GetWorksheets() == GetWorksheets())
             {
-                this.kZNNKrbBJS = source.kZNNKrbBJS;
+                this.styleIndex = source.styleIndex;
             }
             else
             {
-                SetCellStyle(source.kZNNKrbBJS == -1 ? null : source.GetSharedStyle());
+                SetCellStyle(source.styleIndex == -1 ? null : source.GetSharedStyle());
             }
         }
 

@@ -124,7 +124,7 @@ namespace Aspose.Cells
         /// </summary>
         internal SharedStringTables.SharedStringList method_2()
         {
-            return GetWorksheets().aQXNy8MJqB;
+            return GetWorksheets().SharedStrings;
         }
 
         // ----- cells -----
@@ -219,16 +219,16 @@ namespace Aspose.Cells
             CellStyles.StyleCollection styles = GetWorksheets().GetStyles();
             int index = 15;
             Row existingRow = CheckRow(row);
-            if (existingRow != null && existingRow.method_27())
+            if (existingRow != null && existingRow.HasStyle())
             {
-                index = existingRow.method_10();
+                index = existingRow.GetStoredStyleIndex();
             }
             else
             {
                 int position = this.columns.qj1L5l5M9(column);
-                if (position != -1 && this.columns.GetColumnByIndex(position).method_10())
+                if (position != -1 && this.columns.GetColumnByIndex(position).HasStyle())
                 {
-                    index = this.columns.GetColumnByIndex(position).method_5();
+                    index = this.columns.GetColumnByIndex(position).GetStyleIndex();
                 }
             }
             return index < styles.Count ? styles[index] : null;
@@ -258,11 +258,11 @@ namespace Aspose.Cells
             for (int i = 0; i < this.rows.Count; i++)
             {
                 Row row = this.rows.GetRowByIndex(i);
-                if (row.ujShAeSoZ < startRow)
+                if (row.index < startRow)
                 {
                     continue;
                 }
-                if (row.ujShAeSoZ > endRow)
+                if (row.index > endRow)
                 {
                     break;
                 }
@@ -306,7 +306,7 @@ namespace Aspose.Cells
                 Row row = this.rows.GetRowByIndex(i);
                 if (row.GetCellCount() != 0)
                 {
-                    return row.ujShAeSoZ;
+                    return row.index;
                 }
             }
             return defaultValue;
@@ -379,7 +379,7 @@ namespace Aspose.Cells
                     Row row = this.rows.GetRowByIndex(i);
                     if (row.GetCellCount() != 0)
                     {
-                        return row.ujShAeSoZ;
+                        return row.index;
                     }
                 }
                 return 0;
@@ -502,7 +502,7 @@ namespace Aspose.Cells
             for (int i = firstRow; i <= lastRow; i++)
             {
                 Row row = this.rows.GetRow(i, false, true);
-                byte level = row.method_24();
+                byte level = row.GetOutlineLevel();
                 if (level < 7)
                 {
                     level++;

@@ -71,7 +71,7 @@ namespace Aspose.Cells
 			set { this.isHidden = value; }
 		}
 
-		internal byte method_3()
+		internal byte GetOutlineLevel()
 		{
 			return this.outlineLevel;
 		}
@@ -109,7 +109,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The column's style index, or -1.
 		/// </summary>
-		internal int method_5()
+		internal int GetStyleIndex()
 		{
 			return this.styleIndex;
 		}
@@ -124,7 +124,7 @@ namespace Aspose.Cells
 			method_6(styleIndex);
 		}
 
-		internal bool method_10()
+		internal bool HasStyle()
 		{
 			return this.styleIndex != -1;
 		}
@@ -147,7 +147,7 @@ namespace Aspose.Cells
 		{
 			if (other == null)
 			{
-				return !method_10();
+				return !HasStyle();
 			}
 			return this.styleIndex == other.styleIndex;
 		}

@@ -116,7 +116,7 @@ namespace Aspose.Cells
 		/// </summary>
 		internal int RCON39ndS(int column)
 		{
-			return this.defaultColumn == null ? -1 : this.defaultColumn.method_5();
+			return this.defaultColumn == null ? -1 : this.defaultColumn.GetStyleIndex();
 		}
 
 		internal Column method_0()

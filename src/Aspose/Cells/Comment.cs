@@ -100,19 +100,19 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The comment's text, runs and layout: the text body of its shape.
 		/// </summary>
-		internal CommentTextBody method_2()
+		internal CommentTextBody GetTextBody()
 		{
 			return shape.GetTextBody();
 		}
 
 		internal CommentTextBody GetNote()
 		{
-			return method_2();
+			return GetTextBody();
 		}
 
 		internal CommentTextBody GetTextShape()
 		{
-			return method_2();
+			return GetTextBody();
 		}
 
 		/// <summary>
@@ -120,12 +120,12 @@ namespace Aspose.Cells
 		/// </summary>
 		public Font Font
 		{
-			get { return method_2().GetFont(); }
+			get { return GetTextBody().GetFont(); }
 		}
 
 		internal Font RinRDDIue()
 		{
-			return method_2().GetFont();
+			return GetTextBody().GetFont();
 		}
 
 		/// <summary>
@@ -146,7 +146,7 @@ namespace Aspose.Cells
 			author = source.author;
 			isVisible = source.isVisible;
 			AutoSize = source.AutoSize;
-			method_2().CopyFrom(source.method_2());
+			GetTextBody().CopyFrom(source.GetTextBody());
 		}
 	}
 }

@@ -331,7 +331,7 @@ namespace Aspose.Cells
 
 						int index = this.Add(comment.Row, destColumn + columnDiff);
 						Comment c2 = this[index];
-						c2.method_2().CopyFrom(comment.method_2());
+						c2.GetTextBody().CopyFrom(comment.GetTextBody());
 					}
 				}
 			}

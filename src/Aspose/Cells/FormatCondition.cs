@@ -373,7 +373,7 @@ namespace Aspose.Cells
 			{
 				formula = "=" + formula;
 			}
-			return GetWorksheets().JGt2d1F45().HZTuntEqm(formula, cell[0], cell[1], default(FormulaParseContexts.ParseContext), default(FormulaTokenClasses.TokenClass), false, true);
+			return GetWorksheets().GetFormulaManager().HZTuntEqm(formula, cell[0], cell[1], default(FormulaParseContexts.ParseContext), default(FormulaTokenClasses.TokenClass), false, true);
 		}
 	}
 }

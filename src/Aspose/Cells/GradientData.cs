@@ -42,9 +42,9 @@ namespace Aspose.Cells
         {
             GradientData gradient = new GradientData();
             CellColor first = new CellColor(false);
-            first.CopyFrom(style.A0x4La2RC);
+            first.CopyFrom(style.InternalForegroundColor);
             CellColor second = new CellColor(false);
-            second.CopyFrom(style.y6e7Z7su6);
+            second.CopyFrom(style.InternalBackgroundColor);
             int variant = style.GetGradientVariant();
             if (variant == 2 || variant == 4)
             {
@@ -97,8 +97,8 @@ namespace Aspose.Cells
             {
                 return;
             }
-            style.A0x4La2RC.CopyFrom(gradient.StopColors[0]);
-            style.y6e7Z7su6.CopyFrom(gradient.StopColors[gradient.StopColors.Length - 1]);
+            style.InternalForegroundColor.CopyFrom(gradient.StopColors[0]);
+            style.InternalBackgroundColor.CopyFrom(gradient.StopColors[gradient.StopColors.Length - 1]);
             style.IsGradient = true;
         }
 

@@ -365,7 +365,7 @@ namespace Aspose.Cells
 			}
 			try
 			{
-				this.formulaData = this.worksheets.JGt2d1F45().CompileFormula(formula, 0, 0, FormulaParseContexts.ParseContext.DefinedName, FormulaTokenClasses.TokenClass.Reference, false, true);
+				this.formulaData = this.worksheets.GetFormulaManager().CompileFormula(formula, 0, 0, FormulaParseContexts.ParseContext.DefinedName, FormulaTokenClasses.TokenClass.Reference, false, true);
 			}
 			catch (CellsException)
 			{

@@ -18,7 +18,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The zero-based row number.
 		/// </summary>
-		internal int ujShAeSoZ;
+		internal int index;
 
 		internal RowCollection rows;
 
@@ -40,7 +40,7 @@ namespace Aspose.Cells
 		internal Row(int rowIndex, RowCollection rows, double height, bool isHeightMatched)
 		{
 			Runtime3.Bootstrap.Initialize();
-			this.ujShAeSoZ = rowIndex;
+			this.index = rowIndex;
 			this.rows = rows;
 			this.height = (ushort)height;
 			this.cells = new ArrayList();
@@ -50,7 +50,7 @@ namespace Aspose.Cells
 		internal Row(int rowIndex, RowCollection rows, double height, int cellCapacity)
 		{
 			Runtime3.Bootstrap.Initialize();
-			this.ujShAeSoZ = rowIndex;
+			this.index = rowIndex;
 			this.rows = rows;
 			this.height = (ushort)height;
 			this.cells = new ArrayList(cellCapacity);
@@ -75,17 +75,17 @@ namespace Aspose.Cells
 
 		public int Index
 		{
-			get { return this.ujShAeSoZ; }
+			get { return this.index; }
 		}
 
 		internal int InternalIndex
 		{
-			get { return this.ujShAeSoZ; }
+			get { return this.index; }
 		}
 
 		internal int RowNumber
 		{
-			get { return this.ujShAeSoZ; }
+			get { return this.index; }
 		}
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace Aspose.Cells
 		/// </summary>
 		internal void y60TykDLH(int rowIndex)
 		{
-			this.ujShAeSoZ = rowIndex;
+			this.index = rowIndex;
 		}
 
 		// ----- cells -----
@@ -383,7 +383,7 @@ namespace Aspose.Cells
 			method_19(collapsed);
 		}
 
-		internal byte method_24()
+		internal byte GetOutlineLevel()
 		{
 			return (byte)(this.flags & 7);
 		}
@@ -401,7 +401,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the row has a style of its own.
 		/// </summary>
-		internal bool method_27()
+		internal bool HasStyle()
 		{
 			return (this.flags & 0x80) != 0;
 		}
@@ -417,18 +417,18 @@ namespace Aspose.Cells
 		/// </summary>
 		internal bool method_1()
 		{
-			return IsHidden || !IsHeightMatched || method_27() || method_24() != 0;
+			return IsHidden || !IsHeightMatched || HasStyle() || GetOutlineLevel() != 0;
 		}
 
 		/// <summary>
 		/// The style index of the row (15, the default, until one is set).
 		/// </summary>
-		internal int method_10()
+		internal int GetStoredStyleIndex()
 		{
 			return (this.flags >> 16) & 0xFFF;
 		}
 
-		internal void method_11(int styleIndex)
+		internal void SetStoredStyleIndex(int styleIndex)
 		{
 			this.flags = (this.flags & ~(0xFFF << 16)) | ((styleIndex & 0xFFF) << 16);
 		}
@@ -438,12 +438,12 @@ namespace Aspose.Cells
 		/// </summary>
 		internal int GetStyleIndex()
 		{
-			return method_27() ? method_10() : -1;
+			return HasStyle() ? GetStoredStyleIndex() : -1;
 		}
 
 		internal void SetStyleIndex(int styleIndex)
 		{
-			method_11(styleIndex);
+			SetStoredStyleIndex(styleIndex);
 			method_21(true);
 		}
 
@@ -453,7 +453,7 @@ namespace Aspose.Cells
 		internal Style ain()
 		{
 			CellStyles.StyleCollection styles = this.rows.cells.GetWorksheets().GetStyles();
-			int index = method_10();
+			int index = GetStoredStyleIndex();
 			return index < styles.Count ? styles[index] : null;
 		}
 
@@ -470,13 +470,13 @@ namespace Aspose.Cells
 		{
 			if (other == null)
 			{
-				return !method_27();
+				return !HasStyle();
 			}
-			if (method_27() != other.method_27())
+			if (HasStyle() != other.HasStyle())
 			{
 				return false;
 			}
-			return !method_27() || method_10() == other.method_10();
+			return !HasStyle() || GetStoredStyleIndex() == other.GetStoredStyleIndex();
 		}
 
 		/// <summary>
@@ -487,12 +487,12 @@ namespace Aspose.Cells
 		{
 			this.height = source.height;
 			this.flags = source.flags;
-			if (source.method_27() && source.rows != null && this.rows != null && source.rows.cells.GetWorksheets() != this.rows.cells.GetWorksheets())
+			if (source.HasStyle() && source.rows != null && this.rows != null && source.rows.cells.GetWorksheets() != this.rows.cells.GetWorksheets())
 			{
 				Style style = source.ain();
 				if (style != null)
 				{
-					method_11(this.rows.cells.GetWorksheets().QYFFgACZW(style));
+					SetStoredStyleIndex(this.rows.cells.GetWorksheets().QYFFgACZW(style));
 				}
 			}
 		}

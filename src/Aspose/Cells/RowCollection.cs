@@ -8,7 +8,7 @@ namespace Aspose.Cells
 	public class RowCollection: CollectionBase
 	{
 		/// <summary>
-		/// Rows are kept in InnerList sorted by ascending row index (ujShAeSoZ), each index at most
+		/// Rows are kept in InnerList sorted by ascending row index (Row.index), each index at most
 		/// once; the binary searches below depend on this order. The three cache fields start at
 		/// -1, which means no cached position.
 		/// </summary>
@@ -211,11 +211,11 @@ namespace Aspose.Cells
 			int middle = 0;
 			// Appending past the last row is the common case and skips the binary search.
 			Row current = (Row)InnerList[high];
-			if (current.ujShAeSoZ == rowIndex)
+			if (current.index == rowIndex)
 			{
 				return current;
 			}
-			if (current.ujShAeSoZ < rowIndex)
+			if (current.index < rowIndex)
 			{
 				if (existingOnly)
 				{
@@ -229,11 +229,11 @@ namespace Aspose.Cells
 			{
 				middle = (low + high) / 2;
 				current = (Row)InnerList[middle];
-				if (current.ujShAeSoZ == rowIndex)
+				if (current.index == rowIndex)
 				{
 					return current;
 				}
-				if (current.ujShAeSoZ < rowIndex)
+				if (current.index < rowIndex)
 				{
 					low = middle + 1;
 				}
@@ -250,7 +250,7 @@ namespace Aspose.Cells
 			row = new Row(rowIndex, this, (double)this.cells.method_1(), this.cells.IsDefaultRowHeightMatched);
 			// On a miss, the final probe decides whether the new row goes before or after it,
 			// which keeps the list sorted.
-			if (current.ujShAeSoZ < rowIndex)
+			if (current.index < rowIndex)
 			{
 				middle++;
 			}
@@ -287,20 +287,20 @@ namespace Aspose.Cells
 			}
 			int middle = 0;
 			Row row = (Row)InnerList[start];
-			if (row.ujShAeSoZ == rowIndex)
+			if (row.index == rowIndex)
 			{
 				return start;
 			}
-			if (row.ujShAeSoZ > rowIndex)
+			if (row.index > rowIndex)
 			{
 				return -1;
 			}
 			row = (Row)InnerList[end];
-			if (row.ujShAeSoZ == rowIndex)
+			if (row.index == rowIndex)
 			{
 				return end;
 			}
-			if (row.ujShAeSoZ < rowIndex)
+			if (row.index < rowIndex)
 			{
 				return -1;
 			}
@@ -308,11 +308,11 @@ namespace Aspose.Cells
 			{
 				middle = (start + end) / 2;
 				row = (Row)InnerList[middle];
-				if (row.ujShAeSoZ == rowIndex)
+				if (row.index == rowIndex)
 				{
 					return middle;
 				}
-				if (row.ujShAeSoZ < rowIndex)
+				if (row.index < rowIndex)
 				{
 					start = middle + 1;
 				}
@@ -412,11 +412,11 @@ namespace Aspose.Cells
 			cells.GetWorksheet().Workbook.NApn4iE1W();
 			foreach (Row row in InnerList)
 			{
-				if (row.ujShAeSoZ > endRow)
+				if (row.index > endRow)
 				{
 					break;
 				}
-				if (row.ujShAeSoZ >= startRow)
+				if (row.index >= startRow)
 				{
 					// Removing cells at or before the cached row would leave the cache pointing at
 					// the wrong cell.
@@ -485,9 +485,9 @@ namespace Aspose.Cells
 		/// </summary>
 		internal void ApplyDefaultStyle(Cell cell, Row row)
 		{
-			if (row.method_27())
+			if (row.HasStyle())
 			{
-				cell.SetStyleIndex(row.method_10());
+				cell.SetStyleIndex(row.GetStoredStyleIndex());
 				return;
 			}
 			ColumnCollection columns = this.cells.Columns;
@@ -495,14 +495,14 @@ namespace Aspose.Cells
 			if (columnIndex != -1)
 			{
 				Column column = columns.GetColumnByIndex(columnIndex);
-				if (!column.method_10())
+				if (!column.HasStyle())
 				{
 					return;
 				}
-				cell.SetStyleIndex(column.method_5());
+				cell.SetStyleIndex(column.GetStyleIndex());
 				return;
 			}
-			cell.kZNNKrbBJS = columns.RCON39ndS(cell.Column);
+			cell.styleIndex = columns.RCON39ndS(cell.Column);
 		}
 
 		/// <summary>
@@ -756,7 +756,7 @@ namespace Aspose.Cells
 			{
 				return 0;
 			}
-			return ((Row)InnerList[InnerList.Count - 1]).ujShAeSoZ;
+			return ((Row)InnerList[InnerList.Count - 1]).index;
 		}
 
 		/// <summary>
@@ -768,11 +768,11 @@ namespace Aspose.Cells
 			for (int i = 0; i < InnerList.Count; i++)
 			{
 				Row row = (Row)InnerList[i];
-				if (row.ujShAeSoZ > endRow)
+				if (row.index > endRow)
 				{
 					break;
 				}
-				if (row.ujShAeSoZ >= startRow)
+				if (row.index >= startRow)
 				{
 					return i;
 				}
@@ -803,12 +803,12 @@ namespace Aspose.Cells
 			// The last row is checked first because rows are often appended in order, so this
 			// answers in one step without searching.
 			Row row = (Row)InnerList[high];
-			if (row.ujShAeSoZ == rowIndex)
+			if (row.index == rowIndex)
 			{
 				index = high;
 				return true;
 			}
-			if (row.ujShAeSoZ < rowIndex)
+			if (row.index < rowIndex)
 			{
 				index = high + 1;
 				return false;
@@ -819,12 +819,12 @@ namespace Aspose.Cells
 			if (this.IsCacheValid())
 			{
 				row = (Row)InnerList[this.cachedRowIndex];
-				if (row.ujShAeSoZ == rowIndex)
+				if (row.index == rowIndex)
 				{
 					index = this.cachedRowIndex;
 					return true;
 				}
-				if (row.ujShAeSoZ > rowIndex)
+				if (row.index > rowIndex)
 				{
 					high = this.cachedRowIndex;
 				}
@@ -836,7 +836,7 @@ namespace Aspose.Cells
 			do
 			{
 				middle = (low + high) / 2;
-				int difference = rowIndex - ((Row)InnerList[middle]).ujShAeSoZ;
+				int difference = rowIndex - ((Row)InnerList[middle]).index;
 				if (difference == 0)
 				{
 					index = middle;
@@ -854,7 +854,7 @@ namespace Aspose.Cells
 			while (low <= high);
 			// When the loop ends, middle is the last probe, and the row belongs just before or
 			// just after it.
-			if (rowIndex > ((Row)InnerList[middle]).ujShAeSoZ)
+			if (rowIndex > ((Row)InnerList[middle]).index)
 			{
 				index = middle + 1;
 			}
@@ -879,7 +879,7 @@ namespace Aspose.Cells
 			if (startIndex == -1)
 			{
 				// Looks up the insertion point from the first source row's number.
-				TryFindRow(source.GetRowByIndex(0).ujShAeSoZ, out startIndex);
+				TryFindRow(source.GetRowByIndex(0).index, out startIndex);
 				InnerList.InsertRange(startIndex, source.InnerList);
 			}
 			else
@@ -923,14 +923,14 @@ namespace Aspose.Cells
 						{
 							int arrayRow;
 							int arrayColumn;
-							cells.GetWorksheets().JGt2d1F45().ReadFormulaInfo(cellByIndex.GetFormulaData(), out arrayRow, out arrayColumn);
+							cells.GetWorksheets().GetFormulaManager().ReadFormulaInfo(cellByIndex.GetFormulaData(), out arrayRow, out arrayColumn);
 							// Packs the array's top-left column and row into one key, so each
 							// array formula is checked only once.
 							long key = ((long)arrayColumn) << 32 | (long)((ulong)arrayRow);
 							if (checkedArrays[key] == null)
 							{
 								Cell cell = cells[arrayRow, arrayColumn];
-								CellArea arrayArea = cell.method_50().GetRange();
+								CellArea arrayArea = cell.GetArrayFormula().GetRange();
 								// Rows may be added above an array's first row or below its last,
 								// but not inside it.
 								if (rowIndex <= arrayArea.StartRow || rowIndex > arrayArea.EndRow)
@@ -945,14 +945,14 @@ namespace Aspose.Cells
 						}
 						// Any cell other than the Value7 kind that would be pushed past row
 						// 1048575 stops the insert, since Excel has no rows past that.
-						if (cellByIndex.method_20() != CellKinds.CellErrorCode.Value7 && rowByIndex.ujShAeSoZ + count > 1048575)
+						if (cellByIndex.method_20() != CellKinds.CellErrorCode.Value7 && rowByIndex.index + count > 1048575)
 						{
 							throw new CellsException(ExceptionType.InvalidOperator, "Can't insert rows, range conflicts with maximum rows in excel");
 						}
 					}
 					// Rows that would go past the last row are removed; i is stepped back so the
 					// next row is not skipped.
-					if (rowByIndex.ujShAeSoZ + count > 1048575)
+					if (rowByIndex.index + count > 1048575)
 					{
 						RemoveAt(i--);
 					}
@@ -960,9 +960,9 @@ namespace Aspose.Cells
 				for (int i = 0; i < Count; i++)
 				{
 					Row rowByIndex2 = GetRowByIndex(i);
-					if (rowByIndex2.ujShAeSoZ >= rowIndex)
+					if (rowByIndex2.index >= rowIndex)
 					{
-						rowByIndex2.y60TykDLH(rowByIndex2.ujShAeSoZ + count);
+						rowByIndex2.y60TykDLH(rowByIndex2.index + count);
 					}
 					for (int j = 0; j < rowByIndex2.GetCellCount(); j++)
 					{
@@ -1012,7 +1012,7 @@ namespace Aspose.Cells
 				for (int i = 0; i < row.GetCellCount(); i++)
 				{
 					Cell cellByIndex = row.GetCellByIndex(i);
-					styles.Add(cellByIndex.Column, cellByIndex.method_35());
+					styles.Add(cellByIndex.Column, cellByIndex.GetStyleIndexOrDefault());
 				}
 			}
 			if (styles.Count == 0)
@@ -1087,9 +1087,9 @@ namespace Aspose.Cells
 				for (int k = 0; k < Count; k++)
 				{
 					Row rowByIndex2 = GetRowByIndex(k);
-					if (rowByIndex2.ujShAeSoZ >= rowIndex)
+					if (rowByIndex2.index >= rowIndex)
 					{
-						if (rowByIndex2.ujShAeSoZ < rowIndex + count)
+						if (rowByIndex2.index < rowIndex + count)
 						{
 							if (firstRemoved == -1)
 							{
@@ -1100,7 +1100,7 @@ namespace Aspose.Cells
 							// Removed rows are skipped, so their formulas are not shifted.
 							continue;
 						}
-						rowByIndex2.y60TykDLH(rowByIndex2.ujShAeSoZ - count);
+						rowByIndex2.y60TykDLH(rowByIndex2.index - count);
 					}
 					for (int j = 0; j < rowByIndex2.GetCellCount(); j++)
 					{
@@ -1148,7 +1148,7 @@ namespace Aspose.Cells
 			}
 			foreach (Row row in source.InnerList)
 			{
-				Row newRow = AppendNewRow(row.ujShAeSoZ, row.OMrgASfB2().Count);
+				Row newRow = AppendNewRow(row.index, row.OMrgASfB2().Count);
 				newRow.IxhH1MT2o(row, options);
 				foreach (Cell cell in row.OMrgASfB2())
 				{
@@ -1174,7 +1174,7 @@ namespace Aspose.Cells
 					for (int i = 0; i < sourceCells.Columns.Count; i++)
 					{
 						Column columnByIndex = sourceCells.Columns.GetColumnByIndex(i);
-						if (columnByIndex.method_10())
+						if (columnByIndex.HasStyle())
 						{
 							Column column = this.cells.Columns.FindColumn(columnByIndex.Index);
 							if (!columnByIndex.HasSameStyle(column))
@@ -1280,7 +1280,7 @@ namespace Aspose.Cells
 				for (int i = 0; i < source.Count; i++)
 				{
 					row = source.GetRowByIndex(i);
-					if (row.method_27())
+					if (row.HasStyle())
 					{
 						for (int j = 0; j < count; j++)
 						{
@@ -1290,14 +1290,14 @@ namespace Aspose.Cells
 								Cell cell2 = GetCell(cellOrNull.Row, destinationColumn + j, false, false, true);
 								cell2.DEq1unbZr(cellOrNull);
 							}
-							else if (row.method_27())
+							else if (row.HasStyle())
 							{
-								Cell cell3 = GetCell(row.ujShAeSoZ, destinationColumn + j, false, false, true);
+								Cell cell3 = GetCell(row.index, destinationColumn + j, false, false, true);
 								// Style indexes are shared only within one workbook; across
 								// workbooks the full Style object is copied.
 								if (this.cells.GetWorksheets() == source.cells.GetWorksheets())
 								{
-									cell3.SetStyleIndex(row.method_10());
+									cell3.SetStyleIndex(row.GetStoredStyleIndex());
 								}
 								else
 								{
@@ -1418,7 +1418,7 @@ namespace Aspose.Cells
 						Row targetRow = GetRow(targetRowIndex, false, true);
 						if (row == null)
 						{
-							if (targetRow != null && targetRow.method_27())
+							if (targetRow != null && targetRow.HasStyle())
 							{
 								for (int k = area.StartColumn; k <= area.EndColumn; k++)
 								{
@@ -1466,7 +1466,7 @@ namespace Aspose.Cells
 									Cell cell3 = targetRow.DEq1unbZr(k);
 									if (cellOrNull == null)
 									{
-										cell3.SetStyleIndex((!row.method_27()) ? 15 : row.method_10());
+										cell3.SetStyleIndex((!row.HasStyle()) ? 15 : row.GetStoredStyleIndex());
 									}
 									else
 									{
@@ -1493,7 +1493,7 @@ namespace Aspose.Cells
 					Column columnByIndex = columns.GetColumnByIndex(i);
 					if (columnByIndex.Index >= area.StartColumn)
 					{
-						if (columnByIndex.method_10() && area.StartColumn + count <= columnByIndex.Index)
+						if (columnByIndex.HasStyle() && area.StartColumn + count <= columnByIndex.Index)
 						{
 							int sourceColumn = columnByIndex.Index - count;
 							// Looks for the column count places to the left among nearby entries;
@@ -1528,14 +1528,14 @@ namespace Aspose.Cells
 						Cell cellByIndex = rowByIndex.GetCellByIndex(i);
 						if (cellByIndex.IsArrayHeader)
 						{
-							CellArea arrayArea = cellByIndex.method_50().GetRange();
+							CellArea arrayArea = cellByIndex.GetArrayFormula().GetRange();
 							// Array formulas wholly inside the shifted rows and at or right of the
 							// start column move right as a block.
 							if (area.StartRow <= arrayArea.StartRow && area.EndRow >= arrayArea.EndRow && area.StartColumn <= arrayArea.StartColumn)
 							{
 								arrayArea.StartColumn = arrayArea.StartColumn + count;
 								arrayArea.EndColumn = arrayArea.EndColumn + count;
-								cellByIndex.method_50().SetArea(arrayArea);
+								cellByIndex.GetArrayFormula().SetArea(arrayArea);
 							}
 						}
 					}
@@ -1603,7 +1603,7 @@ namespace Aspose.Cells
 						{
 							break;
 						}
-						if (columnByIndex.method_10())
+						if (columnByIndex.HasStyle())
 						{
 							if (columnByIndex.Index > endColumn)
 							{
@@ -1636,7 +1636,7 @@ namespace Aspose.Cells
 								else
 								{
 									Column columnByIndex2 = columns.GetColumnByIndex(shiftedPosition);
-									if (!columnByIndex2.method_10())
+									if (!columnByIndex2.HasStyle())
 									{
 										FillColumnStyle(cellArea, null, shiftedColumn);
 									}
@@ -1679,33 +1679,33 @@ namespace Aspose.Cells
 				for (int rowPosition = Count - 1; rowPosition >= 0; rowPosition--)
 				{
 					Row rowByIndex3 = GetRowByIndex(rowPosition);
-					if (rowByIndex3.ujShAeSoZ <= startRow)
+					if (rowByIndex3.index <= startRow)
 					{
 						break;
 					}
-					if (rowByIndex3.method_27())
+					if (rowByIndex3.HasStyle())
 					{
-						if (rowByIndex3.ujShAeSoZ > endRow)
+						if (rowByIndex3.index > endRow)
 						{
 							// Row to which this styled row will move; if that slot has a different
 							// style, the vacated cells are filled.
-							int targetRow = rowByIndex3.ujShAeSoZ - shift;
+							int targetRow = rowByIndex3.index - shift;
 							int targetPosition = IndexOfRow(targetRow, 0, rowPosition);
 							if (targetPosition != -1)
 							{
 								Row rowByIndex4 = GetRowByIndex(targetPosition);
 								if (!rowByIndex3.aip(rowByIndex4))
 								{
-									FillRowStyle(cellArea, rowByIndex3, rowByIndex3.ujShAeSoZ);
+									FillRowStyle(cellArea, rowByIndex3, rowByIndex3.index);
 								}
 							}
 							else
 							{
-								FillRowStyle(cellArea, rowByIndex3, rowByIndex3.ujShAeSoZ);
+								FillRowStyle(cellArea, rowByIndex3, rowByIndex3.index);
 							}
 						}
 						int searchEnd = (rowPosition + shift < Count) ? (rowPosition + shift) : (Count - 1);
-						int shiftedRow = rowByIndex3.ujShAeSoZ + shift;
+						int shiftedRow = rowByIndex3.index + shift;
 						int shiftedPosition = IndexOfRow(shiftedRow, rowPosition, searchEnd);
 						if (shiftedPosition == -1)
 						{
@@ -1714,7 +1714,7 @@ namespace Aspose.Cells
 						else
 						{
 							Row rowByIndex5 = GetRowByIndex(shiftedPosition);
-							if (!rowByIndex5.method_27())
+							if (!rowByIndex5.HasStyle())
 							{
 								FillRowStyle(cellArea, null, shiftedRow);
 							}
@@ -1744,7 +1744,7 @@ namespace Aspose.Cells
 							last = j;
 							if (targetRow == null)
 							{
-								targetRow = GetRow(rowByIndex6.ujShAeSoZ - shift, false, true);
+								targetRow = GetRow(rowByIndex6.index - shift, false, true);
 								// Creating the target row inserted it before this one, so the
 								// position is moved to keep pointing at the same row.
 								if (countBefore != Count)
@@ -1754,7 +1754,7 @@ namespace Aspose.Cells
 							}
 							Cell cell4 = targetRow.A9AL3P4xs(cellByIndex5.Column, false, true);
 							cell4.SetStyleIndex(cellByIndex5.GetStyleIndex());
-							cell4.dDYNLjtaIJ = cellByIndex5.dDYNLjtaIJ;
+							cell4.content = cellByIndex5.content;
 						}
 						else if (result == 2)
 						{
@@ -1791,9 +1791,9 @@ namespace Aspose.Cells
 					{
 						cell.SetStyleIndex(15);
 					}
-					else if (sourceRow.method_27())
+					else if (sourceRow.HasStyle())
 					{
-						cell.SetStyleIndex(sourceRow.method_10());
+						cell.SetStyleIndex(sourceRow.GetStoredStyleIndex());
 					}
 				}
 			}
@@ -1810,9 +1810,9 @@ namespace Aspose.Cells
 					{
 						cell.SetStyleIndex(15);
 					}
-					else if (sourceColumn.method_10())
+					else if (sourceColumn.HasStyle())
 					{
-						cell.SetStyleIndex(sourceColumn.method_5());
+						cell.SetStyleIndex(sourceColumn.GetStyleIndex());
 					}
 				}
 			}
@@ -1836,9 +1836,9 @@ namespace Aspose.Cells
 						cell = rowByIndex.GetCellByIndex(j);
 						if (cell.IsFormula)
 						{
-							if (cell.method_50() != null)
+							if (cell.GetArrayFormula() != null)
 							{
-								ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
+								ArrayFormulas.ArrayFormula arrayFormula = cell.GetArrayFormula();
 								byte[] formula = arrayFormula.GetTokens();
 								if (FormulaReferenceShifting.FormulaEvaluator.ReferencesOtherWorkbook(formula, -1, -1, worksheetCollection))
 								{
@@ -1872,11 +1872,11 @@ namespace Aspose.Cells
 													if (cell != null && cell.IsFormula)
 													{
 														formula = cell.GetFormulaData();
-														if (worksheetCollection.JGt2d1F45().HasFormulaFlag(1, formula))
+														if (worksheetCollection.GetFormulaManager().HasFormulaFlag(1, formula))
 														{
 															int referencedColumn;
 															int referencedRow;
-															worksheetCollection.JGt2d1F45().ReadFormulaInfo(formula, out referencedRow, out referencedColumn);
+															worksheetCollection.GetFormulaManager().ReadFormulaInfo(formula, out referencedRow, out referencedColumn);
 															// Only cells whose formula points back to the
 															// array's owning cell belong to this array.
 															if (referencedRow == ownerRow && referencedColumn == ownerColumn)
@@ -1924,7 +1924,7 @@ namespace Aspose.Cells
 			for (int i = Count - 1; i >= 0; i--)
 			{
 				row = GetRowByIndex(i);
-				if (row.ujShAeSoZ <= 65535)
+				if (row.index <= 65535)
 				{
 					if (!foundRowInLimit)
 					{
@@ -1983,7 +1983,7 @@ namespace Aspose.Cells
 					Cell cell = (Cell)rowByIndex.OMrgASfB2()[j];
 					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
 					{
-						return rowByIndex.ujShAeSoZ;
+						return rowByIndex.index;
 					}
 				}
 			}
@@ -2000,7 +2000,7 @@ namespace Aspose.Cells
 					Cell cell = (Cell)rowByIndex.OMrgASfB2()[j];
 					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
 					{
-						return rowByIndex.ujShAeSoZ;
+						return rowByIndex.index;
 					}
 				}
 			}
@@ -2014,7 +2014,7 @@ namespace Aspose.Cells
 				Row rowByIndex = GetRowByIndex(i);
 				if (rowByIndex.method_1())
 				{
-					return rowByIndex.ujShAeSoZ;
+					return rowByIndex.index;
 				}
 			}
 			return defaultRow;

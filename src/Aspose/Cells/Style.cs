@@ -59,7 +59,7 @@ namespace Aspose.Cells
 			this.worksheets = worksheets;
 		}
 
-		internal WorksheetCollection method_5() => worksheets;
+		internal WorksheetCollection GetWorksheets() => worksheets;
 
 		private Workbook GetWorkbook() => worksheets == null ? null : worksheets.GetWorkbook();
 
@@ -274,28 +274,28 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The foreground colour of the fill pattern as it is stored.
 		/// </summary>
-		internal CellColor A0x4La2RC
+		internal CellColor InternalForegroundColor
 		{
 			get { return foregroundColor; }
 			set { foregroundColor = value; SetModifyFlag(StyleModifyFlag.ForegroundColor); }
 		}
 
-		internal CellColor ForegroundColorData => A0x4La2RC;
+		internal CellColor ForegroundColorData => InternalForegroundColor;
 
-		internal CellColor ForegroundColorInfo => A0x4La2RC;
+		internal CellColor ForegroundColorInfo => InternalForegroundColor;
 
 		/// <summary>
 		/// The background colour of the fill pattern as it is stored.
 		/// </summary>
-		internal CellColor y6e7Z7su6
+		internal CellColor InternalBackgroundColor
 		{
 			get { return backgroundColor; }
 			set { backgroundColor = value; SetModifyFlag(StyleModifyFlag.BackgroundColor); }
 		}
 
-		internal CellColor BackgroundColorData => y6e7Z7su6;
+		internal CellColor BackgroundColorData => InternalBackgroundColor;
 
-		internal CellColor BackgroundColorInfo => y6e7Z7su6;
+		internal CellColor BackgroundColorInfo => InternalBackgroundColor;
 
 		/// <summary>
 		/// The palette index of the foreground colour; 64, the system foreground, while it is
@@ -503,7 +503,7 @@ namespace Aspose.Cells
 				return;
 			Border border = Borders[side];
 			border.LineStyle = lineStyle;
-			SetColorValue(border.AiHoroWuP, type, value, tint);
+			SetColorValue(border.InternalColor, type, value, tint);
 			SetModifyFlag(FlagOf(side));
 		}
 
@@ -536,7 +536,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Sets the line style of one border by its index, leaving its colour automatic.
 		/// </summary>
-		internal void AF4CP3Abm(int index, string lineStyle) => SetThemeBorder(index, lineStyle, ColorType.Automatic, 0, 0.0);
+		internal void SetBorderLineStyle(int index, string lineStyle) => SetThemeBorder(index, lineStyle, ColorType.Automatic, 0, 0.0);
 
 		#endregion
 
@@ -816,7 +816,7 @@ namespace Aspose.Cells
 				CellBorderType theirs = s.borders == null ? CellBorderType.None : s.borders[type].LineStyle;
 				if (mine != theirs)
 					return false;
-				if (mine != CellBorderType.None && borders[type].AiHoroWuP.IsDifferentFrom(s.borders[type].AiHoroWuP))
+				if (mine != CellBorderType.None && borders[type].InternalColor.IsDifferentFrom(s.borders[type].InternalColor))
 					return false;
 			}
 			return true;
@@ -925,7 +925,7 @@ namespace Aspose.Cells
 				return;
 			Border border = Borders[type];
 			border.LineStyle = (CellBorderType)lineStyle;
-			ReadColor(border.AiHoroWuP, colorIndex, 64);
+			ReadColor(border.InternalColor, colorIndex, 64);
 			SetModifyFlag(FlagOf(type));
 		}
 

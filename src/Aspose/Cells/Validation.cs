@@ -178,7 +178,7 @@ namespace Aspose.Cells
 				return null;
 			}
 			WorksheetCollection worksheets = this.validations.GetWorksheet().GetWorksheets();
-			return worksheets.JGt2d1F45().CompileFormula(formula, row, column, FormulaParseContexts.ParseContext.Cell, FormulaTokenClasses.TokenClass.Value, false, false);
+			return worksheets.GetFormulaManager().CompileFormula(formula, row, column, FormulaParseContexts.ParseContext.Cell, FormulaTokenClasses.TokenClass.Value, false, false);
 		}
 
 		/// <summary>

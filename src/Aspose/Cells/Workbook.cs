@@ -295,7 +295,7 @@ namespace Aspose.Cells
         /// </summary>
         internal string CodeName
         {
-            get { return this.worksheets.xlHPHYKXX(); }
+            get { return this.worksheets.GetCodeName(); }
         }
 
         /// <summary>
@@ -356,7 +356,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The path the workbook was opened from, or null.
         /// </summary>
-        internal string method_19()
+        internal string GetFileName()
         {
             return this.fileName;
         }

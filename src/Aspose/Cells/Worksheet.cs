@@ -1077,7 +1077,7 @@ namespace Aspose.Cells
 		/// What the package reader keeps of the sheet: its tracked ranges and links, extension
 		/// data and embedded objects.
 		/// </summary>
-		internal WorksheetCellTracking.WorksheetRangeTracker Zc4633BiD
+		internal WorksheetCellTracking.WorksheetRangeTracker RangeTracker
 		{
 			get { return this.rangeTracker; }
 			set { this.rangeTracker = value; }

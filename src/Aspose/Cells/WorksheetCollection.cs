@@ -271,7 +271,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Compiles and reads formulas for the sheets of this workbook.
 		/// </summary>
-		internal FormulaManagement.FormulaManager JGt2d1F45()
+		internal FormulaManagement.FormulaManager GetFormulaManager()
 		{
 			if (this.formulaManager == null)
 			{
@@ -283,7 +283,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The workbook's shared strings.
 		/// </summary>
-		internal SharedStringTables.SharedStringList aQXNy8MJqB
+		internal SharedStringTables.SharedStringList SharedStrings
 		{
 			get
 			{
@@ -319,7 +319,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The file format the workbook was read from or is written to.
 		/// </summary>
-		internal FileFormatType method_23()
+		internal FileFormatType GetFileFormat()
 		{
 			return this.workbook.FileFormat;
 		}
@@ -777,12 +777,12 @@ namespace Aspose.Cells
 
 		internal FormulaManagement.FormulaManager GetFormulaParser()
 		{
-			return JGt2d1F45();
+			return GetFormulaManager();
 		}
 
 		internal FormulaManagement.FormulaManager GetNameParser()
 		{
-			return JGt2d1F45();
+			return GetFormulaManager();
 		}
 
 		/// <summary>
@@ -1045,7 +1045,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The code name of the workbook's VBA object, or null.
 		/// </summary>
-		internal string xlHPHYKXX()
+		internal string GetCodeName()
 		{
 			return this.codeName;
 		}
@@ -1276,12 +1276,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The compound file that a binary workbook is saved into, or null before the first save.
 		/// </summary>
-		internal CompoundFiles.CompoundFileHolder method_10()
+		internal CompoundFiles.CompoundFileHolder GetCompoundFile()
 		{
 			return this.compoundFile;
 		}
 
-		internal void method_11(CompoundFiles.CompoundFileHolder holder)
+		internal void SetCompoundFile(CompoundFiles.CompoundFileHolder holder)
 		{
 			this.compoundFile = holder;
 		}
@@ -1412,7 +1412,7 @@ namespace Aspose.Cells
 		/// </summary>
 		internal SharedStringTables.SharedStringList DefinedNameStore
 		{
-			get { return aQXNy8MJqB; }
+			get { return SharedStrings; }
 		}
 	}
 }

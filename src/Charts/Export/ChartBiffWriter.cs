@@ -22,7 +22,7 @@ namespace Charts.Export
 			// The file format is read once here for the series format records. Several other
 			// records read it again from the worksheets, and error bar and trendline records
 			// always use FileFormatType.Default.
-			this.fileFormat = worksheetCollection.method_23();
+			this.fileFormat = worksheetCollection.GetFileFormat();
 		}
 
 		/// <summary>
@@ -377,7 +377,7 @@ namespace Charts.Export
 			LineRecord lineRecord = null;
 			if ((line != null) || flag2)
 			{
-				lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
+				lineRecord = new LineRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 				if (line != null)
 				{
 					lineRecord.SetLine(line, seriesIndex);
@@ -395,7 +395,7 @@ namespace Charts.Export
 			App.Charts.Formatting.PatternFillFormatter formatter = null;
 			if ((area != null) || flag2)
 			{
-				formatter = new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.GetPalette());
+				formatter = new App.Charts.Formatting.PatternFillFormatter(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 				if (area != null)
 				{
 					formatter.SetTargetArea(area);
@@ -428,7 +428,7 @@ namespace Charts.Export
 			}
 			if ((marker != null) || flag2)
 			{
-				MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
+				MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 				if (marker != null)
 				{
 					markerFormatRecord.WriteMarker(marker, seriesIndex);
@@ -438,7 +438,7 @@ namespace Charts.Export
 			if (series.tw5tRgp93() != null && series.tw5tRgp93().method_64())
 			{
 				DataLabelRecords.DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelRecords.DataLabelFlagsRecord();
-				dataLabelFlagsRecord.WriteFlags(series.tw5tRgp93(), this.worksheets.method_23());
+				dataLabelFlagsRecord.WriteFlags(series.tw5tRgp93(), this.worksheets.GetFileFormat());
 				dataLabelFlagsRecord.Write(this.writer);
 			}
 			// flag3 records whether the outer layout block was opened. Its closing group marker
@@ -510,7 +510,7 @@ namespace Charts.Export
 				return;
 			}
 			this.writer.WriteInt32(4147);
-			LabelRecords.DataLabelsRecord dataLabelsRecord = new LabelRecords.DataLabelsRecord(this.worksheets.method_23());
+			LabelRecords.DataLabelsRecord dataLabelsRecord = new LabelRecords.DataLabelsRecord(this.worksheets.GetFileFormat());
 			dataLabelsRecord.WriteFontColor(legendEntry.Font);
 			dataLabelsRecord.ApplyBackgroundMode(legendEntry.BackgroundMode);
 			dataLabelsRecord.Write(this.writer);
@@ -540,7 +540,7 @@ namespace Charts.Export
 					App.Charts.Bar3DShapes.Bar3DShapeRecord bar3DShapeRecord = new App.Charts.Bar3DShapes.Bar3DShapeRecord();
 					bar3DShapeRecord.SetShapeForType(series.aR4Cf6hUn());
 					bar3DShapeRecord.Write(this.writer);
-					LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
+					LineRecord lineRecord = new LineRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 					lineRecord.SetAxisLine(chartPoint.Border, false);
 					lineRecord.Write(this.writer);
 					this.WriteArea(chartPoint.Area);
@@ -550,13 +550,13 @@ namespace Charts.Export
 						pointIndexRecord.WriteIndex(chartPoint.aUx2ePxH8());
 					}
 					pointIndexRecord.Write(this.writer);
-					MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
+					MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 					markerFormatRecord.WriteMarker(chartPoint.Marker, seriesIndex);
 					markerFormatRecord.Write(this.writer);
 					if (chartPoint.ITr9XCOyT() != null && chartPoint.ITr9XCOyT().method_64())
 					{
 						DataLabelRecords.DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelRecords.DataLabelFlagsRecord();
-						dataLabelFlagsRecord.WriteFlags(chartPoint.ITr9XCOyT(), this.worksheets.method_23());
+						dataLabelFlagsRecord.WriteFlags(chartPoint.ITr9XCOyT(), this.worksheets.GetFileFormat());
 						dataLabelFlagsRecord.Write(this.writer);
 					}
 					this.writer.WriteInt32(4148);
@@ -625,15 +625,15 @@ namespace Charts.Export
 				chartTypeRecord.Write(this.writer);
 				this.writer.WriteInt32(4147);
 				new App.Charts.Bar3DShapes.Bar3DShapeRecord().Write(this.writer);
-				LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
+				LineRecord lineRecord = new LineRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 				if (!trendline.IsAuto)
 				{
 					lineRecord.SetAxisLine(trendline, false);
 				}
 				lineRecord.Write(this.writer);
-				new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.GetPalette()).Write(this.writer);
+				new App.Charts.Formatting.PatternFillFormatter(this.worksheets.GetFileFormat(), this.worksheets.GetPalette()).Write(this.writer);
 				new ChartPointRecords.PointIndexRecord().Write(this.writer);
-				new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.GetPalette()).Write(this.writer);
+				new MarkerRecords.MarkerFormatRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette()).Write(this.writer);
 				this.writer.WriteInt32(4148);
 				ChartIndexRecords.ChartIndexRecord chartIndexRecord = new ChartIndexRecords.ChartIndexRecord();
 				chartIndexRecord.SetIndex((ushort)(entry.Index + 1));
@@ -683,7 +683,7 @@ namespace Charts.Export
 
 		internal void WriteDataLabels(DataLabels dataLabels, int seriesIndex, int pointIndex)
 		{
-			LabelRecords.DataLabelsRecord dataLabelsRecord = new LabelRecords.DataLabelsRecord(this.worksheets.method_23());
+			LabelRecords.DataLabelsRecord dataLabelsRecord = new LabelRecords.DataLabelsRecord(this.worksheets.GetFileFormat());
 			dataLabelsRecord.ApplyDataLabelFlags(dataLabels);
 			dataLabelsRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
@@ -701,12 +701,12 @@ namespace Charts.Export
 				this.WriteFontIndex(dataLabels.mmRuuLtZg(), dataLabels.method_13(), 0, null);
 			}
 			SeriesRecords.SeriesTextRecords seriesTextRecords = new SeriesRecords.SeriesTextRecords();
-			seriesTextRecords.WriteDataLabelRecord(dataLabels, this.worksheets, this.worksheets.method_23(), dataLabels.niHEUkpOf);
+			seriesTextRecords.WriteDataLabelRecord(dataLabels, this.worksheets, this.worksheets.GetFileFormat(), dataLabels.niHEUkpOf);
 			seriesTextRecords.Write(this.writer);
 			// An empty or null text string writes no name record.
 			if (!dataLabels.method_61() && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI() != "")
 			{
-				new ChartNameRecords.NameRecord(this.worksheets.method_23(), dataLabels.VnQNNmMZI()).Write(this.writer);
+				new ChartNameRecords.NameRecord(this.worksheets.GetFileFormat(), dataLabels.VnQNNmMZI()).Write(this.writer);
 			}
 			if (!dataLabels.UoQhKRVb4() && dataLabels.method_43())
 			{
@@ -769,7 +769,7 @@ namespace Charts.Export
 			frameShadowRecord.WriteShadow(chartFrame);
 			frameShadowRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
-			LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
+			LineRecord lineRecord = new LineRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 			lineRecord.SetAxisLine(chartFrame.Border, false);
 			lineRecord.Write(this.writer);
 			this.WriteArea(chartFrame.Area);

@@ -160,7 +160,7 @@ namespace ExcelExport.Styles
             string format = style.Custom;
             if (format == null || format.Length == 0)
             {
-                if (style.Number > 0) format = style.method_5().GetWorkbook().Settings.method_3().T6luatGVD(style.Number);
+                if (style.Number > 0) format = style.GetWorksheets().GetWorkbook().Settings.method_3().T6luatGVD(style.Number);
             }
             if (format != null && format.Length > 0)
             {
@@ -228,12 +228,12 @@ namespace ExcelExport.Styles
                 // A solid fill uses the foreground colour as the background, the way the workbook
                 // stores solid fills; the style's background colour is ignored here.
                 case Aspose.Cells.BackgroundType.Solid:
-                    if (!style.A0x4La2RC.method_2()) background = FeatureFlags.IUuZohKNx(615142) + EnumConverters.ColorToRgbHex(style.ForegroundColor);
+                    if (!style.InternalForegroundColor.method_2()) background = FeatureFlags.IUuZohKNx(615142) + EnumConverters.ColorToRgbHex(style.ForegroundColor);
                     pattern = FeatureFlags.IUuZohKNx(615148);
                     break;
                 default:
-                    if (!style.y6e7Z7su6.method_2()) background = FeatureFlags.IUuZohKNx(615124) + EnumConverters.ColorToRgbHex(style.BackgroundColor);
-                    if (!style.A0x4La2RC.method_2()) foreground = FeatureFlags.IUuZohKNx(615130) + EnumConverters.ColorToRgbHex(style.ForegroundColor);
+                    if (!style.InternalBackgroundColor.method_2()) background = FeatureFlags.IUuZohKNx(615124) + EnumConverters.ColorToRgbHex(style.BackgroundColor);
+                    if (!style.InternalForegroundColor.method_2()) foreground = FeatureFlags.IUuZohKNx(615130) + EnumConverters.ColorToRgbHex(style.ForegroundColor);
                     pattern = FeatureFlags.IUuZohKNx(615136) + FillPatternNames.PatternNames.cUrZR86PD(style.Pattern);
                     break;
             }
@@ -294,7 +294,7 @@ namespace ExcelExport.Styles
             // it.
             if (lineStyle == Aspose.Cells.CellBorderType.None) return FeatureFlags.IUuZohKNx(615840);
             StringBuilder css = new StringBuilder(FillPatternNames.PatternNames.dqr(lineStyle));
-            if (!border.AiHoroWuP.method_2())
+            if (!border.InternalColor.method_2())
                 css.Append(FeatureFlags.IUuZohKNx(615852) + EnumConverters.ColorToRgbHex(border.Color));
             else
                 css.Append(FeatureFlags.IUuZohKNx(615860));

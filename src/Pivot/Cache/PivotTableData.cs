@@ -260,16 +260,16 @@ namespace Pivot.Cache
 				int i;
 				for (i = 0; i < source.RawChunks.Count; i++)
 					RawChunks.Add(source.RawChunks[i]);
-				if (Workbook.TCkpZArQK.method_10() == null)
-					Workbook.TCkpZArQK.method_11(new CompoundFileHolder(WorksheetCollection.auk));
-				CacheStorage prop = Workbook.TCkpZArQK.method_10().method_9().p4VVhnjv7(Resources2.FeatureFlags.IUuZohKNx(100438));
+				if (Workbook.TCkpZArQK.GetCompoundFile() == null)
+					Workbook.TCkpZArQK.SetCompoundFile(new CompoundFileHolder(WorksheetCollection.auk));
+				CacheStorage prop = Workbook.TCkpZArQK.GetCompoundFile().method_9().p4VVhnjv7(Resources2.FeatureFlags.IUuZohKNx(100438));
 				if (prop == null)
 				{
 					prop = new CacheStorage(new System.Guid(Resources2.FeatureFlags.IUuZohKNx(100462)));
-					Workbook.TCkpZArQK.method_10().method_9().cdk(Resources2.FeatureFlags.IUuZohKNx(100538), prop);
+					Workbook.TCkpZArQK.GetCompoundFile().method_9().cdk(Resources2.FeatureFlags.IUuZohKNx(100538), prop);
 				}
 				String index = KeyFormatter.KoTKlWS43(SourceIndex);
-				System.IO.MemoryStream s = source.Workbook.TCkpZArQK.method_10().method_9().p4VVhnjv7(Resources2.FeatureFlags.IUuZohKNx(100562)).GetStream(KeyFormatter.KoTKlWS43(source.SourceIndex));
+				System.IO.MemoryStream s = source.Workbook.TCkpZArQK.GetCompoundFile().method_9().p4VVhnjv7(Resources2.FeatureFlags.IUuZohKNx(100562)).GetStream(KeyFormatter.KoTKlWS43(source.SourceIndex));
 				// Saves the source's stream under this cache's own SourceIndex key, so the copy
 				// points at its own entry.
 				if (s != null)
@@ -395,7 +395,7 @@ namespace Pivot.Cache
             // The cache is registered on the worksheets only while the formula is parsed, and the
             // registration is cleared right after.
             Worksheets.method_3(this);
-            item.kOm1K1CHu = Worksheets.JGt2d1F45().HZTuntEqm(formula, 0, 0, ParseContext.Default, TokenClass.Value, false, false);
+            item.kOm1K1CHu = Worksheets.GetFormulaManager().HZTuntEqm(formula, 0, 0, ParseContext.Default, TokenClass.Value, false, false);
             Worksheets.method_3(null);
             foreach (Worksheet sheet in Workbook.TCkpZArQK)
             {

@@ -393,7 +393,7 @@ namespace Shapes.Properties
 			}
 			if (owner is Aspose.Cells.Drawing.FillFormat)
 			{
-				return ((Aspose.Cells.Drawing.FillFormat)owner).method_0().X368xMpsr().method_14();
+				return ((Aspose.Cells.Drawing.FillFormat)owner).method_0().X368xMpsr().GetWorksheets();
 			}
 			return null;
 		}

@@ -25,7 +25,7 @@ namespace Spreadsheet.Biff
             if (Resources2.FeatureFlags.iew(6708))
             {
                 BofRecords.BofRecord bof = new BofRecords.BofRecord(
-                    worksheet.Type, worksheets.method_23());
+                    worksheet.Type, worksheets.GetFileFormat());
                 bof.Write(writer);
                 // The position right after the begin-of-sheet record anchors later back-patching:
                 // the index record's fields are rewritten at fixed offsets from it (+8, +16, +20),

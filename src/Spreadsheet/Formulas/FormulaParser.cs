@@ -738,8 +738,8 @@ namespace Spreadsheet.Formulas {
                             sourceCell = cell;
                         else
                             sourceCell = cell.GetCells().aju(row, col, false);
-                        if(sourceCell.method_50() != null)
-                            return ParseTokens(cell, sourceCell.method_50().GetTokens(), -1);
+                        if(sourceCell.GetArrayFormula() != null)
+                            return ParseTokens(cell, sourceCell.GetArrayFormula().GetTokens(), -1);
 
                         return null;
                 }

@@ -183,8 +183,8 @@ namespace Spreadsheet.Import
             area.EndColumn = recordData[5];
             byte[] destinationArray = new byte[recordLength - 12];
             Array.Copy(recordData, 12, destinationArray, 0, destinationArray.Length);
-            cell.method_51(new ArrayFormula(area, true, destinationArray));
-            cell.method_17().method_8(true);
+            cell.SetArrayFormula(new ArrayFormula(area, true, destinationArray));
+            cell.GetFormulaResult().method_8(true);
         }
 
         private void ReadConditionalFormat(Cell cell, MemoryReader reader)
@@ -231,7 +231,7 @@ namespace Spreadsheet.Import
                 area.EndColumn = recordData[5];
                 byte[] destinationArray = new byte[recordLength - 8];
                 Array.Copy(recordData, 8, destinationArray, 0, destinationArray.Length);
-                cell.method_51(new ArrayFormula(area, false, destinationArray));
+                cell.SetArrayFormula(new ArrayFormula(area, false, destinationArray));
             }
         }
         private void ReadBoolErrorCell(MemoryReader reader)
@@ -437,7 +437,7 @@ namespace Spreadsheet.Import
                 ushort row = BitConverter.ToUInt16(recordData, 0);
                 byte firstColumn = recordData[2];
                 SelectRow(row);
-                ushort rowFormat = (ushort)currentRow.method_10();
+                ushort rowFormat = (ushort)currentRow.GetStoredStyleIndex();
                 for (int i = 0; i < (recordData.Length / 2 - 3); i++)
                 {
                     ushort formatIndex = BitConverter.ToUInt16(recordData, 4 + (2 * i));
@@ -537,9 +537,9 @@ namespace Spreadsheet.Import
                 l |= 0x20;
             }
             row.method_9((int)l);
-            if (row.method_24() > cells.method_29())
+            if (row.GetOutlineLevel() > cells.method_29())
             {
-                cells.method_30(row.method_24());
+                cells.method_30(row.GetOutlineLevel());
             }
         }
         private void ReadColumnInfo(MemoryReader reader, ushort[] columnFormats)
@@ -555,7 +555,7 @@ namespace Spreadsheet.Import
                     cells.Columns.method_0().RCON39ndS(firstColumn);
                     for (int j = firstColumn; j <= 0xff; j++)
                     {
-                        columnFormats[j] = (ushort)cells.Columns.method_0().method_5();
+                        columnFormats[j] = (ushort)cells.Columns.method_0().GetStyleIndex();
                     }
                 }
                 else
@@ -568,11 +568,11 @@ namespace Spreadsheet.Import
                         }
                         Column column = cells.Columns[i];
                         column.LoadColumnRecord(recordData);
-                        if (column.method_3() > cells.method_27())
+                        if (column.GetOutlineLevel() > cells.method_27())
                         {
-                            cells.method_28(column.method_3());
+                            cells.method_28(column.GetOutlineLevel());
                         }
-                        columnFormats[i] = (ushort)column.method_5();
+                        columnFormats[i] = (ushort)column.GetStyleIndex();
                     }
                 }
             }

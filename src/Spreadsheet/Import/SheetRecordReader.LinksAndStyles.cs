@@ -827,10 +827,10 @@ namespace Spreadsheet.Import
 						style.Pattern = (Aspose.Cells.BackgroundType)recordData[value];
 						break;
 					case 1:
-						style.A0x4La2RC = ReadPropertyColor(value);
+						style.InternalForegroundColor = ReadPropertyColor(value);
 						break;
 					case 2:
-						style.y6e7Z7su6 = ReadPropertyColor(value);
+						style.InternalBackgroundColor = ReadPropertyColor(value);
 						break;
 					case 5:
 						style.Font.GHWAvm0mZ = ReadPropertyColor(value);
@@ -841,7 +841,7 @@ namespace Spreadsheet.Import
 					case 9:
 					{
 						Aspose.Cells.BorderType borderType = type == 6 ? Aspose.Cells.BorderType.TopBorder : type == 7 ? Aspose.Cells.BorderType.BottomBorder : type == 8 ? Aspose.Cells.BorderType.LeftBorder : Aspose.Cells.BorderType.RightBorder;
-						style.Borders[borderType].AiHoroWuP = ReadPropertyColor(value);
+						style.Borders[borderType].InternalColor = ReadPropertyColor(value);
 						style.Borders[borderType].LineStyle = (Aspose.Cells.CellBorderType)BitConverter.ToUInt16(recordData, value + 8);
 						break;
 					}

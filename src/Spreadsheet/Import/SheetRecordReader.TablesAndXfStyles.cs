@@ -235,7 +235,7 @@ namespace Spreadsheet.Import
 
       internal static int ReadXfStyle(byte[] data, int offset, Style style)
       {
-         global::Aspose.Cells.WorksheetCollection worksheets = style.method_5();
+         global::Aspose.Cells.WorksheetCollection worksheets = style.GetWorksheets();
          uint flags = BitConverter.ToUInt32(data, offset);
          offset += 4;
          ushort extraFlags = BitConverter.ToUInt16(data, offset);

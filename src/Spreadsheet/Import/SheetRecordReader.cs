@@ -56,7 +56,7 @@ namespace Spreadsheet.Import
                 this.currentRow = this.rows.akb(rowIndex, false, false);
                 return;
             }
-            if (this.currentRow.ujShAeSoZ == rowIndex)
+            if (this.currentRow.index == rowIndex)
             {
                 return;
             }
@@ -69,7 +69,7 @@ namespace Spreadsheet.Import
             {
                 this.currentRow = this.rows.akb(rowIndex, false, false);
             }
-            else if (this.currentRow.ujShAeSoZ != rowIndex)
+            else if (this.currentRow.index != rowIndex)
             {
                 this.currentRow = this.rows.akb(rowIndex, false, false);
             }

@@ -86,10 +86,10 @@ namespace WorkbookFiles.Export
 		{
 			App.Records.Comment.CommentRecord tNote = new App.Records.Comment.CommentRecord((int)_authors[comment.Author],comment);
 			tNote.O2WNIQFKr(stream);
-			if(comment.method_2().GetBodyText() != null)
+			if(comment.GetTextBody().GetBodyText() != null)
 			{
 				RichText.RichTextRecord tTxO = new RichText.RichTextRecord();
-				tTxO.WriteRuns(comment.method_2(),worksheet.wxtiSYFTW);
+				tTxO.WriteRuns(comment.GetTextBody(),worksheet.wxtiSYFTW);
 				tTxO.O2WNIQFKr(stream);
 			}
 			RecordBase end = new RecordBase(636);

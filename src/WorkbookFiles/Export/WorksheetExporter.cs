@@ -180,7 +180,7 @@ namespace WorkbookFiles.Export
 				Biff.Records.FormulaCell.FormulaCellRecord formula = new Biff.Records.FormulaCell.FormulaCellRecord();
 				formula.BuildFormulaCellData(cell, styleIds);
 				Write(formula);
-				ArrayFormulas.ArrayFormula shared = cell.method_50();
+				ArrayFormulas.ArrayFormula shared = cell.GetArrayFormula();
 				if (shared != null)
 					Write(shared.IsArray() ? (RecordBase)new App.Records.Series.SeriesRecord(shared) : new App.Payloads.BinaryPayloadRecord(shared));
 				return;

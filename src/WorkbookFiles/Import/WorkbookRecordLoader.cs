@@ -364,7 +364,7 @@ namespace WorkbookFiles.Import
 							string tScenString = RecordFieldCodec.eekRPfKlg(byteVal,ref tVarMax);
 							string scenName = RecordFieldCodec.eekRPfKlg(byteVal,ref tVarMax);
 							Worksheet tmpSheet = Sheets.Add(scenName);
-							tmpSheet.Zc4633BiD = new WorksheetRangeTracker(tmpSheet);
+							tmpSheet.RangeTracker = new WorksheetRangeTracker(tmpSheet);
 							if(byteVal[0] == 0x01)
 								tmpSheet.EQMQ03lHS(false,false);
 							else if(byteVal[0] == 0x02)

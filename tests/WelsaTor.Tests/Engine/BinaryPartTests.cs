@@ -235,7 +235,7 @@ namespace WelsaTor.Tests.Engine
             var loader = (BinaryWorkbookLoading.WorkbookLoader)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BinaryWorkbookLoading.WorkbookLoader));
             loader.workbook = target;
             loader.ReadRecordTable(new BinaryStreams.VarIntReader(part));
-            Assert.Equal(new[] { "apple", "pear" }, target.Worksheets.aQXNy8MJqB.Items.Select(item => item.mICNcajAJ));
+            Assert.Equal(new[] { "apple", "pear" }, target.Worksheets.SharedStrings.Items.Select(item => item.mICNcajAJ));
         }
     }
 }

@@ -95,7 +95,7 @@ namespace WelsaTor.Tests.Engine
             workbook.Worksheets[0].Cells[0, 0].PutValue("hello");
             workbook.Worksheets[0].Cells[1, 0].PutValue(42);
             Assert.Throws<NullReferenceException>(() => workbook.Save(new MemoryStream(), new XlsSaveOptions()));
-            Assert.Equal(1, workbook.Worksheets.aQXNy8MJqB.GetItemCount());
+            Assert.Equal(1, workbook.Worksheets.SharedStrings.GetItemCount());
             string path = TempPath(".xls");
             Assert.Throws<NullReferenceException>(() => workbook.Save(path));
             File.Delete(path);

@@ -28,8 +28,8 @@ namespace App.Charts.Placement
     {
       // Converts the object size to twips (x20) at 72 points per inch over the factor from
       // method_75, rounds, and subtracts 135; e.g. 400 at factor 96 gives 6000 - 135 + 0.5 = 5865.
-      this.Width = (ushort) (this.Chart.ChartObject.Width * 20 * 72f / this.Chart.method_14().GetDpi() + 0.5 - 135.0);
-      this.Height = (ushort) (this.Chart.ChartObject.Height * 20 * 72f / this.Chart.method_14().GetDpi() + 0.5 - 135.0);
+      this.Width = (ushort) (this.Chart.ChartObject.Width * 20 * 72f / this.Chart.GetWorksheets().GetDpi() + 0.5 - 135.0);
+      this.Height = (ushort) (this.Chart.ChartObject.Height * 20 * 72f / this.Chart.GetWorksheets().GetDpi() + 0.5 - 135.0);
       // Sizes beyond the 16-bit signed range, including negative results wrapped by the ushort
       // cast, are reset to zero.
       if ((int) this.Height > (int) short.MaxValue || (int) this.Width > (int) short.MaxValue)
@@ -60,7 +60,7 @@ namespace App.Charts.Placement
     {
       // Stored indexes above 4 are shifted down by one before looking up the font list, so index 4
       // and 5 address neighbouring entries.
-      return this.FontIndex == -1 ? (Aspose.Cells.Font) null : (Aspose.Cells.Font) this.Chart.method_14().GetFonts()[this.FontIndex > 4 ? this.FontIndex - 1 : this.FontIndex];
+      return this.FontIndex == -1 ? (Aspose.Cells.Font) null : (Aspose.Cells.Font) this.Chart.GetWorksheets().GetFonts()[this.FontIndex > 4 ? this.FontIndex - 1 : this.FontIndex];
     }
   }
 }

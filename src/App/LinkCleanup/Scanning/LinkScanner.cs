@@ -84,10 +84,10 @@ namespace App.LinkCleanup.Scanning
 				{
 					Worksheet sheet = worksheets[i];
 					// Sheets with no range table are skipped.
-					if (sheet.Zc4633BiD == null || sheet.Zc4633BiD.YkqnpOSKB.Count == 0)
+					if (sheet.RangeTracker == null || sheet.RangeTracker.YkqnpOSKB.Count == 0)
 						continue;
 
-					System.Collections.IDictionaryEnumerator en = sheet.Zc4633BiD.YkqnpOSKB.GetEnumerator();
+					System.Collections.IDictionaryEnumerator en = sheet.RangeTracker.YkqnpOSKB.GetEnumerator();
 					while(en.MoveNext())
 					{
 						TrackedRanges.RangeEntry img = (TrackedRanges.RangeEntry)en.Value;

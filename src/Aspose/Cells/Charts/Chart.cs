@@ -150,7 +150,7 @@ namespace Aspose.Cells.Charts
             return this.theme;
         }
 
-        internal WorksheetCollection method_14()
+        internal WorksheetCollection GetWorksheets()
         {
             return this.worksheet == null ? null : this.worksheet.GetWorksheets();
         }
@@ -186,7 +186,7 @@ namespace Aspose.Cells.Charts
             {
                 if (this.shapes == null)
                 {
-                    WorksheetCollection worksheets = this.method_14();
+                    WorksheetCollection worksheets = this.GetWorksheets();
                     this.shapes = new ShapeCollection(worksheets, this.worksheet, new Biff.BiffVersionInfo(worksheets, default(BiffVersion.FileVersion)), this, -1);
                 }
                 return this.shapes;
@@ -780,7 +780,7 @@ namespace Aspose.Cells.Charts
             v9nHdikWTV42FAhiJbO.ChartModel model = new v9nHdikWTV42FAhiJbO.ChartModel();
             model.chart = this;
             model.renderContext = new RenderTargets.RenderContext(graphics);
-            WorksheetCollection worksheets = this.method_14();
+            WorksheetCollection worksheets = this.GetWorksheets();
             model.date1904 = worksheets != null && worksheets.GetWorkbook() != null && worksheets.GetWorkbook().Settings.Date1904;
             // Number formats take their [ColorN] colours from the workbook's palette.
             ColorSources.IColorSource colors = worksheets != null ? (ColorSources.IColorSource)new PaletteColorSources.PaletteColorSource(worksheets.GetPalette()) : new Defaults.ColorPalette();
@@ -892,7 +892,7 @@ namespace Aspose.Cells.Charts
                 if (cached != null)
                     return cached;
                 bool empty = false;
-                ArrayList cells = new SeriesValueSource(series.GetChart().method_14(), series.GetChart().GetWorksheet(), name.Substring(1)).GetCells(false, PlotEmptyCellsType.NotPlotted, ref empty);
+                ArrayList cells = new SeriesValueSource(series.GetChart().GetWorksheets(), series.GetChart().GetWorksheet(), name.Substring(1)).GetCells(false, PlotEmptyCellsType.NotPlotted, ref empty);
                 return cells.Count == 0 ? "" : System.Convert.ToString(((PlotCell)cells[0]).Value);
             }
             return name;

@@ -93,7 +93,7 @@ namespace Aspose.Cells.Charts
 
         internal WorksheetCollection GetWorksheets()
         {
-            return this.chart == null ? null : this.chart.method_14();
+            return this.chart == null ? null : this.chart.GetWorksheets();
         }
 
         /// <summary>

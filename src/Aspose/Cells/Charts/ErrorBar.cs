@@ -103,7 +103,7 @@ namespace Aspose.Cells.Charts
             if (text == null || text.Length == 0)
                 return null;
             Chart chart = this.series == null ? null : this.series.GetChart();
-            return new SeriesValueSource(chart == null ? null : chart.method_14(), chart == null ? null : chart.GetWorksheet(), text);
+            return new SeriesValueSource(chart == null ? null : chart.GetWorksheets(), chart == null ? null : chart.GetWorksheet(), text);
         }
 
         internal CellValueSource GetPlusSource()

@@ -70,7 +70,7 @@ namespace Aspose.Cells.Charts
             int count = isVertical ? endColumn - startColumn + 1 : endRow - startRow + 1;
             for (int i = 0; i < count; i++)
             {
-                Series series = new Series(this.chart.method_14(), this, this.Count);
+                Series series = new Series(this.chart.GetWorksheets(), this, this.Count);
                 for (int g = 0; g < this.chart.GetChartGroups().Count; g++)
                 {
                     if (this.chart.GetChartGroups().GetGroup(g).GetChartType() == this.chart.Type && !this.chart.GetChartGroups().GetGroup(g).IsSecondaryAxis())

@@ -196,7 +196,7 @@ namespace Aspose.Cells.Charts
                 string formula = this.text.Trim();
                 if (!formula.StartsWith("="))
                     formula = "=" + formula;
-                this.formulaData = this.worksheets.JGt2d1F45().CompileFormula(formula, 0, 0, FormulaParseContexts.ParseContext.Cell, FormulaTokenClasses.TokenClass.Reference, false, false);
+                this.formulaData = this.worksheets.GetFormulaManager().CompileFormula(formula, 0, 0, FormulaParseContexts.ParseContext.Cell, FormulaTokenClasses.TokenClass.Reference, false, false);
             }
             return this.formulaData;
         }

@@ -84,7 +84,7 @@ namespace Aspose.Cells.Drawing
             get
             {
                 if (this.fillFormat == null)
-                    this.fillFormat = new FillFormat(this.chart == null ? null : this.chart.method_14(), this);
+                    this.fillFormat = new FillFormat(this.chart == null ? null : this.chart.GetWorksheets(), this);
                 return this.fillFormat;
             }
         }

@@ -51,7 +51,7 @@ namespace Aspose.Cells.Drawing
 
         public Color Color
         {
-            get { return this.mQsr13mbx.ToDrawingColor(this.chart == null ? null : this.chart.method_14().GetWorkbook()); }
+            get { return this.mQsr13mbx.ToDrawingColor(this.chart == null ? null : this.chart.GetWorksheets().GetWorkbook()); }
             set { this.mQsr13mbx.SetColor(ColorType.RGB, value.ToArgb()); }
         }
 
@@ -120,7 +120,7 @@ namespace Aspose.Cells.Drawing
             get
             {
                 if (this.gradientFill == null)
-                    this.gradientFill = new GradientFill(this.chart == null ? null : this.chart.method_14(), null);
+                    this.gradientFill = new GradientFill(this.chart == null ? null : this.chart.GetWorksheets(), null);
                 return this.gradientFill;
             }
         }

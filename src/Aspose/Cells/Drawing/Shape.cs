@@ -111,7 +111,7 @@ namespace Aspose.Cells.Drawing
 			this.m_shapeCollection = owner;
 			this.drawingType = drawingType;
 			this.autoShapeType = autoShapeType;
-			this.record = new ShapeRecord(this, shapes == null ? null : shapes.method_4());
+			this.record = new ShapeRecord(this, shapes == null ? null : shapes.GetDrawingContext());
 		}
 
 		/// <summary>

@@ -68,7 +68,7 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// The drawing records of the collection.
 		/// </summary>
-		internal DrawingContext method_4()
+		internal DrawingContext GetDrawingContext()
 		{
 			return this.drawingContext;
 		}

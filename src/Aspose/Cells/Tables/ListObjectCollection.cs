@@ -60,7 +60,7 @@ namespace Aspose.Cells.Tables
 		/// </summary>
 		internal void ResolveReferences()
 		{
-			FormulaManagement.FormulaManager manager = this.worksheet.GetWorksheets().JGt2d1F45();
+			FormulaManagement.FormulaManager manager = this.worksheet.GetWorksheets().GetFormulaManager();
 			foreach (ListObject listObject in InnerList)
 			{
 				int row = listObject.StartRow + listObject.GetHeaderRowCount();

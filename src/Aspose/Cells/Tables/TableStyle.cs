@@ -54,7 +54,7 @@ namespace Aspose.Cells.Tables
 		{
 			TableStyleElement element = new TableStyleElement(elements, type);
 			element.Size = size;
-			element.DifferentialStyleIndex = style.method_5().GetDifferentialStyles().Add(style);
+			element.DifferentialStyleIndex = style.GetWorksheets().GetDifferentialStyles().Add(style);
 			elements.Add(element);
 		}
 

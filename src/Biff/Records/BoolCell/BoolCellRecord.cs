@@ -35,7 +35,7 @@ namespace Biff.Records.BoolCell
                     dvoIq65sW = 15;
                     aRHKwoGEL = new byte[5];
                 }
-                int i32DitID = (int)styleIds[cell.method_35()];
+                int i32DitID = (int)styleIds[cell.GetStyleIndexOrDefault()];
                 Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, offset, 4);
                 offset += 4;
                 if (cell.BoolValue)

@@ -33,7 +33,7 @@ namespace Biff.Records.CellIndex
 
             // Throws if the cell's style key is missing from the table, because unboxing a null to
             // int fails.
-            int i32DitID = (int)styleIds[cell.method_35()];
+            int i32DitID = (int)styleIds[cell.GetStyleIndexOrDefault()];
             Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, offset, 4);
         }
     }

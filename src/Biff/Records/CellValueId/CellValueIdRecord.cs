@@ -33,7 +33,7 @@ namespace Biff.Records.CellValueId
                 aRHKwoGEL = new byte[8];
             }
 
-            int i32DitID = (int)styleIds[cell.method_35()];
+            int i32DitID = (int)styleIds[cell.GetStyleIndexOrDefault()];
             Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, offset, 4);
             offset += 4;
             Array.Copy(BitConverter.GetBytes(cell.method_21()), 0, aRHKwoGEL, offset, 4);

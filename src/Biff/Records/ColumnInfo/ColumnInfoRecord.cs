@@ -30,13 +30,13 @@ namespace Biff.Records.ColumnInfo
                 w256 = (int)(column.Width * (256 + widthPadding) + 0.5);
             Array.Copy(BitConverter.GetBytes(w256), 0, aRHKwoGEL, 8, 4);
             // A column with no style (-1) falls back to style key 15, which must be in the table.
-            int i32DitID = (int)styleIds[column.method_5() == -1 ? 15 : column.method_5()];
+            int i32DitID = (int)styleIds[column.GetStyleIndex() == -1 ? 15 : column.GetStyleIndex()];
             Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, 12, 4);
             ushort mwFlags = 0;
             if (column.IsHidden)
                 mwFlags |= 0x1;
-            if (column.method_3() > 0)
-                mwFlags |= (ushort)(column.method_3() << 8);
+            if (column.GetOutlineLevel() > 0)
+                mwFlags |= (ushort)(column.GetOutlineLevel() << 8);
             if (column.method_14())
                 mwFlags |= 0x1000;
             // Bit 0x2 is always set.

@@ -145,7 +145,7 @@ namespace Biff.Records.FormulaCell
             Array.Copy(BitConverter.GetBytes(cell.Column), 0, aRHKwoGEL, 0, 4);
 
 
-            int i32DitID = (int)styleIds[cell.method_35()];
+            int i32DitID = (int)styleIds[cell.GetStyleIndexOrDefault()];
             Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, 4, 4);
 
             // Flag 0x2 asks for recalculation when the workbook is opened.

@@ -37,7 +37,7 @@ namespace Biff.Records.NumericCell
                     aRHKwoGEL = new byte[8];
                 }
 
-                int i32DitID = (int)styleIds[cell.method_35()];
+                int i32DitID = (int)styleIds[cell.GetStyleIndexOrDefault()];
                 Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, offset, 4);
                 offset += 4;
                 Array.Copy(rkValue, 0, aRHKwoGEL, offset, 4);
@@ -58,7 +58,7 @@ namespace Biff.Records.NumericCell
                 aRHKwoGEL = new byte[12];
             }
 
-            int i32DitID2 = (int)styleIds[cell.method_35()];
+            int i32DitID2 = (int)styleIds[cell.GetStyleIndexOrDefault()];
             Array.Copy(BitConverter.GetBytes(i32DitID2), 0, aRHKwoGEL, offset, 4);
             offset += 4;
             Array.Copy(BitConverter.GetBytes(value), 0, aRHKwoGEL, offset, 8);

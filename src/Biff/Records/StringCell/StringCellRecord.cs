@@ -23,7 +23,7 @@ namespace Biff.Records.StringCell
             dvoIq65sW = 3;
             aRHKwoGEL = new byte[9];
             Array.Copy(BitConverter.GetBytes(cell.Column), 0, aRHKwoGEL, 0, 4);
-            int i32DitID = (int)styleIds[cell.method_35()];
+            int i32DitID = (int)styleIds[cell.GetStyleIndexOrDefault()];
             Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, 4, 4);
 
             string errValue = cell.StringValue;

@@ -53,10 +53,10 @@ namespace Biff.Records.WorkbookSettings
                 // 4-byte length field, which stays zero. For a 3-char name the size is 8 + 4 + 6 =
                 // 18.
                 int nLength = 8;
-                if (workbook.Worksheets.xlHPHYKXX() == null)
+                if (workbook.Worksheets.GetCodeName() == null)
                     nLength += 4;
                 else
-                    nLength += 4 + workbook.Worksheets.xlHPHYKXX().Length * 2;
+                    nLength += 4 + workbook.Worksheets.GetCodeName().Length * 2;
                 aRHKwoGEL = new byte[nLength];
                 // Bit 0x20 is always set. The 1904 date system adds 0x1.
                 aRHKwoGEL[0] = 0x20;
@@ -86,10 +86,10 @@ namespace Biff.Records.WorkbookSettings
                 // either offset breaks the other.
                 Array.Copy(BitConverter.GetBytes(effectivePasswd), 0, aRHKwoGEL, 4, 4);
 
-                if (workbook.Worksheets.xlHPHYKXX() != null)
+                if (workbook.Worksheets.GetCodeName() != null)
                 {
                     int k = 8;
-                    RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref k, workbook.Worksheets.xlHPHYKXX());
+                    RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref k, workbook.Worksheets.GetCodeName());
                 }
             }
         }
