@@ -771,6 +771,6 @@ namespace AlignedTextLayout
 		/// <summary>
 		/// The height is rounded up to a whole number, so metrics based on it match the pixel grid.
 		/// </summary>
-		private float GetFontHeight(Font font) => GraphicsHelper.CeilToInt(renderContext.GetMeasurer().imethod_2(font));
+		private float GetFontHeight(Font font) => GraphicsHelper.CeilToInt(renderContext.GetMeasurer().GetFontHeight(font));
 	}
 }

@@ -217,7 +217,7 @@ namespace CellRendering
                     context.method_4(null);
                 else
                     context.method_4(new ClipRegion(bounds));
-                context.vmethod_2(new BoundsWrapper(bounds));
+                context.SetClip(new BoundsWrapper(bounds));
                 foreach (BoundsWrapper part in gradientParts)
                     context.SNpN66QNT(part);
                 FillLayer.SNpN66QNT(context);
@@ -254,13 +254,13 @@ namespace CellRendering
         {
             // Creates an identity matrix first, because Shear acts on the existing transform in
             // place.
-            if (context.imethod_0() == null)
-                context.vmethod_1(new Matrix());
+            if (context.GetTransform() == null)
+                context.SetTransform(new Matrix());
             float angle = (float)(-Rotation * 0.017453292519943295);
             float shear = (float)(1 / Math.Tan(angle));
-            context.imethod_0().Shear(shear, 0);
+            context.GetTransform().Shear(shear, 0);
             GraphicsContext shifted = new GraphicsContext();
-            shifted.vmethod_1(new Matrix(1f, 0, 0, 1f, -shear * y, 0));
+            shifted.SetTransform(new Matrix(1f, 0, 0, 1f, -shear * y, 0));
             shifted.SNpN66QNT(context);
             return shifted;
         }
@@ -985,8 +985,8 @@ namespace CellRendering
                     GraphicsContext sheared = new GraphicsContext();
                     float angle = (float)(-Rotation * 0.017453292519943295);
                     float shear = (float)(1 / Math.Tan(angle));
-                    sheared.vmethod_1(new Matrix());
-                    sheared.imethod_0().Shear(shear, 0);
+                    sheared.SetTransform(new Matrix());
+                    sheared.GetTransform().Shear(shear, 0);
                     foreach (ArrayList spec in specs)
                     {
                         index++;
@@ -994,7 +994,7 @@ namespace CellRendering
                     }
                     GraphicsContext placed = new GraphicsContext();
                     placed.SNpN66QNT(sheared);
-                    placed.vmethod_1(new Matrix(1f, 0, 0, 1f,
+                    placed.SetTransform(new Matrix(1f, 0, 0, 1f,
                         x + h / (float)Math.Tan(Rotation / 180f * Math.PI),
                         y));
                     RotatedLayer.SNpN66QNT(placed);
@@ -1105,7 +1105,7 @@ namespace CellRendering
                 float textX = 0;
                 float textY = 0;
                 double angle = Rotation / 180f * Math.PI;
-                context.vmethod_1(null);
+                context.SetTransform(null);
                 if (!hasBorders)
                 {
                     if (Rotation < -float.Epsilon)
@@ -1144,8 +1144,8 @@ namespace CellRendering
                         }
                         // Scale comes first and the translation is appended, so the offset is not
                         // scaled.
-                        context.vmethod_1(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
-                        context.imethod_0().Translate(textX, textY, MatrixOrder.Append);
+                        context.SetTransform(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
+                        context.GetTransform().Translate(textX, textY, MatrixOrder.Append);
                         return;
                     }
                     if (!(Rotation > float.Epsilon))
@@ -1183,8 +1183,8 @@ namespace CellRendering
                                 - TextBounds.Width * (float)Math.Sin(angle)) / 2;
                             break;
                     }
-                    context.vmethod_1(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
-                    context.imethod_0().Translate(textX, textY, MatrixOrder.Append);
+                    context.SetTransform(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
+                    context.GetTransform().Translate(textX, textY, MatrixOrder.Append);
                     return;
                 }
                 if (Rotation < -float.Epsilon)
@@ -1221,8 +1221,8 @@ namespace CellRendering
                             textY = Top + TextBounds.Height * (float)Math.Cos(angle);
                             break;
                     }
-                    context.vmethod_1(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
-                    context.imethod_0().Translate(textX, textY, MatrixOrder.Append);
+                    context.SetTransform(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
+                    context.GetTransform().Translate(textX, textY, MatrixOrder.Append);
                     return;
                 }
                 if (Rotation > float.Epsilon)
@@ -1260,8 +1260,8 @@ namespace CellRendering
                                 - TextBounds.Width * (float)Math.Sin(angle)) / 2;
                             break;
                     }
-                    context.vmethod_1(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
-                    context.imethod_0().Translate(textX, textY, MatrixOrder.Append);
+                    context.SetTransform(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
+                    context.GetTransform().Translate(textX, textY, MatrixOrder.Append);
                 }
             }
         }
@@ -1275,21 +1275,21 @@ namespace CellRendering
         {
             if (FeatureFlags.iew(5784)) return;
             float textRotation = 0;
-            context.vmethod_1(null);
+            context.SetTransform(null);
             if (!(Rotation < -float.Epsilon) && Rotation <= float.Epsilon)
             {
                 textRotation = 0;
                 if (Cell.method_7().ShrinkToFit)
                     if (TextBounds.Width > Width || TextBounds.Height > Height)
                         TextScale = ComputeShrinkScale(Width - 2, Height - 2, TextBounds.Width, TextBounds.Height);
-                context.vmethod_1(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
-                context.imethod_0().Translate(TextBounds.Left, TextBounds.Bottom, MatrixOrder.Append);
+                context.SetTransform(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
+                context.GetTransform().Translate(TextBounds.Left, TextBounds.Bottom, MatrixOrder.Append);
             }
             else
             {
                 textRotation = -Rotation;
-                context.vmethod_1(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
-                context.imethod_0().RotateAt(textRotation, new PointF(0, 0));
+                context.SetTransform(new Matrix(1 * TextScale, 0f, 0f, 1 * TextScale, 0, 0));
+                context.GetTransform().RotateAt(textRotation, new PointF(0, 0));
             }
         }
 
@@ -1406,7 +1406,7 @@ namespace CellRendering
             if (Rotation == 0 || Rotation == 90 || Rotation == -90)
             {
                 GraphicsContext bounded = new GraphicsContext();
-                bounded.vmethod_2(new BoundsWrapper(clipBounds));
+                bounded.SetClip(new BoundsWrapper(clipBounds));
                 bounded.SNpN66QNT(placedText);
                 ForegroundLayer.SNpN66QNT(bounded);
             }
@@ -1465,7 +1465,7 @@ namespace CellRendering
                 GraphicsContext context = new GraphicsContext();
                 IconCellValue icon = (IconCellValue)pendingImages.dto(i);
                 context.SNpN66QNT(icon);
-                context.vmethod_2(icon.R0xR4lFA3);
+                context.SetClip(icon.R0xR4lFA3);
                 PictureLayer.SNpN66QNT(context);
             }
             Output.SNpN66QNT(PictureLayer);
@@ -1485,13 +1485,13 @@ namespace CellRendering
                     DrawingObject drawing = (DrawingObject)Cell.PLDxr7y5k[drawingKey];
                     if (drawing != null)
                     {
-                        GraphicsContext context = drawing.vmethod_0(bounds, ScaleFactors, Cell.method_17());
+                        GraphicsContext context = drawing.Render(bounds, ScaleFactors, Cell.method_17());
                         if (context != null)
                         {
                             FillLayer.SNpN66QNT(context);
                             // Depending on the drawing, the collection that also enables the
                             // sheared border path in DrawBorderSpecs is cleared.
-                            if (!drawing.vmethod_1() && Cell.method_36() != null)
+                            if (!drawing.ShowsValue() && Cell.method_36() != null)
                                 Cell.method_36().Clear();
                         }
                     }

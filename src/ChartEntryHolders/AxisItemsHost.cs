@@ -79,9 +79,6 @@ namespace ChartEntryHolders
         internal ChartItemList method_2() { return previousEntries; }
         internal ChartItemList GetPreviousEntries() { return previousEntries; }
 
-        internal LabelAlignment vmethod_0() { return Position; }
-        internal bool vmethod_1() { return IsVertical; }
-
         /// <summary>
         /// Whether the layout lays the entries out one under another; the legend sets it while it
         /// works out its size and reads it when it draws.

@@ -165,7 +165,7 @@ namespace ChartLabelLayout
 			{
 				renderer.SetSeries(series);
 				renderer.CalculateLayout(context);
-				renderer.vmethod_0(context);
+				renderer.Render(context);
 			}
 		}
 

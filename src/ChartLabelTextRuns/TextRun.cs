@@ -38,7 +38,7 @@ namespace ChartLabelTextRuns
 		/// <summary>
 		/// What the run is: text, a new line or a space where a line may break.
 		/// </summary>
-		internal virtual RunKind vmethod_0()
+		internal virtual RunKind GetKind()
 		{
 			return kind;
 		}

@@ -603,7 +603,7 @@ namespace ChartLayout
 		}
 
 		/// <summary>
-		/// Inserts before the first item from startIndex whose vmethod_0 is larger, and appends if
+		/// Inserts before the first item from startIndex whose GetIndex is larger, and appends if
 		/// none is larger. Items before startIndex are never compared.
 		/// </summary>
 		private static void InsertByIndex(AxisScaleItem item, ChartItemList items, int startIndex)
@@ -618,7 +618,7 @@ namespace ChartLayout
 				bool inserted = false;
 				for (int i = startIndex; i < items.Count; i++)
 				{
-					bool comesAfter = items.wddLJiAJv(i).vmethod_0() > item.vmethod_0();
+					bool comesAfter = items.wddLJiAJv(i).GetIndex() > item.GetIndex();
 					if (comesAfter)
 					{
 						items.cqw(i, item);

@@ -135,7 +135,7 @@ namespace ChartRendering
 			// Only the axis across the docking side is centred: Top and Bottom centre
 			// horizontally, Left and Right centre vertically. Corner and NotDocked keep the
 			// position they already have.
-			switch(element.vmethod_0())
+			switch(element.Position)
 			{
 				case LabelAlignment.Bottom:
 					element.method_0().cxb.X = bounds.X + (width - itemSize.Width) / 2;
@@ -644,7 +644,7 @@ namespace ChartRendering
 			//计算内容大小
 			int width = 0, height = 0;
 			DataPointCollection points = series.method_9();
-			if(element.vmethod_0() != LabelAlignment.Top && element.vmethod_0() != LabelAlignment.Bottom)
+			if(element.Position != LabelAlignment.Top && element.Position != LabelAlignment.Bottom)
 			{
 				SizeF symbolSize = GetLabelSize(context, element);
 				SizeF textSize = MeasureCategoryLabels(context, element, series);
@@ -709,7 +709,7 @@ namespace ChartRendering
 			int spacing = AxisLayoutHelper.DataTableOffset;
 			element.method_0().cxb.Size = contentSize;
 
-			switch (element.vmethod_0())
+			switch (element.Position)
 			{
 				case LabelAlignment.NotDocked:
 					//自定义位置
@@ -785,7 +785,7 @@ namespace ChartRendering
 			int margin = AxisLayoutHelper.FirstValue;//水平方向上的留白
 			int spacing = AxisLayoutHelper.DataTableOffset;//垂直方向上的留白
 
-			switch (element.vmethod_0())
+			switch (element.Position)
 			{
 				//靠左
 				case LabelAlignment.Left:
@@ -859,13 +859,13 @@ namespace ChartRendering
 				SizeF textSize = MeasureLegendColumn(context, element, new SizeF(area.Width, area.Height));
 				// The result is discarded; measuring here has no effect on the returned size.
 				MathHelper.T9psCURnb(symbolSize.Width + textSize.Width);
-				switch (element.vmethod_0())
+				switch (element.Position)
 				{
 					case LabelAlignment.NotDocked:
 						// Fixed-size legends still set the layout flag: vertical for side and
 						// corner docks, horizontal for top and bottom, and the element's own
 						// setting when not docked.
-						element.method_4(element.vmethod_1());
+						element.method_4(element.IsVertical);
 						break;
 					case LabelAlignment.Corner:
 					case LabelAlignment.Left:
@@ -886,9 +886,9 @@ namespace ChartRendering
 			int width;
 			int height;
 			SizeF available;
-			if(element.vmethod_0() != LabelAlignment.Top && element.vmethod_0() != LabelAlignment.Bottom)
+			if(element.Position != LabelAlignment.Top && element.Position != LabelAlignment.Bottom)
 			{
-				if(element.vmethod_0() == LabelAlignment.NotDocked && ! element.vmethod_1())
+				if(element.Position == LabelAlignment.NotDocked && ! element.IsVertical)
 				{
 					available = new SizeF(format.cxf().Width - AxisLayoutHelper.FirstValue * 2, format.cxf().method_3().Height / 2 - AxisLayoutHelper.FirstValue);
 				}

@@ -16,16 +16,6 @@ namespace InCellDrawings
 
 		public abstract bool ShowsValue();
 
-		internal GraphicsContext vmethod_0(RectangleF rect, double[] values, TextAlignmentType alignment)
-		{
-			return Render(rect, values, alignment);
-		}
-
-		internal bool vmethod_1()
-		{
-			return ShowsValue();
-		}
-
 		internal static object ll6NBAw98(Cell cell, ConditionalFormattingValue cfvo, CellArea area, EngineRouter calculator)
 		{
 			return EvaluateCfvo(cell, cfvo, area, calculator);

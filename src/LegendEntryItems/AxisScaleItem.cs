@@ -61,7 +61,6 @@ namespace LegendEntryItems
         /// The key of the entry: the series position, or past the series the trendline index.
         /// </summary>
         internal int GetIndex() { return index; }
-        internal int vmethod_0() { return index; }
 
         internal string GetText() { return text; }
         internal string dSJN7OMu2() { return text; }

@@ -37,24 +37,14 @@ namespace PageGroups
 			return visible;
 		}
 
-		internal Matrix imethod_0()
-		{
-			return GetTransform();
-		}
-
-		internal virtual void vmethod_1(Matrix value)
+		internal virtual void SetTransform(Matrix value)
 		{
 			transform = value;
 		}
 
-		internal virtual void vmethod_2(BoundsWrapper value)
+		internal virtual void SetClip(BoundsWrapper value)
 		{
 			clip = value;
-		}
-
-		internal void SetClip(BoundsWrapper value)
-		{
-			vmethod_2(value);
 		}
 
 		/// <summary>

@@ -230,11 +230,6 @@ namespace PieChartLabeling
 			DrawLabels(g);
 		}
 
-		internal void vmethod_0(RenderContext g)
-		{
-			DrawLabels(g);
-		}
-
 		internal void LoadFromSeries(ChartSeries series)
 		{
 			DataPointCollection values = series.method_10();
@@ -367,7 +362,7 @@ namespace PieChartLabeling
 						if (!dataLabel.method_0().CanMoveVertically())
 							position = ((float) dataLabel.method_0().Y)/500.0f;
 
-						labelPoint = slice.vmethod_1(0.5f + position/2.0f, labelPositionOffset, out average);
+						labelPoint = slice.GetLabelAnchor(0.5f + position/2.0f, labelPositionOffset, out average);
 
 						AlignLabelPoint(slice, ref labelPoint, average, sizeLabel);
 
@@ -407,20 +402,20 @@ namespace PieChartLabeling
 						break;
 					}
 					case LabelPosition.PieLabelAndNoCardAndDetachedLeaderLine:
-						labelPoint = slice.vmethod_0(0.25f,out average);
+						labelPoint = slice.GetLabelAnchor(0.25f,out average);
 						labelPoint.X -= sizeLabel.Width/2;;
 						labelPoint.Y -= sizeLabel.Height/2;;
 						break;
 					case LabelPosition.Pie_Label_Simple:
 					default:
-						labelPoint = slice.vmethod_0(0.5f,out average);
+						labelPoint = slice.GetLabelAnchor(0.5f,out average);
 						AlignLabelPoint(slice, ref labelPoint, average, sizeLabel);
 						break;
 					// For angles on the right half (cos > 0) the label moves left by width·cos.
 					// For angles 0..180 (sin > 0) it moves up by height·sin. Both pull it back
 					// toward the centre.
 					case LabelPosition.Pie_Number_Simple:
-						labelPoint = slice.vmethod_0(0.5f,out average);
+						labelPoint = slice.GetLabelAnchor(0.5f,out average);
 						double vavg = ((double) average) *Math.PI/180;
 						if (average>270 || average<90)
 							labelPoint.X = labelPoint.X - (float) (sizeLabel.Width*Math.Cos(vavg));
@@ -437,7 +432,7 @@ namespace PieChartLabeling
 
 				if (dataPoint.method_1().method_0().HasLeaderLines && dataLabel.GetPosition() == LabelPosition.PieLabelAndLeaderLine)
 				{
-					PointF sliceLabelPoint = slice.vmethod_0(0.5f, out average);
+					PointF sliceLabelPoint = slice.GetLabelAnchor(0.5f, out average);
 					// On 0..180 the line starts from the point shifted down by method_4 instead of
 					// the unshifted one.
 					if (average >= 0 && average <= 180)
@@ -451,7 +446,7 @@ namespace PieChartLabeling
 		private PointF GetLabelAnchor(PieLabelItem slice, SizeF sl1)
 		{
 			float average;
-			PointF result1 = slice.vmethod_0(0.5f,out average);
+			PointF result1 = slice.GetLabelAnchor(0.5f,out average);
 			AlignLabelPoint(slice, ref result1, average, sl1);
 
 			return result1;
@@ -788,7 +783,7 @@ namespace PieChartLabeling
 				{
 					r.Intersect(tmp);
 
-					if (!graphics.GetMeasurer().imethod_1(r))
+					if (!graphics.GetMeasurer().IsRegionEmpty(r))
 						return false;
 				}
 
@@ -799,7 +794,7 @@ namespace PieChartLabeling
 				{
 					r.Intersect(tmp2);
 
-					if (!graphics.GetMeasurer().imethod_1(r))
+					if (!graphics.GetMeasurer().IsRegionEmpty(r))
 						return false;
 				}
 			}

@@ -136,21 +136,16 @@ namespace PieLabelItems
         /// height from the centre (0.5 = on the rim, 0.25 = half way), pushed out by the label
         /// offset; average gets that middle angle in 0..360.
         /// </summary>
-        internal PointF vmethod_0(float fraction, out float average)
-        {
-            return vmethod_1(fraction, 0f, out average);
-        }
-
         internal PointF GetLabelAnchor(float fraction, out float average)
         {
-            return vmethod_0(fraction, out average);
+            return GetLabelAnchor(fraction, 0f, out average);
         }
 
         /// <summary>
-        /// As vmethod_0, with the share grown by an offset on the 0..4000 scale of the ellipse's
+        /// As GetLabelAnchor above, with the share grown by an offset on the 0..4000 scale of the ellipse's
         /// size (the manual label offset of the data label).
         /// </summary>
-        internal PointF vmethod_1(float fraction, float offset, out float average)
+        internal PointF GetLabelAnchor(float fraction, float offset, out float average)
         {
             average = (startAngle + sweepAngle / 2f) % 360f;
             if (average < 0f)

@@ -153,7 +153,7 @@ namespace RichTextLayout
 				for (int i = 0; i < richTextItems.Count; i++)
 				{
 					TextRun richTextFormatItem = (TextRun)richTextItems[i];
-					if (richTextFormatItem.vmethod_0() != RunKind.Normal)
+					if (richTextFormatItem.GetKind() != RunKind.Normal)
 					{
 						continue;
 					}
@@ -199,7 +199,7 @@ namespace RichTextLayout
 			}
 			foreach (TextRun item in richTextItems)
 			{
-				if (item.vmethod_0() != RunKind.Normal)
+				if (item.GetKind() != RunKind.Normal)
 				{
 					continue;
 				}
@@ -315,7 +315,7 @@ namespace RichTextLayout
 			for (int m = 0; m < richTextItems.Count; m++)
 			{
 				TextRun richTextFormatItem3 = (TextRun)richTextItems[m];
-				if (richTextFormatItem3.vmethod_0() != RunKind.NewLine)
+				if (richTextFormatItem3.GetKind() != RunKind.NewLine)
 				{
 					SizeF sizeF = MeasureText(richTextFormatItem3.Text, richTextFormatItem3.Font);
 					sizeF.Width *= scaleX;
@@ -377,7 +377,7 @@ namespace RichTextLayout
 		{
 			// This is one line's height in whole pixels. Below 1.5 times this value a result
 			// counts as a single line, and an empty text returns it as its height.
-			int num = (int)Math.Ceiling(g.GetMeasurer().imethod_2(font));
+			int num = (int)Math.Ceiling(g.GetMeasurer().GetFontHeight(font));
 			if (text != null && text.Length != 0)
 			{
 				// The regex matches non-word characters other than whitespace, such as punctuation
@@ -519,7 +519,7 @@ namespace RichTextLayout
 			{
 				TextRun richTextFormatItem = (TextRun)richTextItems[i];
 				float num2 = bounds.Right - pointF.X;
-				if (richTextFormatItem.vmethod_0() == RunKind.NewLine)
+				if (richTextFormatItem.GetKind() == RunKind.NewLine)
 				{
 					richTextFormatItem.crv = new RectangleF(bounds.X, pointF.Y, bounds.Width, richTextFormatItem.XlFuBELOy.Height);
 					pointF.X = bounds.Location.X;
@@ -529,7 +529,7 @@ namespace RichTextLayout
 					num = float.MinValue;
 					continue;
 				}
-				if (richTextFormatItem.vmethod_0() == RunKind.Space)
+				if (richTextFormatItem.GetKind() == RunKind.Space)
 				{
 					// A space gap that does not fit is cut to the remaining width and ends the
 					// line. It is never carried to the next line.
@@ -548,7 +548,7 @@ namespace RichTextLayout
 					num = float.MinValue;
 					continue;
 				}
-				if (richTextFormatItem.vmethod_0() != RunKind.Normal)
+				if (richTextFormatItem.GetKind() != RunKind.Normal)
 				{
 					continue;
 				}
@@ -565,7 +565,7 @@ namespace RichTextLayout
 				// After a gap, the whole word group up to the next non-Normal run is measured so
 				// it is kept together. The group must fit strictly, or exactly, on the current
 				// line.
-				if (richTextFormatItem2 != null && richTextFormatItem2.vmethod_0() == RunKind.Space)
+				if (richTextFormatItem2 != null && richTextFormatItem2.GetKind() == RunKind.Space)
 				{
 					if (richTextFormatItem.XlFuBELOy.Width <= num2)
 					{
@@ -573,12 +573,12 @@ namespace RichTextLayout
 						int num4 = i + 1;
 						while (num4 < richTextItems.Count)
 						{
-							if (richTextFormatItem3.vmethod_0() != RunKind.Normal)
+							if (richTextFormatItem3.GetKind() != RunKind.Normal)
 							{
 								break;
 							}
 							richTextFormatItem3 = (TextRun)richTextItems[num4];
-							if (richTextFormatItem3.vmethod_0() != RunKind.Normal)
+							if (richTextFormatItem3.GetKind() != RunKind.Normal)
 							{
 								break;
 							}
@@ -788,7 +788,7 @@ namespace RichTextLayout
 			for (int i = 0; i < richTextItems.Count; i++)
 			{
 				TextRun richTextFormatItem = (TextRun)richTextItems[i];
-				if (richTextFormatItem.vmethod_0() == RunKind.NewLine)
+				if (richTextFormatItem.GetKind() == RunKind.NewLine)
 				{
 					continue;
 				}
@@ -798,11 +798,11 @@ namespace RichTextLayout
 					while (num4 > num)
 					{
 						TextRun richTextFormatItem2 = (TextRun)richTextItems[num4];
-						if (richTextFormatItem2.vmethod_0() == RunKind.Normal)
+						if (richTextFormatItem2.GetKind() == RunKind.Normal)
 						{
 							break;
 						}
-						if (richTextFormatItem2.vmethod_0() == RunKind.Space)
+						if (richTextFormatItem2.GetKind() == RunKind.Space)
 						{
 							num3 -= richTextFormatItem2.XlFuBELOy.Width;
 						}
@@ -813,7 +813,7 @@ namespace RichTextLayout
 					for (int j = num; j < i; j++)
 					{
 						TextRun richTextFormatItem3 = (TextRun)richTextItems[j];
-						if (richTextFormatItem3.vmethod_0() == RunKind.Normal)
+						if (richTextFormatItem3.GetKind() == RunKind.Normal)
 						{
 							richTextFormatItem3.crv.X += num5;
 						}
@@ -828,11 +828,11 @@ namespace RichTextLayout
 			for (int num6 = richTextItems.Count - 1; num6 > num; num6--)
 			{
 				TextRun richTextFormatItem4 = (TextRun)richTextItems[num6];
-				if (richTextFormatItem4.vmethod_0() == RunKind.Normal)
+				if (richTextFormatItem4.GetKind() == RunKind.Normal)
 				{
 					break;
 				}
-				if (richTextFormatItem4.vmethod_0() == RunKind.Space)
+				if (richTextFormatItem4.GetKind() == RunKind.Space)
 				{
 					num3 -= richTextFormatItem4.XlFuBELOy.Width;
 				}
@@ -842,7 +842,7 @@ namespace RichTextLayout
 			for (int k = num; k < richTextItems.Count; k++)
 			{
 				TextRun richTextFormatItem5 = (TextRun)richTextItems[k];
-				if (richTextFormatItem5.vmethod_0() == RunKind.Normal)
+				if (richTextFormatItem5.GetKind() == RunKind.Normal)
 				{
 					richTextFormatItem5.crv.X += num7;
 				}
@@ -865,7 +865,7 @@ namespace RichTextLayout
 			for (int i = 0; i < richTextItems.Count; i++)
 			{
 				TextRun richTextFormatItem2 = (TextRun)richTextItems[i];
-				if (richTextFormatItem2.vmethod_0() != RunKind.Normal)
+				if (richTextFormatItem2.GetKind() != RunKind.Normal)
 				{
 					continue;
 				}
@@ -881,7 +881,7 @@ namespace RichTextLayout
 						for (int j = num; j < i; j++)
 						{
 							TextRun richTextFormatItem3 = (TextRun)richTextItems[j];
-							if (richTextFormatItem3.vmethod_0() != RunKind.Normal || richTextFormatItem3 == richTextFormatItem)
+							if (richTextFormatItem3.GetKind() != RunKind.Normal || richTextFormatItem3 == richTextFormatItem)
 							{
 								continue;
 							}
@@ -918,7 +918,7 @@ namespace RichTextLayout
 				for (int k = num; k < richTextItems.Count; k++)
 				{
 					TextRun richTextFormatItem4 = (TextRun)richTextItems[k];
-					if (richTextFormatItem4.vmethod_0() != RunKind.Normal || richTextFormatItem4 == richTextFormatItem)
+					if (richTextFormatItem4.GetKind() != RunKind.Normal || richTextFormatItem4 == richTextFormatItem)
 					{
 						continue;
 					}
@@ -943,11 +943,11 @@ namespace RichTextLayout
 			for (int num4 = richTextItems.Count - 1; num4 >= 0; num4--)
 			{
 				TextRun richTextFormatItem = (TextRun)richTextItems[num4];
-				if (richTextFormatItem.vmethod_0() == RunKind.NewLine)
+				if (richTextFormatItem.GetKind() == RunKind.NewLine)
 				{
 					if (num4 < richTextItems.Count - 1)
 					{
-						if (((TextRun)richTextItems[num4 + 1]).vmethod_0() == RunKind.Normal)
+						if (((TextRun)richTextItems[num4 + 1]).GetKind() == RunKind.Normal)
 						{
 							num3 += num;
 						}
@@ -960,7 +960,7 @@ namespace RichTextLayout
 					num2 = float.MinValue;
 					continue;
 				}
-				if (richTextFormatItem.vmethod_0() == RunKind.Normal)
+				if (richTextFormatItem.GetKind() == RunKind.Normal)
 				{
 					if (richTextFormatItem.crv.Y < num2)
 					{
@@ -990,7 +990,7 @@ namespace RichTextLayout
 			for (int num7 = richTextItems.Count - 1; num7 >= 0; num7--)
 			{
 				TextRun richTextFormatItem4 = (TextRun)richTextItems[num7];
-				if (richTextFormatItem4.vmethod_0() == RunKind.Normal)
+				if (richTextFormatItem4.GetKind() == RunKind.Normal)
 				{
 					richTextFormatItem4.crv.Y += num6;
 				}
@@ -1001,7 +1001,7 @@ namespace RichTextLayout
 		{
 			// This is the same whole-pixel line height that MeasureTextCore uses, and the same
 			// height is reused for every font metric ratio.
-			return (float)(int)Math.Ceiling(g.GetMeasurer().imethod_2(font));
+			return (float)(int)Math.Ceiling(g.GetMeasurer().GetFontHeight(font));
 		}
 	}
 }

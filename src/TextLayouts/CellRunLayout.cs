@@ -83,7 +83,7 @@ namespace TextLayouts
 		{
 			EnsureLayout();
 			PageGroups.GraphicsContext text = new PageGroups.GraphicsContext();
-			text.vmethod_1(new Matrix(PointsPerPixel * (float)scale[0], 0f, 0f, PointsPerPixel * (float)scale[1], 0f, 0f));
+			text.SetTransform(new Matrix(PointsPerPixel * (float)scale[0], 0f, 0f, PointsPerPixel * (float)scale[1], 0f, 0f));
 			Aspose.Cells.TextAlignmentType alignment = cell == null ? Aspose.Cells.TextAlignmentType.Left : cell.method_15();
 			float top = -height;
 			foreach (Line line in lines)

@@ -15,16 +15,6 @@ namespace TextMeasuringContexts
 		/// </summary>
 		public abstract float GetFontHeight(System.Drawing.Font font);
 
-		internal bool imethod_1(System.Drawing.Region region)
-		{
-			return IsRegionEmpty(region);
-		}
-
-		internal float imethod_2(System.Drawing.Font font)
-		{
-			return GetFontHeight(font);
-		}
-
 		internal float GetLineHeight(System.Drawing.Font font)
 		{
 			return GetFontHeight(font);

@@ -683,7 +683,7 @@ namespace Annotations.Rendering
 
 		public static System.Drawing.SizeF MeasureText(RenderTargets.RenderContext context, string text, System.Drawing.Font font, System.Drawing.SizeF layoutSize)
 		{
-			int num = CeilingInt(context.GetMeasurer().imethod_2(font));
+			int num = CeilingInt(context.GetMeasurer().GetFontHeight(font));
 			if (text == null || text.Length == 0)
 			{
 				return new System.Drawing.SizeF(0f, num);

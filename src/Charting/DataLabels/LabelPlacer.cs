@@ -82,7 +82,7 @@ namespace Charting.DataLabels
 			Size size = host.method_0().m0byxV08j.Size;
 			int height = bounds.Height;
 			int width = bounds.Width;
-			switch (host.vmethod_0())
+			switch (host.Position)
 			{
 			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
 				if (height > size.Height)
@@ -1014,10 +1014,10 @@ namespace Charting.DataLabels
 			}
 			series.method_10();
 			int count = host.ZksNttDJC(series);
-			// Side and corner legends, plus custom ones where vmethod_1 holds, are stacked
+			// Side and corner legends, plus custom ones where IsVertical holds, are stacked
 			// vertically and capped at a third of the chart width. Top, bottom and the remaining
 			// custom legends use the row/grid sizing below.
-			if (host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top && host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom && (host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom || host.vmethod_1()))
+			if (host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top && host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom && (host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom || host.IsVertical))
 			{
 				int maxHeight = host.iKA8JYyb5().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin;
 				int maxWidth = host.iKA8JYyb5().Width / 3;
@@ -1122,7 +1122,7 @@ namespace Charting.DataLabels
 			// The size is set before the switch and again after it, so m0byxV08j keeps this size
 			// even if an alignment case changes it.
 			host.method_0().m0byxV08j.Size = size;
-			switch (host.vmethod_0())
+			switch (host.Position)
 			{
 			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top:
 				x = (float)((double)(width - size.Width) / 2.0);
@@ -1304,7 +1304,7 @@ namespace Charting.DataLabels
 			int width = host.method_0().K5OqEEE5K().Width;
 			int margin = ChartLayout.AxisLayout.ChartMargin;
 			int gap = ChartLayout.AxisLayout.TitleGap;
-			switch (host.vmethod_0())
+			switch (host.Position)
 			{
 			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top:
 				x = (float)((double)(width - size.Width) / 2.0);
@@ -1377,7 +1377,7 @@ namespace Charting.DataLabels
 			int spacing = host.method_9();
 			host.method_0().K5OqEEE5K().method_7();
 			int itemCount = host.method_1().method_1();
-			if (host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top && host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom && (host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom || host.vmethod_1()))
+			if (host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top && host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom && (host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom || host.IsVertical))
 			{
 				host.method_6(true);
 				int maxHeight = host.method_0().K5OqEEE5K().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin;

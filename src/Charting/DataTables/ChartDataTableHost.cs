@@ -58,10 +58,6 @@ namespace Charting.DataTables
         /// </summary>
         internal new ChartItemList iKA8JYyb5() { return GetEntries(); }
 
-        internal bool imethod_1() { return HasVerticalLines; }
-        internal new bool vmethod_1() { return HasHorizontalLines; }
-        internal new bool vmethod_0() { return ShowLegendKeys; }
-
         /// <summary>
         /// The size of the column of series names (width) and of the series rows (height).
         /// </summary>

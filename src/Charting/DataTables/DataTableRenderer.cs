@@ -49,7 +49,7 @@ namespace Charting.DataTables
 			    float y1;
 			    float x2;
 			    float y2;
-			    if (table.vmethod_1())
+			    if (table.HasHorizontalLines)
 			    {
 				    // Counting starts at 1 so lines fall only between rows. The outer edges come
 				    // from the outline rectangles.
@@ -83,7 +83,7 @@ namespace Charting.DataTables
 			    }
 			    for (int column = 0; column < categoryCount; column++)
 			    {
-				    if (table.imethod_1())
+				    if (table.HasVerticalLines)
 				    {
 					    x1 = (float)left + columnWidth * (float)column;
 					    y1 = (float)tableBounds.Top;
@@ -161,7 +161,7 @@ namespace Charting.DataTables
 				    float rowTop = (float)seriesBounds.Top + (float)seriesIndex * rowHeight;
 				    float nameOffset = 0f;
 				    System.Drawing.RectangleF markerBounds;
-				    if (table.vmethod_0())
+				    if (table.ShowLegendKeys)
 				    {
 					    markerBounds = new System.Drawing.RectangleF((float)(seriesBounds.Left + ChartRendering.LegendLayout.EdgeMargin), rowTop, markerSize.Width, rowHeight);
 					    ChartRendering.LegendLayout.DrawLegendItemMarker(context, area.method_6(), markerBounds, entry);
@@ -175,7 +175,7 @@ namespace Charting.DataTables
 				    {
 					    // No divider is drawn after the last column, because the outline's right
 					    // edge already closes the row.
-					    if (table.imethod_1() && pointColumn < categoryCount - 1)
+					    if (table.HasVerticalLines && pointColumn < categoryCount - 1)
 					    {
 						    x1 = (float)left + (float)(pointColumn + 1) * columnWidth;
 						    y1 = rowTop;
@@ -264,11 +264,11 @@ namespace Charting.DataTables
 					    float textTop = (downward ? levelY : (levelY - (float)itemSize.Height));
 					    System.Drawing.RectangleF textBounds = new System.Drawing.RectangleF(textLeft, textTop, (float)itemSize.Width, (float)itemSize.Height);
 					    Charting.Axes.AxisRenderer.DrawLabel(context, System.Drawing.Rectangle.Round(textBounds), text, rotation, table.Font, table.FontColor, TextAlignments.TextAlignment.Center, alignment);
-					    if (axis.GetChart().ChartDataTable.imethod_1())
+					    if (axis.GetChart().ChartDataTable.HasVerticalLines)
 					    {
 						    table.method_0().T9psCURnb(position, baseline, position, levelY);
 					    }
-					    if (axis.GetChart().ChartDataTable.imethod_1())
+					    if (axis.GetChart().ChartDataTable.HasVerticalLines)
 					    {
 						    float dividerEnd = levelY;
 						    // The divider extends one level step past the current level, in the
@@ -286,7 +286,7 @@ namespace Charting.DataTables
 					    }
 				    }
 				    // This closes the level with a divider after its last item.
-				    if (axis.GetChart().ChartDataTable.imethod_1())
+				    if (axis.GetChart().ChartDataTable.HasVerticalLines)
 				    {
 					    table.method_0().T9psCURnb(position, baseline, position, levelY);
 				    }
@@ -354,7 +354,7 @@ namespace Charting.DataTables
 		    if (!Resources2.FeatureFlags.iew(11024))
 		    {
 			    nameSize = MeasureMaxSeriesNameSize(context, table);
-			    if (table.vmethod_0())
+			    if (table.ShowLegendKeys)
 			    {
 				    System.Drawing.SizeF markerSize = ChartRendering.LegendLayout.GetLabelSize(context, table.GetChart().method_6());
 				    // The + 1 absorbs the truncation of the float width to int.

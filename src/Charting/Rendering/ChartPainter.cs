@@ -80,7 +80,7 @@ namespace Charting.Rendering
                 
                 
                 //draw the data table separation lines
-                if(area.vmethod_1())
+                if(area.HasHorizontalLines)
                 {
                     yStart=tableRect.Top;
                     // Stops one short of the count so a line is drawn between tables but not below
@@ -109,7 +109,7 @@ namespace Charting.Rendering
                     float rectWidth=width/(float)seriesCount;
                     for(int sc=0;sc<seriesCount;sc++)
                     {
-                        if (area.imethod_1())
+                        if (area.HasVerticalLines)
                         {
                             xStart = x + rectWidth * sc;
                             yStart = chartRect.Top;
@@ -169,7 +169,7 @@ namespace Charting.Rendering
                         // When a colour key is drawn, the name text is shifted right and narrowed
                         // by the key width plus its gap, mirroring the widening done in
                         // MeasureDataTable.
-                        if(area.vmethod_0())
+                        if(area.ShowLegendKeys)
                         {
                             RectangleF colorRect = new RectangleF(tableRect.Left + area.GetKeyGap(), tableTop + area.GetPadding(), area.method_4(), area.ZksNttDJC());
                             DrawLegendKey(graphics, area, colorRect, style);
@@ -185,7 +185,7 @@ namespace Charting.Rendering
                         for(int seriesIndex=0;seriesIndex< style.method_10().Count;seriesIndex++)
                         {
                             //draw bar separation lines
-                            if(area.imethod_1() && seriesIndex<style.method_10().Count-1)
+                            if(area.HasVerticalLines && seriesIndex<style.method_10().Count-1)
                             {
                                 xStart = x + (seriesIndex + 1) * rectWidth;
                                 yStart = tableTop;
@@ -414,9 +414,9 @@ namespace Charting.Rendering
                     AxisLabelRenderer.DrawLabel(graphics, Rectangle.Round(labelRect), valueLabel, curColumnIndex, area.Font, area.FontColor, TextAlignments.TextAlignment.Center, alignment);
                     
                     //draw column separation lines
-                    if (config.GetChart().ChartDataTable.imethod_1())
+                    if (config.GetChart().ChartDataTable.HasVerticalLines)
                         PenRenderer.DrawLine(graphics, xStart, lineTop, xStart, yStart, area.method_0());
-                    if (config.GetChart().ChartDataTable.imethod_1())
+                    if (config.GetChart().ChartDataTable.HasVerticalLines)
                     {
                         float coldStart = yStart;
                         // Sub-column lines run one row beyond the current one, in the same
@@ -433,7 +433,7 @@ namespace Charting.Rendering
                     else xStart -= onceWidth;
                 }
                 //draw the closing separation line
-                if (config.GetChart().ChartDataTable.imethod_1())
+                if (config.GetChart().ChartDataTable.HasVerticalLines)
                     PenRenderer.DrawLine(graphics, xStart, lineTop, xStart, yStart, area.method_0());
                 
                 // Each row steps by its own measured height plus padding, matching the padding
@@ -496,7 +496,7 @@ namespace Charting.Rendering
             int keyWidth = area.method_4();
             // When colour keys are shown, the key and its gap are taken from the wrap width here
             // and added back after measuring, so the text itself wraps within the narrower space.
-            if (area.vmethod_0()) maxLabelSize.Width -= area.GetKeyGap() + keyWidth;
+            if (area.ShowLegendKeys) maxLabelSize.Width -= area.GetKeyGap() + keyWidth;
             SizeF totalSize = new SizeF(0f, 0f);
             ChartItemList items = area.iKA8JYyb5();
             for (int index = 0; index < items.Count; index++)
@@ -507,7 +507,7 @@ namespace Charting.Rendering
                 SizeF labelSize = TextMeasurer.MeasureWrappedText(graphics, name, area.Font, maxLabelSize);
                 labelSize.Width += 2 * area.method_2();
                 labelSize.Height += 2 * area.GetPadding();
-                if (area.vmethod_0()) labelSize.Width += area.GetKeyGap() + keyWidth;
+                if (area.ShowLegendKeys) labelSize.Width += area.GetKeyGap() + keyWidth;
                 // The rounded size is stored on the series; PaintDataTable reads it back for row
                 // heights and separator positions, so this method must run before painting.
                 series.Bt9B4TrlI = new Size(AxisMath.bU66OPhsW(labelSize.Width), AxisMath.bU66OPhsW(labelSize.Height));
