@@ -1328,7 +1328,7 @@ namespace CellRendering
             // With text 120 wide in an 80-wide cell, the right side may take up to (120 - 80) / 2
             // + 1 = 21.
             extraWidth = (textWidth - cellWidth) / 2 + 1;
-            for (int col = startCol + 1; col <= Sheet.DeZcfebE7(0); col++)
+            for (int col = startCol + 1; col <= Sheet.GetMaxColumnIndex(0); col++)
             {
                 if (Sheet.aju(startRow, col, false).StringValue.Length != 0)
                     return;

@@ -102,7 +102,7 @@ namespace FormulaEvaluation
 	                                    }
 	                                    if (lastIsWholeRow)
 	                                    {
-	                                        lastColumn = worksheet.Cells.DeZcfebE7(0);
+	                                        lastColumn = worksheet.Cells.GetMaxColumnIndex(0);
 	                                    }
 	                                    // A whole-column reference starts at row 0, and the cells
 	                                    // helper gives the last row.
@@ -112,7 +112,7 @@ namespace FormulaEvaluation
 	                                    }
 	                                    if (lastIsWholeColumn)
 	                                    {
-	                                        lastRow = worksheet.Cells.i8WM6N85F(0);
+	                                        lastRow = worksheet.Cells.GetMaxRowIndex(0);
 	                                    }
 	                                    return this.Evaluate(node, worksheet, cell, firstRow, lastRow, firstColumn, lastColumn, true);
 	                                }

@@ -192,7 +192,7 @@ if (parent != null && parent.GetText() == FeatureFlags.IUuZohKNx(344184)) {
 if (parent.method_7()[1] != node) {
 // The end row is clamped to the value the cells collection reports for 0, so whole-column
 // references do not extend past it.
-endRow = sheet.Cells.i8WM6N85F(0) < endRow ? sheet.Cells.i8WM6N85F(0) : endRow;
+endRow = sheet.Cells.GetMaxRowIndex(0) < endRow ? sheet.Cells.GetMaxRowIndex(0) : endRow;
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
 reference.sWWc4RHLu.EndRow = endRow;
@@ -315,7 +315,7 @@ case 13:
 case 14:
 case 15:
 if (node.GetParent().method_7()[1] != node) {
-endRow = sheet.Cells.i8WM6N85F(0) < endRow ? sheet.Cells.i8WM6N85F(0) : endRow;
+endRow = sheet.Cells.GetMaxRowIndex(0) < endRow ? sheet.Cells.GetMaxRowIndex(0) : endRow;
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
 reference.sWWc4RHLu.EndRow = endRow;
@@ -334,7 +334,7 @@ case 21:
 RangeReference clampedReference = default(RangeReference);
 clampedReference.sWWc4RHLu.StartRow = startRow;
 // These functions always receive a reference, with the end row clamped the same way as in case 4.
-clampedReference.sWWc4RHLu.EndRow = sheet.Cells.i8WM6N85F(0) < endRow ? sheet.Cells.i8WM6N85F(0) : endRow;
+clampedReference.sWWc4RHLu.EndRow = sheet.Cells.GetMaxRowIndex(0) < endRow ? sheet.Cells.GetMaxRowIndex(0) : endRow;
 clampedReference.sWWc4RHLu.StartColumn = startColumn;
 clampedReference.sWWc4RHLu.EndColumn = endColumn;
 clampedReference.cnsZcMBPg = sheet.Index;

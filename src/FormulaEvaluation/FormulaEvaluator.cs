@@ -274,7 +274,7 @@ namespace FormulaEvaluation
             if (limitToDataRows)
                 lastRow = GetMaxDataRow(sheetIndex);
             else
-                lastRow = cells.i8WM6N85F(0);
+                lastRow = cells.GetMaxRowIndex(0);
 
             //checks the max row 
             if (endRow > lastRow)
@@ -449,8 +449,8 @@ namespace FormulaEvaluation
                     endRow = GetMaxDataRow(sheetIndex);
 
                 //safety check for column bound
-                if (endColumn > sheet.Cells.DeZcfebE7(0))
-                    endColumn = sheet.Cells.DeZcfebE7(0);
+                if (endColumn > sheet.Cells.GetMaxColumnIndex(0))
+                    endColumn = sheet.Cells.GetMaxColumnIndex(0);
 
                 //finds the index of the row greater than equal to startRow
                 int rowPosition = sheet.Cells.Rows.akc(startRow, endRow);

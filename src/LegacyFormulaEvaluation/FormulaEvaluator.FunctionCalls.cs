@@ -247,7 +247,7 @@ namespace LegacyFormulaEvaluation {
                     for (int i = firstRow; i <= lastRow; i++) {
                         // Rows beyond i8WM6N85F(0) are not scanned, which bounds the loop for
                         // whole-column ranges.
-                        if (i > wsCurrent.Cells.i8WM6N85F(0))
+                        if (i > wsCurrent.Cells.GetMaxRowIndex(0))
                             break;
 
                         for (int j = firstColumn; j <= lastColumn; j++) {
@@ -424,8 +424,8 @@ namespace LegacyFormulaEvaluation {
                     if (nf.GetParent().method_7()[1] != (object)nf) {
                         // When this token is not the second argument, the end row is clamped to
                         // i8WM6N85F(0) so that whole-column references stay bounded.
-                        lastRow = wsCurrent.Cells.i8WM6N85F(0) < lastRow
-                            ? wsCurrent.Cells.i8WM6N85F(0)
+                        lastRow = wsCurrent.Cells.GetMaxRowIndex(0) < lastRow
+                            ? wsCurrent.Cells.GetMaxRowIndex(0)
                             : lastRow;
                         ReferenceModels.RangeReference td = default(ReferenceModels.RangeReference);
                         td.sWWc4RHLu.StartRow = firstRow;
@@ -440,8 +440,8 @@ namespace LegacyFormulaEvaluation {
                 case 327960:
                 case 327988:
                 case 328008: {
-                        lastRow = wsCurrent.Cells.i8WM6N85F(0) < lastRow
-                            ? wsCurrent.Cells.i8WM6N85F(0)
+                        lastRow = wsCurrent.Cells.GetMaxRowIndex(0) < lastRow
+                            ? wsCurrent.Cells.GetMaxRowIndex(0)
                             : lastRow;
                         ReferenceModels.RangeReference ti = default(ReferenceModels.RangeReference);
                         ti.sWWc4RHLu.StartRow = firstRow;
@@ -491,8 +491,8 @@ namespace LegacyFormulaEvaluation {
                 case 328212:
                     return BuildNumericArray(nf, wsCurrent, currentCell, firstRow, lastRow, firstColumn, lastColumn, false, false);
                 case 328228:
-                    if (lastRow > wsCurrent.Cells.i8WM6N85F(0))
-                        lastRow = (ushort)wsCurrent.Cells.i8WM6N85F(0);
+                    if (lastRow > wsCurrent.Cells.GetMaxRowIndex(0))
+                        lastRow = (ushort)wsCurrent.Cells.GetMaxRowIndex(0);
                     return ReadCellGrid(nf, wsCurrent, currentCell, firstRow, lastRow, firstColumn, lastColumn);
                 case 328242:
                 case 328248:
@@ -531,7 +531,7 @@ namespace LegacyFormulaEvaluation {
             // the maximum is kept, otherwise the minimum. An error cell is returned at once, and a
             // range with no numbers gives null.
             for (int i = firstRow; i <= lastRow; i++) {
-                if (i > wsCurrent.Cells.i8WM6N85F(0))
+                if (i > wsCurrent.Cells.GetMaxRowIndex(0))
                     break;
 
                 for (int j = firstColumn; j <= lastColumn; j++) {

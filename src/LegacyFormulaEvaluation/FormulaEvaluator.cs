@@ -114,7 +114,7 @@ namespace LegacyFormulaEvaluation
 			}
 			else
 			{
-				maxRow = Workbook.Worksheets[sheetIndex].Cells.i8WM6N85F(0);
+				maxRow = Workbook.Worksheets[sheetIndex].Cells.GetMaxRowIndex(0);
 			}
 			// Clips the range to the last row holding data so whole-column references do not
 			// allocate millions of rows. The clip only applies when the data ends inside the

@@ -364,8 +364,8 @@ namespace PrintLayout
 				CellArea area = new CellArea();
 				area.StartRow = this.cells.MinRow;
 				area.StartColumn = this.cells.MinColumn;
-				area.EndRow = this.cells.i8WM6N85F(0);
-				area.EndColumn = this.cells.DeZcfebE7(0);
+				area.EndRow = this.cells.GetMaxRowIndex(0);
+				area.EndColumn = this.cells.GetMaxColumnIndex(0);
 				printAreas = new ArrayList();
 				printAreas.Add(area);
 				double size = 0f;

@@ -395,7 +395,7 @@ namespace WorksheetHtmlExport
 			Cells cells = this.worksheet.Cells;
 			// The last row is the greatest of the cell data bound, the last stored row, the last
 			// merged area's end row and every shape's lower-right row.
-			int num = cells.i8WM6N85F(0);
+			int num = cells.GetMaxRowIndex(0);
 			if (cells.Rows.Count > 0)
 			{
 				int rowIndex = cells.Rows.GetRowByIndex(cells.Rows.Count - 1).index;
@@ -434,7 +434,7 @@ namespace WorksheetHtmlExport
 		private int ComputeLastColumn()
 		{
 			Cells cells = this.worksheet.Cells;
-			int columnIndex = cells.DeZcfebE7(0);
+			int columnIndex = cells.GetMaxColumnIndex(0);
 			int i = 0;
 			while (i < cells.Rows.Count)
 			{

@@ -299,7 +299,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The last row that holds a cell, or defaultValue when there is none.
         /// </summary>
-        internal int i8WM6N85F(int defaultValue)
+        internal int GetMaxRowIndex(int defaultValue)
         {
             for (int i = this.rows.Count - 1; i >= 0; i--)
             {
@@ -315,7 +315,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The last column that holds a cell, or defaultValue when there is none.
         /// </summary>
-        internal int DeZcfebE7(int defaultValue)
+        internal int GetMaxColumnIndex(int defaultValue)
         {
             int max = -1;
             for (int i = 0; i < this.rows.Count; i++)
@@ -331,12 +331,7 @@ namespace Aspose.Cells
 
         internal int GetMaxRow(int defaultValue)
         {
-            return i8WM6N85F(defaultValue);
-        }
-
-        internal int GetMaxRowIndex(int defaultValue)
-        {
-            return i8WM6N85F(defaultValue);
+            return GetMaxRowIndex(defaultValue);
         }
 
         /// <summary>
@@ -347,14 +342,9 @@ namespace Aspose.Cells
             get { return this.rows.GetMaxDataRow(); }
         }
 
-        internal int GetMaxColumnIndex(int defaultValue)
-        {
-            return DeZcfebE7(defaultValue);
-        }
-
         public int MaxRow
         {
-            get { return i8WM6N85F(-1); }
+            get { return GetMaxRowIndex(-1); }
         }
 
         /// <summary>
@@ -362,7 +352,7 @@ namespace Aspose.Cells
         /// </summary>
         public int MaxColumn
         {
-            get { return Math.Max(DeZcfebE7(-1), this.maxColumnFloor); }
+            get { return Math.Max(GetMaxColumnIndex(-1), this.maxColumnFloor); }
         }
 
         internal void SetMaxColumn(short column)
