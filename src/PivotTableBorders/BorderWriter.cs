@@ -234,7 +234,7 @@ namespace PivotTableBorders
 			Border border = style.GetBordersIfSet()[from];
 			if (border.LineStyle == CellBorderType.None)
 				return;
-			cellStyle.Borders[to].v3kZoDqdT(border);
+			cellStyle.Borders[to].CopyFrom(border);
 			cellStyle.jm06sQLHl(flag);
 			if (tag != null)
 				tag[to] = elementType;

@@ -311,8 +311,8 @@ namespace SheetExport
                         {
                             Style stt = new Style(collection);
                             stt.Copy(ks);
-                            stt.Borders[BorderType.RightBorder].v3kZoDqdT(ks1.Borders[BorderType.RightBorder]);
-                            stt.Borders[BorderType.BottomBorder].v3kZoDqdT(ks1.Borders[BorderType.BottomBorder]);
+                            stt.Borders[BorderType.RightBorder].CopyFrom(ks1.Borders[BorderType.RightBorder]);
+                            stt.Borders[BorderType.BottomBorder].CopyFrom(ks1.Borders[BorderType.BottomBorder]);
                             m.ReservedValue = collection.QYFFgACZW(stt);
                         }
                         else m.ReservedValue = k;

@@ -125,11 +125,11 @@ namespace WorkbookGlobalsExport
 				WriteProtectRecord writeProtect = new WriteProtectRecord(this.workbook);
 				writeProtect.Write(writer);
 			}
-			if (((this.sheets.method_50() != null) && (this.sheets.method_50().GetInterfaceRecords() != null)) && (this.sheets.method_50().GetInterfaceRecords().Count != 0))
+			if (((this.sheets.GetGlobalRecords() != null) && (this.sheets.GetGlobalRecords().GetInterfaceRecords() != null)) && (this.sheets.GetGlobalRecords().GetInterfaceRecords().Count != 0))
 			{
-				for (int i = 0; i < this.sheets.method_50().GetInterfaceRecords().Count; i++)
+				for (int i = 0; i < this.sheets.GetGlobalRecords().GetInterfaceRecords().Count; i++)
 				{
-					byte[] targetArray = (byte[]) this.sheets.method_50().GetInterfaceRecords()[i];
+					byte[] targetArray = (byte[]) this.sheets.GetGlobalRecords().GetInterfaceRecords()[i];
 					writer.WriteAllBytes(targetArray);
 				}
 			}
@@ -208,9 +208,9 @@ namespace WorkbookGlobalsExport
 					writer.WriteUInt16(this.sheets.GetPasswordHash());
 				}
 			}
-			if (this.sheets.method_50() != null)
+			if (this.sheets.GetGlobalRecords() != null)
 			{
-				this.sheets.method_50().WriteFunctionGroupsAndRevision(writer);
+				this.sheets.GetGlobalRecords().WriteFunctionGroupsAndRevision(writer);
 			}
 			this.WriteWindowSettings(writer);
 			FontRecord fontRecord = new FontRecord();
@@ -486,10 +486,10 @@ namespace WorkbookGlobalsExport
 				chunked.StartBlock(this.sheets.SharedStrings);
 			}
 			chunked.FlushBlock(writer, this.sheets);
-			if (this.sheets.method_50() != null)
+			if (this.sheets.GetGlobalRecords() != null)
 			{
-				this.sheets.method_50().WriteBookExtension(writer);
-				this.sheets.method_50().WriteExtensionRecords(writer);
+				this.sheets.GetGlobalRecords().WriteBookExtension(writer);
+				this.sheets.GetGlobalRecords().WriteExtensionRecords(writer);
 			}
 			if (this.workbook.YQiVKI6EV.ip9ZaRLsu())
 			{

@@ -62,7 +62,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Takes the line style and colour of another border.
 		/// </summary>
-		internal void v3kZoDqdT(Border border)
+		internal void CopyFrom(Border border)
 		{
 			lineStyle = border.lineStyle;
 			color.CopyFrom(border.color);

@@ -148,7 +148,7 @@ namespace Aspose.Cells
 			newLayout = source.newLayout;
 			foreach (DictionaryEntry entry in source.borders)
 			{
-				this[(BorderType)entry.Key].v3kZoDqdT((Border)entry.Value);
+				this[(BorderType)entry.Key].CopyFrom((Border)entry.Value);
 			}
 		}
 

@@ -731,7 +731,7 @@ namespace Aspose.Cells
 				BorderCollection mine = Borders;
 				mine.AiHoroWuP = style.borders.AiHoroWuP;
 				foreach (BorderType type in SideTypes)
-					mine[type].v3kZoDqdT(style.borders[type]);
+					mine[type].CopyFrom(style.borders[type]);
 			}
 			else
 				borders = null;

@@ -1368,7 +1368,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The records of the workbook globals that are kept as read and written back.
 		/// </summary>
-		internal Biff.WorkbookGlobalRecords method_50()
+		internal Biff.WorkbookGlobalRecords GetGlobalRecords()
 		{
 			if (this.globalRecords == null)
 			{

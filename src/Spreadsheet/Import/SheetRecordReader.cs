@@ -237,11 +237,11 @@ namespace Spreadsheet.Import
                         case 0xE2:
                         {
                             AppendRecordData(reader, this.recordId);
-                            if (this.worksheets.method_50().GetInterfaceRecords() == null)
+                            if (this.worksheets.GetGlobalRecords().GetInterfaceRecords() == null)
                             {
-                                this.worksheets.method_50().SetInterfaceRecords(new System.Collections.ArrayList());
+                                this.worksheets.GetGlobalRecords().SetInterfaceRecords(new System.Collections.ArrayList());
                             }
-                            this.worksheets.method_50().GetInterfaceRecords().Add(this.recordData);
+                            this.worksheets.GetGlobalRecords().GetInterfaceRecords().Add(this.recordData);
                             break;
                         }
                         case 0xDA:
@@ -255,7 +255,7 @@ namespace Spreadsheet.Import
 
                         case 0x13D:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_50().SetTabIds(this.recordData);
+                            this.worksheets.GetGlobalRecords().SetTabIds(this.recordData);
                         break;
 
                         case 0x160:
@@ -290,12 +290,12 @@ namespace Spreadsheet.Import
 
                         case 0x1BC:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_50().SetRevisionPassword(this.recordData);
+                            this.worksheets.GetGlobalRecords().SetRevisionPassword(this.recordData);
                         break;
 
                         case 0x1AF:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_50().SetRevisionProtection(this.recordData);
+                            this.worksheets.GetGlobalRecords().SetRevisionProtection(this.recordData);
                         break;
 
                         case 0x1AE:
@@ -321,12 +321,12 @@ namespace Spreadsheet.Import
 
                         case 0x864:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_50().GetExtensionRecords().Add(this.recordData);
+                            this.worksheets.GetGlobalRecords().GetExtensionRecords().Add(this.recordData);
                         break;
 
                         case 0x863:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_50().SetBookExtension(this.recordData);
+                            this.worksheets.GetGlobalRecords().SetBookExtension(this.recordData);
                         break;
 
                         case 0x87D:
@@ -583,7 +583,7 @@ namespace Spreadsheet.Import
 
                         case 0x9C:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_50().SetFunctionGroupCount(BitConverter.ToUInt16(this.recordData, 0));
+                            this.worksheets.GetGlobalRecords().SetFunctionGroupCount(BitConverter.ToUInt16(this.recordData, 0));
                         break;
 
                         case 0x92:

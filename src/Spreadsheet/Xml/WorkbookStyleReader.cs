@@ -1375,9 +1375,9 @@ namespace Spreadsheet.Xml
                                 // so all four sides end up with the same style and colour. A
                                 // side-specific attribute that follows in the same element still
                                 // overrides its side.
-                                x.Borders[BorderType.TopBorder].v3kZoDqdT(x.Borders[BorderType.LeftBorder]);
-                                x.Borders[BorderType.RightBorder].v3kZoDqdT(x.Borders[BorderType.LeftBorder]);
-                                x.Borders[BorderType.BottomBorder].v3kZoDqdT(x.Borders[BorderType.LeftBorder]);
+                                x.Borders[BorderType.TopBorder].CopyFrom(x.Borders[BorderType.LeftBorder]);
+                                x.Borders[BorderType.RightBorder].CopyFrom(x.Borders[BorderType.LeftBorder]);
+                                x.Borders[BorderType.BottomBorder].CopyFrom(x.Borders[BorderType.LeftBorder]);
                             }
                         }
                         else if (sNodeName == FeatureFlags.IUuZohKNx(636844))
