@@ -149,7 +149,7 @@ internal class DecimalFormatter : ValueParserBase
 			}
 			// The width handed out depends on the affix text and the sign, so both have to be
 			// settled before digits are built.
-			width = context.method_0().imethod_0((affixText == null) ? null : affixText.ToString(), negative);
+			width = context.method_0().CountDigitPlaces((affixText == null) ? null : affixText.ToString(), negative);
 		}
 		if (width < 1)
 		{

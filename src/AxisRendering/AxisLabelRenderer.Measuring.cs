@@ -386,7 +386,7 @@ namespace AxisRendering
 									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 									if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().UnitExponent)), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
@@ -689,7 +689,7 @@ namespace AxisRendering
 								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 								if (series.method_38())
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().UnitExponent)), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
@@ -842,7 +842,7 @@ namespace AxisRendering
 								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 								if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().UnitExponent)), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
@@ -1028,7 +1028,7 @@ namespace AxisRendering
 							formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 							if (series.method_38())
 							{
-								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().UnitExponent)), seriesFormat, seriesFormatLinked);
 							}
 							else
 							{
@@ -1166,7 +1166,7 @@ namespace AxisRendering
 									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 									if (series.method_38())
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().UnitExponent)), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{

@@ -20,7 +20,7 @@ namespace CalculatedItemAreaItemRecords
 		/// Writes the item's flags, its field, its declared item count and the number of item
 		/// indexes that follow it.
 		/// </summary>
-		internal void vmethod_0(LittleEndianWriter output)
+		internal void Write(LittleEndianWriter output)
 		{
 			byte[] data = new byte[8];
 			Array.Copy(BitConverter.GetBytes(this.item.Flags), 0, data, 0, 2);

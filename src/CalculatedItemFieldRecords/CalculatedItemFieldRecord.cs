@@ -19,7 +19,7 @@ namespace CalculatedItemFieldRecords
 		/// <summary>
 		/// Writes the reference's flags, field, function and the number of items it names.
 		/// </summary>
-		internal void vmethod_0(LittleEndianWriter output)
+		internal void Write(LittleEndianWriter output)
 		{
 			byte[] data = new byte[8];
 			Array.Copy(BitConverter.GetBytes(this.reference.Flags), 0, data, 0, 2);

@@ -19,7 +19,7 @@ namespace CalculatedItemFormulaEndRecords
 		/// <summary>
 		/// Writes the index of the formula's dependency after two reserved bytes.
 		/// </summary>
-		internal void vmethod_0(LittleEndianWriter output)
+		internal void Write(LittleEndianWriter output)
 		{
 			byte[] data = new byte[4];
 			Array.Copy(BitConverter.GetBytes((short)this.formula.DependencyIndex), 0, data, 2, 2);

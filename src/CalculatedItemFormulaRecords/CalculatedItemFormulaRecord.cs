@@ -19,7 +19,7 @@ namespace CalculatedItemFormulaRecords
 		/// <summary>
 		/// Writes the formula's length, the number of its field references and its compiled bytes.
 		/// </summary>
-		internal void vmethod_0(LittleEndianWriter output)
+		internal void Write(LittleEndianWriter output)
 		{
 			byte[] compiled = this.formula.CompiledFormula == null ? new byte[0] : this.formula.CompiledFormula;
 			int references = this.formula.ReferenceGroups == null ? 0 : this.formula.ReferenceGroups.Count;

@@ -18,7 +18,7 @@ namespace CalculatedItemReferenceItemRecords
 		/// <summary>
 		/// Writes the item's field, its item index and its flags.
 		/// </summary>
-		internal void vmethod_0(LittleEndianWriter output)
+		internal void Write(LittleEndianWriter output)
 		{
 			byte[] data = new byte[8];
 			Array.Copy(BitConverter.GetBytes((ushort)this.member.FieldIndex), 0, data, 0, 2);

@@ -536,7 +536,7 @@ namespace ChartLayout
 						ErrorBarValue extraValue = (ErrorBarValue)extraValues[j];
 						// Trendline item indices follow the series indices so the two never clash
 						// in existingItems.
-						int itemIndex = seriesList.Count + extraValue.vmethod_0();
+						int itemIndex = seriesList.Count + extraValue.GetIndex();
 						AxisScaleItem existingItem = existingItems.cqu(itemIndex);
 						bool notFound = existingItem == null;
 						if (notFound)
@@ -571,7 +571,7 @@ namespace ChartLayout
 					for (int k = 0; k < secondaryValues.Count; k++)
 					{
 						ErrorBarValue secondaryValue = (ErrorBarValue)secondaryValues[k];
-						int itemIndex = seriesList.Count + secondaryValue.vmethod_0();
+						int itemIndex = seriesList.Count + secondaryValue.GetIndex();
 						AxisScaleItem secondaryExistingItem = existingItems.cqu(itemIndex);
 						bool notFound = secondaryExistingItem == null;
 						if (notFound)

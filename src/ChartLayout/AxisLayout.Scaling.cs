@@ -1004,7 +1004,7 @@ namespace ChartLayout
 				string label = "";
 				// The value is scaled by ten to the power of the axis unit setting, so the label
 				// shows the displayed magnitude.
-				value *= Math.Pow(10.0, (int)axis.GetTitle().vmethod_0());
+				value *= Math.Pow(10.0, (int)axis.GetTitle().UnitExponent);
 				label = (linked ? LabelFormatter.ctr(axis.GetChart().GetFormatSettings(), value, text, seriesfxLocaleDecimal) : AxisLabelRenderer.FormatAxisValue(axis, value));
 				if (label.Length > longest.Length)
 				{

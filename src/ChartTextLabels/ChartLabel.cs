@@ -105,11 +105,6 @@ namespace ChartTextLabels
 			return HasText();
 		}
 
-		internal int vmethod_0()
-		{
-			return UnitExponent;
-		}
-
 		/// <summary>
 		/// The size the label's text takes when it may use at most the given size.
 		/// </summary>

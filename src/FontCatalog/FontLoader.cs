@@ -151,7 +151,7 @@ namespace FontCatalog
 			}
 			if (font == null)
 			{
-				if (PdfWriterSettings.PdfSettings.smethod_0())
+				if (PdfWriterSettings.PdfSettings.ChecksFontCompatibility())
 				{
 					font = LookupFont(Resources2.FeatureFlags.IUuZohKNx(158200), style, synthetic);
 					if (font == null)

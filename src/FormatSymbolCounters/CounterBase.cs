@@ -9,7 +9,7 @@ namespace FormatSymbolCounters
         /// The number of digit places a number may take once its affix text (and its sign, when
         /// negative) is placed; the base counts the places that the culture gives.
         /// </summary>
-        internal virtual int imethod_0(string affixText, bool negative)
+        internal virtual int CountDigitPlaces(string affixText, bool negative)
         {
             return NumberFormatCultures.CultureHost.method_0().method_13();
         }

@@ -149,7 +149,7 @@ namespace NumberSectionFormatting
 		/// <summary>
 		/// Copies one literal token of the pattern; returns the index after it.
 		/// </summary>
-		protected virtual int vmethod_2(char[] data, int offset, int count, StringBuilder builder)
+		protected virtual int ParseLiteral(char[] data, int offset, int count, StringBuilder builder)
 		{
 			return ParseDefault(data, offset, count, builder);
 		}

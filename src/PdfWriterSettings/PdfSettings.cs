@@ -30,7 +30,7 @@ namespace PdfWriterSettings
         /// Whether characters that a font lacks are looked for in other fonts (the setting of the
         /// document being written); font lookups then try fonts with wider coverage first.
         /// </summary>
-        internal static bool smethod_0()
+        internal static bool ChecksFontCompatibility()
         {
             return checkFontCompatibility;
         }

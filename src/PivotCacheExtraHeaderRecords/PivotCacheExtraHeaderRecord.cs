@@ -19,7 +19,7 @@ namespace PivotCacheExtraHeaderRecords
 		/// <summary>
 		/// Writes the cache's refresh date and the number of its calculated item formulas.
 		/// </summary>
-		internal void vmethod_0(LittleEndianWriter output)
+		internal void Write(LittleEndianWriter output)
 		{
 			byte[] data = new byte[12];
 			Array.Copy(BitConverter.GetBytes(this.cache.RefreshDate.ToOADate()), 0, data, 0, 8);

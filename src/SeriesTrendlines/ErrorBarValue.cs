@@ -148,7 +148,5 @@ namespace SeriesTrendlines
             }
             return index;
         }
-
-        internal int vmethod_0() { return GetIndex(); }
     }
 }

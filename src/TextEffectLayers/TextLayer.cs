@@ -43,7 +43,7 @@ namespace TextEffectLayers
         /// <summary>
         /// Draws the text at the location; false when there is nothing to draw.
         /// </summary>
-        internal bool imethod_0(RenderTargets.RenderContext context, FontFamily fontFamily, FontStyle fontStyle, int fontSize, string text, Point location, StringFormat format)
+        internal bool DrawText(RenderTargets.RenderContext context, FontFamily fontFamily, FontStyle fontStyle, int fontSize, string text, Point location, StringFormat format)
         {
             if (context == null || string.IsNullOrEmpty(text))
             {
@@ -59,7 +59,7 @@ namespace TextEffectLayers
         /// <summary>
         /// Measures the extent the layer takes for the text; false when there is nothing to measure.
         /// </summary>
-        internal bool imethod_1(RenderTargets.RenderContext context, FontFamily fontFamily, FontStyle fontStyle, int fontSize, string text, Point location, StringFormat format, ref float width, ref float height)
+        internal bool MeasureText(RenderTargets.RenderContext context, FontFamily fontFamily, FontStyle fontStyle, int fontSize, string text, Point location, StringFormat format, ref float width, ref float height)
         {
             if (string.IsNullOrEmpty(text))
             {

@@ -173,7 +173,7 @@ namespace Charting.Axes
                         }
                         string text = value;
                         // On a linear axis, the label value is multiplied by ten to the power
-                        // returned by method_12's vmethod_0. Log values are not scaled.
+                        // returned by GetDisplayUnitLabel's GetUnitExponent. Log values are not scaled.
                         num7 = (b.IsLogarithmic ? num7 : (num7 * Math.Pow(10.0, (double)(int)b.GetDisplayUnitLabel().GetUnitExponent())));
                         Color color = labelStyle.FontColor;
                         // A label linked to the source uses the format of the first data point.

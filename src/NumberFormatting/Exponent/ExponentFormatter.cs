@@ -216,7 +216,7 @@ namespace NumberFormatting.Exponent;
 								}
 								else
 								{
-									start = vmethod_2(pat, start, limit, parts.SourceBuilder());
+									start = ParseLiteral(pat, start, limit, parts.SourceBuilder());
 								}
 							}
 							continue;

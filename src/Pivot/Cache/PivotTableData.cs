@@ -1341,25 +1341,25 @@ namespace Pivot.Cache
             qd.Write(output);
 			
             PivotCacheExtraHeaderRecords.PivotCacheExtraHeaderRecord def = new PivotCacheExtraHeaderRecords.PivotCacheExtraHeaderRecord(this);
-            def.vmethod_0(output);
+            def.Write(output);
 			if (PivotTables != null)
 			{
 				foreach (CalculatedItemFormula at in PivotTables)
 				{
 					CalculatedItemFormulaRecords.CalculatedItemFormulaRecord jz = new CalculatedItemFormulaRecords.CalculatedItemFormulaRecord(at);
-					jz.vmethod_0(output);
+					jz.Write(output);
 					if (at.ReferenceGroups != null)
 					{
 						for (int i = 0; i < at.ReferenceGroups.Count; i++)
 						{
 							ItemRef klw = at.ReferenceGroups.ItemAt(i);
 							CalculatedItemFieldRecords.CalculatedItemFieldRecord p = new CalculatedItemFieldRecords.CalculatedItemFieldRecord(klw);
-							p.vmethod_0(output);
+							p.Write(output);
 							for (int j = 0; j < klw.method_1().Count; j++)
 							{
 								CalculatedItemMembers.GroupMember member = klw.method_1().GetItem(j);
 								CalculatedItemReferenceItemRecords.CalculatedItemReferenceItemRecord r = new CalculatedItemReferenceItemRecords.CalculatedItemReferenceItemRecord(member);
-								r.vmethod_0(output);
+								r.Write(output);
 							}
 						}
 					}
@@ -1371,14 +1371,14 @@ namespace Pivot.Cache
 						{
 							PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)at.Pipeline.ReferenceList[i];
 							CalculatedItemAreaItemRecords.CalculatedItemAreaItemRecord csh = new CalculatedItemAreaItemRecords.CalculatedItemAreaItemRecord(item);
-							csh.vmethod_0(output);
+							csh.Write(output);
 							// One record holds all of the item's indexes, as the reader takes them.
 							if (item.FV3KOagYu.Count > 0)
 								new IndexListRecords.IndexListRecord(item.FV3KOagYu).Write(output);
 						}
 					}
 					CalculatedItemFormulaEndRecords.CalculatedItemFormulaEndRecord ac = new CalculatedItemFormulaEndRecords.CalculatedItemFormulaEndRecord(at);
-					ac.vmethod_0(output);
+					ac.Write(output);
 				}
 			}
             //写域

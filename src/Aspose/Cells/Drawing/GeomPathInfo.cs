@@ -556,7 +556,7 @@ namespace TextEffects
         {
             if (FeatureFlags.iew(12340))
             {
-                this.textLayer.imethod_0(context, fontFamily, fontStyle, fontSize, text, new Point(location.X + this.offset.X, location.Y + this.offset.Y), format);
+                this.textLayer.DrawText(context, fontFamily, fontStyle, fontSize, text, new Point(location.X + this.offset.X, location.Y + this.offset.Y), format);
             }
             else
             {
@@ -564,18 +564,18 @@ namespace TextEffects
                 // the unshifted location, ends up on top.
                 if (this.hasShadow && (this.dropShadowLayer != null))
                 {
-                    this.dropShadowLayer.imethod_0(context, fontFamily, fontStyle, fontSize, text, new Point(location.X + this.offset.X, location.Y + this.offset.Y), format);
+                    this.dropShadowLayer.DrawText(context, fontFamily, fontStyle, fontSize, text, new Point(location.X + this.offset.X, location.Y + this.offset.Y), format);
                 }
                 if (this.useTextLayer)
                 {
-                    this.textLayer.imethod_0(context, fontFamily, fontStyle, fontSize, text, new Point(location.X + this.offset.X, location.Y + this.offset.Y), format);
+                    this.textLayer.DrawText(context, fontFamily, fontStyle, fontSize, text, new Point(location.X + this.offset.X, location.Y + this.offset.Y), format);
                 }
             }
             if (this.fillLayer != null)
             {
                 // The return value comes from the fill layer alone. With no fill layer the method
                 // reports false, even if a shadow was drawn.
-                return this.fillLayer.imethod_0(context, fontFamily, fontStyle, fontSize, text, location, format);
+                return this.fillLayer.DrawText(context, fontFamily, fontStyle, fontSize, text, location, format);
             }
             return false;
         }
@@ -590,13 +590,13 @@ namespace TextEffects
             {
                 // A failure while measuring any layer aborts with false and leaves width and
                 // height untouched.
-                if (!this.fillLayer.imethod_1(context, fontFamily, fontStyle, fontSize, text, location, format, ref num, ref num2))
+                if (!this.fillLayer.MeasureText(context, fontFamily, fontStyle, fontSize, text, location, format, ref num, ref num2))
                 {
                     return false;
                 }
                 if (this.hasShadow && (this.dropShadowLayer != null))
                 {
-                    if (!this.dropShadowLayer.imethod_1(context, fontFamily, fontStyle, fontSize, text, location, format, ref num3, ref num4))
+                    if (!this.dropShadowLayer.MeasureText(context, fontFamily, fontStyle, fontSize, text, location, format, ref num3, ref num4))
                     {
                         return false;
                     }
