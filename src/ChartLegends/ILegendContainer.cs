@@ -9,9 +9,9 @@ namespace ChartLegends
 	{
         LegendSeriesInformation.LegendSeriesInfo GetSeriesInfo();
 
-        void SetVisible(bool p0);
+        void SetVisible(bool value);
 
-        void SetPosition(wYDGNHtLZ68J0CYqhSk.LabelAlignment p0);
+        void SetPosition(wYDGNHtLZ68J0CYqhSk.LabelAlignment value);
 
         /// <summary>
         /// Get-only, so the entry adder cannot be replaced, only used.

@@ -8,6 +8,6 @@ namespace ColorSources
 	/// </summary>
 	internal interface IColorSource
 	{
-		Color GetColor(int p0);
+		Color GetColor(int index);
 	}
 }

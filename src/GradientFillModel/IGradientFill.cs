@@ -12,8 +12,8 @@ namespace GradientFillModel
 
 		GradientFillStopLists.GradientFillStops GradientStops { get; }
 
-		void SetOrigin(GradientOrigins.GradientOrigin p0);
+		void SetOrigin(GradientOrigins.GradientOrigin value);
 
-		void SetColorPosition(GradientColorPositions.GradientColorPosition p0);
+		void SetColorPosition(GradientColorPositions.GradientColorPosition value);
 	}
 }

@@ -12,19 +12,19 @@ namespace Options
 
 		bool IsEnabled();
 
-		void SetEnabled(bool p0);
+		void SetEnabled(bool value);
 
 		string GetName();
 
-		void SetName(string p0);
+		void SetName(string value);
 
 		bool IsVisible();
 
-		void SetVisible(bool p0);
+		void SetVisible(bool value);
 
 		bool IsLocked();
 
-		void SetLocked(bool p0);
+		void SetLocked(bool value);
 
 		DataPointList GetLabels();
 

@@ -24,7 +24,7 @@ namespace TextItems
 
 		string GetText();
 
-		void SetText(string p0);
+		void SetText(string value);
 
 		/// <summary>
 		/// Set-only flag with no getter, so its state cannot be queried through this interface.
