@@ -5,11 +5,11 @@ namespace ArchiveEntryCopying
 	/// </summary>
 	internal class ZipEntryAction
 	{
-		private Threading2.ArchiveEntry entry;
+		private PackageArchiveEntries.ArchiveEntry entry;
 
 		private ez.PackageArchive source;
 
-		internal ZipEntryAction(Threading2.ArchiveEntry entry, ez.PackageArchive source)
+		internal ZipEntryAction(PackageArchiveEntries.ArchiveEntry entry, ez.PackageArchive source)
 		{
 			this.entry = entry;
 			this.source = source;

@@ -24,7 +24,7 @@ using v9nHdikWTV42FAhiJbO;
 using SeriesErrorBars;
 using PathBoundsHelpers;
 using YK30tDkiKuk6xm1ypoE;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ChartAxisModel;
 using ChartSeriesLists;
 using FillStyle = DataPointFormatting.DataPointFormat;

@@ -21,7 +21,7 @@ using fd;
 using TickMarkStyle;
 using AxisKind;
 using ChartLabelFormatting;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 
 namespace AxisRendering
 {

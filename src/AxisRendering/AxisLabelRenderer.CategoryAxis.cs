@@ -933,15 +933,15 @@ internal partial struct AxisLabelRenderer
 		/// or right alignment) end, or start, at the anchor the same way.
 		/// </summary>
 		internal static void DrawRotatedLabel(RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color,
-			wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment)
+			ChartLabelAlignment.LabelAlignment alignment)
 		{
 			if (string.IsNullOrEmpty(text) || font == null)
 				return;
 			SizeF box = context.MeasureString(text, font);
 			StringFormat format = new StringFormat(StringFormat.GenericTypographic);
 			format.LineAlignment = StringAlignment.Center;
-			bool endsAtAnchor = alignment == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left ? true
-				: alignment == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right ? false : rotation > 0;
+			bool endsAtAnchor = alignment == ChartLabelAlignment.LabelAlignment.Left ? true
+				: alignment == ChartLabelAlignment.LabelAlignment.Right ? false : rotation > 0;
 			format.Alignment = endsAtAnchor ? StringAlignment.Far : StringAlignment.Near;
 			using (Brush brush = new SolidBrush(color))
 			{

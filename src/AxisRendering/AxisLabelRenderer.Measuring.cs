@@ -871,8 +871,8 @@ namespace AxisRendering
 							}
 							switch (axis.GetLabelAlignment())
 							{
-							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center:
-							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
+							case global::ChartLabelAlignment.LabelAlignment.Center:
+							case global::ChartLabelAlignment.LabelAlignment.Left:
 								if (axis.IsPlotOrderReversed)
 								{
 									if (style.Rotation > 0)
@@ -925,8 +925,8 @@ namespace AxisRendering
 									}
 								}
 								break;
-							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
-							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Justify:
+							case global::ChartLabelAlignment.LabelAlignment.Right:
+							case global::ChartLabelAlignment.LabelAlignment.Justify:
 								if (axis.IsPlotOrderReversed)
 								{
 									if (style.Rotation < 0)

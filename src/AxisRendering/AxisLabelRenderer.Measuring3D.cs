@@ -546,7 +546,7 @@ namespace AxisRendering {
                             // label leans toward. An overhang is the label's extent beyond its
                             // distance from that end.
                             switch (axis.GetLabelAlignment()) {
-                                case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center:
+                                case ChartLabelAlignment.LabelAlignment.Center:
                                     if (axis.IsPlotOrderReversed) {
                                         if (labelStyle.Rotation > 0) {
                                             // A label's slot centre lies at index × slot + half a
@@ -598,7 +598,7 @@ namespace AxisRendering {
                                         }
                                         continue;
                                     }
-                                case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
+                                case ChartLabelAlignment.LabelAlignment.Left:
                                     if (axis.IsPlotOrderReversed) {
                                         if (labelStyle.Rotation > 0) {
                                             float offset = reverseIndex * slotSize + slotSize / 2;
@@ -645,7 +645,7 @@ namespace AxisRendering {
                                     }
                                 // Right alignment reverses the sign test of Center and Left, so
                                 // negative rotations lean toward the start end.
-                                case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
+                                case ChartLabelAlignment.LabelAlignment.Right:
                                     if (axis.IsPlotOrderReversed) {
                                         if (labelStyle.Rotation < 0) {
                                             float offset = reverseIndex * slotSize + slotSize / 2;
@@ -690,7 +690,7 @@ namespace AxisRendering {
                                         }
                                         continue;
                                     }
-                                case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Distributed:
+                                case ChartLabelAlignment.LabelAlignment.Distributed:
                                     break;
                                 default:
                                     // Alignments not listed leave the overhangs as they are for

@@ -24,7 +24,7 @@ namespace BarSeriesRendering
             ChartAxisModel.Axis2 x_axis;
             ChartAxisModel.Axis2 y_axis;
             ArrayList list_CateogryName;
-            if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+            if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
             {
                 x_axis = chartArea.GetCategoryAxis();
                 y_axis = chartArea.GetValueAxis();

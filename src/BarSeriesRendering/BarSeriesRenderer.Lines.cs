@@ -254,11 +254,11 @@ namespace BarSeriesRendering
 			types[0] = ChartEnums.ChartType2.Line;
 			types[1] = ChartEnums.ChartType2.LineMarkers;
 			types[2] = ChartEnums.ChartType2.LineWithDataMarkers;
-			YKdWQntT39IrhIASq5X.AxisGroup gap = pane.method_20();
+			SeriesAxisGroups.AxisGroup gap = pane.method_20();
 			ChartAxisModel.Axis2 xAxis;
 			ChartAxisModel.Axis2 yAxis;
 
-			if( gap == YKdWQntT39IrhIASq5X.AxisGroup.Primary )
+			if( gap == SeriesAxisGroups.AxisGroup.Primary )
 			{
 				xAxis = curveList.method_1();
 				yAxis = curveList.method_9();
@@ -604,7 +604,7 @@ namespace BarSeriesRendering
 			ChartEnums.ChartType2[] types = new ChartEnums.ChartType2[2];
 			types[0] = ChartEnums.ChartType2.OHLCChart;
 			types[1] = ChartEnums.ChartType2.HighLowBarChart;
-			YKdWQntT39IrhIASq5X.AxisGroup gap = pane.method_20();
+			SeriesAxisGroups.AxisGroup gap = pane.method_20();
 			ChartSeriesLists.ChartSeriesList curve = curveList.method_7();
 
 			float barWidth = pane.GapWidth / 100.0F;
@@ -612,7 +612,7 @@ namespace BarSeriesRendering
 			ChartAxisModel.Axis2 yAxis;
 			ArrayList list;
 
-			if( gap == YKdWQntT39IrhIASq5X.AxisGroup.Left )
+			if( gap == SeriesAxisGroups.AxisGroup.Left )
 			{
 				xAxis = curveList.method_1();
 				yAxis = curveList.method_9();

@@ -7,7 +7,7 @@ using DateAxisUnits;
 using HighLowLineSet = ChartLineFormats.BarFormat;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using bc;
 using ErrorBarEnds;
 

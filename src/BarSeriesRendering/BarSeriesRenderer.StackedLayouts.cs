@@ -26,7 +26,7 @@ using HighLowLineSet = ChartLineFormats.BarFormat;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using bc;
 using ErrorBarEnds;
 

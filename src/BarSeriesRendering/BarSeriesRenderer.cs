@@ -24,7 +24,7 @@ using System.Drawing.Drawing2D;
 using ChartFormattingModes;
 using Utilities;
 using x4PtKOS7ijc4hMnWGo7;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
 using SeriesDataPoints;

@@ -24,7 +24,7 @@ namespace BinaryWorkbookLoading
         internal static BinaryStreams.VarIntReader 
             ReadEntryBytes(ez.PackageArchive a, string b)
         {
-            Threading2.ArchiveEntry oEntry = a.GetEntry(b);
+            PackageArchiveEntries.ArchiveEntry oEntry = a.GetEntry(b);
             if (oEntry != null)
             {
                 System.IO.Stream stream = a.OpenEntry(oEntry);
@@ -297,7 +297,7 @@ namespace BinaryWorkbookLoading
                 if (a.IndexOf(str, true) != -1)
                 {
                     workbook.InternalData.HasWorkbookPart = true;
-                    Threading2.ArchiveEntry oEntry2 =
+                    PackageArchiveEntries.ArchiveEntry oEntry2 =
                         a.GetEntry(str);
                     System.IO.Stream oEntryStream =
                         a.OpenEntry(oEntry2);
@@ -318,8 +318,8 @@ namespace BinaryWorkbookLoading
             System.Collections.IEnumerator itr = a.GetEnumerator();
             while (itr.MoveNext())
             {
-                Threading2.ArchiveEntry oEntry =
-                    (Threading2.ArchiveEntry)itr.Current;
+                PackageArchiveEntries.ArchiveEntry oEntry =
+                    (PackageArchiveEntries.ArchiveEntry)itr.Current;
                 if (!oEntry.IsDirectory())
                 {
                     string name = oEntry.GetName();
@@ -481,7 +481,7 @@ namespace BinaryWorkbookLoading
         {
             string uri = App.CellFormatting.EnumConverters.NormalizePartName(
                 sheet.GetRelationshipTarget(sheet.BackgroundId));
-            Threading2.ArchiveEntry bgEntry = a.GetEntry(uri);
+            PackageArchiveEntries.ArchiveEntry bgEntry = a.GetEntry(uri);
             System.IO.Stream stream = a.OpenEntry(bgEntry);
 
             byte[] imgBytes = new byte[(int)bgEntry.GetSize()];
@@ -657,7 +657,7 @@ namespace BinaryWorkbookLoading
                             string rName = App.CellFormatting.EnumConverters.NormalizePartName(
                                 oEntry.Path);
 
-                            Threading2.ArchiveEntry rEntry = a.GetEntry(
+                            PackageArchiveEntries.ArchiveEntry rEntry = a.GetEntry(
                                 rName);
                             System.IO.Stream rStream2 = a.OpenEntry(
                                 rEntry);
@@ -702,7 +702,7 @@ namespace BinaryWorkbookLoading
                     reader);
                 reader.Close();   
             }
-            Threading2.ArchiveEntry oEntry = a.GetEntry(
+            PackageArchiveEntries.ArchiveEntry oEntry = a.GetEntry(
                 uri);
             System.IO.Stream rStream = a.OpenEntry(
                 oEntry);

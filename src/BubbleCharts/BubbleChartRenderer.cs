@@ -18,7 +18,7 @@ namespace BubbleCharts
             v9nHdikWTV42FAhiJbO.ChartModel chart = series.GetChart();
             ChartAxisModel.Axis2 categoryAxis;
             ChartAxisModel.Axis2 valueAxis;
-            if (series.GetAxisGroup() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+            if (series.GetAxisGroup() == SeriesAxisGroups.AxisGroup.Primary)
             {
                 categoryAxis = chart.GetCategoryAxis();
                 valueAxis = chart.GetValueAxis();

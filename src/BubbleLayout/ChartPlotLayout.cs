@@ -15,7 +15,7 @@ using ChartSeriesLists;
 using SeriesDataPoints;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using SeriesErrorBars;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using bc;
 namespace BubbleLayout
 {

@@ -357,16 +357,16 @@ namespace ChartAreaLayout
                 if (!isRotated)
                 {
                     if (axis.IsValueAxis())
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right);
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Right);
                     else
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top);
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Top);
                 }
                 else
                 {
                     if (axis.IsValueAxis())
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top);
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Top);
                     else
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right);
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Right);
                 }
             }
             else
@@ -374,16 +374,16 @@ namespace ChartAreaLayout
                 if (!isRotated)
                 {
                     if (axis.IsValueAxis())
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left);
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Left);
                     else
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom);
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Bottom);
                 }
                 else
                 {
                     if (axis.IsValueAxis())
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom);
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Bottom);
                     else
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left);
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Left);
                 }
             }
             // High tick labels sit on the far side of the plot, so the alignment chosen above is
@@ -392,17 +392,17 @@ namespace ChartAreaLayout
             {
                 switch (axis.GetLabelAlignment())
                 {
-                    case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right);
+                    case ChartLabelAlignment.LabelAlignment.Left:
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Right);
                         break;
-                    case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom:
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top);
+                    case ChartLabelAlignment.LabelAlignment.Bottom:
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Top);
                         break;
-                    case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top:
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom);
+                    case ChartLabelAlignment.LabelAlignment.Top:
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Bottom);
                         break;
-                    case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
-                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left);
+                    case ChartLabelAlignment.LabelAlignment.Right:
+                        axis.SetLabelAlignment(ChartLabelAlignment.LabelAlignment.Left);
                         break;
                 }
             }

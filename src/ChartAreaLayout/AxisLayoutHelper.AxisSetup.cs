@@ -10,7 +10,7 @@ using SeriesDataPoints;
 using HighLowLineSet = ChartLineFormats.BarFormat;
 using bc;
 using FormattingMode = ChartFormattingModes.FormattingMode;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ErrorBarEnds;
 namespace ChartAreaLayout {
     internal partial struct AxisLayoutHelper {		

@@ -33,7 +33,7 @@ namespace ChartAreaLayout
 			ChartSeriesLists.ChartSeriesList secondarySeriesList = new ChartSeriesLists.ChartSeriesList(chartArea);
 			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries item in allSeries)
 			{
-				if (item.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+				if (item.method_20() == SeriesAxisGroups.AxisGroup.Primary)
 				{
 					primarySeriesList.Add(item);
 				}
@@ -132,7 +132,7 @@ namespace ChartAreaLayout
 					break;
 				}
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
-				if (series.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+				if (series.method_20() == SeriesAxisGroups.AxisGroup.Primary)
 				{
 					maxPointCount = positiveChartType;
 					valueScaleX = chartAreaScale;
@@ -261,7 +261,7 @@ namespace ChartAreaLayout
 			for (int k = 0; k < seriesList.Count; k++)
 			{
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[k];
-				if (series.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+				if (series.method_20() == SeriesAxisGroups.AxisGroup.Primary)
 				{
 					maxPointCount = positiveChartType;
 					valueScaleX = chartAreaScale;
@@ -480,7 +480,7 @@ namespace ChartAreaLayout
 			ChartSeriesLists.ChartSeriesList secondarySeriesList = new ChartSeriesLists.ChartSeriesList(chartArea);
 			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries item in allSeries)
 			{
-				if (item.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+				if (item.method_20() == SeriesAxisGroups.AxisGroup.Primary)
 				{
 					primarySeriesList.Add(item);
 				}
@@ -504,7 +504,7 @@ namespace ChartAreaLayout
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = primarySeriesList.GetSeries(i);
 				if (series.method_22() != firstPrimary.method_22())
 				{
-					series.method_21(YKdWQntT39IrhIASq5X.AxisGroup.Secondary);
+					series.method_21(SeriesAxisGroups.AxisGroup.Secondary);
 					secondarySeriesList.Add(series);
 				}
 			}

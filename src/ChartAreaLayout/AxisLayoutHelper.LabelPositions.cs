@@ -81,22 +81,22 @@ namespace ChartAreaLayout
         {
             // Each alignment maps to a dock, and the docks depend on the axis orientation given by
             // IsPrimary.
-            if ( a.GetLabelAlignment( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Low )
+            if ( a.GetLabelAlignment( ) == ChartLabelAlignment.LabelAlignment.Low )
                 if ( a.IsPrimary )
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Left );
                 else
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Bottom );
-            if ( a.GetLabelAlignment( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.High )
+            if ( a.GetLabelAlignment( ) == ChartLabelAlignment.LabelAlignment.High )
                 if ( a.IsPrimary )
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Left );
                 else
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Bottom );
-            if ( a.GetLabelAlignment( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Auto )
+            if ( a.GetLabelAlignment( ) == ChartLabelAlignment.LabelAlignment.Auto )
                 if ( a.IsPrimary )
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Right );
                 else
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Top );
-            if ( a.GetLabelAlignment( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center )
+            if ( a.GetLabelAlignment( ) == ChartLabelAlignment.LabelAlignment.Center )
             {
                 if ( a.IsPrimary )
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Right );

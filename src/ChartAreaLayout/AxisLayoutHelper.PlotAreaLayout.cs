@@ -19,7 +19,7 @@ using Utilities;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using AxisCrossTypes;
 
 namespace ChartAreaLayout

@@ -10,7 +10,7 @@ using AxisLabelStyles;
 using TextRendering;
 using TickMarkStyle;
 using v9nHdikWTV42FAhiJbO;
-using wYDGNHtLZ68J0CYqhSk;
+using ChartLabelAlignment;
 using Direction = AxisDirection.AxisDirection;
 
 namespace ChartAxisModel
@@ -99,9 +99,9 @@ namespace ChartAxisModel
         internal bool IsPrimary { get { return position == Direction.Bottom || position == Direction.Left || position == Direction.Depth; } }
         internal bool IsOnPrimarySide { get { return IsPrimary; } }
 
-        internal YKdWQntT39IrhIASq5X.AxisGroup GetAxisGroup()
+        internal SeriesAxisGroups.AxisGroup GetAxisGroup()
         {
-            return position == Direction.Top || position == Direction.Right ? YKdWQntT39IrhIASq5X.AxisGroup.Secondary : YKdWQntT39IrhIASq5X.AxisGroup.Primary;
+            return position == Direction.Top || position == Direction.Right ? SeriesAxisGroups.AxisGroup.Secondary : SeriesAxisGroups.AxisGroup.Primary;
         }
 
         internal bool IsValueAxis() { return chart != null && (this == chart.valueAxis || this == chart.secondaryValueAxis); }

@@ -28,7 +28,7 @@ using FieldSelectors;
 using ShapeImportState;
 using ShapeLayout;
 using SubtotalModels;
-using Threading2;
+using PackageArchiveEntries;
 using tI7KrWAu8oiGkpTAkfD;
 using Tn8XjXa2iBJbiHMKyQn;
 using SheetLoadContexts;

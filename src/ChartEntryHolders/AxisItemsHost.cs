@@ -5,7 +5,7 @@ using LegendEntryLists;
 using K4Ld4pbvwoO4Bpf2Sna;
 using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
-using wYDGNHtLZ68J0CYqhSk;
+using ChartLabelAlignment;
 
 namespace ChartEntryHolders
 {

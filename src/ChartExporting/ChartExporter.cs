@@ -27,7 +27,7 @@ namespace ChartExporting
             string folder = Resources2.FeatureFlags.IUuZohKNx(186282) + this.name;
             foreach (int key in PartKeys)
             {
-                Threading2.ArchiveEntry entry = this.archive.kuhuTsZSe(folder + Resources2.FeatureFlags.IUuZohKNx(key));
+                PackageArchiveEntries.ArchiveEntry entry = this.archive.kuhuTsZSe(folder + Resources2.FeatureFlags.IUuZohKNx(key));
                 entry.method_5(System.DateTime.Now);
                 this.archive.Flush();
             }

@@ -15,7 +15,7 @@ using bc;
 using LegendEntryLists;
 using v9nHdikWTV42FAhiJbO;
 using SeriesTrendlines;
-using wYDGNHtLZ68J0CYqhSk;
+using ChartLabelAlignment;
 using AxisLabelDocking;
 using fd;
 using ErrorBarEnds;

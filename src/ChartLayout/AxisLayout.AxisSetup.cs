@@ -12,7 +12,7 @@ using AxisLabelStyles;
 using bc;
 using v9nHdikWTV42FAhiJbO;
 using FormattingMode = ChartFormattingModes.FormattingMode;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ErrorBarEnds;
 using ChartMarkerStyles;
 

@@ -20,7 +20,7 @@ using v9nHdikWTV42FAhiJbO;
 using SeriesTrendlines;
 using SeriesRenderer = TrendlineRendering.SeriesRenderer;
 using fd;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ChartEnums;
 using ChartAreaRendering;
 using AreaSeriesDrawing;

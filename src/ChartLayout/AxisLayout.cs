@@ -4,7 +4,7 @@ using v9nHdikWTV42FAhiJbO;
 using RenderTargets;
 using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ChartEnums;
 using AxisCrossTypes;
 using AxisKind;

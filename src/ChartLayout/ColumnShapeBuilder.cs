@@ -10,7 +10,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelPositions;
 using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 
 namespace ChartLayout
 {

@@ -11,7 +11,7 @@ namespace ChartLegends
 
         void SetVisible(bool value);
 
-        void SetPosition(wYDGNHtLZ68J0CYqhSk.LabelAlignment value);
+        void SetPosition(ChartLabelAlignment.LabelAlignment value);
 
         /// <summary>
         /// Get-only, so the entry adder cannot be replaced, only used.

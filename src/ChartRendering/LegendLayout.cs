@@ -27,9 +27,9 @@ namespace ChartRendering
 	using SeriesModel;
 	using Text2;
 	using Utilities;
-	using wYDGNHtLZ68J0CYqhSk;
+	using ChartLabelAlignment;
 	using WWyKAdv0BOsMX9lKlVU;
-	using YKdWQntT39IrhIASq5X;
+	using SeriesAxisGroups;
 	using CategoryItem = Trees.DataPoint;
 	using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 	using ChartDefaults = Charting.DataLabels.LabelPlacer;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Axis = CategoryLabelLists.Axis;
 using ChartModel = v9nHdikWTV42FAhiJbO.ChartModel;
-using AxisGroup = YKdWQntT39IrhIASq5X.AxisGroup;
+using AxisGroup = SeriesAxisGroups.AxisGroup;
 using ChartType2 = ChartEnums.ChartType2;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using SeriesItem = ChartSeriesItems.SeriesItem;

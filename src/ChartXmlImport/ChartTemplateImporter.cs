@@ -13,7 +13,7 @@ using App.CellFormatting;
 using XmlValues;
 using Resources2;
 using XmlHelpers;
-using Threading2;
+using PackageArchiveEntries;
 using ez;
 
 namespace ChartXmlImport

@@ -55,7 +55,7 @@ namespace DigitalSigning
                 // reference, so empty parts are left out of the signed data.
                 if (uri == null || uri.Length <= 0)
                     return null;
-                Threading2.ArchiveEntry file = documentList.GetEntry(uri);
+                PackageArchiveEntries.ArchiveEntry file = documentList.GetEntry(uri);
                 if (file.GetLength() <= 0)
                     return null;
                 Stream st = documentList.OpenEntry(file);
@@ -82,7 +82,7 @@ namespace DigitalSigning
             
             return new App.Markup.Element.ElementNode(Resources2.FeatureFlags.GetString(285858), sigComments);
         }
-        App.Markup.Element.ElementNode CreateSignedInfoManifest (ez.PackageArchive documentList, Threading2.ArchiveEntry manifestFile)
+        App.Markup.Element.ElementNode CreateSignedInfoManifest (ez.PackageArchive documentList, PackageArchiveEntries.ArchiveEntry manifestFile)
         {
             XmlDocument manifestDoc = new XmlDocument ();
             manifestDoc.XmlResolver = null;
@@ -183,10 +183,10 @@ namespace DigitalSigning
             App.Markup.Element.ElementNode sigTime = SignatureTimeComment();
             keyInfoNode.AddChild(data);
             keyInfoNode.AddChild(sigTime);
-            foreach (Threading2.ArchiveEntry m in documentList)
+            foreach (PackageArchiveEntries.ArchiveEntry m in documentList)
                 if (m.GetName ().Contains (Resources2.FeatureFlags.GetString(286984)) && m.IsXmlPart())
                     data.AddChild (CreateSignedInfoManifest(documentList, m));
-            Threading2.ArchiveEntry skf = documentList.GetEntry(Resources2.FeatureFlags.GetString(287000));
+            PackageArchiveEntries.ArchiveEntry skf = documentList.GetEntry(Resources2.FeatureFlags.GetString(287000));
             XmlDocument mft = new XmlDocument ();
             mft.XmlResolver = null;
             mft.Load (documentList.OpenEntry(skf));
@@ -221,7 +221,7 @@ namespace DigitalSigning
             {
                 // Parts are matched first by an override for their exact name, then by the default
                 // for their extension; parts with neither get no reference.
-                foreach (Threading2.ArchiveEntry n in documentList)
+                foreach (PackageArchiveEntries.ArchiveEntry n in documentList)
                     if (!n.GetName().EndsWith (Resources2.FeatureFlags.GetString(287252))
                         && n.GetName () != Resources2.FeatureFlags.GetString(287266) && n.GetName().StartsWith (Resources2.FeatureFlags.GetString(287308)))
                         if (rels[n.GetName()] != null)
@@ -465,7 +465,7 @@ namespace DigitalSigning
             // Each entry of the freshly written archive replaces any same-named entry in the
             // original package, so rewritten parts such as the content types supersede the
             // originals while all other original parts stay as they were.
-            foreach (Threading2.ArchiveEntry entry in rewritten) {
+            foreach (PackageArchiveEntries.ArchiveEntry entry in rewritten) {
                 if (package.IndexOf(entry.GetName(), false) >= 0) {
                     package.BeginUpdate ();
                     package.Remove (entry.GetName ());

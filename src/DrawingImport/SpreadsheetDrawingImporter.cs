@@ -12,7 +12,7 @@ using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using Descriptors;
 using SheetImportRegistry;
-using ArchiveEntry = Threading2.ArchiveEntry;
+using ArchiveEntry = PackageArchiveEntries.ArchiveEntry;
 using FeatureFlags = Resources2.FeatureFlags;
 using XmlDocumentLoader = XmlHelpers.XmlDocumentLoader;
 

@@ -603,7 +603,7 @@ namespace FontFaceMetrics
 					object cached = lineHeightCache[key];
 					if (cached == null)
 					{
-						Threading2.ArchiveEntry entry = FontCatalog.FontLoader.FallbackFont.FindEntry(fontName + ".sfnt");
+						PackageArchiveEntries.ArchiveEntry entry = FontCatalog.FontLoader.FallbackFont.FindEntry(fontName + ".sfnt");
 						if (entry == null)
 						{
 							lineHeightCache[key] = -1;
@@ -664,7 +664,7 @@ namespace FontFaceMetrics
 				{
 					if (widthAdjustmentCache[fileName] == null)
 					{
-						Threading2.ArchiveEntry entry = FontCatalog.FontLoader.FallbackFont.FindEntry(fileName);
+						PackageArchiveEntries.ArchiveEntry entry = FontCatalog.FontLoader.FallbackFont.FindEntry(fileName);
 						if (entry == null)
 						{
 							result = new byte[0];

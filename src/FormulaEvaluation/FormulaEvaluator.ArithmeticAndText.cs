@@ -274,7 +274,7 @@ namespace FormulaEvaluation {
                 // The left array check comes before conversion, so an array on the left never
                 // reaches the scalar converter.
                 if ((left is System.Array)) {
-                    return fv.ArrayOperations.cGkdhH6P9(this.tXQulkerJN, left, right);
+                    return ArrayOperators.ArrayOperations.cGkdhH6P9(this.tXQulkerJN, left, right);
                 }
                 
                 left = Conversions.ValueConverter.UakMmRXli(left, this.tXQulkerJN.Settings.Date1904);
@@ -290,7 +290,7 @@ namespace FormulaEvaluation {
             }
             
             if ((right is System.Array)) {
-                return fv.ArrayOperations.cGkdhH6P9(this.tXQulkerJN, left, right);
+                return ArrayOperators.ArrayOperations.cGkdhH6P9(this.tXQulkerJN, left, right);
             }
             
             right = Conversions.ValueConverter.UakMmRXli(right, this.tXQulkerJN.Settings.Date1904);
@@ -370,7 +370,7 @@ namespace FormulaEvaluation {
             if (((!(left is System.Array) 
                         && !(right is System.Array)) 
                         == false)) {
-                return fv.ArrayOperations.xCN87pQJT(this.tXQulkerJN, left, right);
+                return ArrayOperators.ArrayOperations.xCN87pQJT(this.tXQulkerJN, left, right);
             }
             
             return FormulaComparisons.ComparisonOperators.GclPD7U9W(this.tXQulkerJN, left, right);

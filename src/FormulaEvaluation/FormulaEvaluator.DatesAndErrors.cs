@@ -470,7 +470,7 @@ namespace FormulaEvaluation
 	        {
 	            return ErrorValues2.ErrorValue.const_5;
 	        }
-	        return fl.StatisticsFunctions.SU4NJbP5al(rate, period, periodCount, presentValue, futureValue, paymentType);
+	        return FormulaStatistics.StatisticsFunctions.SU4NJbP5al(rate, period, periodCount, presentValue, futureValue, paymentType);
 		}
 
 		/// <summary>

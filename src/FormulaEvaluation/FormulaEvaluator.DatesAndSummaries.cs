@@ -55,7 +55,7 @@ namespace FormulaEvaluation
 
             if (value is ErrorValues2.ErrorValue) return value;
             if (value is Array)
-                return fv.ArrayOperations.Evaluate(this.tXQulkerJN, value);
+                return ArrayOperators.ArrayOperations.Evaluate(this.tXQulkerJN, value);
             else
                 return FormulaComparisons.ComparisonOperators.Evaluate(this.tXQulkerJN, value);
         }
@@ -320,7 +320,7 @@ namespace FormulaEvaluation
                 }
             }
 
-            return fl.StatisticsFunctions.Calculate(d[0], d[1], d[2], d[3], d[4]);
+            return FormulaStatistics.StatisticsFunctions.Calculate(d[0], d[1], d[2], d[3], d[4]);
         }
 
         private object EvaluateGuardedSummary(FormulaTokens3.FormulaNode node, Cell cell)
@@ -355,7 +355,7 @@ namespace FormulaEvaluation
             // When the first two slots are both 0 the summary would divide by zero, so a division
             // error is returned first.
             if (d[0] == 0 && d[1] == 0) return ErrorValues2.ErrorValue.DivisionByZero;
-            return fl.StatisticsFunctions.Summarize(d[0], d[1], d[2], d[3], d[4]);
+            return FormulaStatistics.StatisticsFunctions.Summarize(d[0], d[1], d[2], d[3], d[4]);
         }
 
         private object EvaluateFivePointAverage(FormulaTokens3.FormulaNode node, Cell cell)
@@ -386,7 +386,7 @@ namespace FormulaEvaluation
                     }
                 }
             }
-            return fl.StatisticsFunctions.Average(d[0], d[1], d[2], d[3], d[4]);
+            return FormulaStatistics.StatisticsFunctions.Average(d[0], d[1], d[2], d[3], d[4]);
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace FormulaEvaluation
                         default:
                             if (d is Array)
                             {
-                                c += fv.ArrayOperations.SumValues(d);
+                                c += ArrayOperators.ArrayOperations.SumValues(d);
                                 break;
                             }
                             else if (!(d is ErrorValues2.ErrorValue))
@@ -550,7 +550,7 @@ namespace FormulaEvaluation
                             // neither add to nor stop the total.
                             if (!(obj is Array)) continue;
 
-                            c += fv.ArrayOperations.SumAll(obj);
+                            c += ArrayOperators.ArrayOperations.SumAll(obj);
                             break;
                         case TypeCode.String:
                             c++;
@@ -576,7 +576,7 @@ namespace FormulaEvaluation
             {
                 if (obj is Array)
                 {
-                    double count = fv.ArrayOperations.CountEmpty(obj);
+                    double count = ArrayOperators.ArrayOperations.CountEmpty(obj);
                     return count;
                 }
                 else if (obj is string)

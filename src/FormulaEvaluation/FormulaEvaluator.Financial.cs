@@ -4,7 +4,7 @@ using Aspose.Cells;
 using FormulaNode = FormulaTokens3.FormulaNode;
 using ErrorValue = ErrorValues2.ErrorValue;
 using FinancialHelpers;
-using fl;
+using FormulaStatistics;
 using FormulaArrayHelpers;
 using FormulaNumberConversion;
 

@@ -150,9 +150,9 @@ namespace FormulaEvaluation
             {
                 case 0:
                     // The seventh argument is optional and defaults to 0.
-                    return fl.StatisticsFunctions.qVUmkAiba(args[0], dateAt(1), dateAt(2), args[3], args[4], args[5], args.Length > 6 ? (int) args[6] : 0);
+                    return FormulaStatistics.StatisticsFunctions.qVUmkAiba(args[0], dateAt(1), dateAt(2), args[3], args[4], args[5], args.Length > 6 ? (int) args[6] : 0);
                 case 1:
-                    return fl.StatisticsFunctions.GeJUdGGfl(args[0], dateAt(1), dateAt(2), args[3], args[4], args[5], args.Length > 6 ? (int) args[6] : 0);
+                    return FormulaStatistics.StatisticsFunctions.GeJUdGGfl(args[0], dateAt(1), dateAt(2), args[3], args[4], args[5], args.Length > 6 ? (int) args[6] : 0);
                 case 2:
                     return TextFunctions.cDmM7j3DJ(args[0], (int) args[1]);
                 case 3:
@@ -188,17 +188,17 @@ namespace FormulaEvaluation
                 case 14:
                     // The fourth argument is optional and defaults to 0. Cases 15 to 19 share this
                     // signature.
-                    return fl.StatisticsFunctions.WZAta847P(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
+                    return FormulaStatistics.StatisticsFunctions.WZAta847P(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
                 case 15:
-                    return fl.StatisticsFunctions.TTBsurCXi(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
+                    return FormulaStatistics.StatisticsFunctions.TTBsurCXi(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
                 case 16:
-                    return fl.StatisticsFunctions.C3t52hPnd(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
+                    return FormulaStatistics.StatisticsFunctions.C3t52hPnd(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
                 case 17:
-                    return fl.StatisticsFunctions.VKGx4Tb49(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
+                    return FormulaStatistics.StatisticsFunctions.VKGx4Tb49(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
                 case 18:
-                    return fl.StatisticsFunctions.PbAWMQvL4(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
+                    return FormulaStatistics.StatisticsFunctions.PbAWMQvL4(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
                 case 19:
-                    return fl.StatisticsFunctions.bbc(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
+                    return FormulaStatistics.StatisticsFunctions.bbc(dateAt(0), dateAt(1), (int) args[2], args.Length > 3 ? (int) args[3] : 0);
                 case 20:
                     // Before the call, the first three arguments must be positive, and the fourth
                     // and fifth must both be at least 1 with the fourth no greater than the fifth.
@@ -206,11 +206,11 @@ namespace FormulaEvaluation
                     // #NUM!.
                     if (!(args[0] <= 0) && !(args[1] <= 0) && args[2] > 0)
                     {
-                        if (!(args[3] < 1) && !(args[4] < 1) && args[3] <= args[4]) return fl.StatisticsFunctions.aM5NEXuGJ5(args[0], args[1], args[2], args[3], args[4], args[5]);
+                        if (!(args[3] < 1) && !(args[4] < 1) && args[3] <= args[4]) return FormulaStatistics.StatisticsFunctions.aM5NEXuGJ5(args[0], args[1], args[2], args[3], args[4], args[5]);
                     }
                     return ErrorValue.Num;
                 case 21:
-                    return fl.StatisticsFunctions.tHaNDRIvp1(args[0], args[1], args[2], args[3], args[4], args[5]);
+                    return FormulaStatistics.StatisticsFunctions.tHaNDRIvp1(args[0], args[1], args[2], args[3], args[4], args[5]);
                 case 22:
                     return StatisticsLibrary.StatisticsFunctions.SmKCSvwWP((int) args[0], args[1], args[2]);
                 case 23:
@@ -220,17 +220,17 @@ namespace FormulaEvaluation
                     if (args.Length > 1) return TextFunctions.Lh5iRBIxQ(args[0], args[1]);
                     return TextFunctions.ewe(args[0]);
                 case 25:
-                    return fl.StatisticsFunctions.IISNKiUvuR(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
+                    return FormulaStatistics.StatisticsFunctions.IISNKiUvuR(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
                 case 26:
-                    return fl.StatisticsFunctions.M6RNMpWdFC(args[0], args[1]);
+                    return FormulaStatistics.StatisticsFunctions.M6RNMpWdFC(args[0], args[1]);
                 case 27:
-                    return fl.StatisticsFunctions.xw0No4FDp5(args[0], args[1]);
+                    return FormulaStatistics.StatisticsFunctions.xw0No4FDp5(args[0], args[1]);
                 case 28:
-                    return fl.StatisticsFunctions.ktNwBCTUC(dateAt(0), dateAt(1), args[2], args[3], (int) args[4], args.Length > 5 ? (int) args[5] : 0);
+                    return FormulaStatistics.StatisticsFunctions.ktNwBCTUC(dateAt(0), dateAt(1), args[2], args[3], (int) args[4], args.Length > 5 ? (int) args[5] : 0);
                 case 29:
                     return ConversionFunctions.EYiP5KyOP(args[0]);
                 case 30:
-                    return fl.StatisticsFunctions.xahNdtkvkH(args[0], (int) args[1]);
+                    return FormulaStatistics.StatisticsFunctions.xahNdtkvkH(args[0], (int) args[1]);
                 case 31:
                     if (args.Length > 1) return TextFunctions.Otanm0WEK(args[0], args[1]);
                     return TextFunctions.YlJXa3cN2(args[0]);
@@ -260,9 +260,9 @@ namespace FormulaEvaluation
                 case 40:
                     return StatisticsLibrary.StatisticsFunctions.i50NNmWB00(args[0], args[1], args[2], args[3]);
                 case 41:
-                    return fl.StatisticsFunctions.Ef9NGMEksv(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
+                    return FormulaStatistics.StatisticsFunctions.Ef9NGMEksv(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
                 case 42:
-                    return fl.StatisticsFunctions.uPENCH7YCJ(args[0], args[1], args[2], args[3]);
+                    return FormulaStatistics.StatisticsFunctions.uPENCH7YCJ(args[0], args[1], args[2], args[3]);
                 case 43:
                     if (!(args[0] < 0) && args[1] >= 0) return ConversionFunctions.JIhYoaMJN((int) args[0], (int) args[1]);
                     return ErrorValue.Num;
@@ -281,11 +281,11 @@ namespace FormulaEvaluation
                 case 46:
                     return StatisticsLibrary.StatisticsFunctions.fprceJdUN(args[0], args[1], args[2]);
                 case 47:
-                    return fl.StatisticsFunctions.YZI6jj2Tu(dateAt(0), dateAt(1), args[2], args[3], (int) args[4], args.Length > 5 ? (int) args[5] : 0);
+                    return FormulaStatistics.StatisticsFunctions.YZI6jj2Tu(dateAt(0), dateAt(1), args[2], args[3], (int) args[4], args.Length > 5 ? (int) args[5] : 0);
                 case 48:
                     return StatisticsLibrary.StatisticsFunctions.JSINZS4xKD(args[0], args[1], args[2]);
                 case 49:
-                    return fl.StatisticsFunctions.bbe(args[0], (int) args[1]);
+                    return FormulaStatistics.StatisticsFunctions.bbe(args[0], (int) args[1]);
                 case 50:
                     if (args.Length > 1) return TextFunctions.bVvO4O8Bu((long) args[0], (int) args[1]);
                     return TextFunctions.rYdr5N98y((long) args[0]);
@@ -299,21 +299,21 @@ namespace FormulaEvaluation
                 case 54:
                     // The first four arguments are dates; arguments 7 and 8 are required integers,
                     // and argument 9 is optional with a default of 0.
-                    return fl.StatisticsFunctions.Uu8rKkNar(dateAt(0), dateAt(1), dateAt(2), dateAt(3), args[4], args[5], (int) args[6], (int) args[7], args.Length > 8 ? (int) args[8] : 0);
+                    return FormulaStatistics.StatisticsFunctions.Uu8rKkNar(dateAt(0), dateAt(1), dateAt(2), dateAt(3), args[4], args[5], (int) args[6], (int) args[7], args.Length > 8 ? (int) args[8] : 0);
                 case 55:
-                    return fl.StatisticsFunctions.NAw1QHR1Q(dateAt(0), dateAt(1), dateAt(2), dateAt(3), args[4], args[5], (int) args[6], (int) args[7], args.Length > 8 ? (int) args[8] : 0);
+                    return FormulaStatistics.StatisticsFunctions.NAw1QHR1Q(dateAt(0), dateAt(1), dateAt(2), dateAt(3), args[4], args[5], (int) args[6], (int) args[7], args.Length > 8 ? (int) args[8] : 0);
                 case 56:
-                    return fl.StatisticsFunctions.pflk5GPsl(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], (int) args[5], (int) args[6], args.Length > 7 ? (int) args[7] : 0);
+                    return FormulaStatistics.StatisticsFunctions.pflk5GPsl(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], (int) args[5], (int) args[6], args.Length > 7 ? (int) args[7] : 0);
                 case 57:
-                    return fl.StatisticsFunctions.YIQ0XgTSM(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], (int) args[5], (int) args[6], args.Length > 7 ? (int) args[7] : 0);
+                    return FormulaStatistics.StatisticsFunctions.YIQ0XgTSM(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], (int) args[5], (int) args[6], args.Length > 7 ? (int) args[7] : 0);
                 case 58:
                     return StatisticsLibrary.StatisticsFunctions.BQJLZj16s(args[0], args[1]);
                 case 59:
-                    return fl.StatisticsFunctions.u93q6pyjN(dateAt(0), dateAt(1), args[2], args[3], (int) args[4], (int) args[5], args.Length > 6 ? (int) args[6] : 0);
+                    return FormulaStatistics.StatisticsFunctions.u93q6pyjN(dateAt(0), dateAt(1), args[2], args[3], (int) args[4], (int) args[5], args.Length > 6 ? (int) args[6] : 0);
                 case 60:
-                    return fl.StatisticsFunctions.QfXgbZJ3Z(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
+                    return FormulaStatistics.StatisticsFunctions.QfXgbZJ3Z(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
                 case 61:
-                    return fl.StatisticsFunctions.bba(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], args.Length > 5 ? (int) args[5] : 0);
+                    return FormulaStatistics.StatisticsFunctions.bba(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], args.Length > 5 ? (int) args[5] : 0);
                 case 62:
                     // Divides and truncates toward zero. For example, 7 and 2 give 3, and -7 and 2
                     // give -3. The result is boxed as an int, not a double.
@@ -332,7 +332,7 @@ namespace FormulaEvaluation
                     }
                 }
                 case 65:
-                    return fl.StatisticsFunctions.haMNiCRtuo(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
+                    return FormulaStatistics.StatisticsFunctions.haMNiCRtuo(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
                 case 66:
                 {
                     // The number is truncated to int, and the form defaults to 0. Only 0 to 3999
@@ -351,20 +351,20 @@ namespace FormulaEvaluation
                 case 68:
                     return StatisticsLibrary.StatisticsFunctions.eyh(args[0], args[1], args[2]);
                 case 69:
-                    return fl.StatisticsFunctions.adCHRc9yb(dateAt(0), dateAt(1), args[2]);
+                    return FormulaStatistics.StatisticsFunctions.adCHRc9yb(dateAt(0), dateAt(1), args[2]);
                 case 70:
-                    return fl.StatisticsFunctions.yKXliJYa2(dateAt(0), dateAt(1), args[2]);
+                    return FormulaStatistics.StatisticsFunctions.yKXliJYa2(dateAt(0), dateAt(1), args[2]);
                 case 71:
-                    return fl.StatisticsFunctions.JabXEqIVU(dateAt(0), dateAt(1), args[2]);
+                    return FormulaStatistics.StatisticsFunctions.JabXEqIVU(dateAt(0), dateAt(1), args[2]);
                 case 72:
                     // The fourth argument is passed as a flag: any nonzero value is true.
                     return StatisticsLibrary.StatisticsFunctions.eyg(args[0], args[1], args[2], args[3] != 0);
                 case 73:
-                    return fl.StatisticsFunctions.bbb(dateAt(0), dateAt(1), args[2], args[3], args[4], (int) args[5], args.Length > 6 ? (int) args[6] : 0);
+                    return FormulaStatistics.StatisticsFunctions.bbb(dateAt(0), dateAt(1), args[2], args[3], args[4], (int) args[5], args.Length > 6 ? (int) args[6] : 0);
                 case 74:
-                    return fl.StatisticsFunctions.aNfIGOhxt(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
+                    return FormulaStatistics.StatisticsFunctions.aNfIGOhxt(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
                 case 75:
-                    return fl.StatisticsFunctions.r84nU0ivc(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], args.Length > 5 ? (int) args[5] : 0);
+                    return FormulaStatistics.StatisticsFunctions.r84nU0ivc(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], args.Length > 5 ? (int) args[5] : 0);
                 // Reached only if the table holds an index with no case here, in which case null
                 // is returned, the same as for an unknown name.
                 default:

@@ -763,7 +763,7 @@ namespace FormulaEvaluation
                 // A successful conversion is assumed to return a bool here.
                 cumulative = (bool)flagValue;
             }
-            return fl.StatisticsFunctions.Ie7NhUC6sF(values[0], values[1], values[2], values[3], values[4], k, cumulative);
+            return FormulaStatistics.StatisticsFunctions.Ie7NhUC6sF(values[0], values[1], values[2], values[3], values[4], k, cumulative);
         }
 
         /// <summary>
@@ -798,7 +798,7 @@ namespace FormulaEvaluation
             }
             // With fewer than five arguments the fifth value is 12. The array holds only the
             // arguments given, so it is never read out of range.
-            return fl.StatisticsFunctions.nAgNPiE6Q2(numArray[0], numArray[1], numArray[2], numArray[3], numArray.Length > 4 ? numArray[4] : 12.0);
+            return FormulaStatistics.StatisticsFunctions.nAgNPiE6Q2(numArray[0], numArray[1], numArray[2], numArray[3], numArray.Length > 4 ? numArray[4] : 12.0);
         }
         #endregion
 

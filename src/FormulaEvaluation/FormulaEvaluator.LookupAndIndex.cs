@@ -8,7 +8,7 @@ using FormulaDateLookups;
 using FormulaNumberConversion;
 using ReferenceModels;
 using Conversions;
-using fv;
+using ArrayOperators;
 using FunctionCriteria;
 
 namespace FormulaEvaluation

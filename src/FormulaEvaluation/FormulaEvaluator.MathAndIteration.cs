@@ -245,7 +245,7 @@ namespace FormulaEvaluation
             // element by element here.
             if (value is Array)
             {
-                return fv.ArrayOperations.VMEKY5qJI(tXQulkerJN, value);
+                return ArrayOperators.ArrayOperations.VMEKY5qJI(tXQulkerJN, value);
             }
             switch (Type.GetTypeCode(value.GetType()))
             {
@@ -409,7 +409,7 @@ namespace FormulaEvaluation
                     {
                         continue;
                     }
-                    if (!fv.ArrayOperations.hkkNedql1(current.GetFormulaData(), source.GetFormulaData()))
+                    if (!ArrayOperators.ArrayOperations.hkkNedql1(current.GetFormulaData(), source.GetFormulaData()))
                     {
                         continue;
                     }

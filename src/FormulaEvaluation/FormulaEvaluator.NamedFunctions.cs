@@ -121,13 +121,13 @@ namespace FormulaEvaluation
                 // as 0.
                 if (functionName == Resources2.FeatureFlags.IUuZohKNx(355824))
 
-                    return fl.StatisticsFunctions.ZArSFHUGm(Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[0], this.tXQulkerJN.Settings.Date1904), Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[1], this.tXQulkerJN.Settings.Date1904), Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[2], this.tXQulkerJN.Settings.Date1904), values[3], values[4], (int)values[5], (int)((values.Length <= 6) ? 0.0 : values[6]));
+                    return FormulaStatistics.StatisticsFunctions.ZArSFHUGm(Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[0], this.tXQulkerJN.Settings.Date1904), Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[1], this.tXQulkerJN.Settings.Date1904), Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[2], this.tXQulkerJN.Settings.Date1904), values[3], values[4], (int)values[5], (int)((values.Length <= 6) ? 0.0 : values[6]));
 
                 // A missing fourth argument defaults to 1000 (the same value an empty one gets
                 // above), and a missing fifth defaults to 0.
                 if (functionName == Resources2.FeatureFlags.IUuZohKNx(355842))
 
-                    return fl.StatisticsFunctions.YbWcppqbL(Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[0], this.tXQulkerJN.Settings.Date1904), Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[1], this.tXQulkerJN.Settings.Date1904), values[2], (values.Length <= 3) ? 1000.0 : values[3], (values.Length <= 4) ? 0 : ((int)values[4]));
+                    return FormulaStatistics.StatisticsFunctions.YbWcppqbL(Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[0], this.tXQulkerJN.Settings.Date1904), Aspose.Cells.CellsHelper.GetDateTimeFromDouble(values[1], this.tXQulkerJN.Settings.Date1904), values[2], (values.Length <= 3) ? 1000.0 : values[3], (values.Length <= 4) ? 0 : ((int)values[4]));
 
             }
 

@@ -553,14 +553,14 @@ namespace FormulaEvaluation
                 {
                     // Inside an array formula the comparison goes element by element through the
                     // array helper.
-                    return fv.ArrayOperations.TFISCHldr(this.tXQulkerJN, l, r);
+                    return ArrayOperators.ArrayOperations.TFISCHldr(this.tXQulkerJN, l, r);
                 }
                 else
                 {
                     // Outside an array formula, the array helper is still used when the first byte
                     // of the node data is 97.
                     if ((byte)a.method_9()[0]==(byte)97)
-                        return fv.ArrayOperations.TFISCHldr(this.tXQulkerJN, l, r);
+                        return ArrayOperators.ArrayOperations.TFISCHldr(this.tXQulkerJN, l, r);
                 }
             }
 
@@ -621,7 +621,7 @@ namespace FormulaEvaluation
             // The array path is taken only when both sides are arrays; one array and one scalar go
             // through the text conversion below.
             if (l is Array && r is Array)
-                return fv.ArrayOperations.KUJLxn9Mb((Array)l, (Array)r);
+                return ArrayOperators.ArrayOperations.KUJLxn9Mb((Array)l, (Array)r);
 
             if (l == null)
                 l = "";
@@ -667,7 +667,7 @@ namespace FormulaEvaluation
             if (r is ErrorValues2.ErrorValue) return r;
             // If either side is an array, element-wise addition is used.
             if (l is Array || r is Array)
-                return fv.ArrayOperations.dyr(this.tXQulkerJN, l, r);
+                return ArrayOperators.ArrayOperations.dyr(this.tXQulkerJN, l, r);
 
             return FormulaComparisons.ComparisonOperators.BQYpk0n6i(this.tXQulkerJN, l, r);
         }

@@ -330,7 +330,7 @@ namespace FormulaEvaluation
 
             // The cast throws if eaz returns something other than a double that is not an
             // ErrorValue.
-            return fl.StatisticsFunctions.HKQN4NbA59((double)arg1, d2);
+            return FormulaStatistics.StatisticsFunctions.HKQN4NbA59((double)arg1, d2);
         }
 
         private object EvaluateTwoArrayStatistic(FormulaNode formula, Cell cell, int maxCount)
@@ -417,7 +417,7 @@ namespace FormulaEvaluation
                                 if (obj2 is ErrorValue) return obj2;
                                 obj3 = EvaluateToNumber((FormulaNode)formula.method_7()[2], cell);
                                 if (obj3 is ErrorValue) return obj3;
-                                return fl.StatisticsFunctions.pFINj7W7LD((double[])args[0], (double)obj2, (double)obj3);
+                                return FormulaStatistics.StatisticsFunctions.pFINj7W7LD((double[])args[0], (double)obj2, (double)obj3);
 
                             case 2:
                                 object obj21 = EvaluateToNumber((FormulaNode)formula.method_7()[1], cell);
@@ -530,7 +530,7 @@ namespace FormulaEvaluation
                     num5 = (double)obj25;
                 }
             }
-            return fl.StatisticsFunctions.vwAN9H8WMH(num, num2, num3, num4, num5);
+            return FormulaStatistics.StatisticsFunctions.vwAN9H8WMH(num, num2, num3, num4, num5);
         }
 
 

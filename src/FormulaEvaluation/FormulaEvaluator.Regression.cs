@@ -418,7 +418,7 @@ namespace FormulaEvaluation
 							// The guess must be greater than -1, and zero periods give #NUM!.
 							if (!(guess <= -1))
 							{
-								return fl.StatisticsFunctions.SolveRate(periods, payment, presentValue, futureValue, type, guess);
+								return FormulaStatistics.StatisticsFunctions.SolveRate(periods, payment, presentValue, futureValue, type, guess);
 							}
 							return ErrorValue.Value;
 						}

@@ -7,7 +7,7 @@ using Encoding2;
 using ErrorValues2;
 using ev;
 using FormulaTokens3;
-using fv;
+using ArrayOperators;
 using FormulaComparisons;
 using ReferenceModels;
 using FormulaNumberConversion;

@@ -64,7 +64,7 @@ namespace FormulaEvaluation
                 return false;
 
             if (arg is Array)
-                return fv.ArrayOperations.BQYpk0n6i(arg);
+                return ArrayOperators.ArrayOperations.BQYpk0n6i(arg);
 
             // Only double and DateTime results count as numbers; strings holding digits, booleans
             // and error values give false.
@@ -618,14 +618,14 @@ namespace FormulaEvaluation
 
                     // Both arrays must agree in shape before pairing; otherwise the result is
                     // #N/A.
-                    if (!fv.ArrayOperations.bCMnFRfql(x, probRange))  //两个参数数组不一致，参数出错。
+                    if (!ArrayOperators.ArrayOperations.bCMnFRfql(x, probRange))  //两个参数数组不一致，参数出错。
                         return ErrorValues2.ErrorValue.NA;
                                         
                     ArrayList xValues = new ArrayList();
                     ArrayList probValues = new ArrayList();
 
                     //取得两个值数组。
-                    object obj = fv.ArrayOperations.dys(tXQulkerJN, x, probRange, xValues, probValues);
+                    object obj = ArrayOperators.ArrayOperations.dys(tXQulkerJN, x, probRange, xValues, probValues);
                     if (obj != null)    //发生错误。
                         return obj;
                     // Fewer than two usable pairs cannot be computed and yields #DIV/0!.
@@ -749,7 +749,7 @@ namespace FormulaEvaluation
                         type = 1;
                 }
             }
-            return fl.StatisticsFunctions.NHqz1fEwZ(rate, per, nper, pv, fv, type);
+            return FormulaStatistics.StatisticsFunctions.NHqz1fEwZ(rate, per, nper, pv, fv, type);
         }
     }
 }

@@ -8,7 +8,7 @@ using Packaging;
 using Resources2;
 using slIqCpMvtP2QMM3cMOd;
 using WorkbookPackageWriting;
-using Threading2;
+using PackageArchiveEntries;
 using wOmXBXMPZK7tQgwhNNH;
 
 namespace ImageExport

@@ -15,7 +15,7 @@ using DataLabelSettings;
 using ChartFormattingModes;
 using v9nHdikWTV42FAhiJbO;
 using SeriesErrorBars;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 
 namespace K4Ld4pbvwoO4Bpf2Sna
 {

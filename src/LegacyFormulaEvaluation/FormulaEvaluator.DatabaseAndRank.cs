@@ -385,7 +385,7 @@ namespace LegacyFormulaEvaluation
                 return arrayValue;
             }
             double[] array = (double[])arrayValue;
-            return fl.StatisticsFunctions.Rank((double)number, array);
+            return FormulaStatistics.StatisticsFunctions.Rank((double)number, array);
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace LegacyFormulaEvaluation
                     {
                         return upper;
                     }
-                    return fl.StatisticsFunctions.RangeStatistic((double[])arrays[0], (double)lower, (double)upper);
+                    return FormulaStatistics.StatisticsFunctions.RangeStatistic((double[])arrays[0], (double)lower, (double)upper);
                 }
                 else
                 {
@@ -607,7 +607,7 @@ namespace LegacyFormulaEvaluation
                     fifthNumber = (double)fifth;
                 }
             }
-            return fl.StatisticsFunctions.Calculate(firstNumber, secondNumber, thirdNumber, fourthNumber, fifthNumber);
+            return FormulaStatistics.StatisticsFunctions.Calculate(firstNumber, secondNumber, thirdNumber, fourthNumber, fifthNumber);
         }
 
         /// <summary>

@@ -561,7 +561,7 @@ namespace LegacyFormulaEvaluation
             {
                 return ErrorValues2.ErrorValue.Num;
             }
-            return fl.StatisticsFunctions.PeriodPayment(rate, period, periodCount, presentValue, futureValue, paymentType);
+            return FormulaStatistics.StatisticsFunctions.PeriodPayment(rate, period, periodCount, presentValue, futureValue, paymentType);
         }
 
         /// <summary>

@@ -237,7 +237,7 @@ namespace LegacyFormulaEvaluation
                 // An array on the left is sent to the array multiply before the right side is
                 // checked for errors or nulls.
                 if (leftValue is Array)
-                    return fv.ArrayOperations.Multiply(this.Workbook, leftValue, rightValue);
+                    return ArrayOperators.ArrayOperations.Multiply(this.Workbook, leftValue, rightValue);
                 leftValue = Conversions.ValueConverter.ToNumber(leftValue, this.Workbook.Settings.Date1904);
             }
             // A left-hand error wins over the right-hand value, because it is checked first.
@@ -248,7 +248,7 @@ namespace LegacyFormulaEvaluation
             // When the left side is a scalar and the right side is an array, the left value has
             // already been converted to a number at this point.
             if (rightValue is Array)
-                return fv.ArrayOperations.Multiply(this.Workbook, leftValue, rightValue);
+                return ArrayOperators.ArrayOperations.Multiply(this.Workbook, leftValue, rightValue);
             rightValue = Conversions.ValueConverter.ToNumber(rightValue, this.Workbook.Settings.Date1904);
             if (rightValue is ErrorValues2.ErrorValue) return rightValue;
             double leftNumber = (double)leftValue;
@@ -323,7 +323,7 @@ namespace LegacyFormulaEvaluation
             // subtraction is used.
             if (!(leftValue is Array) && !(rightValue is Array))
                 return FormulaComparisons.ComparisonOperators.Subtract(this.Workbook, leftValue, rightValue);
-            return fv.ArrayOperations.Subtract(this.Workbook, leftValue, rightValue);
+            return ArrayOperators.ArrayOperations.Subtract(this.Workbook, leftValue, rightValue);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace LegacyFormulaEvaluation
 
     using Aspose.Cells;
     using FinancialHelpers;
-    using fl;
+    using FormulaStatistics;
     using FormulaArrayHelpers;
     using FormulaNumberConversion;
 

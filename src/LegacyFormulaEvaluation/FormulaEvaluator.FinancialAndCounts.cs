@@ -390,7 +390,7 @@ namespace LegacyFormulaEvaluation
                 }
             }
 
-            return fl.StatisticsFunctions.SLCF2IS1C(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
+            return FormulaStatistics.StatisticsFunctions.SLCF2IS1C(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
         }
 
         private object EvaluateFivePointRatio(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
@@ -423,7 +423,7 @@ namespace LegacyFormulaEvaluation
             {
                 return ErrorValues2.ErrorValue.DivideByZero;
             }
-            return fl.StatisticsFunctions.SqcNNbn7Nc(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
+            return FormulaStatistics.StatisticsFunctions.SqcNNbn7Nc(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
         }
 
         private object EvaluateFivePointSum(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
@@ -451,7 +451,7 @@ namespace LegacyFormulaEvaluation
                 }
             }
 
-            return fl.StatisticsFunctions.hA1Nu2jrj4(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
+            return FormulaStatistics.StatisticsFunctions.hA1Nu2jrj4(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
         }
 
         private object EvaluateCountNumericValues(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
@@ -532,7 +532,7 @@ namespace LegacyFormulaEvaluation
                         {
                             // An array argument contributes the count that ArrayOperations returns
                             // for it, not its element total.
-                            num2 += fv.ArrayOperations.WwPhGm61T(obj3);
+                            num2 += ArrayOperators.ArrayOperations.WwPhGm61T(obj3);
                             break;
                         }
 
@@ -624,7 +624,7 @@ namespace LegacyFormulaEvaluation
                     default:
                         if (obj3 is Array)
                         {
-                            num2 = (num2 + fv.ArrayOperations.tx71WPVp8(obj3));
+                            num2 = (num2 + ArrayOperators.ArrayOperations.tx71WPVp8(obj3));
                         }
                         break;
                 }
@@ -645,7 +645,7 @@ namespace LegacyFormulaEvaluation
                 {
                     // For an array the result comes from ArrayOperations rather than a single 1 or
                     // 0.
-                    double num2 = fv.ArrayOperations.HlQx7oHXf(obj3);
+                    double num2 = ArrayOperators.ArrayOperations.HlQx7oHXf(obj3);
                     return num2;
                 }
                 if (obj3 is string)

@@ -528,7 +528,7 @@ namespace LegacyFormulaEvaluation
                     return switchValue;
                 noSwitch = (bool) switchValue;
             }
-            return fl.StatisticsFunctions.Ie7NhUC6sF(values[0], values[1], values[2], values[3], values[4], factor, noSwitch);
+            return FormulaStatistics.StatisticsFunctions.Ie7NhUC6sF(values[0], values[1], values[2], values[3], values[4], factor, noSwitch);
         }
 
         private object SchedulePaymentCalc(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
@@ -555,7 +555,7 @@ namespace LegacyFormulaEvaluation
             // When fewer than five arguments are given, 12 is passed in place of the fifth value.
             // Fewer than four arguments would make the reads of values[3] and earlier go out of
             // range.
-            return fl.StatisticsFunctions.nAgNPiE6Q2(values[0], values[1], values[2], values[3], ((values.Length > 4) ? values[4] : 12));
+            return FormulaStatistics.StatisticsFunctions.nAgNPiE6Q2(values[0], values[1], values[2], values[3], ((values.Length > 4) ? values[4] : 12));
         }
 
         private object ConvertToBase(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)

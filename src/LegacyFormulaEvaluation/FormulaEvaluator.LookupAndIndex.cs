@@ -4,7 +4,7 @@ using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using FormulaTextFunctions;
 using FunctionCriteria;
-using fv;
+using ArrayOperators;
 using FormulaDateLookups;
 using FormulaNumberConversion;
 using DrawingUnitConstants;

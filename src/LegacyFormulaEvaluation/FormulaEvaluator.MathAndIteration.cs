@@ -308,7 +308,7 @@ namespace LegacyFormulaEvaluation
                     }
                 }
             }
-            return fv.ArrayOperations.VMEKY5qJI(Workbook, obj);
+            return ArrayOperators.ArrayOperations.VMEKY5qJI(Workbook, obj);
         }
 
         /// <summary>
@@ -465,7 +465,7 @@ namespace LegacyFormulaEvaluation
                         while (endColumn >= area.StartColumn)
                         {
                             Cell cellOrNull = row.GetCellOrNull(endColumn);
-                            if (cellOrNull != null && cellOrNull.IsFormula && fv.ArrayOperations.hkkNedql1(cellOrNull.GetFormulaData(), a.GetFormulaData()))
+                            if (cellOrNull != null && cellOrNull.IsFormula && ArrayOperators.ArrayOperations.hkkNedql1(cellOrNull.GetFormulaData(), a.GetFormulaData()))
                             {
                                 // A cell that is not in state 0 is already in progress or done.
                                 // This stops the scan of the current row only; the walk continues
@@ -505,7 +505,7 @@ namespace LegacyFormulaEvaluation
                         for (int startColumn = area.StartColumn; startColumn <= area.EndColumn; startColumn++)
                         {
                             Cell cellOrNull = row.GetCellOrNull(startColumn);
-                            if (cellOrNull != null && cellOrNull.IsFormula && fv.ArrayOperations.hkkNedql1(cellOrNull.GetFormulaData(), a.GetFormulaData()))
+                            if (cellOrNull != null && cellOrNull.IsFormula && ArrayOperators.ArrayOperations.hkkNedql1(cellOrNull.GetFormulaData(), a.GetFormulaData()))
                             {
                                 if (cellOrNull.method_60() != (byte) 0)
                                     break;

@@ -55,13 +55,13 @@ namespace LegacyFormulaEvaluation
 			{
 				// Arguments 0 to 2 are read as date serials, honouring the workbook's 1904 date
 				// setting. At least six arguments must be present. A missing seventh becomes 0.
-				return fl.StatisticsFunctions.ZArSFHUGm(CellsHelper.GetDateTimeFromDouble(array[0], Workbook.Settings.Date1904), CellsHelper.GetDateTimeFromDouble(array[1], Workbook.Settings.Date1904), CellsHelper.GetDateTimeFromDouble(array[2], Workbook.Settings.Date1904), array[3], array[4], (int)array[5], (int)((array.Length > 6) ? array[6] : 0.0));
+				return FormulaStatistics.StatisticsFunctions.ZArSFHUGm(CellsHelper.GetDateTimeFromDouble(array[0], Workbook.Settings.Date1904), CellsHelper.GetDateTimeFromDouble(array[1], Workbook.Settings.Date1904), CellsHelper.GetDateTimeFromDouble(array[2], Workbook.Settings.Date1904), array[3], array[4], (int)array[5], (int)((array.Length > 6) ? array[6] : 0.0));
 			}
 			if (functionName == Resources2.FeatureFlags.IUuZohKNx(340148))
 			{
 				// The first two arguments are date serials. When the fourth or fifth argument is
 				// omitted entirely, it defaults to 1000 and 0, matching the null handling above.
-				return fl.StatisticsFunctions.YbWcppqbL(CellsHelper.GetDateTimeFromDouble(array[0], Workbook.Settings.Date1904), CellsHelper.GetDateTimeFromDouble(array[1], Workbook.Settings.Date1904), array[2], (array.Length > 3) ? array[3] : 1000.0, (array.Length > 4) ? ((int)array[4]) : 0);
+				return FormulaStatistics.StatisticsFunctions.YbWcppqbL(CellsHelper.GetDateTimeFromDouble(array[0], Workbook.Settings.Date1904), CellsHelper.GetDateTimeFromDouble(array[1], Workbook.Settings.Date1904), array[2], (array.Length > 3) ? array[3] : 1000.0, (array.Length > 4) ? ((int)array[4]) : 0);
 			}
 			return null;
 		}

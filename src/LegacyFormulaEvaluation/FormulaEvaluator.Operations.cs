@@ -363,7 +363,7 @@ namespace LegacyFormulaEvaluation
                 {
                     System.Array b = (System.Array)o1;
 
-                    return fv.ArrayOperations.Concatenate(a, b);
+                    return ArrayOperators.ArrayOperations.Concatenate(a, b);
                 }
                 else
                 {
@@ -371,7 +371,7 @@ namespace LegacyFormulaEvaluation
 
                     if (ope == '{')
                     {
-                        return fv.ArrayOperations.ConcatenateValue(a, o1);
+                        return ArrayOperators.ArrayOperations.ConcatenateValue(a, o1);
                     }
                 }
             }
@@ -422,7 +422,7 @@ namespace LegacyFormulaEvaluation
             // Only a left-hand array selects array arithmetic. A scalar on the left with an array
             // on the right goes to the scalar Calculate.
             if (o is System.Array)
-                return fv.ArrayOperations.Calculate(Workbook, o, o1);
+                return ArrayOperators.ArrayOperations.Calculate(Workbook, o, o1);
 
             return FormulaComparisons.ComparisonOperators.Calculate(Workbook, o, o1);
         }

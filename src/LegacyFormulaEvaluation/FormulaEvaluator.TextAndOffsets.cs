@@ -8,7 +8,7 @@ namespace LegacyFormulaEvaluation
     using Encoding2;
     using ErrorValues2;
     using ev;
-    using fv;
+    using ArrayOperators;
     using FinancialHelpers;
     using FormulaComparisons;
     using ReferenceModels;

@@ -10,8 +10,8 @@ namespace LegacyFormulaEvaluation {
 	using Caches;
 	using Conversions;
 	using ConversionLibrary;
-	using fv;
-	using fl;
+	using ArrayOperators;
+	using FormulaStatistics;
 	using YearFractions;
 	using MatrixFunctions;
 	using FinancialHelpers;

@@ -188,7 +188,7 @@ namespace NYN9OyULivfUDlnS0f2
 
         private bool LoadSignatures(ez.PackageArchive archive)
         {
-            Threading2.ArchiveEntry entry = archive.f60nenXeL("_xmlsignatures/_rels/origin.xml.rels");
+            PackageArchiveEntries.ArchiveEntry entry = archive.f60nenXeL("_xmlsignatures/_rels/origin.xml.rels");
             Stream stream = archive.CTA6OEGO5(entry);
             StreamReader reader = new StreamReader(stream);
             string xml = reader.ReadToEnd();
@@ -220,7 +220,7 @@ namespace NYN9OyULivfUDlnS0f2
             int start = uri[0] == '/' ? 1 : 0;
             int length = uri.IndexOf('?');
             length = length == -1 ? uri.Length - start : length - start;
-            Threading2.ArchiveEntry entry = archive.f60nenXeL(uri.Substring(start, length));
+            PackageArchiveEntries.ArchiveEntry entry = archive.f60nenXeL(uri.Substring(start, length));
             Stream stream = archive.CTA6OEGO5(entry);
             byte[] buffer = new byte[entry.bwwNpjE9qV()];
             int total = 0, count;
@@ -234,7 +234,7 @@ namespace NYN9OyULivfUDlnS0f2
             int start = uri[0] == '/' ? 1 : 0;
             int length = uri.IndexOf('?');
             length = length == -1 ? uri.Length - start : length - start;
-            Threading2.ArchiveEntry entry = archive.f60nenXeL(uri.Substring(start, length));
+            PackageArchiveEntries.ArchiveEntry entry = archive.f60nenXeL(uri.Substring(start, length));
             StreamReader reader = new StreamReader(archive.CTA6OEGO5(entry));
             return reader.ReadToEnd();
         }

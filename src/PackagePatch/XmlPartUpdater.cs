@@ -25,7 +25,7 @@ namespace PackagePatch
             // The part is read from the sheet's own archive by name and loaded into memory. The
             // input stream is closed before any change or write.
             ez.PackageArchive dir = worksheet.DH6604WKh.Archive;
-            Threading2.ArchiveEntry en = dir.f60nenXeL(displayName);
+            PackageArchiveEntries.ArchiveEntry en = dir.f60nenXeL(displayName);
             Stream ins = dir.CTA6OEGO5(en);
             xmldoc = XmlHelpers.XmlDocumentLoader.Load(ins);
             ins.Close();
@@ -62,7 +62,7 @@ namespace PackagePatch
             if (ms.Length >= Int32.MaxValue)
                 throw new CellsException(ExceptionType.InvalidData, "The corrupt content is more than 4G!");
 
-            Threading2.ArchiveEntry ce = sw.kuhuTsZSe(displayName);
+            PackageArchiveEntries.ArchiveEntry ce = sw.kuhuTsZSe(displayName);
             ce.method_5(DateTime.Now);
             ms.Position = 0;
             byte[] buffer = new byte[1024];

@@ -20,7 +20,7 @@ namespace Packaging
         // data is gathered (deflated unless the level is None) until the next entry starts.
         private ArrayList entries = new ArrayList();
 
-        private Threading2.ArchiveEntry current;
+        private PackageArchiveEntries.ArchiveEntry current;
 
         private MemoryStream currentData;
 
@@ -122,10 +122,10 @@ namespace Packaging
         /// <summary>
         /// Ends the entry being written and starts a new one of the given name.
         /// </summary>
-        internal Threading2.ArchiveEntry kuhuTsZSe(string name)
+        internal PackageArchiveEntries.ArchiveEntry kuhuTsZSe(string name)
         {
             CloseEntry();
-            current = new Threading2.ArchiveEntry(name);
+            current = new PackageArchiveEntries.ArchiveEntry(name);
             currentData = new MemoryStream();
             currentCrc = 0;
             currentSize = 0;
@@ -178,7 +178,7 @@ namespace Packaging
             long start = position;
             for (int i = 0; i < entries.Count; i++)
             {
-                WriteHeader((Threading2.ArchiveEntry)entries[i], false);
+                WriteHeader((PackageArchiveEntries.ArchiveEntry)entries[i], false);
             }
             long size = position - start;
             MemoryStream buffer = new MemoryStream();
@@ -202,7 +202,7 @@ namespace Packaging
         }
 
         // The local header of an entry, or its record in the directory.
-        private void WriteHeader(Threading2.ArchiveEntry entry, bool local)
+        private void WriteHeader(PackageArchiveEntries.ArchiveEntry entry, bool local)
         {
             byte[] name = encoding == ArchiveEntryEncoding.EntryEncoding.Default ? Encoding.UTF8.GetBytes(entry.GetName()) : Encoding.ASCII.GetBytes(entry.GetName());
             DateTime time = entry.GetTime();

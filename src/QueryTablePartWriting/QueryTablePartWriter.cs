@@ -22,7 +22,7 @@ namespace QueryTablePartWriting
         internal void SNpN66QNT(XmlTextWriter writer)
         {
             ez.PackageArchive archive = packager.Archive;
-            Threading2.ArchiveEntry entry = archive == null ? null : archive.GetEntry(queryTable.TD2NIffpX);
+            PackageArchiveEntries.ArchiveEntry entry = archive == null ? null : archive.GetEntry(queryTable.TD2NIffpX);
             if (entry == null)
             {
                 return;

@@ -16,7 +16,7 @@ namespace RadarCharts
     using System.Drawing;
     using v9nHdikWTV42FAhiJbO;
     using YK30tDkiKuk6xm1ypoE;
-    using YKdWQntT39IrhIASq5X;
+    using SeriesAxisGroups;
     using ChartAxisModel;
 
     internal struct RadarSeriesPainter

@@ -15,7 +15,7 @@ namespace RadarSeriesShapes
             double centerX, centerY, radius, angleStep;
             int seriesIndex;
             v9nHdikWTV42FAhiJbO.ChartModel area;
-            YKdWQntT39IrhIASq5X.AxisGroup axisGroup;
+            SeriesAxisGroups.AxisGroup axisGroup;
             System.Collections.ArrayList linePoints, polygonPoints;
             SeriesDataPoints.DataPointCollection points;
             double angle;
@@ -23,7 +23,7 @@ namespace RadarSeriesShapes
 
             area = series.G9n8NNPJQ();
             axisGroup = series.method_20();
-            if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+            if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
             {
                 labelAxis = area.method_1();
                 valueAxis = area.method_9();

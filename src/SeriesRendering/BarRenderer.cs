@@ -24,7 +24,7 @@ using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 using SeriesErrorBars;
 using YK30tDkiKuk6xm1ypoE;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;

@@ -13,7 +13,7 @@ using RenderTargets;
 using ChartLineFormats;
 using K4Ld4pbvwoO4Bpf2Sna;
 using SeriesErrorBars;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using bc;
 using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;

@@ -9,7 +9,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelPositions;
 using DataLabelSettings;
 using SeriesErrorBars;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using bc;
 using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;

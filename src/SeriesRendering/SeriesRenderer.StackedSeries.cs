@@ -6,13 +6,13 @@ namespace SeriesRendering {
             ChartEnums.ChartType2[] lineTypes = new ChartEnums.ChartType2[2];
             lineTypes[0] = ChartEnums.ChartType2.LineStacked;
             lineTypes[1] = ChartEnums.ChartType2.LineStackedWithDataMarkers;
-            YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
+            SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
             ChartSeriesLists.ChartSeriesList allSeries = chart.method_7();
             int seriesCount = allSeries.Count;
             float gapRatio = series.GapWidth / 100f;
             ChartAxisModel.Axis2 categoryAxis, valueAxis;
             System.Collections.ArrayList categories;
-            if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {
+            if (axisGroup == SeriesAxisGroups.AxisGroup.Primary) {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
                 categories = ChartLayout.AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), series.d459woTNm().IsDate1904());
@@ -262,19 +262,19 @@ namespace SeriesRendering {
 
         internal static System.Collections.ArrayList RenderColumnSeries(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, int categoryCount) {
             v9nHdikWTV42FAhiJbO.ChartModel chart = series.d459woTNm();
-            YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
+            SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
             ChartEnums.ChartType2 chartType = ChartEnums.ChartType2.Column100PercentStacked;
             ChartSeriesLists.ChartSeriesList allSeries = chart.method_7();
             ChartAxisModel.Axis2 categoryAxis, valueAxis;
             int stackCount;
-            if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {
+            if (axisGroup == SeriesAxisGroups.AxisGroup.Primary) {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                stackCount = allSeries.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Primary, chartType);
+                stackCount = allSeries.CountSeries(SeriesAxisGroups.AxisGroup.Primary, chartType);
             } else {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                stackCount = allSeries.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, chartType);
+                stackCount = allSeries.CountSeries(SeriesAxisGroups.AxisGroup.Secondary, chartType);
             }
             // Time-scale category axes are drawn by a separate routine.
             if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale) return LayoutBars(context, series, bounds);

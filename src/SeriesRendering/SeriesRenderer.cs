@@ -11,7 +11,7 @@ namespace SeriesRendering
         internal static System.Collections.ArrayList LayoutBars(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
         {
             v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
-            YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
+            SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
             ChartEnums.ChartType2 barType = ChartEnums.ChartType2.BarStacked;
             ChartSeriesLists.ChartSeriesList seriesCollection = model.method_7();
             // Overlap and GapWidth are percentages, turned into fractions of one bar width.
@@ -21,18 +21,18 @@ namespace SeriesRendering
             ChartAxisModel.Axis2 categoryAxis, valueAxis;
             int seriesCount;
             System.Collections.ArrayList categories;
-            if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+            if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
             {
                 categoryAxis = model.method_1();
                 valueAxis = model.method_9();
-                seriesCount = seriesCollection.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Primary, barType);
+                seriesCount = seriesCollection.CountSeries(SeriesAxisGroups.AxisGroup.Primary, barType);
                 categories = ChartLayout.AxisLayout.ToCategoryNumbers(model.method_7().GetPrimaryCategories(), series.d459woTNm().IsDate1904());
             }
             else
             {
                 categoryAxis = model.method_2();
                 valueAxis = model.method_10();
-                seriesCount = seriesCollection.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, barType);
+                seriesCount = seriesCollection.CountSeries(SeriesAxisGroups.AxisGroup.Secondary, barType);
                 categories = ChartLayout.AxisLayout.ToCategoryNumbers(model.method_7().GetSecondaryCategories(), series.d459woTNm().IsDate1904());
             }
 
@@ -356,9 +356,9 @@ namespace SeriesRendering
             System.Collections.ArrayList result = new System.Collections.ArrayList();
             v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
             ChartEnums.ChartType2[] lineTypes = new ChartEnums.ChartType2[] { ChartEnums.ChartType2.LineStacked, ChartEnums.ChartType2.LineMarkersStacked };
-            YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
+            SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
             ChartAxisModel.Axis2 categoryAxis, valueAxis;
-            if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+            if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
             {
                 categoryAxis = model.method_1();
                 valueAxis = model.method_9();

@@ -746,7 +746,7 @@ namespace ShapeXmlImport
                     String entryName = Resources2.FeatureFlags.IUuZohKNx(489162)
                                 + reference.Path.Substring(3);
                     ez.PackageArchive archive = worksheetRegistry.Workbook.ati.f60nenXeL.Obo86LMKT;
-                    Threading2.ArchiveEntry archiveEntry =
+                    PackageArchiveEntries.ArchiveEntry archiveEntry =
                         archive.f60nenXeL(entryName);
                     System.IO.Stream stream = archive.CTA6OEGO5(archiveEntry);
                     // The buffer is sized from the archive entry's length, cast to int, so the

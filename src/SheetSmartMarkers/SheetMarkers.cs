@@ -26,12 +26,12 @@ namespace SheetSmartMarkers
 			get { return this.markers.Count; }
 		}
 
-		internal rbmIdUwiOR9ZikyNbfI.SmartMarker GetMarker(int index)
+		internal SmartMarkerScanning.SmartMarker GetMarker(int index)
 		{
-			return (rbmIdUwiOR9ZikyNbfI.SmartMarker)this.markers[index];
+			return (SmartMarkerScanning.SmartMarker)this.markers[index];
 		}
 
-		internal void Insert(int index, rbmIdUwiOR9ZikyNbfI.SmartMarker marker)
+		internal void Insert(int index, SmartMarkerScanning.SmartMarker marker)
 		{
 			this.markers.Insert(index, marker);
 		}

@@ -128,10 +128,10 @@ namespace TrendlineRendering
 				return;
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
-			YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
+			SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
-			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
 				valueAxis = model.method_9();
@@ -240,11 +240,11 @@ namespace TrendlineRendering
 				return;
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
-			YKdWQntT39IrhIASq5X.AxisGroup axisGroup =
+			SeriesAxisGroups.AxisGroup axisGroup =
 					series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
-			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
 				valueAxis = model.method_9();
@@ -343,10 +343,10 @@ namespace TrendlineRendering
 				return;
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
-			YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
+			SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
-			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
 				valueAxis = model.method_9();
@@ -473,10 +473,10 @@ namespace TrendlineRendering
 				return;
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
-			YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
+			SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
-			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
 				valueAxis = model.method_9();
@@ -575,11 +575,11 @@ namespace TrendlineRendering
 				return;
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
-			YKdWQntT39IrhIASq5X.AxisGroup axisGroup =
+			SeriesAxisGroups.AxisGroup axisGroup =
 					series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
-			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
 				valueAxis = model.method_9();
@@ -664,10 +664,10 @@ namespace TrendlineRendering
 				return;
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
-			YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
+			SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
-			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (axisGroup == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
 				valueAxis = model.method_9();

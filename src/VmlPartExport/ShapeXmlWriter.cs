@@ -11,7 +11,7 @@ using Attributes;
 using DrawingImport;
 using Packaging;
 using Resources2;
-using Threading2;
+using PackageArchiveEntries;
 using XmlHelpers;
 
 namespace VmlPartExport

@@ -335,7 +335,7 @@ namespace WorkbookExport
 		        return false;
 		    //OLEファイルを開く
 		    ez.PackageArchive svr = ez.PackageArchive.axu( ms );
-		    foreach( Threading2.ArchiveEntry item in svr )
+		    foreach( PackageArchiveEntries.ArchiveEntry item in svr )
 		    {
 		        //ストレージ要素の場合、取得をスキップする
 		        if( item.method_18() || item.bfd() == Resources2.FeatureFlags.IUuZohKNx(186624) )
@@ -350,7 +350,7 @@ namespace WorkbookExport
 		        stream.Close();
 
 		        //ファイルを書き込み
-				Threading2.ArchiveEntry newEntry = archive.kuhuTsZSe( name + Resources2.FeatureFlags.IUuZohKNx(186670) + item.bfd() );
+				PackageArchiveEntries.ArchiveEntry newEntry = archive.kuhuTsZSe( name + Resources2.FeatureFlags.IUuZohKNx(186670) + item.bfd() );
 		        newEntry.method_5( DateTime.Now );
 		        archive.Write( data, 0, data.Length );
 		        archive.Flush();
@@ -369,7 +369,7 @@ namespace WorkbookExport
 		{
 		    if( buffer == null )
 		        return;
-		    Threading2.ArchiveEntry newEntry = archive.kuhuTsZSe( name );
+		    PackageArchiveEntries.ArchiveEntry newEntry = archive.kuhuTsZSe( name );
 		    newEntry.method_5( DateTime.Now );
 		    archive.Write( buffer, 0, buffer.Length );
 		    archive.Flush();
@@ -381,7 +381,7 @@ namespace WorkbookExport
 		/// </summary>
 		internal static XmlTextWriter CreateXmlEntry( string name, Packaging.PackageArchive comp )
 		{
-		    Threading2.ArchiveEntry newEntry = comp.kuhuTsZSe( name );
+		    PackageArchiveEntries.ArchiveEntry newEntry = comp.kuhuTsZSe( name );
 		    newEntry.method_5( DateTime.Now );
 		    return new XmlTextWriter( comp, Encoding.UTF8 );
 		    
@@ -398,7 +398,7 @@ namespace WorkbookExport
 		        {
 		            byte[] buffer = (byte[])asyncEnumerator.Value;
 					
-					Threading2.ArchiveEntry newEntry = archive.kuhuTsZSe( (string)asyncEnumerator.Key );
+					PackageArchiveEntries.ArchiveEntry newEntry = archive.kuhuTsZSe( (string)asyncEnumerator.Key );
 		            newEntry.method_5( DateTime.Now );
 					archive.Write( buffer, 0, buffer.Length );
 

@@ -283,7 +283,7 @@ namespace WorkbookLoading
             IEnumerator entries = this.archive.GetEnumerator();
             while (entries.MoveNext())
             {
-                Threading2.ArchiveEntry entry = (Threading2.ArchiveEntry)entries.Current;
+                PackageArchiveEntries.ArchiveEntry entry = (PackageArchiveEntries.ArchiveEntry)entries.Current;
                 if (!entry.IsDirectory())
                 {
                     string entryName = entry.GetName();
@@ -483,7 +483,7 @@ namespace WorkbookLoading
             if (this.archive.IndexOf(path, true) != -1)
             {
                 workbook.LoadState.HasCustomXml = true;
-                Threading2.ArchiveEntry entry = this.archive.GetEntry(path);
+                PackageArchiveEntries.ArchiveEntry entry = this.archive.GetEntry(path);
                 Stream abaiStream = this.archive.OpenEntry(entry);
                 XmlDocument doc = XmlHelpers.XmlDocumentLoader.LoadDocument(abaiStream);
                 abaiStream.Close();
@@ -649,7 +649,7 @@ namespace WorkbookLoading
                 string relPath = "xl/chartsheets/_rels/" + System.IO.Path.GetFileName(rs.Path);
                 if (this.archive.IndexOf(relPath, true) != -1)
                 {
-                    Threading2.ArchiveEntry rwis = this.archive.GetEntry(relPath);
+                    PackageArchiveEntries.ArchiveEntry rwis = this.archive.GetEntry(relPath);
                     Stream se = this.archive.OpenEntry(rwis);
                     XmlDocument doc = XmlHelpers.XmlDocumentLoader.LoadDocument(se);
                     se.Close();
@@ -709,7 +709,7 @@ namespace WorkbookLoading
                 if (partPath != null)
                 {
                     partPath = App.CellFormatting.EnumConverters.NormalizePartName(partPath);
-                    Threading2.ArchiveEntry rwis = this.archive.GetEntry(partPath);
+                    PackageArchiveEntries.ArchiveEntry rwis = this.archive.GetEntry(partPath);
                     Stream se = this.archive.OpenEntry(rwis);
                     byte[] vmlFileBytes = StreamUtilities.StreamHelper.ReadAllBytes(se, false);
                     sr.Worksheet.PageSetup.SetLegacyDrawing(vmlFileBytes);
@@ -726,7 +726,7 @@ namespace WorkbookLoading
                     if (rs.Reference == sr.LegacyDrawingId)
                         continue;
                     string partPath = App.CellFormatting.EnumConverters.NormalizePartName(rs.Path);
-                    Threading2.ArchiveEntry rwis = this.archive.GetEntry(partPath);
+                    PackageArchiveEntries.ArchiveEntry rwis = this.archive.GetEntry(partPath);
                     Stream se = this.archive.OpenEntry(rwis);
                     byte[] vmlFileBytes = StreamUtilities.StreamHelper.ReadAllBytes(se, false);
                     sr.Worksheet.SheetData.VmlParts.Add(rs.Reference, vmlFileBytes);
@@ -777,7 +777,7 @@ namespace WorkbookLoading
                 if (path != null)
                 {
                     path = App.CellFormatting.EnumConverters.NormalizePartName(path);
-                    Threading2.ArchiveEntry rwis = this.archive.GetEntry(path);
+                    PackageArchiveEntries.ArchiveEntry rwis = this.archive.GetEntry(path);
                     Stream se = this.archive.OpenEntry(rwis);
                     byte[] barray = StreamUtilities.StreamHelper.ReadAllBytes(se, false);
                     // The custom property content is decoded as UTF-16 (Encoding.Unicode).
@@ -791,7 +791,7 @@ namespace WorkbookLoading
         private void ReadBackground(SheetLoadContexts.SheetContext sr)
         {
             string path = App.CellFormatting.EnumConverters.NormalizePartName(sr.ResolvePath(sr.BackgroundId));
-            Threading2.ArchiveEntry rwis = this.archive.GetEntry(path);
+            PackageArchiveEntries.ArchiveEntry rwis = this.archive.GetEntry(path);
             Stream se = this.archive.OpenEntry(rwis);
             byte[] barray = StreamUtilities.StreamHelper.ReadAllBytes(se, false);
             sr.Worksheet.SetBackground(barray);
@@ -852,7 +852,7 @@ namespace WorkbookLoading
 
                     Descriptors.ReferenceInfo rs = (Descriptors.ReferenceInfo)picRelations[pel.Title];
                     string oleObjectPath = App.CellFormatting.EnumConverters.NormalizePartName(rs.Path);
-                    Threading2.ArchiveEntry rwis = this.archive.GetEntry(oleObjectPath);
+                    PackageArchiveEntries.ArchiveEntry rwis = this.archive.GetEntry(oleObjectPath);
                     Stream se = this.archive.OpenEntry(rwis);
                     byte[] barray = StreamUtilities.StreamHelper.ReadAllBytes(se, false);
                     Picture pi = sr.Worksheet.PageSetup.AddHeaderFooterPicture(pel.GetPlacement(), barray);
@@ -932,7 +932,7 @@ namespace WorkbookLoading
 
             if (this.archive.IndexOf(path, true) != -1)
             {
-                Threading2.ArchiveEntry rwis = this.archive.GetEntry(path);
+                PackageArchiveEntries.ArchiveEntry rwis = this.archive.GetEntry(path);
                 Stream se = this.archive.OpenEntry(rwis);
                 XmlDocument doc = XmlHelpers.XmlDocumentLoader.LoadDocument(se);
                 se.Close();
@@ -961,7 +961,7 @@ namespace WorkbookLoading
                 IEnumerator entries = this.archive.GetEnumerator();
                 while (entries.MoveNext())
                 {
-                    Threading2.ArchiveEntry rwis = (Threading2.ArchiveEntry)entries.Current;
+                    PackageArchiveEntries.ArchiveEntry rwis = (PackageArchiveEntries.ArchiveEntry)entries.Current;
                     if (!rwis.IsDirectory())
                     {
                         string name = rwis.GetName();
@@ -1181,7 +1181,7 @@ namespace WorkbookLoading
                 drawingLoader.Close();
             }
 
-            Threading2.ArchiveEntry rwis = this.archive.GetEntry(drawingPath);
+            PackageArchiveEntries.ArchiveEntry rwis = this.archive.GetEntry(drawingPath);
             Stream se = this.archive.OpenEntry(rwis);
             XmlDocument doc = XmlHelpers.XmlDocumentLoader.LoadDrawingDocument(se);
             se.Close();
@@ -1231,7 +1231,7 @@ namespace WorkbookLoading
             if (xr != null)
                 xr.Close();
 
-            Threading2.ArchiveEntry rwis = archive.GetEntry(path);
+            PackageArchiveEntries.ArchiveEntry rwis = archive.GetEntry(path);
             Stream se = archive.OpenEntry(rwis);
             XmlDocument doc = XmlHelpers.XmlDocumentLoader.LoadDrawingDocument(se);
             se.Close();

@@ -11,7 +11,7 @@ namespace WorkbookPackageWriting {
     using LinkModel;
     using Pivot.Cache;
     using Resources2;
-    using Threading2;
+    using PackageArchiveEntries;
     using XmlHelpers;
     using MediaReferences;
     using PackageCustomProperties;

@@ -46,7 +46,7 @@ namespace WorkbookParts
                 if (IsFromFile() && packager != null)
                 {
                     ez.PackageArchive archive = packager.Archive;
-                    Threading2.ArchiveEntry entry = archive.f60nenXeL(workbook.ati.lZVmjYsW0);
+                    PackageArchiveEntries.ArchiveEntry entry = archive.f60nenXeL(workbook.ati.lZVmjYsW0);
                     System.IO.Stream stream = archive.CTA6OEGO5(entry);
 
                     document = XmlHelpers.XmlDocumentLoader.Load(stream);

@@ -60,7 +60,7 @@ namespace XmlReaderNavigation
 		/// </summary>
 		internal static XmlTextReader Open(ez.PackageArchive archive, string path)
 		{
-			Threading2.ArchiveEntry entry = archive.f60nenXeL(path);
+			PackageArchiveEntries.ArchiveEntry entry = archive.f60nenXeL(path);
 			if (entry == null)
 				return null;
 			Stream stream = archive.CTA6OEGO5(entry);

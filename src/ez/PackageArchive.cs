@@ -3,7 +3,7 @@ using System.Collections;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
-using Threading2;
+using PackageArchiveEntries;
 
 namespace ez
 {

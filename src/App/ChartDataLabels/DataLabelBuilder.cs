@@ -10,7 +10,7 @@ using QPnO57SgJ41YUuLso4j;
 using Resources2;
 using SeriesModel;
 using x4PtKOS7ijc4hMnWGo7;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;

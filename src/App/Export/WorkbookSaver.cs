@@ -140,7 +140,7 @@ namespace App.Export
 				// Binary parts are written by opening an archive entry, stamping it with the
 				// current time and writing the bytes to the archive. WriteEmbeddedPackages,
 				// WriteOleObjects and WriteEmbeddedPart follow the same pattern.
-				Threading2.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(targetData);
+				PackageArchiveEntries.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(targetData);
 				zipArchiveItem.method_5(System.DateTime.Now);
 				
 				archive.Write(blob , 0 , blob.Length);
@@ -515,7 +515,7 @@ namespace App.Export
 			{
 				SheetEmbeddedPackages.EmbeddedPackage encryptionPackage = (SheetEmbeddedPackages.EmbeddedPackage)wsInfo.pEef0eLSE[i];
 				string constA = FeatureFlags.IUuZohKNx(679320) + encryptionPackage.ygRuKX36k;
-				Threading2.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(constA);
+				PackageArchiveEntries.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(constA);
 				
 				zipArchiveItem.method_5(System.DateTime.Now);
 				
@@ -536,7 +536,7 @@ namespace App.Export
 				while(imgNames.MoveNext())
 				{
 					string key = (string)imgNames.Current;
-					Threading2.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(key);
+					PackageArchiveEntries.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(key);
 					zipArchiveItem.method_5(System.DateTime.Now);
 					byte [] blob = (byte[])wsInfo.VG7Im4Mak[key];
 					archive.Write(blob , 0 ,blob.Length);
@@ -593,7 +593,7 @@ namespace App.Export
 					{
 						byte [] content = comboCtrl.O2WNIQFKr.method_80();
 						string path = FeatureFlags.IUuZohKNx(679584) + comboCtrl.mMPl8pnSq;
-						Threading2.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(path);
+						PackageArchiveEntries.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(path);
 						
 						zipArchiveItem.method_5(System.DateTime.Now);
 						
@@ -754,7 +754,7 @@ namespace App.Export
 		private void WriteEmbeddedPart(EmbeddedParts.EmbeddedPart embPart)
 		{
 			string partName = FeatureFlags.IUuZohKNx(680292) + embPart.eqi;
-			Threading2.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(partName);
+			PackageArchiveEntries.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(partName);
 			
 			zipArchiveItem.method_5(System.DateTime.Now);
 			
@@ -1317,7 +1317,7 @@ namespace App.Export
 			System.Collections.IEnumerator entries = sourceArchive.GetEnumerator();
 			while(entries.MoveNext())
 			{
-				Threading2.ArchiveEntry entry = (Threading2.ArchiveEntry)entries.Current;
+				PackageArchiveEntries.ArchiveEntry entry = (PackageArchiveEntries.ArchiveEntry)entries.Current;
 				if(entry.bfd().StartsWith(prefix) && !workbook.ati.IsExcluded(System.IO.Path.GetFileName(entry.bfd())))
 					CopyEntry(entry, entry.bfd());
 			}
@@ -1430,7 +1430,7 @@ namespace App.Export
 				System.Collections.IEnumerator entries = sourceArchive.GetEnumerator();
 				while(entries.MoveNext())
 				{
-					Threading2.ArchiveEntry entry = (Threading2.ArchiveEntry)entries.Current;
+					PackageArchiveEntries.ArchiveEntry entry = (PackageArchiveEntries.ArchiveEntry)entries.Current;
 					string name = entry.bfd();
 					// A prefix match copies every entry under the prefix, with each one keeping
 					// its own name. An exact match copies one entry under the given target name.
@@ -1455,9 +1455,9 @@ namespace App.Export
 			}
 		}
 
-		private void CopyEntry(Threading2.ArchiveEntry entry, string target)
+		private void CopyEntry(PackageArchiveEntries.ArchiveEntry entry, string target)
 		{
-			Threading2.ArchiveEntry zipArchiveItem = archive.kuhuTsZSe(target);
+			PackageArchiveEntries.ArchiveEntry zipArchiveItem = archive.kuhuTsZSe(target);
 			zipArchiveItem.method_5(System.DateTime.Now);
 			byte[] buffer = new byte[1024];
 			int read = 0;

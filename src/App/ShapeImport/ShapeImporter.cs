@@ -21,7 +21,7 @@ using Resources2;
 using RichTextFormatting;
 using Runtime3;
 using ArchiveCompression;
-using Threading2;
+using PackageArchiveEntries;
 using tI7KrWAu8oiGkpTAkfD;
 using ULqSkoMz0xfy2QiSPyB;
 using XmlValues;

@@ -74,7 +74,7 @@ namespace App.Spreadsheet {
                 return;
 			}
 			
-            Threading2.ArchiveEntry sheetRecord = inputStream.f60nenXeL(Resources2.FeatureFlags.IUuZohKNx(637798));
+            PackageArchiveEntries.ArchiveEntry sheetRecord = inputStream.f60nenXeL(Resources2.FeatureFlags.IUuZohKNx(637798));
             System.IO.Stream stream = inputStream.CTA6OEGO5(sheetRecord);
 			
             reader = XmlReaderFactoryHost.XmlReaderFactory.Create(stream);

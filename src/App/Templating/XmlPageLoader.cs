@@ -40,7 +40,7 @@ namespace App.Templating
         /// </summary>
         internal void LoadDocument(ez.PackageArchive archive, string name)
         {
-            Threading2.ArchiveEntry entry = archive.GetEntry(name);
+            PackageArchiveEntries.ArchiveEntry entry = archive.GetEntry(name);
             if (entry == null) return;
             XmlDocument document = new XmlDocument();
             document.XmlResolver = null;

@@ -410,7 +410,7 @@ namespace Aspose.Cells
                 {
                     return this.signatureVerifier != null;
                 }
-                foreach (Threading2.ArchiveEntry entry in archive)
+                foreach (PackageArchiveEntries.ArchiveEntry entry in archive)
                 {
                     if (entry.GetName().StartsWith("_xmlsignatures/", System.StringComparison.OrdinalIgnoreCase))
                     {

@@ -318,7 +318,7 @@ namespace Aspose.Cells
             System.Collections.ArrayList rowMarkers = new System.Collections.ArrayList();
             for (int i = 0; i < markers.Count; i++)
             {
-                rbmIdUwiOR9ZikyNbfI.SmartMarker marker = markers.GetMarker(i);
+                SmartMarkerScanning.SmartMarker marker = markers.GetMarker(i);
                 if (!marker.IsVertical)
                 {
                     continue;
@@ -363,7 +363,7 @@ namespace Aspose.Cells
             bool hasFormula = false;
             for (int i = 0; i < markers.Count; i++)
             {
-                rbmIdUwiOR9ZikyNbfI.SmartMarker marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[i];
+                SmartMarkerScanning.SmartMarker marker = (SmartMarkerScanning.SmartMarker)markers[i];
                 if (i == 0)
                 {
                     cellArea.StartColumn = marker.Cell.Column;
@@ -411,12 +411,12 @@ namespace Aspose.Cells
             {
                 return;
             }
-            rbmIdUwiOR9ZikyNbfI.SmartMarker marker = null;
+            SmartMarkerScanning.SmartMarker marker = null;
             System.Collections.ArrayList allMarkers = new System.Collections.ArrayList();
             allMarkers.AddRange(markers);
             for (int i = 0; i < markers.Count; i++)
             {
-                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[i];
+                marker = (SmartMarkerScanning.SmartMarker)markers[i];
                 // Reset returns the current position to the marker cell, so a row processed again
                 // starts over.
                 marker.Reset();
@@ -436,7 +436,7 @@ namespace Aspose.Cells
                 int j;
                 for (j = 0; j < markers.Count; j++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[j];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[j];
                     if (marker.Kind == SmartMarkerKinds.MarkerKind.Field)
                     {
                         break;
@@ -461,7 +461,7 @@ namespace Aspose.Cells
                     {
                         for (int k = 0; k < sourceMarkers.Count; k++)
                         {
-                            marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)sourceMarkers[k];
+                            marker = (SmartMarkerScanning.SmartMarker)sourceMarkers[k];
                             SmartMarkerKinds.MarkerKind sourceKind = marker.Kind;
                             if (sourceKind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                             {
@@ -480,7 +480,7 @@ namespace Aspose.Cells
                         {
                             for (int l = 0; l < sourceMarkers.Count; l++)
                             {
-                                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)sourceMarkers[l];
+                                marker = (SmartMarkerScanning.SmartMarker)sourceMarkers[l];
                                 switch (marker.Kind)
                                 {
                                     case SmartMarkerKinds.MarkerKind.Field:
@@ -507,7 +507,7 @@ namespace Aspose.Cells
             {
                 for (int m = 0; m < markers.Count; m++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[m];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[m];
                     if (marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                     {
                         WriteFormula(marker, cells, marker.CurrentRow, marker.CurrentColumn);
@@ -529,7 +529,7 @@ namespace Aspose.Cells
                 return;
             }
             bool hasSubtotal = false;
-            rbmIdUwiOR9ZikyNbfI.SmartMarker marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[0];
+            SmartMarkerScanning.SmartMarker marker = (SmartMarkerScanning.SmartMarker)markers[0];
             int maxSkip = 0;
             System.Collections.ArrayList finishedMarkers = new System.Collections.ArrayList();
             int rowIndex = marker.Cell.Row;
@@ -537,7 +537,7 @@ namespace Aspose.Cells
             int groupCount = 0;
             for (int i = 0; i < markers.Count; i++)
             {
-                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[i];
+                marker = (SmartMarkerScanning.SmartMarker)markers[i];
                 if (marker.IsGroup)
                 {
                     marker.GroupStartRow = -1;
@@ -567,10 +567,10 @@ namespace Aspose.Cells
             }
             // GroupOrder indexes this array, so orders given in the template must be unique and
             // lie between 0 and the number of group markers minus 1.
-            rbmIdUwiOR9ZikyNbfI.SmartMarker[] groupMarkers = new rbmIdUwiOR9ZikyNbfI.SmartMarker[groupCount];
+            SmartMarkerScanning.SmartMarker[] groupMarkers = new SmartMarkerScanning.SmartMarker[groupCount];
             for (int k = 0; k < markers.Count; k++)
             {
-                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[k];
+                marker = (SmartMarkerScanning.SmartMarker)markers[k];
                 if (marker.IsGroup)
                 {
                     groupMarkers[marker.GroupOrder] = marker;
@@ -640,12 +640,12 @@ namespace Aspose.Cells
                         WriteGroupFooter(cells, ref rowIndex, finishedMarkers, subtotalMarkers, hasSubtotal, markers, groupValues);
                         for (int m = 0; m < finishedMarkers.Count; m++)
                         {
-                            marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)finishedMarkers[m];
+                            marker = (SmartMarkerScanning.SmartMarker)finishedMarkers[m];
                             marker.GroupStartRow = -1;
                         }
                         for (int n = 0; n < startedMarkers.Count; n++)
                         {
-                            marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)startedMarkers[n];
+                            marker = (SmartMarkerScanning.SmartMarker)startedMarkers[n];
                             // Groups that began with this record start below the subtotal rows
                             // just written.
                             marker.GroupStartRow = rowIndex;
@@ -662,7 +662,7 @@ namespace Aspose.Cells
                 }
                 for (int f = 0; f < markers.Count; f++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[f];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[f];
                     if (marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                     {
                         cells.GetOrCreateCell(rowIndex, marker.Cell.Column, false).Formula = SmartMarkerDataHelpers.DataHelper.BuildFormula(marker.SourceName, rowIndex, marker.Cell.Column);
@@ -701,7 +701,7 @@ namespace Aspose.Cells
             }
             for (int g = 0; g < markers.Count; g++)
             {
-                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[g];
+                marker = (SmartMarkerScanning.SmartMarker)markers[g];
                 if (marker.IsGroup && marker.GroupStartRow != -1)
                 {
                     finishedMarkers.Add(marker);
@@ -743,12 +743,12 @@ namespace Aspose.Cells
                 return;
             }
 
-            rbmIdUwiOR9ZikyNbfI.SmartMarker marker = null;
+            SmartMarkerScanning.SmartMarker marker = null;
             Row subtotalRow = null;
             bool insertRows = false;
             for (int r = rowMarkers.Count - 1; r >= 0; r--)
             {
-                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)rowMarkers[r];
+                marker = (SmartMarkerScanning.SmartMarker)rowMarkers[r];
                 if (marker.SubtotalRow != null)
                 {
                     subtotalRow = marker.SubtotalRow;
@@ -774,7 +774,7 @@ namespace Aspose.Cells
             // outer ones.
             for (int f = finishedMarkers.Count - 1; f >= 0; f--)
             {
-                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)finishedMarkers[f];
+                marker = (SmartMarkerScanning.SmartMarker)finishedMarkers[f];
                 int addedRows = 0;
                 int startRow = marker.GroupStartRow;
                 if (hasSubtotal)
@@ -784,7 +784,7 @@ namespace Aspose.Cells
                         System.Collections.ArrayList list = (System.Collections.ArrayList)subtotalMarkers[marker.FieldName];
                         for (int k = 0; k < list.Count; k++)
                         {
-                            rbmIdUwiOR9ZikyNbfI.SmartMarker subtotal = (rbmIdUwiOR9ZikyNbfI.SmartMarker)list[k];
+                            SmartMarkerScanning.SmartMarker subtotal = (SmartMarkerScanning.SmartMarker)list[k];
                             Cell cell = cells.GetOrCreateCell(rowIndex, subtotal.Cell.Column, false);
                             if (subtotal.SubtotalFormula != null)
                             {
@@ -814,7 +814,7 @@ namespace Aspose.Cells
                     }
                     for (int l = 0; l < rowMarkers.Count; l++)
                     {
-                        rbmIdUwiOR9ZikyNbfI.SmartMarker rowMarker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)rowMarkers[l];
+                        SmartMarkerScanning.SmartMarker rowMarker = (SmartMarkerScanning.SmartMarker)rowMarkers[l];
                         if (rowMarker.FooterText != null)
                         {
                             Cell footerCell = cells.GetOrCreateCell(rowIndex, rowMarker.Cell.Column, false);
@@ -872,7 +872,7 @@ namespace Aspose.Cells
         //
         //   data:
         //     The image bytes.
-        private void AddPicture(Cells cells, rbmIdUwiOR9ZikyNbfI.SmartMarker marker, int row, int column, byte[] data)
+        private void AddPicture(Cells cells, SmartMarkerScanning.SmartMarker marker, int row, int column, byte[] data)
         {
             if (Resources2.FeatureFlags.IsEnabled(8188))
             {
@@ -930,7 +930,7 @@ namespace Aspose.Cells
         // 参数:
         //   option:
         //     The option text.
-        private void ParseSubtotal(string option, rbmIdUwiOR9ZikyNbfI.SmartMarker marker)
+        private void ParseSubtotal(string option, SmartMarkerScanning.SmartMarker marker)
         {
             if (Resources2.FeatureFlags.IsEnabled(8192))
             {
@@ -1026,7 +1026,7 @@ namespace Aspose.Cells
         // 参数:
         //   cell:
         //     The smart marker cell.
-        internal void ParseMarker(Cell cell, rbmIdUwiOR9ZikyNbfI.SmartMarker marker, System.Collections.ArrayList rowMarkers, bool isPreserved)
+        internal void ParseMarker(Cell cell, SmartMarkerScanning.SmartMarker marker, System.Collections.ArrayList rowMarkers, bool isPreserved)
         {
             if (Resources2.FeatureFlags.IsEnabled(8196))
             {
@@ -1429,14 +1429,14 @@ namespace Aspose.Cells
         //     The number of extra rows.
         private int CountExtraRows(Cells cells, int rowIndex, System.Collections.ArrayList markers, string tableName)
         {
-            rbmIdUwiOR9ZikyNbfI.SmartMarker marker = null;
+            SmartMarkerScanning.SmartMarker marker = null;
             bool hasSubtotalRow = false;
             bool insertRows = false;
 
             int i;
             for (i = markers.Count - 1; i >= 0; i--)
             {
-                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[i];
+                marker = (SmartMarkerScanning.SmartMarker)markers[i];
                 if (marker.InsertRows)
                 {
                     insertRows = true;
@@ -1493,7 +1493,7 @@ namespace Aspose.Cells
                         int j;
                         for (j = i - 1; j >= 0; j--)
                         {
-                            rbmIdUwiOR9ZikyNbfI.SmartMarker groupMarker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[j];
+                            SmartMarkerScanning.SmartMarker groupMarker = (SmartMarkerScanning.SmartMarker)markers[j];
                             if (groupMarker.IsGroup)
                             {
                                 break;
@@ -1501,7 +1501,7 @@ namespace Aspose.Cells
                         }
                         if (j >= 0)
                         {
-                            rbmIdUwiOR9ZikyNbfI.SmartMarker groupMarker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[j];
+                            SmartMarkerScanning.SmartMarker groupMarker = (SmartMarkerScanning.SmartMarker)markers[j];
                             marker.SubtotalGroupFields = new string[1]
                             {
                                 groupMarker.FieldName
@@ -1520,7 +1520,7 @@ namespace Aspose.Cells
                 int groupCount = 0;
                 for (int k = 0; k < markers.Count; k++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[k];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[k];
                     if (marker.IsGroup)
                     {
                         marker.GroupStartRow = -1;
@@ -1531,10 +1531,10 @@ namespace Aspose.Cells
                         groupCount++;
                     }
                 }
-                rbmIdUwiOR9ZikyNbfI.SmartMarker[] groupMarkers = new rbmIdUwiOR9ZikyNbfI.SmartMarker[groupCount];
+                SmartMarkerScanning.SmartMarker[] groupMarkers = new SmartMarkerScanning.SmartMarker[groupCount];
                 for (int k = 0; k < markers.Count; k++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[k];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[k];
                     if (marker.IsGroup)
                     {
                         groupMarkers[marker.GroupOrder] = marker;
@@ -1543,7 +1543,7 @@ namespace Aspose.Cells
                 Hashtable subtotalFields = new Hashtable();
                 for (int k = 0; k < markers.Count; k++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[k];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[k];
                     if (marker.IsGroup || marker.SubtotalGroupFields == null)
                     {
                         continue;
@@ -1632,7 +1632,7 @@ namespace Aspose.Cells
                     {
                         for (int l = 0; l < finishedMarkers.Count; l++)
                         {
-                            ((rbmIdUwiOR9ZikyNbfI.SmartMarker)finishedMarkers[l]).GroupStartRow = -1;
+                            ((SmartMarkerScanning.SmartMarker)finishedMarkers[l]).GroupStartRow = -1;
                         }
                         finishedMarkers.Clear();
                         groupValues = UpdateGroupValues(groupValues, cellsDataTable, markers, 1);
@@ -1642,7 +1642,7 @@ namespace Aspose.Cells
                 // skip rows.
                 for (int m = 0; m < markers.Count; m++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[m];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[m];
                     if (marker.IsGroup && marker.GroupStartRow != -1 && subtotalFields.Contains(marker.FieldName))
                     {
                         result++;
@@ -1680,12 +1680,12 @@ namespace Aspose.Cells
                 bool insertRows = false;
                 bool hasDynamicFormula = false;
 
-                rbmIdUwiOR9ZikyNbfI.SmartMarker marker = null;
+                SmartMarkerScanning.SmartMarker marker = null;
                 int maxRows = 0;
                 int i;
                 for (i = 0; i < markers.Count; i++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[i];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[i];
                     if (!marker.IsGroup)
                     {
                         continue;
@@ -1710,7 +1710,7 @@ namespace Aspose.Cells
                 }
                 for (int k = 0; k < markers.Count; k++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[k];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[k];
                     switch (marker.Kind)
                     {
                         case SmartMarkerKinds.MarkerKind.Field:
@@ -1733,7 +1733,7 @@ namespace Aspose.Cells
                 int count = 0;
                 for (int j = 0; j < markers.Count; j++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[j];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[j];
                     count = marker.GetRowCount();
                     if (count > maxRows)
                     {
@@ -1772,7 +1772,7 @@ namespace Aspose.Cells
                 {
                     for (int k = 0; k < markers.Count; k++)
                     {
-                        marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[k];
+                        marker = (SmartMarkerScanning.SmartMarker)markers[k];
                         if (marker.ShiftCells)
                         {
                             int shiftCount = marker.GetShiftCount();
@@ -1798,7 +1798,7 @@ namespace Aspose.Cells
                 }
                 for (int l = 0; l < markers.Count; l++)
                 {
-                    marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[l];
+                    marker = (SmartMarkerScanning.SmartMarker)markers[l];
                     if (marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                     {
                         // Dynamic formulas repeat once for the template row plus once for every
@@ -1944,7 +1944,7 @@ namespace Aspose.Cells
         {
             Worksheet worksheet = workbook.Worksheets[sheetIndex];
             SheetSmartMarkers.SheetMarkers markers = new SheetSmartMarkers.SheetMarkers(worksheet);
-            rbmIdUwiOR9ZikyNbfI.SmartMarker marker = null;
+            SmartMarkerScanning.SmartMarker marker = null;
             System.Collections.ArrayList rowMarkers = new System.Collections.ArrayList();
             Cells cells = worksheet.Cells;
             System.Collections.ArrayList excludedAreas = cells.GetExcludedAreas();
@@ -1976,7 +1976,7 @@ namespace Aspose.Cells
                         string stringValue = cell.StringValue;
                         if (stringValue.StartsWith(Resources2.FeatureFlags.GetString(248426)) && !stringValue.ToLower().StartsWith(Resources2.FeatureFlags.GetString(248434)) && (!hasSubtotalMarker || !stringValue.StartsWith(Resources2.FeatureFlags.GetString(248458))))
                         {
-                            marker = new rbmIdUwiOR9ZikyNbfI.SmartMarker();
+                            marker = new SmartMarkerScanning.SmartMarker();
                             ParseMarker(cell, marker, rowMarkers, isPreserved);
                             if (marker.Kind != SmartMarkerKinds.MarkerKind.None)
                             {
@@ -2095,10 +2095,10 @@ namespace Aspose.Cells
                     if (arrayList.Count != 0)
                     {
                         maxRow = 0; maxColumn = 0; maxCount = 0;
-                        rbmIdUwiOR9ZikyNbfI.SmartMarker marker = null;
+                        SmartMarkerScanning.SmartMarker marker = null;
                         for (int i = 0; i < arrayList.Count; i++)
                         {
-                            marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList[i];
+                            marker = (SmartMarkerScanning.SmartMarker)arrayList[i];
                             if (marker.GetColumnCount() > maxCount)
                             {
                                 maxCount = marker.GetColumnCount();
@@ -2131,7 +2131,7 @@ namespace Aspose.Cells
                         {
                             for (int j = 0; j < arrayList.Count; j++)
                             {
-                                marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList[j];
+                                marker = (SmartMarkerScanning.SmartMarker)arrayList[j];
                                 if (!marker.ShiftCells)
                                 {
                                     continue;
@@ -2154,7 +2154,7 @@ namespace Aspose.Cells
                         }
                         for (int l = 0; l < arrayList.Count; l++)
                         {
-                            marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList[l];
+                            marker = (SmartMarkerScanning.SmartMarker)arrayList[l];
                             if (marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula && !marker.IsVertical)
                             {
                                 marker.RepeatCount = maxCount;
@@ -2180,7 +2180,7 @@ namespace Aspose.Cells
         //
         //   value:
         //     The data value.
-        private void WriteValue(rbmIdUwiOR9ZikyNbfI.SmartMarker marker, Cells cells, int row, int column, object value)
+        private void WriteValue(SmartMarkerScanning.SmartMarker marker, Cells cells, int row, int column, object value)
         {
             if (Resources2.FeatureFlags.IsEnabled(8220))
             {
@@ -2227,7 +2227,7 @@ namespace Aspose.Cells
         //
         // 摘要:
         //     Writes the formula of a dynamic formula marker at its current position.
-        private void WriteFormula(rbmIdUwiOR9ZikyNbfI.SmartMarker marker, Cells cells, int row, int column)
+        private void WriteFormula(SmartMarkerScanning.SmartMarker marker, Cells cells, int row, int column)
         {
             string sourceName = marker.SourceName;
             // The position comes from the marker, not from the row and column arguments.
@@ -2259,7 +2259,7 @@ namespace Aspose.Cells
                     }
                     for (int i2 = 0; i2 < arrayList.Count; i2++)
                     {
-                        rbmIdUwiOR9ZikyNbfI.SmartMarker marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList[i2];
+                        SmartMarkerScanning.SmartMarker marker = (SmartMarkerScanning.SmartMarker)arrayList[i2];
                         marker.Reset();
                         if (marker.Kind == SmartMarkerKinds.MarkerKind.Formula)
                         {
@@ -2270,10 +2270,10 @@ namespace Aspose.Cells
                     }
                     while (arrayList.Count > 0)
                     {
-                        rbmIdUwiOR9ZikyNbfI.SmartMarker fieldMarker = null;
+                        SmartMarkerScanning.SmartMarker fieldMarker = null;
                         for (int j = 0; j < arrayList.Count; j++)
                         {
-                            rbmIdUwiOR9ZikyNbfI.SmartMarker candidate = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList[j];
+                            SmartMarkerScanning.SmartMarker candidate = (SmartMarkerScanning.SmartMarker)arrayList[j];
                             if (candidate.Kind == SmartMarkerKinds.MarkerKind.Field)
                             {
                                 fieldMarker = candidate;
@@ -2293,7 +2293,7 @@ namespace Aspose.Cells
                         {
                             for (int i3 = 0; i3 < arrayList2.Count; i3++)
                             {
-                                fieldMarker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList2[i3];
+                                fieldMarker = (SmartMarkerScanning.SmartMarker)arrayList2[i3];
                                 switch (fieldMarker.Kind)
                                 {
                                     case SmartMarkerKinds.MarkerKind.Field:
@@ -2327,7 +2327,7 @@ namespace Aspose.Cells
         //
         //   count:
         //     The number of columns.
-        private void InsertColumnsForMarker(Cells cells, rbmIdUwiOR9ZikyNbfI.SmartMarker marker, Cell cell, int count)
+        private void InsertColumnsForMarker(Cells cells, SmartMarkerScanning.SmartMarker marker, Cell cell, int count)
         {
             if (Resources2.FeatureFlags.IsEnabled(8228))
             {
@@ -2557,7 +2557,7 @@ namespace Aspose.Cells
             bool found = false;
             for (int i = 0; i < markers.Count; i++)
             {
-                rbmIdUwiOR9ZikyNbfI.SmartMarker marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[i];
+                SmartMarkerScanning.SmartMarker marker = (SmartMarkerScanning.SmartMarker)markers[i];
                 SmartMarkerKinds.MarkerKind kind = marker.Kind;
                 if (kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                 {
@@ -2663,7 +2663,7 @@ namespace Aspose.Cells
                 hashtable = new System.Collections.Hashtable();
                 for (int i = 0; i < columnFields.Count; i++)
                 {
-                    rbmIdUwiOR9ZikyNbfI.SmartMarker marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)columnFields[i];
+                    SmartMarkerScanning.SmartMarker marker = (SmartMarkerScanning.SmartMarker)columnFields[i];
                     if (marker.IsGroup)
                     {
                         object value = dataTable[marker.FieldIndex];
@@ -2680,7 +2680,7 @@ namespace Aspose.Cells
             }
             for (int j = 0; j < columnFields.Count; j++)
             {
-                rbmIdUwiOR9ZikyNbfI.SmartMarker marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)columnFields[j];
+                SmartMarkerScanning.SmartMarker marker = (SmartMarkerScanning.SmartMarker)columnFields[j];
                 if (marker.IsGroup)
                 {
                     object value = dataTable[marker.FieldIndex];

@@ -1402,9 +1402,9 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Finds the smart markers of the sheets.
 		/// </summary>
-		internal rbmIdUwiOR9ZikyNbfI.MarkerScanner MarkerScanner
+		internal SmartMarkerScanning.MarkerScanner MarkerScanner
 		{
-			get { return new rbmIdUwiOR9ZikyNbfI.MarkerScanner(this); }
+			get { return new SmartMarkerScanning.MarkerScanner(this); }
 		}
 
 		/// <summary>

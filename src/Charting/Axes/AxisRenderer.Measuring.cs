@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using AxisKind;
-using wYDGNHtLZ68J0CYqhSk;
+using ChartLabelAlignment;
 using ChartEnums;
 using ChartAxisModel;
 using Data2;

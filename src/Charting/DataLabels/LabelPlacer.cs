@@ -84,28 +84,28 @@ namespace Charting.DataLabels
 			int width = bounds.Width;
 			switch (host.Position)
 			{
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
+			case ChartLabelAlignment.LabelAlignment.Left:
 				if (height > size.Height)
 				{
 					host.method_0().m0byxV08j.Y = bounds.Y + (height - size.Height) / 2;
 					return;
 				}
 				return;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom:
+			case ChartLabelAlignment.LabelAlignment.Bottom:
 				if (width > size.Width)
 				{
 					host.method_0().m0byxV08j.X = bounds.X + (width - size.Width) / 2;
 					return;
 				}
 				return;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
+			case ChartLabelAlignment.LabelAlignment.Right:
 				if (height > size.Height)
 				{
 					host.method_0().m0byxV08j.Y = bounds.Y + (height - size.Height) / 2;
 					return;
 				}
 				return;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top:
+			case ChartLabelAlignment.LabelAlignment.Top:
 				if (width > size.Width)
 				{
 					host.method_0().m0byxV08j.X = bounds.X + (width - size.Width) / 2;
@@ -584,7 +584,7 @@ namespace Charting.DataLabels
 			SizeF lineSize = context.MeasureString(Resources2.FeatureFlags.IUuZohKNx(250908), host.method_0().Font, int.MaxValue, stringFormat);
 			float lineHeight = lineSize.Height;
 			ArrayList categories;
-			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (series.method_21() == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categories = model.method_7().GetPrimaryCategories();
 			}
@@ -744,7 +744,7 @@ namespace Charting.DataLabels
 			context.SetClip(host.method_0().vFeUCb7BW);
 			StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 			ArrayList categories;
-			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (series.method_21() == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categories = model.method_7().GetPrimaryCategories();
 			}
@@ -880,7 +880,7 @@ namespace Charting.DataLabels
 			SizeF result = new SizeF(0f, 0f);
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
 			ArrayList categories;
-			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (series.method_21() == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categories = model.method_7().GetPrimaryCategories();
 			}
@@ -959,7 +959,7 @@ namespace Charting.DataLabels
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
 			ArrayList categories;
-			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (series.method_21() == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categories = model.method_7().GetPrimaryCategories();
 			}
@@ -1017,7 +1017,7 @@ namespace Charting.DataLabels
 			// Side and corner legends, plus custom ones where IsVertical holds, are stacked
 			// vertically and capped at a third of the chart width. Top, bottom and the remaining
 			// custom legends use the row/grid sizing below.
-			if (host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top && host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom && (host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom || host.IsVertical))
+			if (host.Position != ChartLabelAlignment.LabelAlignment.Top && host.Position != ChartLabelAlignment.LabelAlignment.Bottom && (host.Position != ChartLabelAlignment.LabelAlignment.Custom || host.IsVertical))
 			{
 				int maxHeight = host.iKA8JYyb5().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin;
 				int maxWidth = host.iKA8JYyb5().Width / 3;
@@ -1124,7 +1124,7 @@ namespace Charting.DataLabels
 			host.method_0().m0byxV08j.Size = size;
 			switch (host.Position)
 			{
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top:
+			case ChartLabelAlignment.LabelAlignment.Top:
 				x = (float)((double)(width - size.Width) / 2.0);
 				// Top places the legend below the element from method_12 plus the gap, then pushes
 				// the plot area down by the legend height plus the gap.
@@ -1132,19 +1132,19 @@ namespace Charting.DataLabels
 				plotArea.Y = plotArea.Y + (size.Height + gap);
 				plotArea.Height = plotArea.Height - (size.Height + gap);
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
+			case ChartLabelAlignment.LabelAlignment.Left:
 				x = (float)margin;
 				y = (float)((double)(height - size.Height) / 2.0);
 				plotArea.X = plotArea.X + (size.Width + gap);
 				plotArea.Width = plotArea.Width - (size.Width + gap);
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom:
+			case ChartLabelAlignment.LabelAlignment.Bottom:
 				x = (float)((double)(width - size.Width) / 2.0);
 				// Bottom shortens the plot but leaves its Y alone, so the plot shrinks from below.
 				y = (float)(height - margin - size.Height);
 				plotArea.Height = plotArea.Height - (size.Height + gap);
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Corner:
+			case ChartLabelAlignment.LabelAlignment.Corner:
 				x = (float)(width - margin - size.Width);
 				y = (float)(host.iKA8JYyb5().method_12().ZksNttDJC() ? (margin + host.iKA8JYyb5().method_12().method_0().m0byxV08j.Height + gap) : margin);
 				plotArea.Width = plotArea.Width - (size.Width + gap);
@@ -1156,13 +1156,13 @@ namespace Charting.DataLabels
 					plotArea.Height = plotArea.Height - (size.Height + gap);
 				}
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom:
+			case ChartLabelAlignment.LabelAlignment.Custom:
 				// Custom positions are stored in units of 1/4000 of the chart size. Example: X =
 				// 1000 on a 800-wide chart gives 200.
 				x = (float)(host.method_0().X * host.iKA8JYyb5().Width / 4000);
 				y = (float)(host.method_0().Y * host.iKA8JYyb5().Height / 4000);
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
+			case ChartLabelAlignment.LabelAlignment.Right:
 				x = (float)(width - margin - size.Width);
 				y = (float)((double)(height - size.Height) / 2.0);
 				plotArea.Width = plotArea.Width - (size.Width + gap);
@@ -1180,7 +1180,7 @@ namespace Charting.DataLabels
 			SizeF result = new SizeF(0f, 0f);
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
 			ArrayList categories;
-			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (series.method_21() == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categories = model.method_7().GetPrimaryCategories();
 			}
@@ -1239,7 +1239,7 @@ namespace Charting.DataLabels
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
 			ArrayList categories;
-			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
+			if (series.method_21() == SeriesAxisGroups.AxisGroup.Primary)
 			{
 				categories = model.method_7().GetPrimaryCategories();
 			}
@@ -1306,24 +1306,24 @@ namespace Charting.DataLabels
 			int gap = ChartLayout.AxisLayout.TitleGap;
 			switch (host.Position)
 			{
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top:
+			case ChartLabelAlignment.LabelAlignment.Top:
 				x = (float)((double)(width - size.Width) / 2.0);
 				y = (float)(margin + host.method_0().K5OqEEE5K().method_12().method_0().m0byxV08j.Height + gap);
 				plotArea.Y = plotArea.Y + (size.Height + gap);
 				plotArea.Height = plotArea.Height - (size.Height + gap);
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
+			case ChartLabelAlignment.LabelAlignment.Left:
 				x = (float)margin;
 				y = (float)((double)(height - size.Height) / 2.0);
 				plotArea.X = plotArea.X + (size.Width + gap);
 				plotArea.Width = plotArea.Width - (size.Width + gap);
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom:
+			case ChartLabelAlignment.LabelAlignment.Bottom:
 				x = (float)((double)(width - size.Width) / 2.0);
 				y = (float)(height - margin - size.Height);
 				plotArea.Height = plotArea.Height - (size.Height + gap);
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Corner:
+			case ChartLabelAlignment.LabelAlignment.Corner:
 				x = (float)(width - margin - size.Width);
 				y = (float)(host.method_0().K5OqEEE5K().method_12().ZksNttDJC() ? (margin + host.method_0().K5OqEEE5K().method_12().method_0().m0byxV08j.Height + gap) : margin);
 				plotArea.Width = plotArea.Width - (size.Width + gap);
@@ -1335,13 +1335,13 @@ namespace Charting.DataLabels
 					plotArea.Height = plotArea.Height - (size.Height + gap);
 				}
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom:
+			case ChartLabelAlignment.LabelAlignment.Custom:
 				// Custom placement here uses coordinates from the host directly, with no 1/4000
 				// scaling.
 				x = host.method_0().d459woTNm();
 				y = host.method_0().PkqACBruo();
 				break;
-			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
+			case ChartLabelAlignment.LabelAlignment.Right:
 				x = (float)(width - margin - size.Width);
 				y = (float)((double)(height - size.Height) / 2.0);
 				plotArea.Width = plotArea.Width - (size.Width + gap);
@@ -1377,7 +1377,7 @@ namespace Charting.DataLabels
 			int spacing = host.method_9();
 			host.method_0().K5OqEEE5K().method_7();
 			int itemCount = host.method_1().method_1();
-			if (host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top && host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom && (host.Position != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom || host.IsVertical))
+			if (host.Position != ChartLabelAlignment.LabelAlignment.Top && host.Position != ChartLabelAlignment.LabelAlignment.Bottom && (host.Position != ChartLabelAlignment.LabelAlignment.Custom || host.IsVertical))
 			{
 				host.method_6(true);
 				int maxHeight = host.method_0().K5OqEEE5K().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin;

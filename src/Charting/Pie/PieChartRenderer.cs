@@ -23,7 +23,7 @@ using TextMeasurement;
 using v9nHdikWTV42FAhiJbO;
 using PathBoundsHelpers;
 using YK30tDkiKuk6xm1ypoE;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using ChartAxisModel;
 using ChartSeriesLists;
 using ChartLabelFormatting;

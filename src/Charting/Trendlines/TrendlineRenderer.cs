@@ -2,7 +2,7 @@ using ChartSeriesLists;
 using CustomLegendItem = SeriesTrendlines.ErrorBarValue;
 using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
-using YKdWQntT39IrhIASq5X;
+using SeriesAxisGroups;
 using bc;
 using ChartTextFormats;
 using TrendlineKinds;

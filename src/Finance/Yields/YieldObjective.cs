@@ -1,5 +1,5 @@
 using System;
-using fl;
+using FormulaStatistics;
 using Resources2;
 using RootSolving;
 

@@ -27,7 +27,7 @@ namespace Spreadsheet.EmbeddedFiles
            // Entries are matched by a case-sensitive ordinal-culture StartsWith on this prefix; an
            // empty prefix would select every entry.
            string prefix = Resources2.FeatureFlags.GetString(130488);            
-           foreach(Threading2.ArchiveEntry atom in resource)
+           foreach(PackageArchiveEntries.ArchiveEntry atom in resource)
            {
                if (atom.GetName().StartsWith(prefix))
                {

@@ -649,7 +649,7 @@ namespace Spreadsheet.Import
                     string name = Resources2.FeatureFlags.IUuZohKNx(375816);
                     if (archive.m3WWAx0NW(name, true) != -1)
                     {
-                        Threading2.ArchiveEntry item = archive.f60nenXeL(name);
+                        PackageArchiveEntries.ArchiveEntry item = archive.f60nenXeL(name);
                         System.IO.Stream stream2 = archive.CTA6OEGO5(item);
                         System.Xml.XmlDocument document = XmlHelpers.XmlDocumentLoader.Load(stream2);
                         stream2.Close();

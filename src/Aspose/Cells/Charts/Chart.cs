@@ -943,16 +943,16 @@ namespace Aspose.Cells.Charts
             return ChartEnums.ChartType2.Column;
         }
 
-        private static wYDGNHtLZ68J0CYqhSk.LabelAlignment ToLabelAlignment(LegendPositionType position)
+        private static ChartLabelAlignment.LabelAlignment ToLabelAlignment(LegendPositionType position)
         {
             switch (position)
             {
-                case LegendPositionType.Bottom: return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom;
-                case LegendPositionType.Corner: return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Corner;
-                case LegendPositionType.Left: return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left;
-                case LegendPositionType.Top: return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top;
+                case LegendPositionType.Bottom: return ChartLabelAlignment.LabelAlignment.Bottom;
+                case LegendPositionType.Corner: return ChartLabelAlignment.LabelAlignment.Corner;
+                case LegendPositionType.Left: return ChartLabelAlignment.LabelAlignment.Left;
+                case LegendPositionType.Top: return ChartLabelAlignment.LabelAlignment.Top;
             }
-            return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right;
+            return ChartLabelAlignment.LabelAlignment.Right;
         }
 
         private static ChartFormattingModes.FormattingMode ToFormattingMode(FormattingType formatting)
@@ -1170,7 +1170,7 @@ namespace Aspose.Cells.Charts
         {
             K4Ld4pbvwoO4Bpf2Sna.ChartSeries target = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)model.GetSeries().Add(ToModelType(series.Type));
             Model.ChartGroup group = series.GetChartGroup();
-            target.axisGroup = group != null && group.IsSecondaryAxis() ? YKdWQntT39IrhIASq5X.AxisGroup.Secondary : YKdWQntT39IrhIASq5X.AxisGroup.Primary;
+            target.axisGroup = group != null && group.IsSecondaryAxis() ? SeriesAxisGroups.AxisGroup.Secondary : SeriesAxisGroups.AxisGroup.Primary;
             target.name = GetSeriesName(series) ?? "Series" + (target.GetIndex() + 1);
             target.varyColors = series.IsColorVaried;
             target.IsColorVaried = series.IsColorVaried;

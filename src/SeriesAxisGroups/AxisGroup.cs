@@ -1,4 +1,4 @@
-namespace YKdWQntT39IrhIASq5X
+namespace SeriesAxisGroups
 {
     /// <summary>
     /// The axis group that a series is plotted on.

@@ -1,7 +1,7 @@
 using System.Collections;
 using Aspose.Cells;
 
-namespace rbmIdUwiOR9ZikyNbfI
+namespace SmartMarkerScanning
 {
 	/// <summary>
 	/// Finds the smart markers in the cells of a workbook's sheets.

@@ -1,4 +1,4 @@
-namespace wYDGNHtLZ68J0CYqhSk
+namespace ChartLabelAlignment
 {
     /// <summary>
     /// Where a chart label or the legend is placed.

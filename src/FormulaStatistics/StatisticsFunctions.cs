@@ -2,7 +2,7 @@ using System;
 using ErrorValue = ErrorValues2.ErrorValue;
 using Bonds = FinancialLibrary.StatisticsFunctions;
 
-namespace fl
+namespace FormulaStatistics
 {
     /// <summary>
     /// Statistical and financial helpers of the formula functions.

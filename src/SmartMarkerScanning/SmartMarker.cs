@@ -1,7 +1,7 @@
 using System.Collections;
 using Aspose.Cells;
 
-namespace rbmIdUwiOR9ZikyNbfI
+namespace SmartMarkerScanning
 {
 	/// <summary>
 	/// One smart marker of a template sheet.

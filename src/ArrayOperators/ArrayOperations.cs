@@ -4,7 +4,7 @@ using Aspose.Cells;
 using FormulaComparisons;
 using ErrorValue = ErrorValues2.ErrorValue;
 
-namespace fv
+namespace ArrayOperators
 {
     /// <summary>
     /// Element-wise array forms of the formula operators.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Threading2
+namespace PackageArchiveEntries
 {
 	/// <summary>
 	/// One entry of a package archive.
