@@ -94,7 +94,7 @@ namespace ADCABkU41OwLu6j2jcj
 		/// relationships to sign (the elements three levels below it), only the children of the
 		/// part's root that carry one of those ids are kept, in the order of the ids.
 		/// </summary>
-		internal static void CanonicalizeManifest(string reference, ref string result, ez.PackageArchive archive)
+		internal static void CanonicalizeManifest(string reference, ref string result, PackageArchives.PackageArchive archive)
 		{
 			XmlElement referenceElement = Parse(reference).DocumentElement;
 			string uri = referenceElement.Attributes.Count > 0 ? referenceElement.Attributes[0].Value : "";

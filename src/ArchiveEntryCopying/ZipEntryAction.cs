@@ -7,9 +7,9 @@ namespace ArchiveEntryCopying
 	{
 		private PackageArchiveEntries.ArchiveEntry entry;
 
-		private ez.PackageArchive source;
+		private PackageArchives.PackageArchive source;
 
-		internal ZipEntryAction(PackageArchiveEntries.ArchiveEntry entry, ez.PackageArchive source)
+		internal ZipEntryAction(PackageArchiveEntries.ArchiveEntry entry, PackageArchives.PackageArchive source)
 		{
 			this.entry = entry;
 			this.source = source;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using AxisKind;
 using AxisRendering;
-using bc;
+using ChartDataPoints;
 using Brushes;
 using SeriesRendering;
 using ChartEnums;

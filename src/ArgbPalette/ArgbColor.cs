@@ -1,6 +1,6 @@
 namespace ArgbPalette
 {
-    internal class ArgbColor : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class ArgbColor : BinaryPartRecords.RecordBase
     {
         internal ArgbColor(byte alpha, byte red, byte green, byte blue)
         {

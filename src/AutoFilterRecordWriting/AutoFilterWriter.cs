@@ -1,6 +1,6 @@
 using System.IO;
 using Aspose.Cells;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace AutoFilterRecordWriting
 {

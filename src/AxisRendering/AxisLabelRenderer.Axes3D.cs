@@ -324,7 +324,7 @@ namespace AxisRendering {
 			// The number format is taken from the first point of the first series; a series
 			// without points leaves it null and the labels unlinked.
 			ChartSeries series = chart.GetData().GetSeries(0);
-			bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
+			ChartDataPoints.DataPoint firstPoint = series.GetPoints().GetAt(0);
 			string numberFormat = firstPoint != null ? firstPoint.GetNumberFormat() : null;
 			bool sourceLinked = firstPoint != null && firstPoint.IsSourceLinked();
 			bool useLinkedFormat = false;

@@ -41,7 +41,7 @@ namespace AxisRendering
 			LabelStyle labelStyle = axis.GetTickLabelStyle();
 			// The first point of the series supplies the format; a series without points leaves
 			// the labels unlinked.
-			bc.DataPoint ot = series.GetPoints().ItemAt(0);
+			ChartDataPoints.DataPoint ot = series.GetPoints().ItemAt(0);
 
 			string sym = ot != null ? ot.GetNumberFormat() : null;
 			bool flag = ot != null && ot.IsSourceLinked();

@@ -329,7 +329,7 @@ namespace AxisRendering
 		Charting.Pens.PenRenderer.DrawLineBetween(context, points[0], points[1], axis.GetLinePen());
 		AxisLabelStyles.LabelStyle f = axis.GetLabelStyle();
 		K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = axisGroup.GetSeriesCollection().GetSeries(0);
-		bc.DataPoint category = series.GetValues().GetPoint(0);
+		ChartDataPoints.DataPoint category = series.GetValues().GetPoint(0);
 		string numberFormat = (category != null) ? category.GetNumberFormat() : "";
 		bool isLinked = (category != null) && category.IsFormatLinked();
 		bool cuIsLinked = false;

@@ -20,7 +20,7 @@ using TextRendering;
 using ChartAxisModel;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
-using bc;
+using ChartDataPoints;
 using fd;
 using ChartLabelFormatting;
 

@@ -587,7 +587,7 @@ namespace BarSeriesRendering
                 for (var i = 0; i < currentSerias.Count; i++)
                 {
                     var ele = (object[])currentSerias[i];
-                    var barValue = (bc.DataPoint)ele[0];
+                    var barValue = (ChartDataPoints.DataPoint)ele[0];
                     SeriesRendering.BarSeriesDrawing.DrawShapeBars(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
                 }
                 currentSerias.Clear();
@@ -680,7 +680,7 @@ namespace BarSeriesRendering
                 for (var i = 0; i < currentSerias.Count; i++)
                 {
                     var ele = (object[])currentSerias[i];
-                    var barValue = (bc.DataPoint)ele[0];
+                    var barValue = (ChartDataPoints.DataPoint)ele[0];
                     SeriesRendering.BarSeriesDrawing.DrawShapeBars(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
                 }
                 currentSerias.Clear();

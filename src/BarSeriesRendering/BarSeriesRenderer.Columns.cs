@@ -18,7 +18,7 @@ using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
 using SeriesDataPoints;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using bc;
+using ChartDataPoints;
 namespace BarSeriesRendering
 {
     internal partial struct BarSeriesRenderer

@@ -335,7 +335,7 @@ namespace BarSeriesRendering
 
 				for( int i = 0; i < numBars; i++ )
 				{
-					bc.DataPoint pointPair = points.dSJN7OMu2( i );
+					ChartDataPoints.DataPoint pointPair = points.dSJN7OMu2( i );
 
 					if( pointPair == null || pointPair.IsEmpty() )
 					{
@@ -689,7 +689,7 @@ namespace BarSeriesRendering
 
 				for( int i = 0; i < numbars; i++ )
 				{
-					bc.DataPoint pointPair = barPane.method_9().dSJN7OMu2( i );
+					ChartDataPoints.DataPoint pointPair = barPane.method_9().dSJN7OMu2( i );
 
 					if( pointPair == null || pointPair.IsEmpty() )
 					{
@@ -919,7 +919,7 @@ namespace BarSeriesRendering
 			{
 				ChartSeriesLists.ChartSeriesList curveList = axis.GetChart().method_7();
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = curveList.GetSeries( classIndex );
-				bc.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
+				ChartDataPoints.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
 				DataLabelSettings.DataLabel label = dataPoint.method_6();
 				SizeF e = ChartLabelFormatting.LabelFormatter.dcz( g, axis, curveList, classIndex, ptIndex, size );
 

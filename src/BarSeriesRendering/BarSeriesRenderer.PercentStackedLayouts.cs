@@ -8,7 +8,7 @@ using HighLowLineSet = ChartLineFormats.BarFormat;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;
 using SeriesAxisGroups;
-using bc;
+using ChartDataPoints;
 using ErrorBarEnds;
 
 namespace BarSeriesRendering

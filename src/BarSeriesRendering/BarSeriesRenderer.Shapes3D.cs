@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections;
-using bc;
+using ChartDataPoints;
 
 namespace BarSeriesRendering
 {

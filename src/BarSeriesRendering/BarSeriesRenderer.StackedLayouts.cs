@@ -27,7 +27,7 @@ using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;
 using SeriesAxisGroups;
-using bc;
+using ChartDataPoints;
 using ErrorBarEnds;
 
 namespace BarSeriesRendering

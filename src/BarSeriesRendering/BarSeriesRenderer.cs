@@ -33,7 +33,7 @@ using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;
-using bc;
+using ChartDataPoints;
 
 namespace BarSeriesRendering
 {

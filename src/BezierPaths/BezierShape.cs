@@ -48,7 +48,7 @@ namespace BezierPaths
 				disposed = true;
 			}
 		}
-		public void Draw(RenderTargets.RenderContext context, Pen pen, Brush brush, bc.DataPoint point)
+		public void Draw(RenderTargets.RenderContext context, Pen pen, Brush brush, ChartDataPoints.DataPoint point)
 		{
 			if (point != null && point.method_3().method_2())
 			{

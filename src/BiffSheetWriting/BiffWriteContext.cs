@@ -178,7 +178,7 @@ namespace BiffSheetWriting
 			else if (value is ErrorValues2.ErrorValue)
 			{
 				type = 0x205;
-				body = new byte[] { (byte)Encoding2.NumericText.GetErrorCode((ErrorValues2.ErrorValue)value), 1 };
+				body = new byte[] { (byte)NumericTextParsing.NumericText.GetErrorCode((ErrorValues2.ErrorValue)value), 1 };
 			}
 			else
 			{

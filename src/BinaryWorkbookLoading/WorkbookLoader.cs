@@ -13,16 +13,16 @@ namespace BinaryWorkbookLoading
 
         internal Aspose.Cells.Workbook workbook;
         internal SheetImportRegistry.WorksheetRegistry loadContext;
-        internal ez.PackageArchive package;
+        internal PackageArchives.PackageArchive package;
 
         internal static System.Xml.XmlTextReader
-            OpenXmlReader(ez.PackageArchive a, string b)
+            OpenXmlReader(PackageArchives.PackageArchive a, string b)
         {
             return XmlReaderNavigation.XmlReaderHelper.Open(a, b);
         }
 
         internal static BinaryStreams.VarIntReader 
-            ReadEntryBytes(ez.PackageArchive a, string b)
+            ReadEntryBytes(PackageArchives.PackageArchive a, string b)
         {
             PackageArchiveEntries.ArchiveEntry oEntry = a.GetEntry(b);
             if (oEntry != null)
@@ -282,7 +282,7 @@ namespace BinaryWorkbookLoading
 
        
 
-        private void LoadWorkbookPart(ez.PackageArchive a)
+        private void LoadWorkbookPart(PackageArchives.PackageArchive a)
         {
             Descriptors.ReferenceInfo oEntry = 
                 RelationshipParsing.MappingParser.FindByType(loadContext.GetNameTable(),
@@ -313,7 +313,7 @@ namespace BinaryWorkbookLoading
             }
         }
 
-        private void CollectAuxiliaryEntries(ez.PackageArchive a)
+        private void CollectAuxiliaryEntries(PackageArchives.PackageArchive a)
         {
             System.Collections.IEnumerator itr = a.GetEnumerator();
             while (itr.MoveNext())
@@ -359,7 +359,7 @@ namespace BinaryWorkbookLoading
             }
         }
 
-        private void ReadPackageManifest(ez.PackageArchive a)
+        private void ReadPackageManifest(PackageArchives.PackageArchive a)
         {
             string str = "\x00C1\x0436\x01B8\x0153\x0285\x0133\x00F0\x0260\x0209\x02AE\x0110\x00F2\x0211";
             SpreadsheetPackageReader.PackageReader ssd =
@@ -371,7 +371,7 @@ namespace BinaryWorkbookLoading
             reader.Close();
         }
 
-        internal void LoadSheets(ez.PackageArchive
+        internal void LoadSheets(PackageArchives.PackageArchive
            a)
         {
             System.Collections.IEnumerator itr = loadContext.ReadBindings().Values.GetEnumerator();
@@ -423,7 +423,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadChartSheet(SheetLoadContexts.SheetContext
-          sheet, string worksheetName, ez.PackageArchive
+          sheet, string worksheetName, PackageArchives.PackageArchive
           a)
         {
             LoadSheetRelationships(sheet, Aspose.Cells.SheetType.Chart, worksheetName, a);
@@ -443,7 +443,7 @@ namespace BinaryWorkbookLoading
                 LoadBackground(sheet, a);
         }
 
-        private void LoadWorksheet(SheetLoadContexts.SheetContext sheet, string worksheetName, ez.PackageArchive a)
+        private void LoadWorksheet(SheetLoadContexts.SheetContext sheet, string worksheetName, PackageArchives.PackageArchive a)
         {
             LoadSheetRelationships(sheet, Aspose.Cells.SheetType.Worksheet, worksheetName, a);
             
@@ -476,7 +476,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadBackground(SheetLoadContexts.SheetContext
-            sheet, ez.PackageArchive
+            sheet, PackageArchives.PackageArchive
             a)
         {
             string uri = App.CellFormatting.EnumConverters.NormalizePartName(
@@ -493,7 +493,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadSheetPivotParts(SheetLoadContexts.SheetContext
-            sheet, ez.PackageArchive
+            sheet, PackageArchives.PackageArchive
             a)
         {
             System.Collections.ArrayList sheetImgs = RelationshipParsing.MappingParser.FindAllByType(sheet.Relationships, 
@@ -516,7 +516,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadControls(SheetLoadContexts.SheetContext
-            sheet, ez.PackageArchive
+            sheet, PackageArchives.PackageArchive
             a)
         {
             System.Collections.ArrayList sheetControls = RelationshipParsing.MappingParser.FindAllByType(sheet.Relationships, 
@@ -539,7 +539,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadTables(SheetLoadContexts.SheetContext
-            sheet, ez.PackageArchive
+            sheet, PackageArchives.PackageArchive
             a)
         {
             System.Collections.ArrayList oleObjects = RelationshipParsing.MappingParser.FindAllByType(sheet.Relationships,
@@ -577,7 +577,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadDrawing(SheetLoadContexts.SheetContext
-               sheet, ez.PackageArchive
+               sheet, PackageArchives.PackageArchive
                a)
         {
             string vkn1 = sheet.GetRelationshipTarget(
@@ -609,7 +609,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadHeaderFooterPictures(SheetLoadContexts.SheetContext
-          sheet, ez.PackageArchive
+          sheet, PackageArchives.PackageArchive
           a)
         {
             string uri = sheet.GetRelationshipTarget(
@@ -681,7 +681,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadChartDrawing(SheetLoadContexts.SheetContext
-            sheet, ez.PackageArchive
+            sheet, PackageArchives.PackageArchive
             a)
         {
             string uri = sheet.GetRelationshipTarget(
@@ -725,7 +725,7 @@ namespace BinaryWorkbookLoading
         }
 
         private void LoadSheetRelationships(SheetLoadContexts.SheetContext
-             sheet, Aspose.Cells.SheetType stype, string keyName, ez.PackageArchive
+             sheet, Aspose.Cells.SheetType stype, string keyName, PackageArchives.PackageArchive
              a)
         {
             string entryName = null;

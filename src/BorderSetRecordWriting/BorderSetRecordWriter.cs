@@ -7,7 +7,7 @@ namespace BorderSetRecordWriting
 	/// <summary>
 	/// Writes the record of one border set.
 	/// </summary>
-	internal class BorderSetRecordWriter : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class BorderSetRecordWriter : BinaryPartRecords.RecordBase
 	{
 		internal BorderSetRecordWriter()
 		{

@@ -43,7 +43,7 @@ namespace BubbleCharts
             SeriesDataPoints.DataPointCollection points = series.GetPoints();
             for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
             {
-                bc.DataPoint point = points.GetPoint(pointIndex);
+                ChartDataPoints.DataPoint point = points.GetPoint(pointIndex);
                 if (point != null)
                 {
                     if (!point.IsYEmpty())
@@ -182,7 +182,7 @@ namespace BubbleCharts
         /// when negative bubbles are hidden. Otherwise it draws the bubble and reports its diameter
         /// in pixels.
         /// </summary>
-        private static bool DrawBubble(RenderTargets.RenderContext context, System.Drawing.PointF center, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bc.DataPoint point, double maxBubbleSize, int maxRadius, ref float bubbleWidth)
+        private static bool DrawBubble(RenderTargets.RenderContext context, System.Drawing.PointF center, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, ChartDataPoints.DataPoint point, double maxBubbleSize, int maxRadius, ref float bubbleWidth)
         {
             double size = point.GetBubbleSize();
             if (size == 0.0)
@@ -261,7 +261,7 @@ namespace BubbleCharts
                     SeriesDataPoints.DataPointCollection points = series.GetPoints();
                     for (int j = 0; j < points.Count; j++)
                     {
-                        bc.DataPoint point = points.GetPoint(j);
+                        ChartDataPoints.DataPoint point = points.GetPoint(j);
                         if (point != null && !point.IsYEmpty())
                         {
                             double size = point.GetBubbleSize();
@@ -623,7 +623,7 @@ namespace BubbleCharts
                 // handled separately, so a point can add to one bound without the other.
                 for (int j = 0; j < pointCount; j++)
                 {
-                    bc.DataPoint point = points.GetPoint(j);
+                    ChartDataPoints.DataPoint point = points.GetPoint(j);
                     if (point != null && !point.IsXEmpty())
                     {
                         if (!hasX)

@@ -16,7 +16,7 @@ using SeriesDataPoints;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using SeriesErrorBars;
 using SeriesAxisGroups;
-using bc;
+using ChartDataPoints;
 namespace BubbleLayout
 {
     #region 内部使用的结构体

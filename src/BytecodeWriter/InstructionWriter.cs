@@ -19,7 +19,7 @@ using NameModels;
 using Packaging;
 using Serialization;
 using SheetOptions;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using BinaryPartWriting;
 using ExtensionDataKeys;
 

@@ -16,7 +16,7 @@ namespace CachedStringRecords
 			Runtime3.Bootstrap.Initialize();
 			this.isCompressed = true;
 			this.SetRecordId(519);
-			this.bzz = Encoding2.NumericText.Sk0CBA9Q3(text);
+			this.bzz = NumericTextParsing.NumericText.Sk0CBA9Q3(text);
 			this.charCount = text.Length;
 			if (this.bzz != null)
 			{

@@ -125,7 +125,7 @@ namespace CellAreas
             // A zero row or column count is rejected. Negative counts are not caught here.
             if (totalRows != 0 && totalColumns != 0)
             {
-                Encoding2.NumericText.azm(startRow, startColumn, startRow + totalRows - 1, startColumn + totalColumns - 1);
+                NumericTextParsing.NumericText.azm(startRow, startColumn, startRow + totalRows - 1, startColumn + totalColumns - 1);
 
                 if (totalRows == 1 && totalColumns == 1)
                 {
@@ -167,7 +167,7 @@ namespace CellAreas
             if (totalRows != 0 && totalColumns != 0)
             {
                 CellArea mergeArea;
-                Encoding2.NumericText.azm(startRow, startColumn, startRow + totalRows - 1, startColumn + totalColumns - 1);
+                NumericTextParsing.NumericText.azm(startRow, startColumn, startRow + totalRows - 1, startColumn + totalColumns - 1);
                 mergeArea.StartRow = startRow;
                 mergeArea.StartColumn = startColumn;
                 mergeArea.EndRow = startRow + totalRows - 1;
@@ -275,7 +275,7 @@ namespace CellAreas
             CellArea cellArea;
             if (totalRows != 0 && totalColumns != 0)
             {
-                Encoding2.NumericText.azm(startRow, startColumn, startRow + totalRows - 1, startColumn + totalColumns - 1);
+                NumericTextParsing.NumericText.azm(startRow, startColumn, startRow + totalRows - 1, startColumn + totalColumns - 1);
                 cellArea.StartRow = startRow;
                 cellArea.StartColumn = startColumn;
                 cellArea.EndRow = startRow + totalRows - 1;

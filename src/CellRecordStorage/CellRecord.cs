@@ -356,7 +356,7 @@ namespace CellRecordStorage
 				string text = (string)b;
 				System.Array.Copy(System.BitConverter.GetBytes(text.Length), 0, this.Data, offset + num3, 2);
 				num3 += 2;
-				byte[] array = Encoding2.NumericText.GetBytes(text);
+				byte[] array = NumericTextParsing.NumericText.GetBytes(text);
 				// A null byte array leaves the flag and chars unwritten, matching the size that
 				// GetValueSize reserved.
 				if (array != null)
@@ -471,7 +471,7 @@ namespace CellRecordStorage
 				return num;
 			case CellValueCategory.String:
 			{
-				byte[] array = Encoding2.NumericText.GetBytes((string)c);
+				byte[] array = NumericTextParsing.NumericText.GetBytes((string)c);
 				num += 3;
 				if (array != null)
 				{

@@ -70,7 +70,7 @@ namespace CellReferenceParsing
 						break;
 				}
 			}
-			else if(Encoding2.NumericText.mJSUNv6uL(formula))
+			else if(NumericTextParsing.NumericText.mJSUNv6uL(formula))
 			{
                 // Parsing uses the invariant culture, so '.' is always the decimal point.
                 double data = double.Parse(formula, CultureInfo.InvariantCulture);
@@ -117,7 +117,7 @@ namespace CellReferenceParsing
                 // A doubled quote inside the literal is collapsed to one quote after the outer
                 // quotes are removed.
                 node.SetText(node.GetText().Replace("\"\"", "\""));
-				byte[] abyte = Encoding2.NumericText.Sk0CBA9Q3(node.GetText()); 
+				byte[] abyte = NumericTextParsing.NumericText.Sk0CBA9Q3(node.GetText()); 
 				// If the single-byte encoding yields one byte per character, it is stored as is.
 				// Otherwise the text is stored as UTF-16 with flag byte 2 set to 1.
 				if(abyte.Length == node.GetText().Length) node.SetRawData(new byte[abyte.Length+3]);
@@ -132,7 +132,7 @@ namespace CellReferenceParsing
 				Array.Copy(abyte, 0, node.method_9(), 3, abyte.Length);
 				node.method_9()[0] = 0x17;//解析之后是0x17，这是字符串类型，所以特别标出
 			}
-			else if(Encoding2.NumericText.mJSUNv6uL(node.GetText()))
+			else if(NumericTextParsing.NumericText.mJSUNv6uL(node.GetText()))
 			{   
                 double val = double.Parse(node.GetText(), CultureInfo.InvariantCulture);
 				// A whole number from 0 to 65535 is stored in the 3-byte integer token 0x1e.

@@ -23,7 +23,7 @@ using AxisSettings = ChartAxisModel.Axis2;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using Options;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using bc;
+using ChartDataPoints;
 using TextMeasurement;
 
 

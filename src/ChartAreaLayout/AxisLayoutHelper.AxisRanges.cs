@@ -224,7 +224,7 @@ namespace ChartAreaLayout
                     continue;
                 for (int p = 0; p < series.GetPoints().Count; p++)
                 {
-                    bc.DataPoint point = series.GetPoints().GetPoint(p);
+                    ChartDataPoints.DataPoint point = series.GetPoints().GetPoint(p);
                     double value = isVertical ? point.YValue : point.XValue;
                     double minus = 0d;
                     double plus = 0d;
@@ -255,7 +255,7 @@ namespace ChartAreaLayout
                         double stackedValue = value;
                         for (int j = 0; j < i; j++)
                         {
-                            bc.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
+                            ChartDataPoints.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
                             if (below != null)
                             {
                                 double belowValue = below.YValue;
@@ -271,7 +271,7 @@ namespace ChartAreaLayout
                         double total = 0d;
                         for (int j = 0; j < i; j++)
                         {
-                            bc.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
+                            ChartDataPoints.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
                             if (below != null)
                             {
                                 double belowValue = below.YValue;
@@ -281,7 +281,7 @@ namespace ChartAreaLayout
                         }
                         for (int j = 0; j < seriesList.Count; j++)
                         {
-                            bc.DataPoint other = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
+                            ChartDataPoints.DataPoint other = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
                             if (other != null)
                             {
                                 total += Math.Abs(other.YValue);

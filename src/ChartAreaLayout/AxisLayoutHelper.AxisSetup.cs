@@ -8,7 +8,7 @@ using System.Collections;
 using ChartSeriesLists;
 using SeriesDataPoints;
 using HighLowLineSet = ChartLineFormats.BarFormat;
-using bc;
+using ChartDataPoints;
 using FormattingMode = ChartFormattingModes.FormattingMode;
 using SeriesAxisGroups;
 using ErrorBarEnds;

@@ -674,7 +674,7 @@ namespace ChartAreaLayout
                     // points returns null for the missing positions, and those are skipped.
                     for (int pointIndex = 0; pointIndex < items.Count; pointIndex++)
                     {
-                        bc.DataPoint point = series.method_9().dSJN7OMu2(pointIndex);
+                        ChartDataPoints.DataPoint point = series.method_9().dSJN7OMu2(pointIndex);
                         if (point != null)
                         {
                             Trees.DataPoint category = (Trees.DataPoint)items[pointIndex];

@@ -220,7 +220,7 @@ namespace ChartAreaLayout
 			AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 			// The first point supplies the number format. Linked formatting applies only when the
 			// label style links to its source.
-			bc.DataPoint point = series.GetPoints().GetPoint(0);
+			ChartDataPoints.DataPoint point = series.GetPoints().GetPoint(0);
 			string format = (point != null) ? point.GetNumberFormat() : null;
 			bool formatFlag = (point != null) && point.GetFormatFlag();
 			bool linked = false;

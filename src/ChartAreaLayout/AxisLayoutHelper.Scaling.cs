@@ -33,7 +33,7 @@ namespace ChartAreaLayout
 							{
 								break;
 							}
-							bc.DataPoint point = series.GetPoints().GetPointAt(index);
+							ChartDataPoints.DataPoint point = series.GetPoints().GetPointAt(index);
 							if (point != null && !point.IsEmpty())
 							{
 								double value = point.YValue;
@@ -83,7 +83,7 @@ namespace ChartAreaLayout
 							{
 								break;
 							}
-							bc.DataPoint point = series.GetPoints().GetPointAt(index);
+							ChartDataPoints.DataPoint point = series.GetPoints().GetPointAt(index);
 							if (point != null && !point.IsEmpty())
 							{
 								double value = point.YValue;
@@ -171,7 +171,7 @@ namespace ChartAreaLayout
 							{
 								break;
 							}
-							bc.DataPoint point = series.GetPoints().GetPointAt(index);
+							ChartDataPoints.DataPoint point = series.GetPoints().GetPointAt(index);
 							if (point != null)
 							{
 								double value = point.YValue;
@@ -222,7 +222,7 @@ namespace ChartAreaLayout
 							{
 								break;
 							}
-							bc.DataPoint point = series.GetPoints().GetPointAt(index);
+							ChartDataPoints.DataPoint point = series.GetPoints().GetPointAt(index);
 							if (point != null)
 							{
 								double value = point.YValue;

@@ -16,7 +16,7 @@ using Descriptors;
 using XmlReaderNavigation;
 using en;
 using ErrorValues;
-using ez;
+using PackageArchives;
 using ChartXmlReading;
 using GeoData;
 using gi;

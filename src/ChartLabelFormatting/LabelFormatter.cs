@@ -131,7 +131,7 @@ namespace ChartLabelFormatting
         internal static string GetPointLabelText(Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex)
         {
             ChartSeries series = seriesCollection.GetSeries(seriesIndex);
-            bc.DataPoint point = series.GetPoints().GetPoint(pointIndex);
+            ChartDataPoints.DataPoint point = series.GetPoints().GetPoint(pointIndex);
             if (point == null)
             {
                 return "";
@@ -174,7 +174,7 @@ namespace ChartLabelFormatting
         /// </summary>
         internal static SizeF dcz(RenderContext context, Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, int maxWidth)
         {
-            bc.DataPoint point = seriesCollection.GetSeries(seriesIndex).GetPoints().GetPoint(pointIndex);
+            ChartDataPoints.DataPoint point = seriesCollection.GetSeries(seriesIndex).GetPoints().GetPoint(pointIndex);
             if (point == null)
             {
                 return SizeF.Empty;
@@ -200,7 +200,7 @@ namespace ChartLabelFormatting
         /// </summary>
         internal static void dda(RenderContext context, Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, Rectangle bounds)
         {
-            bc.DataPoint point = seriesCollection.GetSeries(seriesIndex).GetPoints().GetPoint(pointIndex);
+            ChartDataPoints.DataPoint point = seriesCollection.GetSeries(seriesIndex).GetPoints().GetPoint(pointIndex);
             if (point == null)
             {
                 return;

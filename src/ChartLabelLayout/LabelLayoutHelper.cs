@@ -21,7 +21,7 @@ using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using PieRenderer = PieChartLabeling.PieLayoutEngine;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using bc;
+using ChartDataPoints;
 
 namespace ChartLabelLayout
 {

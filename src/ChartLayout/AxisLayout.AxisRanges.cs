@@ -11,7 +11,7 @@ using SeriesDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using ChartEntryHolders;
 using SeriesErrorBars;
-using bc;
+using ChartDataPoints;
 using LegendEntryLists;
 using v9nHdikWTV42FAhiJbO;
 using SeriesTrendlines;

@@ -9,7 +9,7 @@ using ChartSeriesLists;
 using SeriesDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
-using bc;
+using ChartDataPoints;
 using v9nHdikWTV42FAhiJbO;
 using FormattingMode = ChartFormattingModes.FormattingMode;
 using SeriesAxisGroups;

@@ -296,7 +296,7 @@ namespace ChartLayout
 					ChartSeries series = seriesCollection.GetSeries(seriesIndex) ;
 					for (int pointIndex = 0 ; pointIndex < categories.Count ;pointIndex ++ )
 					{
-						bc.DataPoint seriesPoint = series.method_10() . crj (pointIndex) ;
+						ChartDataPoints.DataPoint seriesPoint = series.method_10() . crj (pointIndex) ;
 						if (( seriesPoint != null ))
 						{
 							DataPoint category = (DataPoint) categories[ pointIndex ] ;

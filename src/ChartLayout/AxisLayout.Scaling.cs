@@ -16,7 +16,7 @@ using TextAlignments;
 using v9nHdikWTV42FAhiJbO;
 using SeriesTrendlines;
 using YK30tDkiKuk6xm1ypoE;
-using bc;
+using ChartDataPoints;
 using JobadWmNVINvBga61Lr;
 using Resources2;
 using Enums;

@@ -1055,7 +1055,7 @@ namespace ChartLayout {
 					{
 						continue;
 					}
-					bc.DataPoint point = series.method_10().GetPoint(i);
+					ChartDataPoints.DataPoint point = series.method_10().GetPoint(i);
 					if (point != null && point.GetRawXValue() != null)
 					{
 						value = point.GetRawXValue();

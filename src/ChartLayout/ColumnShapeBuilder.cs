@@ -73,7 +73,7 @@ namespace ChartLayout
                 Axis2 axis = (Axis2)entry[3];
                 bool toRight = (bool)entry[4];
                 ChartSeries series = seriesCollection.GetSeriesAt(seriesIndex);
-                bc.DataPoint point = series.GetPoints().GetPoint(pointIndex);
+                ChartDataPoints.DataPoint point = series.GetPoints().GetPoint(pointIndex);
                 if (point == null || point.method_6() == null || !point.method_6().IsShown())
                 {
                     continue;
@@ -180,7 +180,7 @@ namespace ChartLayout
                 ? (float)(valueAxis.IsPlotOrderReversed ? plotBounds.Right - (0.0 - min) * pixelsPerUnit : plotBounds.X + (0.0 - min) * pixelsPerUnit)
                 : valueX;
             double baseValue = stacked ? 0.0 : (valueAxis.IsLogarithmic ? valueAxis.ToLogValue(crossAt) : crossAt);
-            bc.DataPoint point;
+            ChartDataPoints.DataPoint point;
             for (int i = 0; i < series.GetPoints().Count; i++)
             {
                 point = series.GetPoints().GetPoint(i);
@@ -246,7 +246,7 @@ namespace ChartLayout
         /// half of the depth that the box leaves beside it, and it recedes by its own depth (the
         /// chart's depth percent of the category, less the gap depth) along the view's slant.
         /// </summary>
-        private static void DrawBox(RenderContext g, ChartModel chart, bc.DataPoint point, RectangleF face, float categoryHeight, float boxDepth)
+        private static void DrawBox(RenderContext g, ChartModel chart, ChartDataPoints.DataPoint point, RectangleF face, float categoryHeight, float boxDepth)
         {
             float depth = categoryHeight * chart.DepthPercent / 100f / (1f + chart.GapDepth / 100f);
             float setBack = Math.Max(0f, (boxDepth - depth) / 2f);

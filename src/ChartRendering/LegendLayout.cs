@@ -42,7 +42,7 @@ namespace ChartRendering
 	using Options;
 	using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 	using UpDownBarFormat = ChartFrameFormatting.BarFill;
-	using bc;
+	using ChartDataPoints;
 
 	/// <summary>
 	/// Static holder for legend and category-label layout: sizes, positions and draws legend

@@ -14,7 +14,7 @@ using XmlValues;
 using Resources2;
 using XmlHelpers;
 using PackageArchiveEntries;
-using ez;
+using PackageArchives;
 
 namespace ChartXmlImport
 {

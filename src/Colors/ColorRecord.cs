@@ -1,7 +1,7 @@
 using Colors;
 using Aspose.Cells;
 using App.Styling;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace Colors
 {

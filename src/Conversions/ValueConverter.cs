@@ -953,7 +953,7 @@ namespace Conversions
         /// </summary>
         internal static bool GclPD7U9W(string name)
         {
-            return Encoding2.NumericText.NeedsQuoting(name);
+            return NumericTextParsing.NumericText.NeedsQuoting(name);
         }
 
         #endregion

@@ -12,7 +12,7 @@ using Runtime3;
 using ChartFormattingModes;
 using tTBZwqbxS2qnusNw64p;
 using yFvoVRb7tNETPKdCt7F;
-using bc;
+using ChartDataPoints;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 
 namespace DataPointFormatting

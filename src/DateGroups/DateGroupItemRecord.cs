@@ -3,7 +3,7 @@ using Colors;
 using DateGroups;
 using Aspose.Cells;
 using BinaryRecordEnumConversion;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace DateGroups
 {

@@ -3,7 +3,7 @@ using System;
 using Runtime3;
 using BiffRecordBase;
 using TextCodec;
-using Encoding2;
+using NumericTextParsing;
 using Resources2;
 using Pivot.Descriptors;
 

@@ -45,7 +45,7 @@ namespace DigitalSigning
             publicKeyNode.AddChild (xData);
             return publicKeyNode;
         }
-        App.Markup.Element.ElementNode CreateManifestReference (ez.PackageArchive documentList, string uri, string type)
+        App.Markup.Element.ElementNode CreateManifestReference (PackageArchives.PackageArchive documentList, string uri, string type)
         {
             byte[] manifestHash = null;
             // When flag 13960 is set, no hash is computed and manifestHash stays null.
@@ -82,7 +82,7 @@ namespace DigitalSigning
             
             return new App.Markup.Element.ElementNode(Resources2.FeatureFlags.GetString(285858), sigComments);
         }
-        App.Markup.Element.ElementNode CreateSignedInfoManifest (ez.PackageArchive documentList, PackageArchiveEntries.ArchiveEntry manifestFile)
+        App.Markup.Element.ElementNode CreateSignedInfoManifest (PackageArchives.PackageArchive documentList, PackageArchiveEntries.ArchiveEntry manifestFile)
         {
             XmlDocument manifestDoc = new XmlDocument ();
             manifestDoc.XmlResolver = null;
@@ -173,7 +173,7 @@ namespace DigitalSigning
             foreach (object key in sortedChildren.Keys)
                 root.AddChild((App.Markup.Element.ElementNode)sortedChildren[key]);
         }
-        App.Markup.Element.ElementNode CreateKeyInfo (ez.PackageArchive documentList)
+        App.Markup.Element.ElementNode CreateKeyInfo (PackageArchives.PackageArchive documentList)
         {
             App.Markup.Element.ElementNode keyInfoNode = new App.Markup.Element.ElementNode(Resources2.FeatureFlags.GetString(286748), "");
             keyInfoNode.Attributes.Add(new App.Markup.Pairs.NamePair(Resources2.FeatureFlags.GetString(286764), Resources2.FeatureFlags.GetString(286772)));
@@ -248,7 +248,7 @@ namespace DigitalSigning
             return prop;
         }
 
-        App.Markup.Documents.TextNode SignatureObject(ez.PackageArchive documentList, DigitalSignature sig, int index)
+        App.Markup.Documents.TextNode SignatureObject(PackageArchives.PackageArchive documentList, DigitalSignature sig, int index)
         {
             App.Markup.Documents.TextNode objectRoot = null;
             App.Markup.Element.ElementNode sigNode = null;
@@ -378,7 +378,7 @@ namespace DigitalSigning
             return new App.Markup.Element.ElementNode(Resources2.FeatureFlags.GetString(290482), s);
 
         }
-        App.Markup.Stamp.TimestampNode CreateSignature(ez.PackageArchive package)
+        App.Markup.Stamp.TimestampNode CreateSignature(PackageArchives.PackageArchive package)
         {
             App.Markup.Stamp.TimestampNode signatureXML_document = new App.Markup.Stamp.TimestampNode(Resources2.FeatureFlags.GetString(290506));
             int count = 0;
@@ -441,7 +441,7 @@ namespace DigitalSigning
                 return;
             // The input package is read in place; its parts are hashed below before any of them
             // are replaced, so the digests describe the unsigned content.
-            ez.PackageArchive package = ez.PackageArchive.Open (workbook);
+            PackageArchives.PackageArchive package = PackageArchives.PackageArchive.Open (workbook);
             MemoryStream buffer = new MemoryStream ();
             Packaging.PackageArchive writer = new Packaging.PackageArchive(buffer);
             writer.SetCompression(ArchiveCompression.ArchiveSetting.Deflate);
@@ -460,7 +460,7 @@ namespace DigitalSigning
             // The memory stream must be rewound after Finish so the reopened archive reads from
             // its first byte.
             buffer.Position = 0;
-            ez.PackageArchive rewritten = ez.PackageArchive.Open (buffer);
+            PackageArchives.PackageArchive rewritten = PackageArchives.PackageArchive.Open (buffer);
 
             // Each entry of the freshly written archive replaces any same-named entry in the
             // original package, so rewritten parts such as the content types supersede the
@@ -488,7 +488,7 @@ namespace DigitalSigning
             result.WriteTo (workbook);
         }
 
-        void WriteManifest (App.Markup.Stamp.TimestampNode doc, ez.PackageArchive package, Packaging.PackageArchive writer)
+        void WriteManifest (App.Markup.Stamp.TimestampNode doc, PackageArchives.PackageArchive package, Packaging.PackageArchive writer)
         {
             // The manifest is written only when flag 13976 is set, which is the opposite sense
             // from the other flag checks in this class.
@@ -532,7 +532,7 @@ namespace DigitalSigning
                 valueNode.Children.Remove(tst);
         }
 
-        void WriteContentTypes (App.Markup.Stamp.TimestampNode doc, ez.PackageArchive list, Packaging.PackageArchive writer)
+        void WriteContentTypes (App.Markup.Stamp.TimestampNode doc, PackageArchives.PackageArchive list, Packaging.PackageArchive writer)
         {            
             if (Resources2.FeatureFlags.IsSet(13984))
                 return;

@@ -25,7 +25,7 @@ namespace DrawingImport
 		/// conversions, and parses the drawing part at once; a part that won't parse leaves
 		/// drawingDocument null.
 		/// </summary>
-		internal SpreadsheetDrawingImporter(SheetLoadContexts.SheetContext context, Hashtable relationships, ez.PackageArchive package, string partName)
+		internal SpreadsheetDrawingImporter(SheetLoadContexts.SheetContext context, Hashtable relationships, PackageArchives.PackageArchive package, string partName)
 		{
 			Runtime3.Bootstrap.Initialize();
 			this.usedRelationships = new ArrayList();
@@ -41,7 +41,7 @@ namespace DrawingImport
 		/// Reads a whole package part as UTF-8 and parses it. It returns null rather than throwing
 		/// when the text can't be parsed, even after the repair pass.
 		/// </summary>
-		internal static XmlDocument LoadXmlDocument(ez.PackageArchive package, string partName)
+		internal static XmlDocument LoadXmlDocument(PackageArchives.PackageArchive package, string partName)
 		{
 			XmlDocument xmlDocument = null;
 			ArchiveEntry entry = package.f60nenXeL(partName);
@@ -1945,7 +1945,7 @@ namespace DrawingImport
 
 		private SheetLoadContexts.SheetContext sheetContext;
 
-		private ez.PackageArchive package;
+		private PackageArchives.PackageArchive package;
 
 		private XmlDocument drawingDocument;
 

@@ -160,7 +160,7 @@ namespace ExcelExport
 			formatParser.FormatText = Resources2.FeatureFlags.IUuZohKNx(624794u) + index;
 			formatParser.State = CellRangeKind.General;
 			FormatToken formatToken;
-			formatParser.Tokens.Add(formatToken = new FormatToken(ex.ActionKind.SetProperty, null));
+			formatParser.Tokens.Add(formatToken = new FormatToken(FormatTokenKinds.ActionKind.SetProperty, null));
 			formatToken.Arguments.Add(new string[]
 			{
 				Resources2.FeatureFlags.IUuZohKNx(624800u),

@@ -16,7 +16,7 @@ namespace ExternalCacheLoading
 		/// The part's bytes are handed to TD2NIffpX; of the loader's context only the cache that
 		/// the records fill is kept.
 		/// </summary>
-		internal ExternalCacheLoader(BinaryWorkbookLoading.WorkbookLoader loader, SheetImportRegistry.WorksheetRegistry registry, PivotTableData cache, string path, ez.PackageArchive archive)
+		internal ExternalCacheLoader(BinaryWorkbookLoading.WorkbookLoader loader, SheetImportRegistry.WorksheetRegistry registry, PivotTableData cache, string path, PackageArchives.PackageArchive archive)
 		{
 			this.cache = cache;
 		}

@@ -1,7 +1,7 @@
 using System;
 using Aspose.Cells;
 using BinaryRecordEnumConversion;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using RecordFieldCoding;
 
 namespace Filters

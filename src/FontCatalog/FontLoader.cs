@@ -80,7 +80,7 @@ namespace FontCatalog
 		static readonly int[] SearchSelectors = new int[]{0, 0, 1, 1, 2, 2, 2, 2, 3, 3, 3, 3, 3, 3
 			, 3, 3, 4, 4, 4, 4, 4};
 		GlyphIndexLists.GlyphIndexList usedGlyphs;
-		internal static ez.PackageArchive FallbackFont;
+		internal static PackageArchives.PackageArchive FallbackFont;
 
 		/// <summary>
 		/// Returns an empty string when no folder is configured.
@@ -1273,7 +1273,7 @@ namespace FontCatalog
 		void LoadFallbackFont()
 		{
 			Stream stream = EngineResourceStreams.EngineResources.ll6NBAw98("\x0031\x0036\x0030\x0030\x0039\x008E3\x003A\x006B\x0070\x005F\x006C\x006F\x006E\x0067\x0062\x0061\x0072\x002E\x0074\x007873\x006Cw\x0048S\x007AJ\x0067j\x0065\x0048\x006C\x006A\x002DJ\x007B\x006C\x0068\x0021v\x002C\x0010");
-			ez.PackageArchive archive = ez.PackageArchive.axu(stream);
+			PackageArchives.PackageArchive archive = PackageArchives.PackageArchive.axu(stream);
 			FallbackFont = archive;
 		}
 

@@ -45,7 +45,7 @@ namespace FormatParsing
                         // character, so "#,##0.00" yields grouping, one zero and three hashes
                         // here.
                         end = FormatParser.ScanDigitPlaceholders(chars, i, ref grouping, ref hasDecimalPoint, ref zeroCount, ref hashCount);
-                        token = new FormatTokens.FormatToken(ex.ActionKind.Numeral, null);
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Numeral, null);
                         Tokens.Add(token);
                         token.Arguments.Add(new string[] { "integer length", zeroCount.ToString() });
                         if (grouping) token.Arguments.Add(new string[] { "grouping", "true" });
@@ -59,7 +59,7 @@ namespace FormatParsing
                         // Inside a date or time a '.' is plain text, as in "dd.mm.yy".
                         if (this.State == CellRangeKinds.CellRangeKind.Date || this.State == CellRangeKinds.CellRangeKind.Time)
                         {
-                            token = new FormatTokens.FormatToken(ex.ActionKind.Str, ".");
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Str, ".");
                             Tokens.Add(token);
                         }
                         else
@@ -71,7 +71,7 @@ namespace FormatParsing
                             // numeric token to carry the fraction length.
                             if (token == null)
                             {
-                                token = new FormatTokens.FormatToken(ex.ActionKind.Numeral, null);
+                                token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Numeral, null);
                                 Tokens.Add(token);
                                 token.Arguments.Add(new string[] { "separator", "." });
                             }
@@ -84,7 +84,7 @@ namespace FormatParsing
                         break;
                     case '@':
                         if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.Str;
-                        token = new FormatTokens.FormatToken(ex.ActionKind.TextValue, null);
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.TextValue, null);
                         Tokens.Add(token);
                         break;
                     case '[':
@@ -97,7 +97,7 @@ namespace FormatParsing
                         if (bracketContent.Length == 1 && (bracketContent[0] == 'H' || bracketContent[0] == 'h'))
                         {
                             this.Options.Add(new string[] { "minimum decimal places", "2" });
-                            token = new FormatTokens.FormatToken(ex.ActionKind.DateHours, null);
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateHours, null);
                             Tokens.Add(token);
                         }
                         else if (bracketContent[0] != '$' && CellInformationFunctions.CellInfoFunctions.tqNhtmtTE(bracketContent.ToLower()))
@@ -107,7 +107,7 @@ namespace FormatParsing
                             Color color = Color.FromName(bracketContent);
                             if (!color.IsEmpty)
                             {
-                                token = new FormatTokens.FormatToken(ex.ActionKind.Colour, null);
+                                token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Colour, null);
                                 token.Arguments.Add(new string[] { "color", color.ToArgb().ToString() });
                                 Tokens.Add(token);
                             }
@@ -119,7 +119,7 @@ namespace FormatParsing
                     case '%':
                         // Percent overrides any category already set, unlike the digit cases.
                         this.State = CellRangeKinds.CellRangeKind.Percentage;
-                        token = new FormatTokens.FormatToken(ex.ActionKind.Str, "%");
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Str, "%");
                         Tokens.Add(token);
                         break;
                     case 'M':
@@ -133,7 +133,7 @@ namespace FormatParsing
                             this.State == CellRangeKinds.CellRangeKind.Time)
                         {
                             if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.Time;
-                            token = new FormatTokens.FormatToken(ex.ActionKind.DateMinutes, null);
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateMinutes, null);
                             // Two or more letters, as in "mm", add the shared short pair.
                             if (end - i >= 2) token.Arguments.Add(FormatParser.DefaultPair);
                             Tokens.Add(token);
@@ -142,7 +142,7 @@ namespace FormatParsing
                         {
                             // Month always forces the category to Date.
                             this.State = CellRangeKinds.CellRangeKind.Date;
-                            token = new FormatTokens.FormatToken(ex.ActionKind.DateMonths, null);
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateMonths, null);
                             // Run lengths map to 1 none, 2 the short pair, 3 short, 5 letter, and
                             // 4 or 6 and up short plus the short pair.
                             switch (end - i)
@@ -171,7 +171,7 @@ namespace FormatParsing
                     case 'h':
                         // Hours only move the category to Time from the initial RawLength state.
                         end = FormatParser.SkipCharsIgnoreCase(chars, 'h', i);
-                        token = new FormatTokens.FormatToken(ex.ActionKind.DateHours, null);
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateHours, null);
                         if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.Time;
                         if (end - i >= 2) token.Arguments.Add(FormatParser.DefaultPair);
                         Tokens.Add(token);
@@ -180,7 +180,7 @@ namespace FormatParsing
                     case 'S':
                     case 's':
                         end = FormatParser.SkipCharsIgnoreCase(chars, 's', i);
-                        token = new FormatTokens.FormatToken(ex.ActionKind.DateSeconds, null);
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateSeconds, null);
                         if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.Time;
                         if (end - i >= 2) token.Arguments.Add(FormatParser.DefaultPair);
                         // i is left on the character after the seconds run so the check below can
@@ -200,7 +200,7 @@ namespace FormatParsing
                     case 'y':
                         end = FormatParser.SkipCharsIgnoreCase(chars, 'y', i);
                         this.State = CellRangeKinds.CellRangeKind.Date;
-                        token = new FormatTokens.FormatToken(ex.ActionKind.DateYears, null);
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateYears, null);
                         // Only three or more 'y' letters add the pair, so "yy" stays bare while
                         // "yyyy" gets it.
                         if (end - i > 2) token.Arguments.Add(FormatParser.DefaultPair);
@@ -212,7 +212,7 @@ namespace FormatParsing
                     case '￡':
                     case '￥':
                         // The symbol itself is kept as the token text.
-                        token = new FormatTokens.FormatToken(ex.ActionKind.Currency, chars[i].ToString());
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Currency, chars[i].ToString());
                         Tokens.Add(token);
                         this.State = CellRangeKinds.CellRangeKind.Currency;
                         break;
@@ -225,11 +225,11 @@ namespace FormatParsing
                         i++;
                         // Adjacent spaces and literal text merge into one Str token instead of
                         // many single-character tokens.
-                        if (token != null && token.Kind == ex.ActionKind.Str)
+                        if (token != null && token.Kind == FormatTokenKinds.ActionKind.Str)
                             token.Text += " ";
                         else
                         {
-                            token = new FormatTokens.FormatToken(ex.ActionKind.Str, " ");
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Str, " ");
                             Tokens.Add(token);
                         }
                         break;
@@ -240,7 +240,7 @@ namespace FormatParsing
                         if (end < chars.Length)
                         {
                             this.State = CellRangeKinds.CellRangeKind.DigitalText;
-                            token = new FormatTokens.FormatToken(ex.ActionKind.Fraction, null);
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Fraction, null);
                             // For "??/??" the '/' is at index 2, giving integer length 2.
                             token.Arguments.Add(new string[] { "integer length", (end - i).ToString() });
                             i = end;
@@ -255,7 +255,7 @@ namespace FormatParsing
                         // Quoted text runs to the next '"' and becomes one Str token without the
                         // quotes.
                         end = FormatParser.FindNextChar(chars, c, i);
-                        token = new FormatTokens.FormatToken(ex.ActionKind.Str, formatCode.Substring(i + 1, end - i - 1));
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Str, formatCode.Substring(i + 1, end - i - 1));
                         Tokens.Add(token);
                         i = end;
                         break;
@@ -269,10 +269,10 @@ namespace FormatParsing
                         switch (dayLength)
                         {
                             case 4:
-                                token = new FormatTokens.FormatToken(ex.ActionKind.DateWeekDay, null);
+                                token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateWeekDay, null);
                                 break;
                             default:
-                                token = new FormatTokens.FormatToken(ex.ActionKind.DateDays, null);
+                                token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateDays, null);
                                 break;
                         }
                         if (end - i >= 2) token.Arguments.Add(FormatParser.DefaultPair);
@@ -285,13 +285,13 @@ namespace FormatParsing
                         // plus the loop's i++ steps past it.
                         if (i != chars.Length - 1 && (chars[i + 1] == 'M' || chars[i + 1] == 'm'))
                         {
-                            token = new FormatTokens.FormatToken(ex.ActionKind.DateMeridian, null);
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.DateMeridian, null);
                             Tokens.Add(token);
                             i = i + 4;
                         }
                         else
                         {
-                            token = new FormatTokens.FormatToken(ex.ActionKind.Str, c.ToString());
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Str, c.ToString());
                             Tokens.Add(token);
                         }
                         break;
@@ -301,7 +301,7 @@ namespace FormatParsing
                         i++;
                         if (i < formatCode.Length)
                         {
-                            token = new FormatTokens.FormatToken(ex.ActionKind.Str, "" + formatCode[i]);
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Str, "" + formatCode[i]);
                             Tokens.Add(token);
                         }
                         break;
@@ -310,7 +310,7 @@ namespace FormatParsing
                         // An 'E' with nothing before it is literal text.
                         if (token == null)
                         {
-                            token = new FormatTokens.FormatToken(ex.ActionKind.Str, c.ToString());
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Str, c.ToString());
                             Tokens.Add(token);
                             end = i + 1;
                         }
@@ -318,7 +318,7 @@ namespace FormatParsing
                         {
                             // The preceding token is turned into an exponent token in place,
                             // keeping its arguments.
-                            token.Kind = ex.ActionKind.Exponent;
+                            token.Kind = FormatTokenKinds.ActionKind.Exponent;
                             int n = 0;
                             // Counts '0' and '#' after 'E' and skips sign characters, so "E+00"
                             // gives exponent length 2.
@@ -345,11 +345,11 @@ namespace FormatParsing
                     default:
                         // Any other character is appended to a directly preceding Str token so
                         // literal runs stay whole.
-                        if (token != null && token.Kind == ex.ActionKind.Str)
+                        if (token != null && token.Kind == FormatTokenKinds.ActionKind.Str)
                             token.Text += c;
                         else
                         {
-                            token = new FormatTokens.FormatToken(ex.ActionKind.Str, c.ToString());
+                            token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.Str, c.ToString());
                             Tokens.Add(token);
                         }
                         break;
@@ -518,25 +518,25 @@ namespace FormatParsing
             switch (a)
             {
                 case 2:
-                    token = new FormatTokens.FormatToken(ex.ActionKind.NumberReference, null);
+                    token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.NumberReference, null);
                     token.Arguments.Add(new string[] { str1, "0" });
                     token.Arguments.Add(new string[] { str2, "number" + this.Index + "_" + 0 });
                     this.Tokens.Add(token);
                     break;
                 case 3:
                 case 4:
-                    token = new FormatTokens.FormatToken(ex.ActionKind.NumberReference, null);
+                    token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.NumberReference, null);
                     token.Arguments.Add(new string[] { str1, "0" });
                     token.Arguments.Add(new string[] { str2, "number" + this.Index + "_" + 0 });
                     this.Tokens.Add(token);
-                    token = new FormatTokens.FormatToken(ex.ActionKind.NumberReference, null);
+                    token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.NumberReference, null);
                     token.Arguments.Add(new string[] { str1, "0" });
                     token.Arguments.Add(new string[] { str2, "number" + this.Index + "_" + 1 });
                     this.Tokens.Add(token);
                     // Only a count of 4 adds the third reference.
                     if (a == 4)
                     {
-                        token = new FormatTokens.FormatToken(ex.ActionKind.NumberReference, null);
+                        token = new FormatTokens.FormatToken(FormatTokenKinds.ActionKind.NumberReference, null);
                         token.Arguments.Add(new string[] { str1, "0" });
                         token.Arguments.Add(new string[] { str2, "number" + this.Index + "_" + 2 });
                         this.Tokens.Add(token);

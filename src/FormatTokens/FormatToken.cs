@@ -7,13 +7,13 @@ namespace FormatTokens
     /// </summary>
     class FormatToken
     {
-        internal ex.ActionKind Kind;
+        internal FormatTokenKinds.ActionKind Kind;
         /// <summary>
         /// Each entry is a two-string array of name and value.
         /// </summary>
         internal ArrayList Arguments;
         internal string Text;
-        internal FormatToken(ex.ActionKind a, string b)
+        internal FormatToken(FormatTokenKinds.ActionKind a, string b)
         {
             Kind = a;
             Text = b;

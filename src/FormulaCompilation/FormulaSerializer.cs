@@ -1,5 +1,5 @@
 using Caches;
-using Encoding2;
+using NumericTextParsing;
 using ErrorValues;
 using ev;
 using FormulaTokens3;

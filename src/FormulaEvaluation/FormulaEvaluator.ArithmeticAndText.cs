@@ -171,7 +171,7 @@ namespace FormulaEvaluation {
                         case System.TypeCode.String:
                             // Reference text is negated only when it reads as numeric. Text from
                             // functions or expressions always gives the Value error.
-                            if (Encoding2.NumericText.kOm1K1CHu(((string)(value)))) {
+                            if (NumericTextParsing.NumericText.kOm1K1CHu(((string)(value)))) {
                                 return (-(1) * System.Convert.ToDouble(((string)(value))));
                             }
                             else {
@@ -626,7 +626,7 @@ namespace FormulaEvaluation {
             if (((text != null) 
                         && (text != "")))
               {
-                value = Encoding2.NumericText.SWqHT0K8f(text, true);
+                value = NumericTextParsing.NumericText.SWqHT0K8f(text, true);
                 // If the parser hands back a string, the text did not parse.
                 if ((value is string)) {
                     return ErrorValues2.ErrorValue.Value;

@@ -381,7 +381,7 @@ namespace FormulaEvaluation
 					break;
 				case TypeCode.String:
 					string text = (string)value;
-					if (Encoding2.NumericText.kOm1K1CHu(text) == false)
+					if (NumericTextParsing.NumericText.kOm1K1CHu(text) == false)
 					{
 						return ErrorValues2.ErrorValue.Value;
 					}

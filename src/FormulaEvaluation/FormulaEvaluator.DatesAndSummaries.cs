@@ -227,7 +227,7 @@ namespace FormulaEvaluation
                     // Numeric text adds like a number; text that does not read as a number makes
                     // the whole result an invalid value.
                     case TypeCode.String:
-                        if (!Encoding2.NumericText.IsNumeric((string)obj))
+                        if (!NumericTextParsing.NumericText.IsNumeric((string)obj))
                             return ErrorValues2.ErrorValue.InvalidValue;
                         try
                         {
@@ -471,7 +471,7 @@ namespace FormulaEvaluation
                         case TypeCode.String:
                             string iEncoded = (string)d;
 
-                            if (Encoding2.NumericText.IsNumeric(iEncoded))
+                            if (NumericTextParsing.NumericText.IsNumeric(iEncoded))
                                 c++;
                             break;
                     }

@@ -356,7 +356,7 @@ namespace FormulaEvaluation
                     sheetName = (string)sheetValue;
                     // A sheet name that KYbv85kHv accepts is wrapped in single quotes, e.g. 2023
                     // becomes '2023'!$A$1.
-                    if (sheetName != null && Encoding2.NumericText.KYbv85kHv(sheetName)) sheetName = "'" + sheetName + "'";
+                    if (sheetName != null && NumericTextParsing.NumericText.KYbv85kHv(sheetName)) sheetName = "'" + sheetName + "'";
                 }
             }
 

@@ -4,7 +4,7 @@ using Aspose.Cells;
 using FinancialHelpers;
 using Conversions;
 using TTestFunctions;
-using Encoding2;
+using NumericTextParsing;
 using ErrorValues2;
 using FormulaTokens3;
 using Resources2;

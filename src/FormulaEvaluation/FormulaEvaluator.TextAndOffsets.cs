@@ -3,7 +3,7 @@ using System.Text;
 using Aspose.Cells;
 using FinancialHelpers;
 using Conversions;
-using Encoding2;
+using NumericTextParsing;
 using ErrorValues2;
 using ev;
 using FormulaTokens3;

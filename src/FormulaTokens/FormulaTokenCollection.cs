@@ -2,7 +2,7 @@ using System.Collections;
 using System.Text;
 using Aspose.Cells;
 using ev;
-using Encoding2;
+using NumericTextParsing;
 using FormulaTokens3;
 using FormulaErrorTokens;
 using Resources2;

@@ -102,7 +102,7 @@ namespace Histograms
         void AddError(ErrorValues2.ErrorValue value, int sample)
         {
             bool placed = false;
-            int code = Encoding2.NumericText.GetErrorCode(value);
+            int code = NumericTextParsing.NumericText.GetErrorCode(value);
             // Number buckets are passed over, so error buckets are ordered by error code after all
             // numbers.
             for (int index = 0; index < buckets.Count; index++)
@@ -110,7 +110,7 @@ namespace Histograms
                 HistogramModel.Bucket bucket = (HistogramModel.Bucket)buckets[index];
                 if (bucket.Value is ErrorValues2.ErrorValue)
                 {
-                    int current = Encoding2.NumericText.GetErrorCode((ErrorValues2.ErrorValue)bucket.Value);
+                    int current = NumericTextParsing.NumericText.GetErrorCode((ErrorValues2.ErrorValue)bucket.Value);
                     if (code == current)
                     {
                         bucket.Samples.Add(sample);

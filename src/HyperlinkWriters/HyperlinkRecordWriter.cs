@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using Aspose.Cells;
 using BiffRecordBase;
-using Encoding2;
+using NumericTextParsing;
 
 namespace HyperlinkWriters
 {

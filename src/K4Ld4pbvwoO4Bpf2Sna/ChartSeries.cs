@@ -1,5 +1,5 @@
 using System.Drawing;
-using bc;
+using ChartDataPoints;
 using SeriesRendering;
 using ChartEnums;
 using Charting.BubbleSizing;

@@ -445,7 +445,7 @@ namespace LegacyFormulaEvaluation
                     string text = (string)obj;
                     // Non-numeric text is rejected before parsing; the catch covers any parse
                     // failure that still slips through.
-                    if (!Encoding2.NumericText.IsNumeric(text))
+                    if (!NumericTextParsing.NumericText.IsNumeric(text))
                     {
                         return ErrorValues2.ErrorValue.Value;
                     }

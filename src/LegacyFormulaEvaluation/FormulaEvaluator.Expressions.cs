@@ -79,7 +79,7 @@ namespace LegacyFormulaEvaluation
                             case TypeCode.String:
                                 // Only text that NumericText accepts is parsed; any other text
                                 // becomes #VALUE!. double.Parse here uses the current culture.
-                                if (Encoding2.NumericText.IsNumeric((string)result))
+                                if (NumericTextParsing.NumericText.IsNumeric((string)result))
                                     return -1.0 * double.Parse((string)result);
                                 else
                                     return ErrorValues2.ErrorValue.Value;
@@ -135,7 +135,7 @@ namespace LegacyFormulaEvaluation
                                 // this path boxed as an Int32, not a Double.
                                 return 0;
                             case TypeCode.String:
-                                if (Encoding2.NumericText.IsNumeric((string)result))
+                                if (NumericTextParsing.NumericText.IsNumeric((string)result))
                                     return -1.0 * double.Parse((string)result);
                                 else
                                     return ErrorValues2.ErrorValue.Value;
@@ -537,7 +537,7 @@ namespace LegacyFormulaEvaluation
                     string text = value.ToString().Replace("　", null);
                     if (text != null && text != "")
                     {
-                        value = Encoding2.NumericText.Parse(text, true);
+                        value = NumericTextParsing.NumericText.Parse(text, true);
                         // NumericText.Parse hands back text when it cannot parse, and that case
                         // becomes #VALUE!.
                         if (value is string)

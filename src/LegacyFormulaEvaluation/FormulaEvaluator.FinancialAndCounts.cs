@@ -293,7 +293,7 @@ namespace LegacyFormulaEvaluation
                     case TypeCode.String:
                         // Text must pass NumericText and then double.Parse, which follows the
                         // current culture. Either failing gives #VALUE!.
-                        if (!Encoding2.NumericText.kOm1K1CHu((string) obj3))
+                        if (!NumericTextParsing.NumericText.kOm1K1CHu((string) obj3))
                         {
                             return ErrorValues2.ErrorValue.Value;
                         }
@@ -516,7 +516,7 @@ namespace LegacyFormulaEvaluation
                         var str = (string) obj3;
                         // Text counts only when NumericText accepts it as a number; other text
                         // adds nothing.
-                        if (Encoding2.NumericText.kOm1K1CHu(str))
+                        if (NumericTextParsing.NumericText.kOm1K1CHu(str))
                         {
                             num2 += 1d;
                         }

@@ -407,7 +407,7 @@ namespace LegacyFormulaEvaluation
                     str1 = (string) obj3;
                     // A sheet name that the numeric-text check accepts is wrapped in delimiters
                     // before being prefixed, so that it is not read as a number.
-                    if (str1 != null && Encoding2.NumericText.KYbv85kHv(str1))
+                    if (str1 != null && NumericTextParsing.NumericText.KYbv85kHv(str1))
                         str1 = Resources2.FeatureFlags.IUuZohKNx(342472) + str1 + Resources2.FeatureFlags.IUuZohKNx(342478);
                 }
             }

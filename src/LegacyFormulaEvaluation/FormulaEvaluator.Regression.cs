@@ -80,7 +80,7 @@ namespace LegacyFormulaEvaluation
 						}
 						// Literal text that is not numeric makes the whole product a #VALUE! error
 						// instead of being ignored.
-						if (!Encoding2.NumericText.IsNumeric((string)obj))
+						if (!NumericTextParsing.NumericText.IsNumeric((string)obj))
 						{
 							return ErrorValues2.ErrorValue.Value;
 						}

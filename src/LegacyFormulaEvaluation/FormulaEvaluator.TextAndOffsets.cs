@@ -5,7 +5,7 @@ namespace LegacyFormulaEvaluation
     using System.Text;
     using Aspose.Cells;
     using Conversions;
-    using Encoding2;
+    using NumericTextParsing;
     using ErrorValues2;
     using ev;
     using ArrayOperators;

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using AIa3kIZzfFJDrO4G14N;
+using ArrowheadStyles;
 using ArrowheadSizes;
 using PanelBorders;
 using Styling4;

@@ -7,7 +7,7 @@ namespace LinkCleanupPackages
 	{
 		private Aspose.Cells.WorkbookLoadSource source;
 
-		private ez.PackageArchive archive;
+		private PackageArchives.PackageArchive archive;
 
 		/// <summary>
 		/// The file or stream the source package is read from.
@@ -21,7 +21,7 @@ namespace LinkCleanupPackages
 		/// <summary>
 		/// The archive of the source package, or null while it is closed.
 		/// </summary>
-		internal ez.PackageArchive Obo86LMKT
+		internal PackageArchives.PackageArchive Obo86LMKT
 		{
 			get { return this.archive; }
 			set { this.archive = value; }

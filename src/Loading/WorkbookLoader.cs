@@ -6,7 +6,7 @@ using Parts;
 using Spreadsheet.EmbeddedFiles;
 using WorkbookFiles.Reading;
 using WorkbookData;
-using ez;
+using PackageArchives;
 using XmlReaderNavigation;
 
 namespace Loading

@@ -17,7 +17,7 @@ namespace NYN9OyULivfUDlnS0f2
 
         public Aspose.Cells.DigitalSignatures.DigitalSignatureCollection Signatures() => signatures;
 
-        public SignatureVerifier(ez.PackageArchive archive)
+        public SignatureVerifier(PackageArchives.PackageArchive archive)
         {
             signatures = new Aspose.Cells.DigitalSignatures.DigitalSignatureCollection();
             LoadSignatures(archive);
@@ -72,7 +72,7 @@ namespace NYN9OyULivfUDlnS0f2
                 }
         }
 
-        private bool VerifyReferences(string signatureXml, ez.PackageArchive archive, out string certificate, out DateTime signTime)
+        private bool VerifyReferences(string signatureXml, PackageArchives.PackageArchive archive, out string certificate, out DateTime signTime)
         {
             XmlDocument document = new XmlDocument();
             document.XmlResolver = null;
@@ -186,7 +186,7 @@ namespace NYN9OyULivfUDlnS0f2
             return rsa.VerifyData(data, CreateHasher(signature.SignedInfo.SignatureMethod), signature.SignatureValue);
         }
 
-        private bool LoadSignatures(ez.PackageArchive archive)
+        private bool LoadSignatures(PackageArchives.PackageArchive archive)
         {
             PackageArchiveEntries.ArchiveEntry entry = archive.f60nenXeL("_xmlsignatures/_rels/origin.xml.rels");
             Stream stream = archive.CTA6OEGO5(entry);
@@ -215,7 +215,7 @@ namespace NYN9OyULivfUDlnS0f2
             return true;
         }
 
-        private byte[] ReadPartBytes(ez.PackageArchive archive, string uri)
+        private byte[] ReadPartBytes(PackageArchives.PackageArchive archive, string uri)
         {
             int start = uri[0] == '/' ? 1 : 0;
             int length = uri.IndexOf('?');
@@ -229,7 +229,7 @@ namespace NYN9OyULivfUDlnS0f2
             return buffer;
         }
         
-        private string ReadPartText(ez.PackageArchive archive, string uri)
+        private string ReadPartText(PackageArchives.PackageArchive archive, string uri)
         {
             int start = uri[0] == '/' ? 1 : 0;
             int length = uri.IndexOf('?');

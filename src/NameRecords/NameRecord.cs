@@ -21,8 +21,8 @@ namespace NameRecords
 			// 16 fixed bytes plus 2 option bytes and both encoded strings give the record length.
 			SetRecordLength(16);
 
-			byte[] tb1 = Encoding2.NumericText.Sk0CBA9Q3(alias);
-			byte[] tb2 = Encoding2.NumericText.Sk0CBA9Q3(comment);
+			byte[] tb1 = NumericTextParsing.NumericText.Sk0CBA9Q3(alias);
+			byte[] tb2 = NumericTextParsing.NumericText.Sk0CBA9Q3(comment);
 			SetRecordLength((short)(GetRecordLength() + (short)(2 + tb1.Length + tb2.Length)));
 			bzz = new byte[GetRecordLength()];
 			bzz[0]=0x94;

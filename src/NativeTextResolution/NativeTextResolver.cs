@@ -325,7 +325,7 @@ namespace NativeTextResolution
 
 		private static void AppendSheetName(StringBuilder builder, string text)
 		{
-			if (Encoding2.NumericText.NeedsQuoting(text))
+			if (NumericTextParsing.NumericText.NeedsQuoting(text))
 			{
 				builder.Append('\'').Append(text.Replace("'", "''")).Append('\'');
 				return;

@@ -24,7 +24,7 @@ namespace PackagePatch
             
             // The part is read from the sheet's own archive by name and loaded into memory. The
             // input stream is closed before any change or write.
-            ez.PackageArchive dir = worksheet.DH6604WKh.Archive;
+            PackageArchives.PackageArchive dir = worksheet.DH6604WKh.Archive;
             PackageArchiveEntries.ArchiveEntry en = dir.f60nenXeL(displayName);
             Stream ins = dir.CTA6OEGO5(en);
             xmldoc = XmlHelpers.XmlDocumentLoader.Load(ins);

@@ -36,11 +36,11 @@ namespace PageSetupImport
             // size lookup always sees the same orientation.
             if (Orientation == Aspose.Cells.PageOrientationType.Landscape)
             {
-                PaperSize = Encoding2.NumericText.FindPaperSize(PageWidth, PageHeight);
+                PaperSize = NumericTextParsing.NumericText.FindPaperSize(PageWidth, PageHeight);
                 return;
             }
 
-            PaperSize = Encoding2.NumericText.FindPaperSize(PageHeight, PageWidth);
+            PaperSize = NumericTextParsing.NumericText.FindPaperSize(PageHeight, PageWidth);
         }
 
         internal void ApplyTo(Aspose.Cells.PageSetup pageSetup)

@@ -6,7 +6,7 @@ using RichTextImport;
 using Spreadsheet.Xml;
 using SpreadsheetXmlImport;
 using WorkbookData;
-using ez;
+using PackageArchives;
 using XmlReaderNavigation;
 
 namespace Parts

@@ -5,7 +5,7 @@ using ColorShading;
 using SeriesColors;
 using SeriesColorStyles;
 using PieSliceStyles;
-using bc;
+using ChartDataPoints;
 
 namespace PieLabelItems
 {

@@ -136,7 +136,7 @@ namespace PieLabelLayouts
 			// renderer and the color array e then see the same color.
 			for(f = 0; f < d.Count; f ++)
 			{
-				bc.DataPoint g = d.GetPoint(f);
+				ChartDataPoints.DataPoint g = d.GetPoint(f);
 
 				// Varied colors come from the series style palette by point index. Otherwise every
 				// point takes the series color.
@@ -155,7 +155,7 @@ namespace PieLabelLayouts
 			int l;
 			for(l = 0; l < d.Count; l ++)
 			{
-				bc.DataPoint m = d.GetPoint(l);
+				ChartDataPoints.DataPoint m = d.GetPoint(l);
 				
 				// Values are passed on signed. Only the sum below uses absolute values.
 				k[l] = m.YValue; 
@@ -181,7 +181,7 @@ namespace PieLabelLayouts
 			// Only the first series in the sample data is laid out. Any other series is ignored.
 			for(r = 0; r < d.Count; r ++)
 			{
-				bc.DataPoint s = d.GetPoint(r);
+				ChartDataPoints.DataPoint s = d.GetPoint(r);
 				
 				double t = s.YValue;
 
@@ -232,7 +232,7 @@ namespace PieLabelLayouts
 			ChartModel d = a.GetDataTable();
 
 			// Get point
-			bc.DataPoint e = a.GetDataPoints().GetPoint(b);
+			ChartDataPoints.DataPoint e = a.GetDataPoints().GetPoint(b);
 
 			// Get points collection.
 			System.Collections.ArrayList f = d.GetDataArea().GetPoints();
@@ -429,7 +429,7 @@ namespace PieLabelLayouts
 				if(n != null && n.GetOutline().Length >= 1)
 				{
 					// Get data point object.
-					bc.DataPoint p = n.GetDataPoint();
+					ChartDataPoints.DataPoint p = n.GetDataPoint();
 					
 					// Get series.
 					ChartSeries q = p.GetParent().method_0();
@@ -572,7 +572,7 @@ namespace PieLabelLayouts
 			for(e = 0; e < b.GetDataPoints().Count; e ++)
 			{
 				// Get point
-				bc.DataPoint g = b.GetDataPoints().GetPoint(e);
+				ChartDataPoints.DataPoint g = b.GetDataPoints().GetPoint(e);
 
 				// Get point label
 				DataLabel i = g.GetDataLabel();

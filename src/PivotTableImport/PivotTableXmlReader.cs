@@ -11,7 +11,7 @@ using Attributes;
 using DefinedNameEntries;
 using CellFormats;
 using Descriptors;
-using Encoding2;
+using NumericTextParsing;
 using PivotCacheItems;
 using FormulaCollections;
 using Formulas;
@@ -47,7 +47,7 @@ namespace PivotTableImport
         private Worksheet m_WorkSheet;
         private Workbook m_Workbook;
         private string m_DFNamespaceURI;
-        private ez.PackageArchive m_Archive;
+        private PackageArchives.PackageArchive m_Archive;
         private WorksheetRegistry m_Registry;
         private string m_ConnectionId;
         private string m_CacheId;
@@ -61,7 +61,7 @@ namespace PivotTableImport
         /// <summary>
         /// Construction with parameters
         /// </summary>
-        internal PivotTableXmlReader(WorksheetRegistry registry, string fileName, string cacheId, ez.PackageArchive archive, string filePath)
+        internal PivotTableXmlReader(WorksheetRegistry registry, string fileName, string cacheId, PackageArchives.PackageArchive archive, string filePath)
         {
             m_Registry = registry;
             m_FileName = fileName;

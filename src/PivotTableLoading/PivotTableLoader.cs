@@ -25,7 +25,7 @@ namespace PivotTableLoading
 		#region Fields
 		private BinaryWorkbookLoading.WorkbookLoader loader;
 		private Workbook workbook;
-		private ez.PackageArchive archive;
+		private PackageArchives.PackageArchive archive;
 		private SheetImportRegistry.WorksheetRegistry registry;
 		private BinaryStreams.VarIntReader reader;
 		private Pivot.Cache.PivotTableData pivotTable;
@@ -43,7 +43,7 @@ namespace PivotTableLoading
 		#endregion
 		internal PivotTableLoader(BinaryWorkbookLoading.WorkbookLoader workbookLoader, 
 			SheetImportRegistry.WorksheetRegistry worksheetRegistry, string name, string id,
-			ez.PackageArchive packageArchive, string formula)
+			PackageArchives.PackageArchive packageArchive, string formula)
 		{
 			loader=workbookLoader;
 			registry=worksheetRegistry;
@@ -307,7 +307,7 @@ namespace PivotTableLoading
 					dataCellArea.StartColumn,dataCellArea.EndRow-dataCellArea.StartRow+1,
 					dataCellArea.EndColumn-dataCellArea.StartColumn+1,sheet.Cells);
 
-				if(Encoding2.NumericText.KYbv85kHv(sheet.Name))
+				if(NumericTextParsing.NumericText.KYbv85kHv(sheet.Name))
 					sheetName = Resources2.FeatureFlags.IUuZohKNx(93114) + sheet.Name +Resources2.FeatureFlags.IUuZohKNx(93120)+ data.method_1();
 				else
 					sheetName = sheet.Name +Resources2.FeatureFlags.IUuZohKNx(93128)+ data.method_1();
@@ -499,7 +499,7 @@ namespace PivotTableLoading
 					dataCellArea.StartColumn,dataCellArea.EndRow-dataCellArea.StartRow+1,
 					dataCellArea.EndColumn-dataCellArea.StartColumn+1,ws.Cells);
 
-				if(Encoding2.NumericText.KYbv85kHv(ws.Name))
+				if(NumericTextParsing.NumericText.KYbv85kHv(ws.Name))
 					sheetName = Resources2.FeatureFlags.IUuZohKNx(93154) + ws.Name +Resources2.FeatureFlags.IUuZohKNx(93160)+ data.method_1();
 				else
 					sheetName = ws.Name +Resources2.FeatureFlags.IUuZohKNx(93168)+ data.method_1();
@@ -562,7 +562,7 @@ namespace PivotTableLoading
 
 				if(!isWorksheetNull) 
 				{
-					if(Encoding2.NumericText.KYbv85kHv(sheet.Name))
+					if(NumericTextParsing.NumericText.KYbv85kHv(sheet.Name))
 						sheetName = Resources2.FeatureFlags.IUuZohKNx(93180)+ sheet.Name + Resources2.FeatureFlags.IUuZohKNx(93186) +range;
 					else
 						sheetName = sheet.Name + Resources2.FeatureFlags.IUuZohKNx(93194)+ range;

@@ -80,7 +80,7 @@ namespace PivotXmlEnums
             {
                 return address;
             }
-            string sheet = Encoding2.NumericText.NeedsQuotes(sheetName) ? "'" + sheetName.Replace("'", "''") + "'" : sheetName;
+            string sheet = NumericTextParsing.NumericText.NeedsQuotes(sheetName) ? "'" + sheetName.Replace("'", "''") + "'" : sheetName;
             return sheet + "!" + address;
         }
     }

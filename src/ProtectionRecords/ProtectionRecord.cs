@@ -2,7 +2,7 @@ using System;
 using ProtectionRecords;
 using Colors;
 using Aspose.Cells;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace ProtectionRecords
 {

@@ -21,7 +21,7 @@ namespace QueryTablePartWriting
 
         internal void SNpN66QNT(XmlTextWriter writer)
         {
-            ez.PackageArchive archive = packager.Archive;
+            PackageArchives.PackageArchive archive = packager.Archive;
             PackageArchiveEntries.ArchiveEntry entry = archive == null ? null : archive.GetEntry(queryTable.TD2NIffpX);
             if (entry == null)
             {

@@ -1,6 +1,6 @@
 namespace RadarCharts
 {
-    using bc;
+    using ChartDataPoints;
     using Brushes;
     using SeriesRendering;
     using ChartEnums;

@@ -51,7 +51,7 @@ namespace RadarSeriesShapes
             for (index = 0; index < pointCount; index++)
             {
                 // Create slice points for each data point for a radar chart
-                bc.DataPoint point = points.dSJN7OMu2(index);
+                ChartDataPoints.DataPoint point = points.dSJN7OMu2(index);
                 if (point != null)
                 {
                     // Distance is the value's offset from the axis minimum, scaled so MaxValue

@@ -1,7 +1,7 @@
 using System;
 using LinkModel;
 using BiffRecordBase;
-using Encoding2;
+using NumericTextParsing;
 using Aspose.Cells;
 namespace RecordModels
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using LinkModel;
 
 using ContinueRecords;
-using Encoding2;
+using NumericTextParsing;
 using BiffRecordBase;
 using BiffStreams;
 namespace RecordWriters

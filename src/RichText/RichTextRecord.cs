@@ -2,7 +2,7 @@ using System;
 using Colors;
 using RichText;
 using Aspose.Cells;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using RecordFieldCoding;
 using RichTextFormatting;
 

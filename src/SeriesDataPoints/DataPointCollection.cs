@@ -1,5 +1,5 @@
 using System.Collections;
-using bc;
+using ChartDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using bc;
+using ChartDataPoints;
 using Charting.Pens;
 using SeriesRendering;
 using SeriesDataPoints;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using AjrOBOr0f1AoA56E2P;
 using AxisRendering;
-using bc;
+using ChartDataPoints;
 using bk;
 using Brushes;
 using ChartLayout;

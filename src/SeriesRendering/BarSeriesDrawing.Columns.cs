@@ -49,7 +49,7 @@ for(int i = 0;i<categoryCount;i++)
 		// Only the point index is mirrored.
 		if (categoryAxis.IsPlotOrderReversed)
 			val	=	categoryCount - 1 - nbVal;
-		bc.DataPoint	nod	=	nodCol.GetPoint(val);
+		ChartDataPoints.DataPoint	nod	=	nodCol.GetPoint(val);
 		int	npNod	=	bh;
 		if (nod != null && !nod.IsEmpty() && !nod.IsHidden())
 		{
@@ -113,7 +113,7 @@ for(int i = 0;i<categoryCount;i++)
 	for(int vRect	=	0;vRect	<	zLines.Count;vRect++)
 	{
 		object[] tarVal = (object[])zLines[vRect];
-		bc.DataPoint nodeP=(bc.DataPoint)tarVal[0];DrawShapeBars(context,nodeP,chart,(float)tarVal[1],width,PZeroX,(float)tarVal[2],(float)tarVal[3],(double)tarVal[4],ref lasth);
+		ChartDataPoints.DataPoint nodeP=(ChartDataPoints.DataPoint)tarVal[0];DrawShapeBars(context,nodeP,chart,(float)tarVal[1],width,PZeroX,(float)tarVal[2],(float)tarVal[3],(double)tarVal[4],ref lasth);
 	}
 	zLines.Clear();
 	// Labels are positioned once per category, after its bars are drawn, so that they sit on top
@@ -170,7 +170,7 @@ for(int tube	=	0;tube<xValCnt;tube++)
 		int	val	= xVal;
 		if (categoryAxis.IsPlotOrderReversed)
 			val	=	xValCnt - 1 - xVal;
-		bc.DataPoint	idex	=	nodCol.GetPoint(val);
+		ChartDataPoints.DataPoint	idex	=	nodCol.GetPoint(val);
 		int	tube0	= tube1;
 		if (idex != null && !idex.IsEmpty() && !idex.IsHidden())
 		{
@@ -216,7 +216,7 @@ for(int tube	=	0;tube<xValCnt;tube++)
 	for(int tube2	=	0;tube2	<	zLines.Count;tube2++)
 	{
 		object[]	tVal	=	(object[])zLines[tube2];
-		bc.DataPoint	bzPoint	=	(bc.DataPoint)tVal[0];DrawShapeBars(context,bzPoint,chart,(float)tVal[1],bWt,PZeroX,(float)tVal[2],(float)tVal[3],(double)tVal[4],ref lasth);
+		ChartDataPoints.DataPoint	bzPoint	=	(ChartDataPoints.DataPoint)tVal[0];DrawShapeBars(context,bzPoint,chart,(float)tVal[1],bWt,PZeroX,(float)tVal[2],(float)tVal[3],(double)tVal[4],ref lasth);
 	}
 	zLines.Clear();
 	PositionDataLabels(context,chart, lstLine);
@@ -285,7 +285,7 @@ for(int h	=	0;h< rSpaList.Count; h++ )
 		if (categoryAxis.IsPlotOrderReversed)
 			pointIdx	=	categoryCount - 1 - nbVal;
 
-		bc.DataPoint	idex	=	nodCol.GetPoint(pointIdx);
+		ChartDataPoints.DataPoint	idex	=	nodCol.GetPoint(pointIdx);
 
 		if(idex != null && !idex.IsEmpty() && !idex.IsHidden())
 		{
@@ -338,7 +338,7 @@ for(int ctP	=	0;ctP< categoryCount; ctP++)
 		if (categoryAxis.IsPlotOrderReversed)
 			s	=	categoryCount - 1 - val;
 
-		bc.DataPoint	idex	=	nodCol.GetPoint(s);
+		ChartDataPoints.DataPoint	idex	=	nodCol.GetPoint(s);
 
 		// Unlike the first quadrant branch, this test does not skip hidden points.
 		if(idex != null && !idex.IsEmpty())
@@ -419,7 +419,7 @@ for(int h	=	0;h< sPaList.Count; h++ )
 		if (categoryAxis.IsPlotOrderReversed)
 			pointIdx	=	xValCnt - 1 - xVal;
 
-		bc.DataPoint	idex	=	nodCol.GetPoint(pointIdx);
+		ChartDataPoints.DataPoint	idex	=	nodCol.GetPoint(pointIdx);
 
 		if(idex != null && !idex.IsEmpty())
 		{
@@ -472,7 +472,7 @@ else if((chart.Rotation>=90&&chart.Rotation<180)||
 			int	val1	=	xVal;
 			if (categoryAxis.IsPlotOrderReversed)
 				val1	=	xValCnt - 1 - xVal;
-			bc.DataPoint	idex	=	nodCol.GetPoint(val1);
+			ChartDataPoints.DataPoint	idex	=	nodCol.GetPoint(val1);
 
 			if(idex != null && !idex.IsEmpty())
 			{
@@ -567,7 +567,7 @@ if(sctYit	==0)
 				if (categoryAxis.IsPlotOrderReversed)
 					val1	=	categoryCount - 1 - tybT;
 
-				bc.DataPoint	idex	=	nodCol.GetPoint(val1);
+				ChartDataPoints.DataPoint	idex	=	nodCol.GetPoint(val1);
 
 				if(idex != null && !idex.IsEmpty())
 				{
@@ -632,7 +632,7 @@ if(sctYit	==0)
 				if (categoryAxis.IsPlotOrderReversed)
 					val1	=	categoryCount - 1 - tybT;
 
-				bc.DataPoint	nd	=	ctCollection.GetPoint(val1);
+				ChartDataPoints.DataPoint	nd	=	ctCollection.GetPoint(val1);
 
 				if (nd != null && !nd.IsEmpty())
 				{

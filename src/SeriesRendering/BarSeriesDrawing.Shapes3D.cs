@@ -4,7 +4,7 @@ using System.Drawing;
 
 using aBJuhFtwpjtRUgjlpcw;
 using AxisRendering;
-using bc;
+using ChartDataPoints;
 using ChartLayout;
 using DateAxisUnits;
 using SeriesDataPoints;

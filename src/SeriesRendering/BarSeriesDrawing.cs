@@ -14,7 +14,7 @@ using ChartLineFormats;
 using K4Ld4pbvwoO4Bpf2Sna;
 using SeriesErrorBars;
 using SeriesAxisGroups;
-using bc;
+using ChartDataPoints;
 using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
 using fd;

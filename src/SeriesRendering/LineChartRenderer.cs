@@ -10,7 +10,7 @@ using DataLabelPositions;
 using DataLabelSettings;
 using SeriesErrorBars;
 using SeriesAxisGroups;
-using bc;
+using ChartDataPoints;
 using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
 using fd;

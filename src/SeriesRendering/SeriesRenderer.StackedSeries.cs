@@ -64,7 +64,7 @@ namespace SeriesRendering {
                 System.Drawing.Pen pen = null;
                 System.Collections.ArrayList points = new System.Collections.ArrayList();
                 for (int pointIndex = 0; pointIndex < categoryCount; pointIndex++) {
-                    bc.DataPoint point = current.method_10().crj(pointIndex);
+                    ChartDataPoints.DataPoint point = current.method_10().crj(pointIndex);
                     if (point == null) {
                         // A null keeps the list aligned with categories so the later per-category
                         // pass reads the same slot in every series.
@@ -96,7 +96,7 @@ namespace SeriesRendering {
                     // give 12; with this value -1 they give -3.
                     if (value >= 0d) {
                         for (int previousIndex = 0; previousIndex < stackIndex; previousIndex++) {
-                            bc.DataPoint previous = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[previousIndex]).method_10().crj(pointIndex);
+                            ChartDataPoints.DataPoint previous = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[previousIndex]).method_10().crj(pointIndex);
                             if (previous != null) {
                                 double previousValue = previous.YValue;
                                 if (previousValue > 0d) stackedValue += previousValue;
@@ -104,7 +104,7 @@ namespace SeriesRendering {
                         }
                     } else {
                         for (int previousIndex = 0; previousIndex < stackIndex; previousIndex++) {
-                            bc.DataPoint previous = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[previousIndex]).method_10().crj(pointIndex);
+                            ChartDataPoints.DataPoint previous = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[previousIndex]).method_10().crj(pointIndex);
                             if (previous != null) {
                                 double previousValue = previous.YValue;
                                 if (previousValue <= 0d) stackedValue += previousValue;
@@ -302,7 +302,7 @@ namespace SeriesRendering {
             SeriesDataPoints.DataPointCollection points = series.method_10();
             System.Collections.ArrayList seriesLines = new System.Collections.ArrayList();
             for (int pointIndex = 0; pointIndex < points.Count; pointIndex++) {
-                bc.DataPoint point = points.crj(pointIndex);
+                ChartDataPoints.DataPoint point = points.crj(pointIndex);
                 // Each category holds stackCount bars overlapping by the overlap fraction plus one
                 // gap. Example: width 100, two stacks, overlap 0, gap 1.5 gives 100/3.5, about
                 // 28.6 px per bar.
@@ -319,7 +319,7 @@ namespace SeriesRendering {
                 double total = 0d;
                 if (value >= 0d) {
                     for (int previousIndex = 0; previousIndex < stackIndex; previousIndex++) {
-                        bc.DataPoint previous = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[previousIndex]).method_10().crj(pointIndex);
+                        ChartDataPoints.DataPoint previous = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[previousIndex]).method_10().crj(pointIndex);
                         if (previous != null) {
                             double previousValue = previous.YValue;
                             if (previousValue > 0d) stackedValue += previousValue;
@@ -327,7 +327,7 @@ namespace SeriesRendering {
                     }
                 } else {
                     for (int previousIndex = 0; previousIndex < stackIndex; previousIndex++) {
-                        bc.DataPoint previous = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[previousIndex]).method_10().crj(pointIndex);
+                        ChartDataPoints.DataPoint previous = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[previousIndex]).method_10().crj(pointIndex);
                         if (previous != null) {
                             double previousValue = previous.YValue;
                             if (previousValue <= 0d) stackedValue += previousValue;
@@ -337,7 +337,7 @@ namespace SeriesRendering {
                 // The percentage base is the sum of absolute values of all stacked series at this
                 // category, so negatives count toward 100% too.
                 for (int otherIndex = 0; otherIndex < stackedSeries.Count; otherIndex++) {
-                    bc.DataPoint other = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[otherIndex]).method_10().crj(pointIndex);
+                    ChartDataPoints.DataPoint other = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[otherIndex]).method_10().crj(pointIndex);
                     if (other != null) {
                         double otherValue = other.YValue;
                         total += System.Math.Abs(otherValue);

@@ -82,7 +82,7 @@ namespace SeriesRendering
             // 柱的位置大小
             for (int index = 0; index < categoryCount; index++)
             {
-                bc.DataPoint point = series.method_10().crj(index);
+                ChartDataPoints.DataPoint point = series.method_10().crj(index);
 
                 // A slot holds seriesCount bars. Each bar after the first is pulled back by the
                 // overlap, and one gap is added. With a slot of 120, 3 series, overlap 0 and gap
@@ -148,7 +148,7 @@ namespace SeriesRendering
                     {
                         for (int i = 0; i < stackIndex; i++)
                         {
-                            bc.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[i]).method_10().crj(index);
+                            ChartDataPoints.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[i]).method_10().crj(index);
                             if (below != null)
                             {
                                 double belowValue = below.YValue;
@@ -162,7 +162,7 @@ namespace SeriesRendering
                         // 求负数的高度
                         for (int i = 0; i < stackIndex; i++)
                         {
-                            bc.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[i]).method_10().crj(index);
+                            ChartDataPoints.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[i]).method_10().crj(index);
                             if (below != null)
                             {
                                 double belowValue = below.YValue;
@@ -442,7 +442,7 @@ namespace SeriesRendering
 
                 for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
                 {
-                    bc.DataPoint point = dataPoints.crj(pointIndex);
+                    ChartDataPoints.DataPoint point = dataPoints.crj(pointIndex);
                     if (point == null)
                     {
                         // Nulls keep each list aligned with pointIndex so the per-category pass
@@ -487,7 +487,7 @@ namespace SeriesRendering
                     {
                         for (int i = 0; i < stackIndex; i++)
                         {
-                            bc.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[i]).method_10().crj(pointIndex);
+                            ChartDataPoints.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[i]).method_10().crj(pointIndex);
                             if (below != null)
                             {
                                 double belowValue = below.YValue;
@@ -500,7 +500,7 @@ namespace SeriesRendering
                     {
                         for (int i = 0; i < stackIndex; i++)
                         {
-                            bc.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[i]).method_10().crj(pointIndex);
+                            ChartDataPoints.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[i]).method_10().crj(pointIndex);
                             if (below != null)
                             {
                                 double belowValue = below.YValue;

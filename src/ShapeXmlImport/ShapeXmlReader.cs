@@ -745,7 +745,7 @@ namespace ShapeXmlImport
                     // Substring throw ArgumentOutOfRangeException, and nothing here catches it.
                     String entryName = Resources2.FeatureFlags.IUuZohKNx(489162)
                                 + reference.Path.Substring(3);
-                    ez.PackageArchive archive = worksheetRegistry.Workbook.ati.f60nenXeL.Obo86LMKT;
+                    PackageArchives.PackageArchive archive = worksheetRegistry.Workbook.ati.f60nenXeL.Obo86LMKT;
                     PackageArchiveEntries.ArchiveEntry archiveEntry =
                         archive.f60nenXeL(entryName);
                     System.IO.Stream stream = archive.CTA6OEGO5(archiveEntry);

@@ -41,7 +41,7 @@ namespace SharedStringRecords
 
 						string s = idRecord.Value.ToString();
 						// Narrow text costs one byte per character, otherwise two.
-						if(Encoding2.NumericText.YdSEMLmI4(s))
+						if(NumericTextParsing.NumericText.YdSEMLmI4(s))
 							num += 4 + s.Length;
 						else
 							num += 4 + s.Length * 2;
@@ -110,7 +110,7 @@ namespace SharedStringRecords
 						}
 
 						string str = idRecord.Value.ToString();
-						byte[] tb = Encoding2.NumericText.Sk0CBA9Q3(str);
+						byte[] tb = NumericTextParsing.NumericText.Sk0CBA9Q3(str);
 
 						b[index] = (byte)2;
 						Array.Copy(BitConverter.GetBytes((ushort)str.Length),0,b,index + 1,2); //length of the string
@@ -274,7 +274,7 @@ namespace SharedStringRecords
 							else
 							{
 								bzz[index] = 2;
-								byte[] tb = Encoding2.NumericText.Sk0CBA9Q3(colorStr);
+								byte[] tb = NumericTextParsing.NumericText.Sk0CBA9Q3(colorStr);
 								// A null encoding writes only the 4-byte header with zero length.
 								if(tb == null) //Ignore the record which value null
 								{

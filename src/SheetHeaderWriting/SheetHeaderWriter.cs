@@ -3,7 +3,7 @@ namespace SheetHeaderWriting
 	/// <summary>
 	/// Writes the header record of a sheet part.
 	/// </summary>
-	internal class SheetHeaderWriter : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class SheetHeaderWriter : BinaryPartRecords.RecordBase
 	{
 		internal SheetHeaderWriter()
 		{

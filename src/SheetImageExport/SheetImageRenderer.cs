@@ -8,7 +8,7 @@ using Aspose.Cells;
 using Aspose.Cells.Rendering;
 using Aspose.Cells.Drawing;
 using PageTexts;
-using Encoding2;
+using NumericTextParsing;
 using PageElementDrawing;
 using Hosting;
 using Patterns;

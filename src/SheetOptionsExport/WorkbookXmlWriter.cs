@@ -1,5 +1,5 @@
 using Resources2;
-namespace SheetOptionsExport { using Attributes; using XmlValues; using Runtime3; using Encoding2; using FontStyles; using System; using System.Xml; using Aspose.Cells; 
+namespace SheetOptionsExport { using Attributes; using XmlValues; using Runtime3; using NumericTextParsing; using FontStyles; using System; using System.Xml; using Aspose.Cells; 
 
     internal class WorkbookXmlWriter {
         private XmlTextWriter writer;

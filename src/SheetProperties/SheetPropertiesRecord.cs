@@ -1,7 +1,7 @@
 using Colors;
 using SheetProperties;
 using Aspose.Cells;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using RecordFieldCoding;
 
 namespace SheetProperties

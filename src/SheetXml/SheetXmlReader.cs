@@ -5,7 +5,7 @@ using System.Text;
 using Aspose.Cells;
 using ColumnLayouts;
 using RowLayouts;
-using Encoding2;
+using NumericTextParsing;
 using XmlValues;
 using ColumnWidths;
 using ProtectionData;

@@ -1373,7 +1373,7 @@ namespace SpreadsheetMlImport
 				if (attribute != null)
 				{
 					state.Weight = EnumConverters.ParseDouble(attribute);
-					double defaultWidth = Encoding2.NumericText.ToColumnWidth(state.Weight / pointsPerPixel, sheet.GetWorksheets());
+					double defaultWidth = NumericTextParsing.NumericText.ToColumnWidth(state.Weight / pointsPerPixel, sheet.GetWorksheets());
 					if (defaultWidth == 0.0)
 					{
 						sheet.Cells.Columns.GetDefaultColumn().IsHidden = true;
@@ -1451,7 +1451,7 @@ namespace SpreadsheetMlImport
 						if (attribute != null)
 						{
 							hasWidth = true;
-							width = Encoding2.NumericText.ToColumnWidth(EnumConverters.ParseDouble(attribute) / pointsPerPixel, sheet.GetWorksheets());
+							width = NumericTextParsing.NumericText.ToColumnWidth(EnumConverters.ParseDouble(attribute) / pointsPerPixel, sheet.GetWorksheets());
 						}
 						attribute = reader.GetAttribute("Hidden", this.ssNs);
 						bool isHidden = false;
@@ -2549,7 +2549,7 @@ namespace SpreadsheetMlImport
 			array[0] = item;
 			if (valueText != null)
 			{
-				if (Encoding2.NumericText.IsNumeric(valueText))
+				if (NumericTextParsing.NumericText.IsNumeric(valueText))
 				{
 					double number = EnumConverters.ParseDouble(valueText);
 					array[1] = number;

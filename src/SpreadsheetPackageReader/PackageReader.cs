@@ -18,7 +18,7 @@ namespace SpreadsheetPackageReader
             // content types stay visible through it after parsing.
             entries=registry.Workbook.ati.CTA6OEGO5;
         }
-        internal static global::Aspose.Cells.FileFormatType DetectFormat(ez.PackageArchive a)
+        internal static global::Aspose.Cells.FileFormatType DetectFormat(PackageArchives.PackageArchive a)
         {
             string b=Resources2.FeatureFlags.IUuZohKNx(415768);
             XmlTextReader c=WorkbookLoading.WorkbookLoader.Abim6bufA(a,b);

@@ -168,7 +168,7 @@ namespace SpreadsheetXmlImport
 							case "Start":
 								// A value that passes yjHc20JTn sets a fixed first page number;
 								// any other value turns on automatic numbering.
-								if (Encoding2.NumericText.yjHc20JTn(xmlReader.Value))
+								if (NumericTextParsing.NumericText.yjHc20JTn(xmlReader.Value))
 								{
 									settings.FirstPageNumber = int.Parse(xmlReader.Value);
 									settings.AutoFirstPageNumber = false;

@@ -4,7 +4,7 @@ using Runtime3;
 using BiffRecordBase;
 using TextCodec;
 using Aspose.Cells;
-using Encoding2;
+using NumericTextParsing;
 using Resources2;
 using ErrorValues;
 

@@ -4,7 +4,7 @@ using Styles;
 using Aspose.Cells;
 using System.Collections;
 using BinaryRecordEnumConversion;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace Styles
 {

@@ -8,7 +8,7 @@ using WorkbookPackageWriting;
 using ArgbPalette;
 using Packaging;
 using BinaryPartWriting;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using TableStyleListRecords;
 using LFsLtvcodAUR4UDI5Iv;
 using TableStyleWriting;

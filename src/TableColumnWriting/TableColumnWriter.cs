@@ -6,7 +6,7 @@ namespace TableColumnWriting
 	/// <summary>
 	/// Writes the record of one table column.
 	/// </summary>
-	internal class TableColumnWriter : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class TableColumnWriter : BinaryPartRecords.RecordBase
 	{
 		/// <summary>
 		/// The begin record of a table column (347), as the table reader takes it back: the field

@@ -3,7 +3,7 @@ using System.Xml;
 using SheetImportRegistry;
 using PivotCacheCollections;
 using Pivot.Cache;
-using ez;
+using PackageArchives;
 using App.CellFormatting;
 using Aspose.Cells;
 
@@ -123,7 +123,7 @@ namespace TableDataImport
                             string attribute = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311326));
                             // Text that fails the numeric check is stored as integer zero, and the
                             // column still advances so later values keep their positions.
-                            if (Encoding2.NumericText.mJSUNv6uL(attribute))
+                            if (NumericTextParsing.NumericText.mJSUNv6uL(attribute))
                             {
                                 ((object[])pivotData.RecordCache.RecordRows[rowIndex])[columnIndex] = EnumConverters.ParseDoubleText(attribute);
                                 columnIndex++;

@@ -6,7 +6,7 @@ namespace TableHeaderWriting
 	/// <summary>
 	/// Writes the header record of a table.
 	/// </summary>
-	internal class TableHeaderWriter : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class TableHeaderWriter : BinaryPartRecords.RecordBase
 	{
 		/// <summary>
 		/// The begin record of a table (343), as the table reader takes it back: the table's cells

@@ -8,7 +8,7 @@ using Biff.Records.TableColumnData;
 using TableStyleInfoWriting;
 using Biff.Records.TableColumnName;
 using AutoFilterRecordWriting;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 namespace TableRecordWriting
 {
 	///<summary>

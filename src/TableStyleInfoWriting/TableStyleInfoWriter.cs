@@ -6,7 +6,7 @@ namespace TableStyleInfoWriting
 	/// <summary>
 	/// Writes the style info record of a table.
 	/// </summary>
-	internal class TableStyleInfoWriter : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class TableStyleInfoWriter : BinaryPartRecords.RecordBase
 	{
 		/// <summary>
 		/// The style record of a table (513), as the table reader takes it back: two bytes of

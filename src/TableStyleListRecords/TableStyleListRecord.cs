@@ -6,7 +6,7 @@ namespace TableStyleListRecords
 	/// <summary>
 	/// Writes the list of table styles.
 	/// </summary>
-	internal class TableStyleListRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class TableStyleListRecord : BinaryPartRecords.RecordBase
 	{
 		/// <summary>
 		/// The begin record of the table styles (508): their count, then the names of the default

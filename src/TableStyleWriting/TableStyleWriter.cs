@@ -6,7 +6,7 @@ namespace TableStyleWriting
 	/// <summary>
 	/// Writes the record of one table style.
 	/// </summary>
-	internal class TableStyleWriter : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class TableStyleWriter : BinaryPartRecords.RecordBase
 	{
 		/// <summary>
 		/// The begin record of a table style (510): two bytes of flags, whether it serves pivot

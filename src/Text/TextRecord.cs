@@ -1,6 +1,6 @@
 using Text;
 using Colors;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using RecordFieldCoding;
 
 namespace Text

@@ -397,7 +397,7 @@ namespace TrendlineRendering
 			// the window reads before the start of the list.
 			for (int index = trendline.Period - 1; index < pointList.Count; index++)
 			{
-				bc.DataPoint dataPoint = (bc.DataPoint)pointList[index];
+				ChartDataPoints.DataPoint dataPoint = (ChartDataPoints.DataPoint)pointList[index];
 				double average;
 				if (IsPeriodEmpty(index, trendline.Period, pointList, out average))
 					continue;
@@ -716,7 +716,7 @@ namespace TrendlineRendering
 			ArrayList pointList = dataPoints.XlFuBELOy();
 			for (int index = trendline.Period - 1; index < pointList.Count; index++)
 			{
-				bc.DataPoint dataPoint = (bc.DataPoint)pointList[index];
+				ChartDataPoints.DataPoint dataPoint = (ChartDataPoints.DataPoint)pointList[index];
 				double average;
 				if (IsPeriodEmpty(index, trendline.Period, pointList, out average))
 					continue;
@@ -757,7 +757,7 @@ namespace TrendlineRendering
 			int emptyCount = 0;
 			for (int position = index - period + 1; position <= index; position++)
 			{
-				bc.DataPoint point = (bc.DataPoint)points[position];
+				ChartDataPoints.DataPoint point = (ChartDataPoints.DataPoint)points[position];
 				if (point == null || point.IsEmpty())
 					emptyCount++;
 				else
@@ -837,7 +837,7 @@ namespace TrendlineRendering
 			int count = series.method_10().Count;
 			for (int index = 0; index < series.method_10().Count; index++)
 			{
-				bc.DataPoint point = series.method_10().crj(index);
+				ChartDataPoints.DataPoint point = series.method_10().crj(index);
 				if (point == null || point.IsEmpty() || point.IsXValueMissing())
 					count--;
 			}
@@ -847,7 +847,7 @@ namespace TrendlineRendering
 			int next = 0;
 			for (int index = 0; index < series.method_10().Count; index++)
 			{
-				bc.DataPoint point = series.method_10().crj(index);
+				ChartDataPoints.DataPoint point = series.method_10().crj(index);
 				if (point != null && !point.IsEmpty() &&
 						!point.IsXValueMissing())
 				{

@@ -26,7 +26,7 @@ namespace WorkbookData
         internal Hashtable Links;
         internal Hashtable Comments;
 
-        internal ez.PackageArchive Options;
+        internal PackageArchives.PackageArchive Options;
 
         internal Hashtable Hyperlinks;
 

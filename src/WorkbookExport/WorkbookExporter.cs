@@ -30,7 +30,7 @@ namespace WorkbookExport
 				worksheets[i].IsSelected = false;
 		    int idx = worksheets.Add();
 			Worksheet worksheet = worksheets[idx];
-			Encoding2.NumericText.NJWB2vtJV( worksheet );
+			NumericTextParsing.NumericText.NJWB2vtJV( worksheet );
 		}
 
 		
@@ -331,10 +331,10 @@ namespace WorkbookExport
 		    if( buffer == null )
 		        return false;
 		    MemoryStream ms = new MemoryStream( buffer );
-		    if( Encoding2.NumericText.FV3KOagYu( ms ) == false )
+		    if( NumericTextParsing.NumericText.FV3KOagYu( ms ) == false )
 		        return false;
 		    //OLEファイルを開く
-		    ez.PackageArchive svr = ez.PackageArchive.axu( ms );
+		    PackageArchives.PackageArchive svr = PackageArchives.PackageArchive.axu( ms );
 		    foreach( PackageArchiveEntries.ArchiveEntry item in svr )
 		    {
 		        //ストレージ要素の場合、取得をスキップする

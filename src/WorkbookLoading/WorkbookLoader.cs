@@ -14,7 +14,7 @@ namespace WorkbookLoading
         private Workbook workbook;
         private SheetImportRegistry.WorksheetRegistry registry;
 
-        private ez.PackageArchive archive;
+        private PackageArchives.PackageArchive archive;
         private CellFormatResolution.CellFormatResolver formatResolver;
 
         internal WorkbookLoader(Workbook workbook)
@@ -1203,7 +1203,7 @@ namespace WorkbookLoading
         /// </summary>
         static internal Shape CreateShapeFromDrawing(Shape sourceShape)
         {
-            ez.PackageArchive archive = null;
+            PackageArchives.PackageArchive archive = null;
             Workbook workbook = sourceShape.GetWorksheets().GetWorkbook();
 
             if (workbook.LoadState != null && workbook.LoadState.Source != null)
@@ -1255,22 +1255,22 @@ namespace WorkbookLoading
             return shape;
         }
 
-        static internal XmlTextReader OpenReader(ez.PackageArchive archive, string path)
+        static internal XmlTextReader OpenReader(PackageArchives.PackageArchive archive, string path)
         {
             return XmlReaderNavigation.XmlReaderHelper.Open(archive, path);
         }
 
-        static internal XmlTextReader Abim6bufA(ez.PackageArchive archive, string path)
+        static internal XmlTextReader Abim6bufA(PackageArchives.PackageArchive archive, string path)
         {
             return OpenReader(archive, path);
         }
 
-        static internal XmlTextReader CreateReader(ez.PackageArchive archive, string path)
+        static internal XmlTextReader CreateReader(PackageArchives.PackageArchive archive, string path)
         {
             return OpenReader(archive, path);
         }
 
-        static internal XmlTextReader OpenXmlReader(ez.PackageArchive archive, string path)
+        static internal XmlTextReader OpenXmlReader(PackageArchives.PackageArchive archive, string path)
         {
             return OpenReader(archive, path);
         }

@@ -19,7 +19,7 @@ namespace WorkbookPackageWriting {
     using ExternalLinkTargets;
     using StyleForwarding;
     using StyleSerialization;
-    using ez;
+    using PackageArchives;
     using CellStyleIndexing;
     using PivotCacheCollections;
     using DefinedNameEntries;

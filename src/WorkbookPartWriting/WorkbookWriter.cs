@@ -3,7 +3,7 @@ using System.IO;
 using Aspose.Cells;
 using Packaging;
 using BinaryPartWriting;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using Resources2;
 using SharedStringTables;
 using SheetHeaderWriting;

@@ -45,7 +45,7 @@ namespace WorkbookParts
                 // otherwise the part is built from a template.
                 if (IsFromFile() && packager != null)
                 {
-                    ez.PackageArchive archive = packager.Archive;
+                    PackageArchives.PackageArchive archive = packager.Archive;
                     PackageArchiveEntries.ArchiveEntry entry = archive.f60nenXeL(workbook.ati.lZVmjYsW0);
                     System.IO.Stream stream = archive.CTA6OEGO5(entry);
 

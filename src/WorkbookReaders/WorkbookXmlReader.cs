@@ -22,9 +22,9 @@ namespace WorkbookReaders
         private string workbookNamespace;
         private string relationshipNamespace;
         private int activeSheetIndex;
-        private ez.PackageArchive archive;
+        private PackageArchives.PackageArchive archive;
 
-        internal WorkbookXmlReader(WorksheetRegistry registry, ez.PackageArchive archive)
+        internal WorkbookXmlReader(WorksheetRegistry registry, PackageArchives.PackageArchive archive)
         {
             this.registry = registry;
             this.archive = archive;

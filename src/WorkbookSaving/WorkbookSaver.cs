@@ -12,7 +12,7 @@ using StandardEncryption;
 using BiffStreams;
 using CbfgSELcPu4GjK2KLWb;
 using D0B5pXnctn4n5kq7GBf;
-using Encoding2;
+using NumericTextParsing;
 using BiffSheetWriting;
 using XorObfuscation;
 using HUyLNin0451ZX2sFmB9;

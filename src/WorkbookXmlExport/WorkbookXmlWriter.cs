@@ -3,7 +3,7 @@ using System.Collections;
 using System.Xml;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
-using ex;
+using FormatTokenKinds;
 using FontTracking;
 using FormatParsing;
 using FormatTokens;

@@ -12,7 +12,7 @@ using CellAreas;
 using Drawing.Anchors;
 using HtmlWorkbookExport;
 using HtmlWriting;
-using ms;
+using HtmlWriterHelpers;
 using ShapeEntryComparison;
 using HyperlinkComparison;
 using CellAreaComparison;

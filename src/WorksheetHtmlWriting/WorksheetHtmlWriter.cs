@@ -5,7 +5,7 @@ using App.CellFormatting;
 using HtmlSheetTables;
 using HtmlWorkbookExport;
 using HtmlWriting;
-using ms;
+using HtmlWriterHelpers;
 using Resources2;
 using Runtime3;
 

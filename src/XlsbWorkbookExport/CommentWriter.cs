@@ -6,7 +6,7 @@ namespace XlsbWorkbookExport
     /// <summary>
     /// Writes a defined name of a link target.
     /// </summary>
-    internal class CommentWriter : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class CommentWriter : BinaryPartRecords.RecordBase
     {
         /// <summary>
         /// The record of a name of a link target: the name, as the reader takes it back.

@@ -7,7 +7,7 @@ namespace XlsbWorkbookExport
     /// <summary>
     /// Writes the sheets of a workbook.
     /// </summary>
-    internal class SheetCollectionWriter : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class SheetCollectionWriter : BinaryPartRecords.RecordBase
     {
         /// <summary>
         /// The record of the workbook's references to sheets of its link targets: their count,

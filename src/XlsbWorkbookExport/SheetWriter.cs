@@ -6,7 +6,7 @@ namespace XlsbWorkbookExport
     /// <summary>
     /// Writes one sheet of a workbook.
     /// </summary>
-    internal class SheetWriter : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class SheetWriter : BinaryPartRecords.RecordBase
     {
         internal SheetWriter()
         {

@@ -5,7 +5,7 @@ namespace XlsbWorkbookExport
     /// <summary>
     /// Writes the styles of a workbook.
     /// </summary>
-    internal class StylesWriter : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class StylesWriter : BinaryPartRecords.RecordBase
     {
         internal StylesWriter()
         {

@@ -8,7 +8,7 @@ using Biff.Records.WorksheetCollection;
 using CellType;
 using dz;
 using PackageSheetParts;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using LinkModel;
 using MKsGPfRrExcrM1QaKbd;
 using NameModels;

@@ -58,7 +58,7 @@ namespace XmlReaderNavigation
 		/// <summary>
 		/// A reader over the named part of the package, or null when the package has no such part.
 		/// </summary>
-		internal static XmlTextReader Open(ez.PackageArchive archive, string path)
+		internal static XmlTextReader Open(PackageArchives.PackageArchive archive, string path)
 		{
 			PackageArchiveEntries.ArchiveEntry entry = archive.f60nenXeL(path);
 			if (entry == null)
@@ -67,12 +67,12 @@ namespace XmlReaderNavigation
 			return new XmlTextReader(stream);
 		}
 
-		internal static XmlTextReader GetXmlReader(ez.PackageArchive archive, string path)
+		internal static XmlTextReader GetXmlReader(PackageArchives.PackageArchive archive, string path)
 		{
 			return Open(archive, path);
 		}
 
-		internal static XmlTextReader C5Os8pMZf(ez.PackageArchive archive, string path)
+		internal static XmlTextReader C5Os8pMZf(PackageArchives.PackageArchive archive, string path)
 		{
 			return Open(archive, path);
 		}

@@ -194,7 +194,7 @@ namespace fd
             K4Ld4pbvwoO4Bpf2Sna.ChartSeries chartSeries = series as K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
             if (chartSeries == null)
                 return false;
-            bc.DataPoint point = chartSeries.GetPoints().GetPoint(pointIndex);
+            ChartDataPoints.DataPoint point = chartSeries.GetPoints().GetPoint(pointIndex);
             if (point == null || point.IsEmpty())
                 return false;
             value = point.YValue;

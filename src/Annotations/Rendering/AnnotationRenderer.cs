@@ -101,17 +101,17 @@ namespace Annotations.Rendering
 		{
 			// Start and end caps are applied separately; a None kind leaves that end of the pen
 			// untouched.
-			if (style.BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (style.BeginArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				ApplyLineCap(pen, style.BeginArrowhead, style.BeginArrowheadWidth, style.BeginArrowheadLength, true, style);
 			}
-			if (style.EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (style.EndArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				ApplyLineCap(pen, style.EndArrowhead, style.EndArrowheadWidth, style.EndArrowheadLength, false, style);
 			}
 		}
 
-		private static void ApplyLineCap(System.Drawing.Pen pen, AIa3kIZzfFJDrO4G14N.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, bool atStart, LineFormatting.ShapeLineFormat style)
+		private static void ApplyLineCap(System.Drawing.Pen pen, ArrowheadStyles.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, bool atStart, LineFormatting.ShapeLineFormat style)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -124,13 +124,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						num = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						num = 8f;
 						break;
 					}
@@ -139,13 +139,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						num = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						num = 8f;
 						break;
 					}
@@ -154,13 +154,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						num = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						num = 8f;
 						break;
 					}
@@ -169,13 +169,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						num2 = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						num2 = 8f;
 						break;
 					}
@@ -184,13 +184,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						num2 = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						num2 = 10f;
 						break;
 					}
@@ -199,13 +199,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						num2 = 6f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						num2 = 10f;
 						break;
 					}
@@ -240,7 +240,7 @@ namespace Annotations.Rendering
 			}
 			switch (kind)
 			{
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
+			case ArrowheadStyles.BorderCorners.Triangle:
 			{
 				System.Drawing.Drawing2D.AdjustableArrowCap adjustableArrowCap = new System.Drawing.Drawing2D.AdjustableArrowCap(num, num2);
 				if (atStart)
@@ -253,7 +253,7 @@ namespace Annotations.Rendering
 				}
 				break;
 			}
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
+			case ArrowheadStyles.BorderCorners.Stealth:
 			{
 				System.Drawing.Drawing2D.AdjustableArrowCap adjustableArrowCap = new System.Drawing.Drawing2D.AdjustableArrowCap(num, num2);
 				// A MiddleInset of 0.9 pulls the base of the triangle almost to its tip, giving
@@ -269,7 +269,7 @@ namespace Annotations.Rendering
 				}
 				break;
 			}
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
+			case ArrowheadStyles.BorderCorners.Diamond:
 			{
 				System.Drawing.Drawing2D.GraphicsPath graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
 				// The diamond is centred on the line endpoint. num spans across the line and num2
@@ -293,7 +293,7 @@ namespace Annotations.Rendering
 				}
 				break;
 			}
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+			case ArrowheadStyles.BorderCorners.Oval:
 			{
 				System.Drawing.Drawing2D.GraphicsPath graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
 				System.Drawing.RectangleF rect = new System.Drawing.RectangleF((0f - num) / 2f, (0f - num2) / 2f, num, num2);
@@ -309,7 +309,7 @@ namespace Annotations.Rendering
 				}
 				break;
 			}
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+			case ArrowheadStyles.BorderCorners.Arrow:
 			{
 				// The half-pixel added to each arrow leg dimension keeps the open V from
 				// collapsing into the line when the round stroke caps are applied.
@@ -846,7 +846,7 @@ namespace Annotations.Rendering
 				startWidth = 6f * lineWidth;
 				break;
 			}
-			if (style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow)
+			if (style.BeginArrowhead == ArrowheadStyles.BorderCorners.Arrow)
 			{
 				startWidth += 2f * lineWidth;
 				startLength += 2f * lineWidth;
@@ -858,9 +858,9 @@ namespace Annotations.Rendering
 			double num7 = 0.0;
 			switch (style.BeginArrowhead)
 			{
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+			case ArrowheadStyles.BorderCorners.Triangle:
+			case ArrowheadStyles.BorderCorners.Stealth:
+			case ArrowheadStyles.BorderCorners.Arrow:
 				num6 = shape.GetWidth() * startLength / num5;
 				num7 = shape.GetHeight() * startLength / num5;
 				break;
@@ -909,9 +909,9 @@ namespace Annotations.Rendering
 			double capWidth = startWidth;
 			// Without a cap, the line width is laid across the start point itself. With a cap, the
 			// cap width is laid across the point set back along the line.
-			System.Drawing.PointF[] array = ((style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.None) ? GetPerpendicularPoints(num10, num11, num10, num11, lineWidth, num12, num13) : GetPerpendicularPoints(num10, num11, num8, num9, capWidth, num12, num13));
+			System.Drawing.PointF[] array = ((style.BeginArrowhead == ArrowheadStyles.BorderCorners.None) ? GetPerpendicularPoints(num10, num11, num10, num11, lineWidth, num12, num13) : GetPerpendicularPoints(num10, num11, num8, num9, capWidth, num12, num13));
 			arrayList.AddRange(array);
-			if (style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond)
+			if (style.BeginArrowhead == ArrowheadStyles.BorderCorners.Diamond)
 			{
 				// Diamond and oval caps extend half their length beyond the endpoint, so a tip
 				// point is added outside the line.
@@ -922,7 +922,7 @@ namespace Annotations.Rendering
 				double tipY = ((shape.PresetType == 1 || shape.PresetType == 4) ? (shape.GetTop() - num7) : (shape.GetBounds().Bottom + num7));
 				arrayList.Add(new System.Drawing.PointF((float)tipX, (float)tipY));
 			}
-			else if (style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Oval)
+			else if (style.BeginArrowhead == ArrowheadStyles.BorderCorners.Oval)
 			{
 				double num16 = startLength / 2f;
 				num6 = shape.GetWidth() * num16 / num5;
@@ -957,7 +957,7 @@ namespace Annotations.Rendering
 				endWidth = 6f * lineWidth;
 				break;
 			}
-			if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow)
+			if (style.EndArrowhead == ArrowheadStyles.BorderCorners.Arrow)
 			{
 				endWidth += 2f * lineWidth;
 				endLength += 2f * lineWidth;
@@ -967,9 +967,9 @@ namespace Annotations.Rendering
 			double num19 = 0.0;
 			switch (style.EndArrowhead)
 			{
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+			case ArrowheadStyles.BorderCorners.Triangle:
+			case ArrowheadStyles.BorderCorners.Stealth:
+			case ArrowheadStyles.BorderCorners.Arrow:
 				num18 = shape.GetWidth() * endLength / num17;
 				num19 = shape.GetHeight() * endLength / num17;
 				break;
@@ -1017,7 +1017,7 @@ namespace Annotations.Rendering
 			}
 			double innerRadius = endWidth;
 			System.Drawing.PointF[] array2;
-			if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (style.EndArrowhead == ArrowheadStyles.BorderCorners.None)
 			{
 				array2 = GetPerpendicularPoints(num22, num23, num22, num23, lineWidth, num24, num25);
 			}
@@ -1026,7 +1026,7 @@ namespace Annotations.Rendering
 				array2 = GetPerpendicularPoints(num22, num23, num20, num21, innerRadius, num24, num25);
 			}
 			arrayList.AddRange(array2);
-			if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond)
+			if (style.EndArrowhead == ArrowheadStyles.BorderCorners.Diamond)
 			{
 				double num26 = endLength / 2f;
 				num18 = shape.GetWidth() * num26 / num17;
@@ -1035,7 +1035,7 @@ namespace Annotations.Rendering
 				num21 = ((shape.PresetType != 3 && shape.PresetType != 2) ? (shape.GetBounds().Bottom + num19) : (shape.GetTop() - num19));
 				arrayList.Add(new System.Drawing.PointF((float)num20, (float)num21));
 			}
-			else if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Oval)
+			else if (style.EndArrowhead == ArrowheadStyles.BorderCorners.Oval)
 			{
 				double num27 = endLength / 2f;
 				num18 = shape.GetWidth() * num27 / num17;
@@ -1060,15 +1060,15 @@ namespace Annotations.Rendering
 			System.Drawing.RectangleF rectangleF = default(System.Drawing.RectangleF);
 			bool flag = false;
 			bool flag2 = false;
-			AIa3kIZzfFJDrO4G14N.BorderCorners kind = AIa3kIZzfFJDrO4G14N.BorderCorners.None;
+			ArrowheadStyles.BorderCorners kind = ArrowheadStyles.BorderCorners.None;
 			// When both ends have caps, the Footer kind decides which branch runs. flag and flag2
 			// record whether each end is capped.
-			if (shape.asq().BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().BeginArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				kind = shape.asq().BeginArrowhead;
 				flag = true;
 			}
-			if (shape.asq().EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().EndArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				kind = shape.asq().EndArrowhead;
 				flag2 = true;
@@ -1120,7 +1120,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
+			case ArrowheadStyles.BorderCorners.Triangle:
 				if (shape.asq().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.asq().Weight)
@@ -1163,7 +1163,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
+			case ArrowheadStyles.BorderCorners.Stealth:
 				if (shape.asq().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.asq().Weight)
@@ -1192,7 +1192,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
+			case ArrowheadStyles.BorderCorners.Diamond:
 				if (shape.asq().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.asq().Weight)
@@ -1225,7 +1225,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+			case ArrowheadStyles.BorderCorners.Oval:
 				if (shape.asq().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.asq().Weight)
@@ -1258,7 +1258,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+			case ArrowheadStyles.BorderCorners.Arrow:
 				if (shape.asq().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.asq().Weight)
@@ -1311,13 +1311,13 @@ namespace Annotations.Rendering
 			{
 				num6 = (shape.GetWidth() > shape.GetHeight() ? shape.GetWidth() : shape.GetHeight()) * 50000f / 100000f;
 			}
-			if (shape.asq().BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().BeginArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				// Both calls write to num2 (cap width), so the end cap's width replaces the start
 				// cap's. The start cap's length lands in num and the end cap's length in num3.
 				GetCapSize(shape.asq().BeginArrowhead, shape.asq().BeginArrowheadWidth, shape.asq().BeginArrowheadLength, shape.asq(), ref num2, ref num);
 			}
-			if (shape.asq().EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().EndArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				GetCapSize(shape.asq().EndArrowhead, shape.asq().EndArrowheadWidth, shape.asq().EndArrowheadLength, shape.asq(), ref num2, ref num3);
 			}
@@ -1347,7 +1347,7 @@ namespace Annotations.Rendering
 		/// With a Large or unknown width and a pen width of 1 or less, the width table writes
 		/// capLength instead of capWidth. The length table below then overwrites capLength.
 		/// </summary>
-		private static void GetCapSize(AIa3kIZzfFJDrO4G14N.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, LineFormatting.ShapeLineFormat style, ref float capWidth, ref float capLength)
+		private static void GetCapSize(ArrowheadStyles.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, LineFormatting.ShapeLineFormat style, ref float capWidth, ref float capLength)
 		{
 			if (style.Weight <= 1f)
 			{
@@ -1355,13 +1355,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						capWidth = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						capWidth = 8f;
 						break;
 					}
@@ -1370,13 +1370,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						capWidth = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						capWidth = 8f;
 						break;
 					}
@@ -1385,13 +1385,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						capLength = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						capLength = 8f;
 						break;
 					}
@@ -1400,13 +1400,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						capLength = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						capLength = 8f;
 						break;
 					}
@@ -1415,15 +1415,15 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Triangle:
 						capLength = 6f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						capLength = 4f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						capLength = 10f;
 						break;
 					}
@@ -1432,13 +1432,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
+					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.BorderCorners.Stealth:
+					case ArrowheadStyles.BorderCorners.Diamond:
+					case ArrowheadStyles.BorderCorners.Oval:
 						capLength = 6f;
 						break;
-					case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
+					case ArrowheadStyles.BorderCorners.Arrow:
 						capLength = 10f;
 						break;
 					}
@@ -1556,7 +1556,7 @@ namespace Annotations.Rendering
 			result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num7, num8);
 			result.Inflate(shape.asq().Weight, shape.asq().Weight);
 			// A capped line gets 4 extra pixels on its shorter axis so the arrowheads fit.
-			if (shape.asq().BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None || shape.asq().EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().BeginArrowhead != ArrowheadStyles.BorderCorners.None || shape.asq().EndArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				if (result.Width < result.Height)
 				{

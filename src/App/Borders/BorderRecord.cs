@@ -2,7 +2,7 @@ using System;
 
 namespace App.Borders
 {
-	internal class BorderRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class BorderRecord : BinaryPartRecords.RecordBase
 	{
 		// Fields
 		protected Aspose.Cells.Workbook Workbook;

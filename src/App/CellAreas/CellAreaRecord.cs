@@ -2,7 +2,7 @@ using System;
 
 namespace App.CellAreas
 {
-	internal class CellAreaRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class CellAreaRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal CellAreaRecord(Aspose.Cells.CellArea area)

@@ -16,7 +16,7 @@ using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using SeriesErrorBars;
-using bc;
+using ChartDataPoints;
 
 namespace App.ChartDataLabels
 {

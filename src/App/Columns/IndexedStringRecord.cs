@@ -2,7 +2,7 @@ using System;
 
 namespace App.Columns
 {
-	internal class IndexedStringRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class IndexedStringRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal IndexedStringRecord()

@@ -1,6 +1,6 @@
 namespace App.Compact
 {
-	internal class CompactStringRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class CompactStringRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal CompactStringRecord(string product)

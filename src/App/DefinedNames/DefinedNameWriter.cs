@@ -1,5 +1,5 @@
 using System;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using RecordFieldCoding;
 using BinaryRecordEnumConversion;
 
@@ -30,7 +30,7 @@ namespace App.DefinedNames
                 if (underscore != -1 && underscore != 0)
                 {
                     string tail = name.Substring(underscore + 1);
-                    if (Encoding2.NumericText.yjHc20JTn(tail) && tail.IndexOf('.') == -1)
+                    if (NumericTextParsing.NumericText.yjHc20JTn(tail) && tail.IndexOf('.') == -1)
                     {
                         suffix = int.Parse(tail);
                         name = name.Substring(0, underscore);

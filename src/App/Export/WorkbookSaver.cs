@@ -15,7 +15,7 @@ namespace App.Export
 		private Packaging.PackageArchive archive;
 		private WorkbookPackageWriting.WorkbookPackager packager;
 		private bool isMacroEnabled;
-		private ez.PackageArchive sourceArchive;
+		private PackageArchives.PackageArchive sourceArchive;
 		private Aspose.Cells.FileFormatType fileFormat;
 		private Aspose.Cells.OoxmlSaveOptions saveOptions;
 		private StylesPartExport.WorkbookXmlWriter workbookWriter;
@@ -1503,7 +1503,7 @@ namespace App.Export
 			for(int i=0;i<worksheets.Count;i++)
 				worksheets[i].IsSelected = false;
 			Aspose.Cells.Worksheet worksheet = worksheets[worksheets.Add()];
-			Encoding2.NumericText.NJWB2vtJV(worksheet);
+			NumericTextParsing.NumericText.NJWB2vtJV(worksheet);
 		}
 	}
 }

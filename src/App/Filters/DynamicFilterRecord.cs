@@ -2,7 +2,7 @@ using System;
 
 namespace App.Filters
 {
-	internal class DynamicFilterRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class DynamicFilterRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal DynamicFilterRecord()

@@ -2,7 +2,7 @@ using System;
 
 namespace App.Fonts
 {
-	internal class FontRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class FontRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal FontRecord()

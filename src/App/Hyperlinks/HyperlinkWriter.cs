@@ -1,4 +1,4 @@
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using RecordFieldCoding;
 
 namespace App.Hyperlinks

@@ -2,7 +2,7 @@ using System;
 
 namespace App.IconFilters
 {
-	internal class IconFilterRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class IconFilterRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal IconFilterRecord()

@@ -2,7 +2,7 @@ using System;
 
 namespace App.Names
 {
-	internal class DefinedNameRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class DefinedNameRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal DefinedNameRecord()

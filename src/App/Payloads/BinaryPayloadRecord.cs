@@ -2,7 +2,7 @@ using System;
 
 namespace App.Payloads
 {
-	internal class BinaryPayloadRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class BinaryPayloadRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal BinaryPayloadRecord(ArrayFormulas.ArrayFormula excelkeyMessage)

@@ -1,6 +1,6 @@
 namespace App.Prefixed
 {
-	internal class LongStringRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class LongStringRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal LongStringRecord(string alias)

@@ -554,7 +554,7 @@ namespace App.ShapeImport
 
         private void ApplyTextureFill(Shape shape, CellFormat format)
         {
-            ez.PackageArchive archive = store.Options;
+            PackageArchives.PackageArchive archive = store.Options;
             // Unlike OpenEntryStream, this expects the entry to exist. A null lookup result throws
             // when its size is read.
             ArchiveEntry entry = archive.f60nenXeL(format.method_2());
@@ -571,7 +571,7 @@ namespace App.ShapeImport
         /// </summary>
         private Stream OpenEntryStream(string name)
         {
-            ez.PackageArchive archive = store.Options;
+            PackageArchives.PackageArchive archive = store.Options;
             ArchiveEntry entry = archive.f60nenXeL(name);
             if (entry == null) return null;
             return archive.CTA6OEGO5(entry);
@@ -579,7 +579,7 @@ namespace App.ShapeImport
 
         private byte[] ReadEntryBytes(string name)
         {
-            ez.PackageArchive archive = store.Options;
+            PackageArchives.PackageArchive archive = store.Options;
             ArchiveEntry entry = archive.f60nenXeL(name);
             byte[] result = null;
             if (entry != null)
@@ -659,7 +659,7 @@ namespace App.ShapeImport
             return false;
         }
 
-        private void CopyEntry(ArchiveEntry entry, ez.PackageArchive source, Packaging.PackageArchive output, int prefixLength)
+        private void CopyEntry(ArchiveEntry entry, PackageArchives.PackageArchive source, Packaging.PackageArchive output, int prefixLength)
         {
             Stream stream = source.CTA6OEGO5(entry);
             byte[] data = new byte[(int)entry.bwwNpjE9qV()];

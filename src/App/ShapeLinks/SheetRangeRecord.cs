@@ -9,7 +9,7 @@ namespace App.ShapeLinks
 using Pivot.Cache;
 using LinkModel;
 using PathModels;
-using Encoding2;
+using NumericTextParsing;
 using TextCodec;
 using PivotXmlEnums;
 

@@ -67,7 +67,7 @@ namespace App.Spreadsheet {
 			}
 		}
 
-        internal void LoadWorkbookPart(ez.PackageArchive inputStream)
+        internal void LoadWorkbookPart(PackageArchives.PackageArchive inputStream)
 		{
 			if (Resources2.FeatureFlags.iew(23844))
 			{

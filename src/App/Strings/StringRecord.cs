@@ -1,6 +1,6 @@
 namespace App.Strings
 {
-	internal class StringRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class StringRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal StringRecord(string val)

@@ -1,6 +1,6 @@
 using System;
 using BinaryRecordEnumConversion;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace App.StyleWriting
 {

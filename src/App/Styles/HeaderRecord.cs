@@ -1,6 +1,6 @@
 namespace App.Styles
 {
-	internal class HeaderRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class HeaderRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal HeaderRecord()

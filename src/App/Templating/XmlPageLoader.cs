@@ -38,7 +38,7 @@ namespace App.Templating
         /// Loads the named part of the package as this part's content; a package without that
         /// part leaves the content as it is.
         /// </summary>
-        internal void LoadDocument(ez.PackageArchive archive, string name)
+        internal void LoadDocument(PackageArchives.PackageArchive archive, string name)
         {
             PackageArchiveEntries.ArchiveEntry entry = archive.GetEntry(name);
             if (entry == null) return;

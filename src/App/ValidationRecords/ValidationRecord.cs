@@ -2,7 +2,7 @@ using System;
 
 namespace App.ValidationRecords
 {
-	internal class ValidationRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	internal class ValidationRecord : BinaryPartRecords.RecordBase
 	{
 		// Methods
 		internal ValidationRecord()

@@ -5,7 +5,7 @@ using Aspose.Cells.Drawing;
 
 using Runtime3;
 using Resources2;
-using Encoding2;
+using NumericTextParsing;
 using RecordPlacement;
 
 namespace Aspose.Cells

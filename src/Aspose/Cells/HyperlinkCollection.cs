@@ -35,7 +35,7 @@ namespace Aspose.Cells
 		public int Add(int firstRow, int firstColumn, int totalRows, int totalColumns, String address)
 		{
 
-			Encoding2.NumericText.azm(firstRow, firstColumn, firstRow + totalRows - 1, firstColumn + totalColumns - 1);
+			NumericTextParsing.NumericText.azm(firstRow, firstColumn, firstRow + totalRows - 1, firstColumn + totalColumns - 1);
 
 			String address2 = address.ToLower();
 			CellArea area;
@@ -63,7 +63,7 @@ namespace Aspose.Cells
 
 		private int AddExternalLink(int firstRow, int firstColumn, int totalRows, int totalColumns, String address)
 		{
-			Encoding2.NumericText.azm(firstRow, firstColumn, firstRow + totalRows - 1, firstColumn + totalColumns - 1);
+			NumericTextParsing.NumericText.azm(firstRow, firstColumn, firstRow + totalRows - 1, firstColumn + totalColumns - 1);
 
 			CellArea area;
 			area.StartRow = firstRow;
@@ -87,7 +87,7 @@ namespace Aspose.Cells
 		{
 			String lowerAddress;
 
-			Encoding2.NumericText.azm(firstRow, firstColumn, firstRow + totalRows - 1, firstColumn + totalColumns - 1);
+			NumericTextParsing.NumericText.azm(firstRow, firstColumn, firstRow + totalRows - 1, firstColumn + totalColumns - 1);
 
 			lowerAddress = address.ToLower();
 

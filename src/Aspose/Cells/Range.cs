@@ -136,7 +136,7 @@ namespace Aspose.Cells
 				{
 					return this.GetAddress();
 				}
-				string sheetName = Encoding2.NumericText.NeedsQuotes(sheet.Name) ? "'" + sheet.Name + "'" : sheet.Name;
+				string sheetName = NumericTextParsing.NumericText.NeedsQuotes(sheet.Name) ? "'" + sheet.Name + "'" : sheet.Name;
 				return sheetName + "!" + this.GetAddress();
 			}
 		}

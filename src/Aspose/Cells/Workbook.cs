@@ -186,7 +186,7 @@ namespace Aspose.Cells
                 throw new CellsException(ExceptionType.FileFormat, "The file is not a spreadsheet package.");
             }
             WorkbookLoadSource source = new WorkbookLoadSource(file, stream);
-            ez.PackageArchive archive = source.Archive;
+            PackageArchives.PackageArchive archive = source.Archive;
             this.linkCleaner = new App.LinkCleanup.LinkCleaner(this);
             this.linkCleaner.Package = new LinkCleanupPackages.WorkbookPackage();
             this.linkCleaner.Package.eep = source;
@@ -405,7 +405,7 @@ namespace Aspose.Cells
                 {
                     return false;
                 }
-                ez.PackageArchive archive = this.loadState.Source.Archive;
+                PackageArchives.PackageArchive archive = this.loadState.Source.Archive;
                 if (archive == null)
                 {
                     return this.signatureVerifier != null;

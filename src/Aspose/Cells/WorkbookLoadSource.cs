@@ -12,24 +12,24 @@ namespace Aspose.Cells
 
         private Stream stream;
 
-        private ez.PackageArchive archive;
+        private PackageArchives.PackageArchive archive;
 
         internal WorkbookLoadSource(string fileName, Stream stream)
         {
             this.fileName = fileName;
             this.stream = stream;
-            this.archive = ez.PackageArchive.Open(stream);
+            this.archive = PackageArchives.PackageArchive.Open(stream);
         }
 
         /// <summary>
         /// The archive of the package, or null while it is closed.
         /// </summary>
-        internal ez.PackageArchive Archive
+        internal PackageArchives.PackageArchive Archive
         {
             get { return this.archive; }
         }
 
-        internal ez.PackageArchive Package
+        internal PackageArchives.PackageArchive Package
         {
             get { return this.archive; }
         }
@@ -51,7 +51,7 @@ namespace Aspose.Cells
             if (this.stream != null && this.stream.CanRead && this.stream.CanSeek)
             {
                 this.stream.Position = 0;
-                this.archive = ez.PackageArchive.Open(this.stream);
+                this.archive = PackageArchives.PackageArchive.Open(this.stream);
             }
         }
 

@@ -24,7 +24,7 @@ using CategoryItem = Trees.DataPoint;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using Charting.AreaBounds;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using bc;
+using ChartDataPoints;
 using TextMeasurement;
 
 namespace Charting.Axes

@@ -25,7 +25,7 @@ namespace Charting.Axes
             // The first point of the first series supplies the linked number format. A missing
             // series or point leaves the format empty and the link flag false.
             K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = area.method_7().GetSeries(0);
-            bc.DataPoint firstPoint = firstSeries?.method_9().dSJN7OMu2(0);
+            ChartDataPoints.DataPoint firstPoint = firstSeries?.method_9().dSJN7OMu2(0);
             string numberFormat = firstPoint?.GetNumberFormat();
             bool sourceLinked = firstPoint != null && firstPoint.IsFormatLinked();
             bool useLinkedFormat = false;

@@ -19,7 +19,7 @@ using TickMarkStyle;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using LabelHandle = TextRendering.LabelLayout;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using bc;
+using ChartDataPoints;
 
 namespace Charting.Axes
 {

@@ -139,7 +139,7 @@ namespace Charting.Axes
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesCollection.GetSeries(0);
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 			AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
-			bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
+			ChartDataPoints.DataPoint firstPoint = series.GetPoints().GetAt(0);
 			bool useSourceFormat = false;
 			// Source formatting is used only when the label style is linked and the first point
 			// exists.
@@ -399,7 +399,7 @@ namespace Charting.Axes
 				//
 				ChartEnums.ChartType2 chartType = series.GetChartType();
 				AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
-				bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
+				ChartDataPoints.DataPoint firstPoint = series.GetPoints().GetAt(0);
 				string numberFormat = firstPoint != null ? firstPoint.GetNumberFormat() : "";
 				bool sourceLinked = firstPoint != null && firstPoint.IsSourceLinked();
 				bool useSourceFormat = false;

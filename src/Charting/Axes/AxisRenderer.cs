@@ -29,7 +29,7 @@ namespace Charting.Axes
     using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
     using LabelHandle = TextRendering.LabelLayout;
     using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-    using bc;
+    using ChartDataPoints;
 
     #endregion
 

@@ -807,7 +807,7 @@ namespace Charting.DataLabels
 			ChartEnums.ChartType2 type = series.Type;
 			// The result of this chain is discarded. Only any side effects of the calls remain.
 			series.d459woTNm().lrNZ70LIH(series.UsesStyleColors()).ZksNttDJC(series.bcJYru7wp());
-			bc.DataPoint point = series.method_10().crj(pointIndex);
+			ChartDataPoints.DataPoint point = series.method_10().crj(pointIndex);
 			// Falls back to the series' own format when there is no point at this index.
 			if (point == null)
 			{

@@ -1,7 +1,7 @@
 using ChartSeriesLists;
 using DataPointLabelLists;
 using LegendEntry2 = LegendEntryItems.AxisScaleItem;
-using bc;
+using ChartDataPoints;
 namespace Charting.DataTables
 {
     internal struct DataTableRenderer

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using bc;
+using ChartDataPoints;
 using Brushes;
 using ChartEnums;
 using Charting.DataLabels;

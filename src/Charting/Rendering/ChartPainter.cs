@@ -196,7 +196,7 @@ namespace Charting.Rendering
                             int index=seriesIndex;
                             if(isPlotOrderReversed)
                                 index = style.method_10().Count - seriesIndex - 1;
-                            bc.DataPoint point=style.method_10().crj(index);
+                            ChartDataPoints.DataPoint point=style.method_10().crj(index);
                             // Points for which IsEmpty returns true are skipped, leaving their
                             // cell empty.
                             if (point.IsEmpty()) continue;

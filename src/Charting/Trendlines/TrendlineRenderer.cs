@@ -3,7 +3,7 @@ using CustomLegendItem = SeriesTrendlines.ErrorBarValue;
 using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using SeriesAxisGroups;
-using bc;
+using ChartDataPoints;
 using ChartTextFormats;
 using TrendlineKinds;
 using DateAxisUnits;

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using AIa3kIZzfFJDrO4G14N;
+using ArrowheadStyles;
 using Annotations.Rendering;
 using RenderTargets;
 using EngineCore;

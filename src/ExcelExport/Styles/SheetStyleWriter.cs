@@ -9,7 +9,7 @@ namespace ExcelExport.Styles
     using HtmlWorkbookExport;
     using HtmlWriting;
     using Resources2;
-    using ms;
+    using HtmlWriterHelpers;
 
     /// <summary>
     /// Writes the style sheet for an HTML export: shared rules, the default look, one rule per
@@ -166,7 +166,7 @@ namespace ExcelExport.Styles
             {
                 // The format text is passed through a converter before it goes into the style
                 // sheet; the raw workbook string is not written.
-                format = ms.EnumConverter.ETxAcrDgl(format);
+                format = HtmlWriterHelpers.EnumConverter.ETxAcrDgl(format);
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(614648) + format.ToString() + FeatureFlags.IUuZohKNx(614692));
                 return;
             }

@@ -7,7 +7,7 @@ namespace ExcelExport.TextMeasure
     using FontCatalog;
     using Resources2;
     using MeasureCaching;
-    using ms;
+    using HtmlWriterHelpers;
 
     /// <summary>
     /// Measures text in pixels at the workbook's DPI, with caches for widths and fit counts. The
@@ -66,7 +66,7 @@ namespace ExcelExport.TextMeasure
             format.SetMeasurableCharacterRanges(measuredRanges);
             FontFaceMetrics.LoadedFont metrics = FontLoader.FindFont(drawingFont.Name, drawingFont.Style, false);
             float width = metrics.MeasureScaledWidth(text, drawingFont.Size);
-            int pixels = ms.EnumConverter.Q3rkSKpyf(this.dpi, width);
+            int pixels = HtmlWriterHelpers.EnumConverter.Q3rkSKpyf(this.dpi, width);
             return pixels;
         }
 

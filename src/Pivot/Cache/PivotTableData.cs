@@ -1425,7 +1425,7 @@ namespace Pivot.Cache
 	                    // then adds its own 6-byte header plus the encoded text size.
 	                    result += 6;
 	                    for (int i = 0; i < len; i++)
-	                        result += 6 + Encoding2.NumericText.xTttZGEnk(ItemNames[ii][i]);
+	                        result += 6 + NumericTextParsing.NumericText.xTttZGEnk(ItemNames[ii][i]);
 	                }
 	            }
 				return result;
@@ -1629,7 +1629,7 @@ namespace Pivot.Cache
 		{
 		    // The name is split into a sheet part and a cell or table part; the sheet is looked up
 		    // only when a sheet part is present.
-		    string[] r_name = Encoding2.NumericText.LqfPMkVAk(name);
+		    string[] r_name = NumericTextParsing.NumericText.LqfPMkVAk(name);
 		    String sname = r_name[0];
 		    String cname = r_name[1];
 		    Worksheet tsh = null;
@@ -1690,7 +1690,7 @@ namespace Pivot.Cache
 					    }
 				    }
 		    }
-		    ro = Encoding2.NumericText.JQuy6Bbf6(book, tsh == null ? -1 : tsh.Index, cname.ToCharArray());
+		    ro = NumericTextParsing.NumericText.JQuy6Bbf6(book, tsh == null ? -1 : tsh.Index, cname.ToCharArray());
 		    if (ro == null)
 			    throw new System.ArgumentException(Resources2.FeatureFlags.IUuZohKNx(101412));
             v[0] = ro;

@@ -28,10 +28,10 @@ namespace Pivot.FieldWriters
         {
             // 24 fixed bytes plus the encoded lengths of the six optional strings; a null string
             // adds no bytes.
-            this.SetSize((Int16)(24 + Encoding2.NumericText.GetByteCount(settings.ErrorString)
-                + Encoding2.NumericText.GetByteCount(settings.NullString) + Encoding2.NumericText.GetByteCount(settings.Tag)
-                + Encoding2.NumericText.GetByteCount(settings.PageFieldStyle) + Encoding2.NumericText.GetByteCount(settings.TableStyle)
-                + Encoding2.NumericText.GetByteCount(settings.VacateStyle)));
+            this.SetSize((Int16)(24 + NumericTextParsing.NumericText.GetByteCount(settings.ErrorString)
+                + NumericTextParsing.NumericText.GetByteCount(settings.NullString) + NumericTextParsing.NumericText.GetByteCount(settings.Tag)
+                + NumericTextParsing.NumericText.GetByteCount(settings.PageFieldStyle) + NumericTextParsing.NumericText.GetByteCount(settings.TableStyle)
+                + NumericTextParsing.NumericText.GetByteCount(settings.VacateStyle)));
 			Data = new byte[GetSize()];
 
 			WriteFields();

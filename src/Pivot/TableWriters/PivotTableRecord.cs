@@ -54,7 +54,7 @@ namespace Pivot.TableWriters
         {
             // 44 fixed bytes plus the encoded name and data caption; the offsets below must add up
             // to 44 before the strings are written.
-            this.SetSize((Int16)(44 + Encoding2.NumericText.GetByteCount(viewInfo.Name) + Encoding2.NumericText.GetByteCount(viewInfo.DataCaption)));
+            this.SetSize((Int16)(44 + NumericTextParsing.NumericText.GetByteCount(viewInfo.Name) + NumericTextParsing.NumericText.GetByteCount(viewInfo.DataCaption)));
 			Data = new byte[GetSize()];
             int uOffset = 0;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
-using ez;
+using PackageArchives;
 
 namespace Spreadsheet.EmbeddedFiles
 {

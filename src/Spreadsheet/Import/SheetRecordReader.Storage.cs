@@ -22,7 +22,7 @@ namespace Spreadsheet.Import
     using DrawingPictureHeaders;
     using DrawingPictureData;
     using FeatureFlags = Resources2.FeatureFlags;
-    using NumericText = Encoding2.NumericText;
+    using NumericText = NumericTextParsing.NumericText;
     using MarkerAttribute = Attributes.MarkerAttribute;
     using XmlReaderFactory = XmlReaderFactoryHost.XmlReaderFactory;
     using DrawingRecordFormat = BiffVersion.DrawingRecordFormat;

@@ -5,7 +5,7 @@ namespace Spreadsheet.Import
     using CompoundFiles;
     using StandardEncryption;
     using NumberFormatRecords;
-    using ez;
+    using PackageArchives;
     using XorObfuscation;
     using Rc4Encryption;
     using Pivot.Cache;

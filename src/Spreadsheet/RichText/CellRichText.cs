@@ -69,7 +69,7 @@ namespace Spreadsheet.RichText
                 for (int i = 0; i < this.runs.Count; i++)
                 {
                     Aspose.Cells.FontSetting setting = (Aspose.Cells.FontSetting)this.runs[i];
-                    Encoding2.NumericText.SF9q1prHW(style, setting.Font, flag);
+                    NumericTextParsing.NumericText.SF9q1prHW(style, setting.Font, flag);
                 }
             }
 
@@ -95,7 +95,7 @@ namespace Spreadsheet.RichText
                     Aspose.Cells.Font font = cell.GetCells().GetWorksheets().auy(fontIndex);
 
                     // Apply Font
-                    Encoding2.NumericText.SF9q1prHW(style, font, flag);
+                    NumericTextParsing.NumericText.SF9q1prHW(style, font, flag);
 
                     // Store the font's index back into the run data.
                     fontIndex = cell.GetCells().GetWorksheets().y6e7Z7su6(font);

@@ -14,7 +14,7 @@ using App.ShapeLinks;
 using FormulaCollections;
 using Formulas;
 using Resources2;
-using Encoding2;
+using NumericTextParsing;
 using CalculatedItemMembers;
 using CompoundFiles;
 using PivotCacheItems;

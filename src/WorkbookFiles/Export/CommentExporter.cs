@@ -1,7 +1,7 @@
 using System.Collections;
 using System.IO;
 using Aspose.Cells;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace WorkbookFiles.Export
 {

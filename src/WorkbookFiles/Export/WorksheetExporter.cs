@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using Aspose.Cells;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace WorkbookFiles.Export
 {

@@ -30,7 +30,7 @@ namespace WorkbookFiles.Import
 		private byte[] byteVal;
 		private WorkbookLoader loader;
 		private VarIntReader reader;
-		private ez.PackageArchive fileManager;
+		private PackageArchives.PackageArchive fileManager;
 
 		internal WorkbookRecordLoader(WorkbookLoader workbookLoader)
 		{	
@@ -40,7 +40,7 @@ namespace WorkbookFiles.Import
 			Sheets = Book.Worksheets;
 
 		}
-		internal void LoadRecords(VarIntReader recordReader, ez.PackageArchive archive)
+		internal void LoadRecords(VarIntReader recordReader, PackageArchives.PackageArchive archive)
 		{
 			if(Resources2.FeatureFlags.iew(18360))
 				return;

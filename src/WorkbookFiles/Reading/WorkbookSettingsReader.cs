@@ -4,7 +4,7 @@ using System.Xml;
 using Loading;
 using Resources2;
 using WorkbookData;
-using ez;
+using PackageArchives;
 using XmlReaderNavigation;
 
 namespace WorkbookFiles.Reading

@@ -20,7 +20,7 @@ namespace WelsaTor.Tests.Engine
             using (StreamWriter writer = new StreamWriter(zip.CreateEntry("[Content_Types].xml").Open()))
                 writer.Write("<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"/>");
             stream.Position = 0;
-            ez.PackageArchive archive = ez.PackageArchive.Open(stream);
+            PackageArchives.PackageArchive archive = PackageArchives.PackageArchive.Open(stream);
             Assert.Throws<NullReferenceException>(() => SpreadsheetPackageReader.PackageReader.DetectFormat(archive));
         }
     }

@@ -1,5 +1,5 @@
 using System.Security.Cryptography;
-using ez;
+using PackageArchives;
 
 namespace App.Markup.Pairs
 {

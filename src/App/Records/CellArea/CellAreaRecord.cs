@@ -1,5 +1,5 @@
 using RecordFieldCoding;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace App.Records.CellArea
 {

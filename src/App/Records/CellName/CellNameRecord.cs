@@ -1,7 +1,7 @@
 using System;
 using CellType;
 using RecordFieldCoding;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using LinkModel;
 using Resources2;
 

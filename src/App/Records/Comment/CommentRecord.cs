@@ -1,6 +1,6 @@
 using System;
 using RecordFieldCoding;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace App.Records.Comment
 {

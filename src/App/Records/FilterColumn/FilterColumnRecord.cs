@@ -1,5 +1,5 @@
 using System;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace App.Records.FilterColumn
 {

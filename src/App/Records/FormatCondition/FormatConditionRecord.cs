@@ -1,7 +1,7 @@
 using System;
 using Aspose.Cells;
 using RecordFieldCoding;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using Resources2;
 
 namespace App.Records.FormatCondition

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Aspose.Cells;
 using Caches;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 using Resources2;
 
 namespace App.Records.MultipleFilter

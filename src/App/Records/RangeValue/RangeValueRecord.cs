@@ -1,6 +1,6 @@
 using System;
 using CellValues;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace App.Records.RangeValue
 {

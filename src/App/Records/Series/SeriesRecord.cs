@@ -1,7 +1,7 @@
 using System;
 using ArrayFormulas;
 using RecordFieldCoding;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace App.Records.Series
 {

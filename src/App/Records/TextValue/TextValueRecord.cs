@@ -1,7 +1,7 @@
 using System;
 using CellValues;
 using RecordFieldCoding;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace App.Records.TextValue
 {

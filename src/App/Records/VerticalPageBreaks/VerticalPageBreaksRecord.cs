@@ -1,6 +1,6 @@
 using System;
 using Aspose.Cells;
-using Kvt7D05LfOiETBonIxH;
+using BinaryPartRecords;
 
 namespace App.Records.VerticalPageBreaks
 {

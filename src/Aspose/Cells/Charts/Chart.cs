@@ -1208,7 +1208,7 @@ namespace Aspose.Cells.Charts
             for (int i = 0; i < values.Count; i++)
             {
                 PlotCell cell = (PlotCell)values[i];
-                bc.DataPoint point = new bc.DataPoint(points, i);
+                ChartDataPoints.DataPoint point = new ChartDataPoints.DataPoint(points, i);
                 point.yRaw = ToPointValue(cell.Value, this.plotEmptyCellsType);
                 point.xRaw = i < categories.Count ? ((PlotCell)categories[i]).Value : (object)(double)(i + 1);
                 if (i < bubbles.Count)
@@ -1249,7 +1249,7 @@ namespace Aspose.Cells.Charts
             {
                 foreach (ChartPoint own in ownPoints)
                 {
-                    bc.DataPoint point = points.GetPoint(own.PointIndex);
+                    ChartDataPoints.DataPoint point = points.GetPoint(own.PointIndex);
                     if (point == null || own.buz())
                         continue;
                     CopyArea(point.GetArea(), own.Area);

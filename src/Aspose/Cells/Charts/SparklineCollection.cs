@@ -197,7 +197,7 @@ namespace Aspose.Cells.Charts
 		/// </summary>
 		private string ConvertSheetName(string sheetName)
 		{
-			if (Encoding2.NumericText.NeedsQuoting(sheetName))
+			if (NumericTextParsing.NumericText.NeedsQuoting(sheetName))
 				return "'" + sheetName + "'";
 
 			return sheetName;
@@ -209,7 +209,7 @@ namespace Aspose.Cells.Charts
 		/// </summary>
 		private string CreateReferString(int iRow, bool isRowAbs, int column, bool isColumnAbs)
 		{
-			Encoding2.NumericText.CheckCell(iRow, column);
+			NumericTextParsing.NumericText.CheckCell(iRow, column);
 			iRow++;
 
 			// name = A1 B1 C1 $D$1 AC1

@@ -66,7 +66,7 @@ namespace Aspose.Cells.Drawing
 		/// </summary>
 		internal static Guid aRHKwoGEL(OleFileType type)
 		{
-			return Encoding2.NumericText.f60nenXeL(type);
+			return NumericTextParsing.NumericText.f60nenXeL(type);
 		}
 
 		public OleFileType FileType

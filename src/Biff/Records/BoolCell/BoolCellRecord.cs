@@ -8,7 +8,7 @@ namespace Biff.Records.BoolCell
     /// <summary>
     /// boolean value
     /// </summary>
-    internal class BoolCellRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class BoolCellRecord : BinaryPartRecords.RecordBase
     {
         internal BoolCellRecord()
         {

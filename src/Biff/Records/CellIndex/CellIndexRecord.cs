@@ -5,7 +5,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.CellIndex
 {
-    internal class CellIndexRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class CellIndexRecord : BinaryPartRecords.RecordBase
     {
         internal CellIndexRecord()
         {

@@ -5,7 +5,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.CellValueId
 {
-    internal class CellValueIdRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class CellValueIdRecord : BinaryPartRecords.RecordBase
     {
         internal CellValueIdRecord()
         {

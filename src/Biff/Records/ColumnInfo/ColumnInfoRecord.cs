@@ -5,7 +5,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.ColumnInfo
 {
-    internal class ColumnInfoRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class ColumnInfoRecord : BinaryPartRecords.RecordBase
     {
         internal ColumnInfoRecord()
         {

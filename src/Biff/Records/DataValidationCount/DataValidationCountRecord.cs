@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.DataValidationCount
 {
-    internal class DataValidationCountRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class DataValidationCountRecord : BinaryPartRecords.RecordBase
     {
         internal DataValidationCountRecord()
         {

@@ -6,7 +6,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.FormulaCell
 {
-    internal class FormulaCellRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class FormulaCellRecord : BinaryPartRecords.RecordBase
     {
         internal FormulaCellRecord()
         {

@@ -5,7 +5,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.NumericCell
 {
-    internal class NumericCellRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class NumericCellRecord : BinaryPartRecords.RecordBase
     {
         internal NumericCellRecord()
         {

@@ -2,7 +2,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.PrefixedString
 {
-    internal class PrefixedStringRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class PrefixedStringRecord : BinaryPartRecords.RecordBase
     {
         /// <summary>
         /// Record type 661: a length-prefixed UTF-16 string with no flag byte, 4 + 2 per char bytes

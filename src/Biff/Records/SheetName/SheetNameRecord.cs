@@ -13,7 +13,7 @@ namespace Biff.Records.SheetName
     /// Builds the sheet-name record, record type 19, in one of two layouts: a plain name or a name
     /// followed by rich-text runs.
     /// </summary>
-    internal class SheetNameRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class SheetNameRecord : BinaryPartRecords.RecordBase
     {
         internal SheetNameRecord()
         {

@@ -6,7 +6,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.StringCell
 {
-    internal class StringCellRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class StringCellRecord : BinaryPartRecords.RecordBase
     {
         internal StringCellRecord()
         {

@@ -10,7 +10,7 @@ namespace Biff.Records.TableColumnData
     /// Record type 351 carrying the column's raw byte blob, with a 5-byte header and 4 trailing
     /// bytes.
     /// </summary>
-    internal class TableColumnDataRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class TableColumnDataRecord : BinaryPartRecords.RecordBase
     {
         internal TableColumnDataRecord(ListColumn column)
         {

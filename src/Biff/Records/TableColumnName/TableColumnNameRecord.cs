@@ -12,7 +12,7 @@ namespace Biff.Records.TableColumnName
     /// <summary>
     /// record of list column
     /// </summary>
-    internal class TableColumnNameRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class TableColumnNameRecord : BinaryPartRecords.RecordBase
     {
         /// <summary>
         /// Record type 352, laid out the same as the column data record but with a different byte

@@ -11,7 +11,7 @@ namespace Biff.Records.TableStyleElement
     /// <summary>
     /// table style element
     /// </summary>
-    internal class TableStyleElementRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class TableStyleElementRecord : BinaryPartRecords.RecordBase
     {
         /// <summary>
         /// Fixed 12-byte record, type 512: element type code, size and one more int, each as 4

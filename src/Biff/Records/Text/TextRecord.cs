@@ -2,7 +2,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.Text
 {
-    internal class TextRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class TextRecord : BinaryPartRecords.RecordBase
     {
         /// <summary>
         /// Text record, type 355: the string is written from offset 0 as a 4-byte length plus 2

@@ -5,7 +5,7 @@ using Aspose.Cells.Tables;
 
 namespace Biff.Records.Top10Filter
 {
-    internal class Top10FilterRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class Top10FilterRecord : BinaryPartRecords.RecordBase
     {
         internal Top10FilterRecord()
         {

@@ -7,7 +7,7 @@ namespace Biff.Records.WorkbookSettings
     /// <summary>
     /// 1904, storage model, etc
     /// </summary>
-    internal class WorkbookSettingsRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class WorkbookSettingsRecord : BinaryPartRecords.RecordBase
     {
         internal WorkbookSettingsRecord()
         {
@@ -41,7 +41,7 @@ namespace Biff.Records.WorkbookSettings
                         useEnPrecision = App.CellFormatting.EnumConverters.ParseInvariantInt(linkScanner.ExternSuffix);
                     // The value is converted only if it also passes the numeric-text check, so
                     // non-numeric text leaves the value at 0.
-                    if (linkScanner.WorkbookPath != null && Encoding2.NumericText.yjHc20JTn(linkScanner.WorkbookPath))
+                    if (linkScanner.WorkbookPath != null && NumericTextParsing.NumericText.yjHc20JTn(linkScanner.WorkbookPath))
                         compression = App.CellFormatting.EnumConverters.ParseInvariantInt(linkScanner.WorkbookPath);
                     if (linkScanner.PackageName != null)
                         saveExternalLinkValues = App.CellFormatting.EnumConverters.ParseInvariantInt(linkScanner.PackageName);

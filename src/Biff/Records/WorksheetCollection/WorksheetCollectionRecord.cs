@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.WorksheetCollection
 {
-    internal class WorksheetCollectionRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class WorksheetCollectionRecord : BinaryPartRecords.RecordBase
     {
         /// <summary>
         /// Record type 534, 6 bytes. The low 2 bytes of one int go at offset 0, and two flag bits

@@ -2,7 +2,7 @@ using Aspose.Cells;
 
 namespace Biff.Records.WorksheetProperties
 {
-    internal class WorksheetPropertiesRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    internal class WorksheetPropertiesRecord : BinaryPartRecords.RecordBase
     {
         internal WorksheetPropertiesRecord()
         {

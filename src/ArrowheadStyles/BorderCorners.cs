@@ -1,4 +1,4 @@
-namespace AIa3kIZzfFJDrO4G14N
+namespace ArrowheadStyles
 {
 	/// <summary>
 	/// The style of an arrowhead at the end of a line.

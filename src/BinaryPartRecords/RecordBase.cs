@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace Kvt7D05LfOiETBonIxH
+namespace BinaryPartRecords
 {
 	/// <summary>
 	/// A record of a binary workbook part: its type number and its data.

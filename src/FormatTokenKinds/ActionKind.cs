@@ -1,4 +1,4 @@
-namespace ex
+namespace FormatTokenKinds
 {
     /// <summary>
     /// The kind of a token: an element of a number format code, or a schema facet of an XML map.

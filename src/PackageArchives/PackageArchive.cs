@@ -5,7 +5,7 @@ using System.IO.Compression;
 using System.Text;
 using PackageArchiveEntries;
 
-namespace ez
+namespace PackageArchives
 {
 	/// <summary>
 	/// A package (zip archive) that a workbook is read from: its entries, found by name, and

@@ -7,7 +7,7 @@ using DataPointMarkers;
 using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 
-namespace bc
+namespace ChartDataPoints
 {
     /// <summary>
     /// One point of a chart series: its values and its own formats and label.

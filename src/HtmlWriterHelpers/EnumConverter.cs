@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using Aspose.Cells;
 
-namespace ms
+namespace HtmlWriterHelpers
 {
 	/// <summary>
 	/// Helpers of the HTML writers: style text, escaped names and numbers.

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using Aspose.Cells;
 
-namespace Encoding2
+namespace NumericTextParsing
 {
     /// <summary>
     /// Tests and converts the text of numbers, names and error codes.
