@@ -276,15 +276,15 @@ namespace AdjustableCircularArrows {
             // 18). Adding or removing a command means changing this list by the matching count, or
             // the operands will no longer line up.
             PathOutline.PathProgram[] paths = new PathOutline.PathProgram[] {
-                new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[8] {
-                    HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-                    HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                    HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                    HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                    HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                    HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                    HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                    HA81KQuAQb7OpkrAXVK.PathPointType.Close
+                new PathOutline.PathProgram(new PathCommands.PathPointType[8] {
+                    PathCommands.PathPointType.MoveTo,
+                    PathCommands.PathPointType.ArcTo,
+                    PathCommands.PathPointType.LineTo,
+                    PathCommands.PathPointType.LineTo,
+                    PathCommands.PathPointType.LineTo,
+                    PathCommands.PathPointType.LineTo,
+                    PathCommands.PathPointType.ArcTo,
+                    PathCommands.PathPointType.Close
                 }, new long[18] {
                     -27273042329667L, -27273042329668L, -27273042329620L, -27273042329621L, -27273042329616L, -27273042329788L, -27273042329779L, -27273042329780L, -27273042329661L, -27273042329662L,
                     -27273042329781L, -27273042329782L, -27273042329766L, -27273042329767L, -27273042329622L, -27273042329623L, -27273042329770L, -27273042329773L

@@ -15,7 +15,7 @@ using Charting.Pens;
 using DateAxisUnits;
 using SeriesDataPoints;
 using RenderTargets;
-using fd;
+using AxisLayoutMath;
 using GEAs0xkz3cwaYb2JOEg;
 using ChartLineFormats;
 using K4Ld4pbvwoO4Bpf2Sna;

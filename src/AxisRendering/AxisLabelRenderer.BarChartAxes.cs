@@ -17,7 +17,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
 using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 using TickMarkStyle;
 using AxisKind;
 using ChartLabelFormatting;

@@ -1,5 +1,5 @@
 using System;
-using fd;
+using AxisLayoutMath;
 
 namespace AxisRendering
 {
@@ -17,11 +17,11 @@ namespace AxisRendering
 			// Angle of the wall edge from horizontal. Equal X values mean a vertical edge, so pi/2
 			// is used directly instead of dividing by zero.
 			double radians = (points[1].X == points[0].X) ? (System.Math.PI / 2) : System.Math.Atan(System.Math.Abs((points[0].Y - points[1].Y) / (points[1].X - points[0].X)));
-			int degrees = fd.AxisMath.RoundToInt(180f * radians / System.Math.PI);
+			int degrees = AxisLayoutMath.AxisMath.RoundToInt(180f * radians / System.Math.PI);
 			bool kaiti = false;
 			// An edge at or below the threshold angle counts as horizontal. The else branch then
 			// draws vertical ticks and walks along X instead of Y.
-			if (degrees <= fd.AxisMath.AngleThreshold)
+			if (degrees <= AxisLayoutMath.AxisMath.AngleThreshold)
 			{
 				kaiti = true;
 			}
@@ -344,24 +344,24 @@ namespace AxisRendering
 		System.Collections.ArrayList list = axis.TickValues;
 		// On a logarithmic axis, the bounds and step are mapped to log space so the label
 		// positions spread evenly.
-		double maxvalue = (axis.IsLogarithmic) ? fd.AxisMath.LogScale(axis.MaxValue) : axis.MaxValue;
-		double minvalue = (axis.IsLogarithmic) ? fd.AxisMath.LogScale(axis.MinValue) : axis.MinValue;
-		double everystep = (axis.IsLogarithmic) ? fd.AxisMath.LogScale(axis.MajorUnit) : axis.MajorUnit;
+		double maxvalue = (axis.IsLogarithmic) ? AxisLayoutMath.AxisMath.LogScale(axis.MaxValue) : axis.MaxValue;
+		double minvalue = (axis.IsLogarithmic) ? AxisLayoutMath.AxisMath.LogScale(axis.MinValue) : axis.MinValue;
+		double everystep = (axis.IsLogarithmic) ? AxisLayoutMath.AxisMath.LogScale(axis.MajorUnit) : axis.MajorUnit;
 		for (int i = 0; i < axis.TickValues.Count; i++)
 		{
 			double number = (double)(axis.TickValues[i]);
-			double num = (axis.IsLogarithmic) ? fd.AxisMath.LogValue(number) : number;
+			double num = (axis.IsLogarithmic) ? AxisLayoutMath.AxisMath.LogValue(number) : number;
 			// The step check compares each label's gap to its predecessor, except for the first
 			// entries, which compare forward. A label whose gap differs from the major unit is
 			// skipped, which drops uneven end values such as a clipped maximum.
 			if (i - 1 > 0)
 			{
-				if (System.Math.Abs(fd.AxisMath.Difference(number, System.Convert.ToDouble(list[i - 1]))) != everystep)
+				if (System.Math.Abs(AxisLayoutMath.AxisMath.Difference(number, System.Convert.ToDouble(list[i - 1]))) != everystep)
 				{
 					continue;
 				}
 			}
-			else if (i + 1 < list.Count && System.Math.Abs(fd.AxisMath.Difference(number, System.Convert.ToDouble(list[i + 1]))) != everystep)
+			else if (i + 1 < list.Count && System.Math.Abs(AxisLayoutMath.AxisMath.Difference(number, System.Convert.ToDouble(list[i + 1]))) != everystep)
 			{
 				continue;
 			}

@@ -16,7 +16,7 @@ using JobadWmNVINvBga61Lr;
 using TextMeasurement;
 using mnuX5qtiU3hsUsdCJG8;
 using UPUKWvmni3GL82M7IRb;
-using fd;
+using AxisLayoutMath;
 using DateAxisUnits;
 using ChartLayout;
 using kiJHktbcnkl9NIYsyeG;

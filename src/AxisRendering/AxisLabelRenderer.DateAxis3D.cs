@@ -4,7 +4,7 @@ using DateAxisUnits;
 using AxisLabelStyles;
 using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 using ChartLabelFormatting;
 
 namespace AxisRendering {

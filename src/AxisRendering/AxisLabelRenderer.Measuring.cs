@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using fd;
+using AxisLayoutMath;
 
 namespace AxisRendering
 {
@@ -17,7 +17,7 @@ namespace AxisRendering
 		/// </summary>
 		internal static System.Drawing.Size MeasureLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, System.Drawing.Rectangle bounds, int categoryCount, bool isVertical, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
-			if (axis.IsVisible && axis.TickLabelPosition != Enums.TickLabelPosition.None && !fd.AxisMath.RE3eQZVhk(bounds))
+			if (axis.IsVisible && axis.TickLabelPosition != Enums.TickLabelPosition.None && !AxisLayoutMath.AxisMath.RE3eQZVhk(bounds))
 			{
 				// A time-scale axis always restarts at a spacing of 1 and uses one slot per value
 				// instead of one per category.
@@ -35,7 +35,7 @@ namespace AxisRendering
 				{
 					for (int index = 0; index < values.Count; index++)
 					{
-						values[index] = fd.AxisMath.tLp1UarWy(System.Convert.ToDouble(values[index]));
+						values[index] = AxisLayoutMath.AxisMath.tLp1UarWy(System.Convert.ToDouble(values[index]));
 					}
 				}
 				v9nHdikWTV42FAhiJbO.ChartModel model = axis.GetChart();
@@ -64,7 +64,7 @@ namespace AxisRendering
 					hasMultiLevel = true;
 				}
 				AxisLabelStyles.LabelStyle style = axis.GetLabelStyle();
-				float scale = fd.AxisMath.DEnTkJNmw(model, isVertical);
+				float scale = AxisLayoutMath.AxisMath.DEnTkJNmw(model, isVertical);
 				string seriesFormat = series.method_10()[0].GetNumberFormat();
 				bool seriesFormatLinked = series.method_10()[0].IsFormatLinked();
 				string numberFormat = "";
@@ -241,14 +241,14 @@ namespace AxisRendering
 							{
 								labelArea.Height = (float)bounds.Height / (float)values.Count;
 								labelArea.Width = bounds.Width * areaRatio;
-								labelArea.Height += fd.AxisMath.bU66OPhsW(overhang.Height);
+								labelArea.Height += AxisLayoutMath.AxisMath.bU66OPhsW(overhang.Height);
 								available = labelArea.Height;
 							}
 							else
 							{
 								labelArea.Width = (float)bounds.Width / (float)values.Count;
 								labelArea.Height = bounds.Height * areaRatio;
-								labelArea.Width += fd.AxisMath.bU66OPhsW(overhang.Width);
+								labelArea.Width += AxisLayoutMath.AxisMath.bU66OPhsW(overhang.Width);
 								available = labelArea.Width;
 							}
 						}
@@ -353,7 +353,7 @@ namespace AxisRendering
 							// so the later retry passes do not apply it again.
 							if (labelIndex == 0 && pass <= 0)
 							{
-								axis.GetLabelStyle().method_2(fd.AxisMath.bU66OPhsW(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
+								axis.GetLabelStyle().method_2(AxisLayoutMath.AxisMath.bU66OPhsW(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
 							}
 							string text;
 							if (pass <= 0)
@@ -659,7 +659,7 @@ namespace AxisRendering
 						{
 							if (labelIndex == 0)
 							{
-								axis.GetLabelStyle().method_2(fd.AxisMath.cpy(charSize.Width * axis.GetLabelStyle().Offset / scale));
+								axis.GetLabelStyle().method_2(AxisLayoutMath.AxisMath.cpy(charSize.Width * axis.GetLabelStyle().Offset / scale));
 							}
 							string text = "";
 							if (isTimeScale)
@@ -812,7 +812,7 @@ namespace AxisRendering
 							if (labelIndex == 0)
 							{
 								sampleSize = TextMeasurement.TextMeasurer.MeasureSingleLine(context, Resources2.FeatureFlags.IUuZohKNx(249924), style.Font);
-								axis.GetLabelStyle().method_2(fd.AxisMath.bU66OPhsW(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
+								axis.GetLabelStyle().method_2(AxisLayoutMath.AxisMath.bU66OPhsW(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
 							}
 							string text = "";
 							if (isTimeScale)
@@ -1118,13 +1118,13 @@ namespace AxisRendering
 							{
 								labelArea.Height = (float)bounds.Height / (float)values.Count;
 								labelArea.Width = bounds.Width * areaRatio;
-								labelArea.Height += fd.AxisMath.bU66OPhsW(overhang.Height);
+								labelArea.Height += AxisLayoutMath.AxisMath.bU66OPhsW(overhang.Height);
 							}
 							else
 							{
 								labelArea.Width = (float)bounds.Width / (float)values.Count;
 								labelArea.Height = bounds.Height * areaRatio;
-								labelArea.Width += fd.AxisMath.bU66OPhsW(overhang.Width);
+								labelArea.Width += AxisLayoutMath.AxisMath.bU66OPhsW(overhang.Width);
 							}
 						}
 						// Only labels at the current spacing are measured. textCache is filled at
@@ -1133,7 +1133,7 @@ namespace AxisRendering
 						{
 							if (labelIndex == 0 && pass <= 0)
 							{
-								axis.GetLabelStyle().method_2(fd.AxisMath.cpy(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
+								axis.GetLabelStyle().method_2(AxisLayoutMath.AxisMath.cpy(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
 							}
 							string text;
 							if (pass <= 0 || textCache[labelIndex] == null)

@@ -9,7 +9,7 @@ using DateAxisUnits;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 using ChartLabelFormatting;
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {

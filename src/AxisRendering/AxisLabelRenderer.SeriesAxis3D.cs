@@ -7,7 +7,7 @@ using ChartAxisModel;
 using DateAxisUnits;
 using AxisLabelStyles;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 
 namespace AxisRendering
 {

@@ -21,7 +21,7 @@ using ChartAxisModel;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
 using ChartDataPoints;
-using fd;
+using AxisLayoutMath;
 using ChartLabelFormatting;
 
 #endregion

@@ -136,8 +136,8 @@ namespace BarSeriesRendering
 				}
 				double value = point.YValue;
 				double stackEnd;
-				double sum = fd.AxisMath.SumAt(stackedSeries, pointIndex);
-				if (sum == 0 || !fd.AxisMath.GetStackRange(ref value, out stackEnd, stackedSeries, stackIndex, pointIndex, valueAxis, sum))
+				double sum = AxisLayoutMath.AxisMath.SumAt(stackedSeries, pointIndex);
+				if (sum == 0 || !AxisLayoutMath.AxisMath.GetStackRange(ref value, out stackEnd, stackedSeries, stackIndex, pointIndex, valueAxis, sum))
 				{
 					continue;
 				}

@@ -29,13 +29,13 @@ namespace BubbleCharts
                 valueAxis = chart.GetSecondValueAxis();
             }
             ChartSeriesLists.ChartSeriesList allSeries = chart.GetSeriesCollection();
-            double valueMin = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
-            double valueMax = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
+            double valueMin = (valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
+            double valueMax = (valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
             // The base value is converted to log scale so that the offsets below are in the same
             // units as the logarithmic axis bounds.
-            baseValue = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(baseValue) : baseValue);
-            double categoryMin = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MinValue) : categoryAxis.MinValue);
-            double categoryMax = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MaxValue) : categoryAxis.MaxValue);
+            baseValue = (valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(baseValue) : baseValue);
+            double categoryMin = (categoryAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(categoryAxis.MinValue) : categoryAxis.MinValue);
+            double categoryMax = (categoryAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(categoryAxis.MaxValue) : categoryAxis.MaxValue);
             System.Collections.ArrayList result = new System.Collections.ArrayList();
             double xScale = (double)plotArea.Width / (categoryMax - categoryMin);
             double maxBubbleSize = BubbleChartRenderer.GetMaxBubbleSize(allSeries);
@@ -52,8 +52,8 @@ namespace BubbleCharts
                         {
                             // Points outside either axis range are skipped. The range test uses
                             // the X and Y values in the same units as the axis bounds.
-                            double xValue = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(point.XValue) : point.XValue);
-                            double pointY = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(point.YValue) : point.YValue);
+                            double xValue = (categoryAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(point.XValue) : point.XValue);
+                            double pointY = (valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(point.YValue) : point.YValue);
                             if (!(pointY > valueMax) && !(pointY < valueMin) && !(xValue > categoryMax) && !(xValue < categoryMin))
                             {
                                 double x = (float)xScale * (xValue - categoryMin);
@@ -302,12 +302,12 @@ namespace BubbleCharts
             v9nHdikWTV42FAhiJbO.ChartModel chart = seriesCollection.GetSeries(0).GetChart();
             ChartAxisModel.Axis2 categoryAxis = chart.GetCategoryAxis();
             ChartAxisModel.Axis2 valueAxis = chart.GetValueAxis();
-            double valueMin = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
-            double valueMax = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
-            double valueMajor = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MajorUnit) : valueAxis.MajorUnit);
-            double categoryMin = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MinValue) : categoryAxis.MinValue);
-            double categoryMax = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MaxValue) : categoryAxis.MaxValue);
-            double categoryMajor = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MajorUnit) : categoryAxis.MajorUnit);
+            double valueMin = (valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
+            double valueMax = (valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
+            double valueMajor = (valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(valueAxis.MajorUnit) : valueAxis.MajorUnit);
+            double categoryMin = (categoryAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(categoryAxis.MinValue) : categoryAxis.MinValue);
+            double categoryMax = (categoryAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(categoryAxis.MaxValue) : categoryAxis.MaxValue);
+            double categoryMajor = (categoryAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(categoryAxis.MajorUnit) : categoryAxis.MajorUnit);
             // The defaults are the half range of each axis. They remain in place when
             // GetDataBounds returns early or finds no point.
             double dataMaxX = (categoryMax - categoryMin) / 2.0;
@@ -328,14 +328,14 @@ namespace BubbleCharts
                 // each widening the margin is recomputed because the axis units per pixel change.
                 if (autoValueMin && dataMinY - yMargin <= valueMin)
                 {
-                    valueMin = fd.AxisMath.Subtract(valueMin, valueMajor);
+                    valueMin = AxisLayoutMath.AxisMath.Subtract(valueMin, valueMajor);
                     valueTicks.Add(valueMin);
                     yMargin = bubbleSize * (valueMax - valueMin) / (double)plotArea.Height;
                     valueChanged = true;
                 }
                 if (autoValueMax && dataMaxY + yMargin >= valueMax)
                 {
-                    valueMax = fd.AxisMath.Add(valueMax, valueMajor);
+                    valueMax = AxisLayoutMath.AxisMath.Add(valueMax, valueMajor);
                     valueTicks.Insert(0, valueMax);
                     yMargin = bubbleSize * (valueMax - valueMin) / (double)plotArea.Height;
                     valueChanged = true;
@@ -356,7 +356,7 @@ namespace BubbleCharts
                         double firstTick = (double)valueTicks[0];
                         double lastTick = (double)valueTicks[valueTicks.Count - 1];
                         double step = valueMajor;
-                        int decimals = fd.AxisMath.GetDecimals(step);
+                        int decimals = AxisLayoutMath.AxisMath.GetDecimals(step);
                         valueTicks.Clear();
                         // Layout 1 counts down from the first tick, layout 2 counts up from the
                         // last tick, and layout 3 grows outward from zero in both directions. In
@@ -369,9 +369,9 @@ namespace BubbleCharts
                                 // The loop keeps adding ticks until one falls at or below the last
                                 // tick and is at least a full step away from it, so the new range
                                 // always covers the old one.
-                                while (tick > lastTick || fd.AxisMath.Subtract(lastTick, tick) < step)
+                                while (tick > lastTick || AxisLayoutMath.AxisMath.Subtract(lastTick, tick) < step)
                                 {
-                                    tick = fd.AxisMath.Round(tick, decimals);
+                                    tick = AxisLayoutMath.AxisMath.Round(tick, decimals);
                                     valueTicks.Add(tick);
                                     tick -= step;
                                 }
@@ -380,9 +380,9 @@ namespace BubbleCharts
                             case 2:
                             {
                                 double tick = lastTick;
-                                while (tick <= firstTick || fd.AxisMath.Subtract(tick, firstTick) < step)
+                                while (tick <= firstTick || AxisLayoutMath.AxisMath.Subtract(tick, firstTick) < step)
                                 {
-                                    tick = fd.AxisMath.Round(tick, decimals);
+                                    tick = AxisLayoutMath.AxisMath.Round(tick, decimals);
                                     valueTicks.Add(tick);
                                     tick += step;
                                 }
@@ -395,17 +395,17 @@ namespace BubbleCharts
                             default:
                             {
                                 double tick = 0.0;
-                                while (tick <= firstTick || fd.AxisMath.Subtract(tick, firstTick) < step)
+                                while (tick <= firstTick || AxisLayoutMath.AxisMath.Subtract(tick, firstTick) < step)
                                 {
-                                    tick = fd.AxisMath.Round(tick, decimals);
+                                    tick = AxisLayoutMath.AxisMath.Round(tick, decimals);
                                     valueTicks.Add(tick);
                                     tick += step;
                                 }
                                 valueTicks.Reverse();
                                 tick = 0.0;
-                                while (tick > lastTick || fd.AxisMath.Subtract(lastTick, tick) < step)
+                                while (tick > lastTick || AxisLayoutMath.AxisMath.Subtract(lastTick, tick) < step)
                                 {
-                                    tick = fd.AxisMath.Round(tick, decimals);
+                                    tick = AxisLayoutMath.AxisMath.Round(tick, decimals);
                                     valueTicks.Add(tick);
                                     tick -= step;
                                 }
@@ -450,28 +450,28 @@ namespace BubbleCharts
                 bool categoryChanged = false;
                 if (autoCategoryMin && dataMinX - xMargin <= categoryMin)
                 {
-                    categoryMin = fd.AxisMath.Subtract(categoryMin, categoryMajor);
+                    categoryMin = AxisLayoutMath.AxisMath.Subtract(categoryMin, categoryMajor);
                     categoryTicks.Add(categoryMin);
                     xMargin = bubbleSize * (categoryMax - categoryMin) / (double)plotArea.Width;
                     categoryChanged = true;
                 }
                 if (autoCategoryMax && dataMaxX + xMargin >= categoryMax)
                 {
-                    categoryMax = fd.AxisMath.Add(categoryMax, categoryMajor);
+                    categoryMax = AxisLayoutMath.AxisMath.Add(categoryMax, categoryMajor);
                     categoryTicks.Insert(0, categoryMax);
                     xMargin = bubbleSize * (categoryMax - categoryMin) / (double)plotArea.Width;
                     categoryChanged = true;
                 }
                 if (autoCategoryMin)
                 {
-                    int decimals = fd.AxisMath.GetDecimals(categoryMajor);
+                    int decimals = AxisLayoutMath.AxisMath.GetDecimals(categoryMajor);
                     // The ratio is the padded data span over the distance from the padded data
                     // maximum to the axis minimum. Above 0.952 (20/21), the padded data reaches
                     // within about a twentieth of that distance of the minimum, so one more major
                     // step is added below.
                     if ((dataMinX - xMargin - (dataMaxX + xMargin)) / (categoryMin - (dataMaxX + xMargin)) > 0.9523809523809523)
                     {
-                        double newMin = fd.AxisMath.Round(categoryMin - categoryMajor, decimals);
+                        double newMin = AxisLayoutMath.AxisMath.Round(categoryMin - categoryMajor, decimals);
                         categoryTicks.Add(newMin);
                         categoryMin = newMin;
                         xMargin = bubbleSize * (categoryMax - categoryMin) / (double)plotArea.Width;
@@ -480,13 +480,13 @@ namespace BubbleCharts
                 }
                 if (autoCategoryMax)
                 {
-                    int decimals2 = fd.AxisMath.GetDecimals(categoryMajor);
+                    int decimals2 = AxisLayoutMath.AxisMath.GetDecimals(categoryMajor);
                     // This mirrors the check above for the maximum. The padded span over the
                     // distance from the padded data minimum to the axis maximum must stay at or
                     // below 20/21.
                     if ((dataMaxX + xMargin - (dataMinX - xMargin)) / (categoryMax - (dataMinX - xMargin)) > 0.9523809523809523)
                     {
-                        double newMax = fd.AxisMath.Round(categoryMax + categoryMajor, decimals2);
+                        double newMax = AxisLayoutMath.AxisMath.Round(categoryMax + categoryMajor, decimals2);
                         categoryTicks.Insert(0, newMax);
                         categoryMax = newMax;
                         xMargin = bubbleSize * (categoryMax - categoryMin) / (double)plotArea.Width;
@@ -502,16 +502,16 @@ namespace BubbleCharts
                     double firstTick = (double)categoryTicks[0];
                     double lastTick = (double)categoryTicks[categoryTicks.Count - 1];
                     double step = categoryMajor;
-                    int decimals3 = fd.AxisMath.GetDecimals(step);
+                    int decimals3 = AxisLayoutMath.AxisMath.GetDecimals(step);
                     categoryTicks.Clear();
                     switch (BubbleChartRenderer.GetTickLayout(autoCategoryMax, autoCategoryMin, firstTick, lastTick))
                     {
                         case 1:
                         {
                             double tick = firstTick;
-                            while (tick > lastTick || fd.AxisMath.Subtract(lastTick, tick) < step)
+                            while (tick > lastTick || AxisLayoutMath.AxisMath.Subtract(lastTick, tick) < step)
                             {
-                                tick = fd.AxisMath.Round(tick, decimals3);
+                                tick = AxisLayoutMath.AxisMath.Round(tick, decimals3);
                                 categoryTicks.Add(tick);
                                 tick -= step;
                             }
@@ -520,9 +520,9 @@ namespace BubbleCharts
                         case 2:
                         {
                             double tick = lastTick;
-                            while (tick <= firstTick || fd.AxisMath.Subtract(tick, firstTick) < step)
+                            while (tick <= firstTick || AxisLayoutMath.AxisMath.Subtract(tick, firstTick) < step)
                             {
-                                tick = fd.AxisMath.Round(tick, decimals3);
+                                tick = AxisLayoutMath.AxisMath.Round(tick, decimals3);
                                 categoryTicks.Add(tick);
                                 tick += step;
                             }
@@ -532,17 +532,17 @@ namespace BubbleCharts
                         default:
                         {
                             double tick = 0.0;
-                            while (tick <= firstTick || fd.AxisMath.Subtract(tick, firstTick) < step)
+                            while (tick <= firstTick || AxisLayoutMath.AxisMath.Subtract(tick, firstTick) < step)
                             {
-                                tick = fd.AxisMath.Round(tick, decimals3);
+                                tick = AxisLayoutMath.AxisMath.Round(tick, decimals3);
                                 categoryTicks.Add(tick);
                                 tick += step;
                             }
                             categoryTicks.Reverse();
                             tick = 0.0;
-                            while (tick > lastTick || fd.AxisMath.Subtract(lastTick, tick) < step)
+                            while (tick > lastTick || AxisLayoutMath.AxisMath.Subtract(lastTick, tick) < step)
                             {
-                                tick = fd.AxisMath.Round(tick, decimals3);
+                                tick = AxisLayoutMath.AxisMath.Round(tick, decimals3);
                                 categoryTicks.Add(tick);
                                 tick -= step;
                             }

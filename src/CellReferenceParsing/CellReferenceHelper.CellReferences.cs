@@ -1,6 +1,6 @@
 using System;
 using Aspose.Cells;
-using ev;
+using FormulaNodeKinds;
 using FormulaTokenClasses;
 
 namespace CellReferenceParsing

@@ -28,7 +28,7 @@ namespace CellReferenceParsing
 
             // External calls are handled before the text lookup, so their name never reaches the
             // built-in function table below.
-            if (node.GetKind() == ev.TokenKind.ExternalFunction)
+            if (node.GetKind() == FormulaNodeKinds.TokenKind.ExternalFunction)
             {
                 // A missing argument list counts as zero arguments here. The later switch, by
                 // contrast, uses -1 for that case.
@@ -61,7 +61,7 @@ namespace CellReferenceParsing
 
             // An inline array constant needs at least one argument. A null or empty list falls
             // through to the throw at the end of this block.
-            if (node.GetKind() == ev.TokenKind.ArrayConstant)
+            if (node.GetKind() == FormulaNodeKinds.TokenKind.ArrayConstant)
             {
                 if (args != null && args.Count != 0)
                 {
@@ -150,7 +150,7 @@ namespace CellReferenceParsing
                 return ResultClasses.BuiltInFunctionInfo.DefaultClasses;
             }
 
-            if (node.GetKind() == ev.TokenKind.Constant)
+            if (node.GetKind() == FormulaNodeKinds.TokenKind.Constant)
             {
                 // The constant table is built on first use and then kept in the shared cache, so
                 // later calls only look it up.
@@ -1549,7 +1549,7 @@ namespace CellReferenceParsing
                     {
                         FormulaTokens3.FormulaNode extra = new FormulaTokens3.FormulaNode();
                         extra.SetText(Resources2.FeatureFlags.GetString(392244));
-                        extra.SetKind(ev.TokenKind.Constant);
+                        extra.SetKind(FormulaNodeKinds.TokenKind.Constant);
                         node.AddArgument(extra);
                     }
                     if (node.GetArguments().Count != 2)
@@ -1565,7 +1565,7 @@ namespace CellReferenceParsing
                     {
                         FormulaTokens3.FormulaNode extra = new FormulaTokens3.FormulaNode();
                         extra.SetText(Resources2.FeatureFlags.GetString(392250));
-                        extra.SetKind(ev.TokenKind.Constant);
+                        extra.SetKind(FormulaNodeKinds.TokenKind.Constant);
                         node.AddArgument(extra);
                     }
                     if (node.GetArguments().Count != 2)
@@ -1580,7 +1580,7 @@ namespace CellReferenceParsing
                     {
                         FormulaTokens3.FormulaNode extra = new FormulaTokens3.FormulaNode();
                         extra.SetText(Resources2.FeatureFlags.GetString(392256));
-                        extra.SetKind(ev.TokenKind.Constant);
+                        extra.SetKind(FormulaNodeKinds.TokenKind.Constant);
                         node.AddArgument(extra);
                     }
                     if (node.GetArguments().Count != 2)
@@ -1889,7 +1889,7 @@ namespace CellReferenceParsing
                 default:
                     // Text that is not a known function is encoded as a plain operand unless the
                     // node is a Name, in which case WriteNamedFunction encodes it.
-                    if (node.GetKind() != ev.TokenKind.Name && node.GetKind() != ev.TokenKind.ExternalFunction)
+                    if (node.GetKind() != FormulaNodeKinds.TokenKind.Name && node.GetKind() != FormulaNodeKinds.TokenKind.ExternalFunction)
                     {
                         EncodeOperand(node, tokenClass);
                         result = ResultClasses.BuiltInFunctionInfo.ValueClasses;

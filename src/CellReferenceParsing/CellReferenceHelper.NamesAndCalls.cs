@@ -1,7 +1,7 @@
 namespace CellReferenceParsing
 {
     using Aspose.Cells;
-    using ev;
+    using FormulaNodeKinds;
     using Formulas;
     using LinkModel;
     using FormulaParseContexts;

@@ -140,7 +140,7 @@ namespace CellReferenceParsing
 					}
 				}
 			}
-			if (node.GetState() != ev.TokenKind.Operand && node.method_7() != null && node.method_7().Count > 0)
+			if (node.GetState() != FormulaNodeKinds.TokenKind.Operand && node.method_7() != null && node.method_7().Count > 0)
 			{
 				for (int i = 0; i < node.method_7().Count; i++)
 				{
@@ -198,8 +198,8 @@ namespace CellReferenceParsing
 			
 			int size = childrenSize + node.method_9().Length;
 			
-			ev.TokenKind kind = node.GetState();
-			if (kind == ev.TokenKind.Function)
+			FormulaNodeKinds.TokenKind kind = node.GetState();
+			if (kind == FormulaNodeKinds.TokenKind.Function)
 			{
 				if (node.GetText() == Resources2.FeatureFlags.IUuZohKNx(388280))
 				{
@@ -208,11 +208,11 @@ namespace CellReferenceParsing
 					size += node.method_7().Count * 4;
 				}
 			}
-			else if (kind == ev.TokenKind.ExternalFunction)
+			else if (kind == FormulaNodeKinds.TokenKind.ExternalFunction)
 			{
 				size += 4;
 			}
-			else if (kind == ev.TokenKind.Union)
+			else if (kind == FormulaNodeKinds.TokenKind.Union)
 			{
 				size += node.method_7().Count - 1;
 			}
@@ -224,7 +224,7 @@ namespace CellReferenceParsing
 			
 			switch (node.GetState())
 			{
-			case ev.TokenKind.ExternalFunction:
+			case FormulaNodeKinds.TokenKind.ExternalFunction:
 			{
 				System.Array.Copy(node.method_9(), 0, buffer, offset, node.method_9().Length);
 				int position = offset + node.method_9().Length;
@@ -259,7 +259,7 @@ namespace CellReferenceParsing
 				offset = position + 4;
 				break;
 			}
-			case ev.TokenKind.Union:
+			case FormulaNodeKinds.TokenKind.Union:
 			{
 				if (node.method_7() != null && node.method_7().Count > 0)
 				{
@@ -280,13 +280,13 @@ namespace CellReferenceParsing
 				buffer[offset++] = 21;
 				break;
 			}
-			case ev.TokenKind.Operand:
+			case FormulaNodeKinds.TokenKind.Operand:
 			{
 				System.Array.Copy(node.method_9(), 0, buffer, offset, node.method_9().Length);
 				offset += node.method_9().Length;
 				break;
 			}
-			case ev.TokenKind.Function:
+			case FormulaNodeKinds.TokenKind.Function:
 			{
 				if (node.method_7() != null && node.method_7().Count > 0)
 				{
@@ -368,8 +368,8 @@ namespace CellReferenceParsing
 				offset += node.method_9().Length;
 				break;
 			}
-			case ev.TokenKind.BinaryOperator:
-			case ev.TokenKind.UnaryOperator:
+			case FormulaNodeKinds.TokenKind.BinaryOperator:
+			case FormulaNodeKinds.TokenKind.UnaryOperator:
 			default:
 			{
 				if (node.method_7() != null && node.method_7().Count > 0)

@@ -253,8 +253,8 @@ namespace ChartAreaLayout
 			for (int j = 0; j < seriesList.Count; j++)
 			{
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j];
-				fd.AxisMath.DrawSeriesLines(context, series.GetHighLowLines(), series.method_22(), cxa);
-				fd.AxisMath.DrawSeriesLines(context, series.GetDropLines(), series.method_22(), cxa);
+				AxisLayoutMath.AxisMath.DrawSeriesLines(context, series.GetHighLowLines(), series.method_22(), cxa);
+				AxisLayoutMath.AxisMath.DrawSeriesLines(context, series.GetDropLines(), series.method_22(), cxa);
 			}
 			// The group-based scale lookup is repeated here on purpose: jodz1UgRl does not apply
 			// to trendlines, which always use the series' own axis group.

@@ -102,8 +102,8 @@ namespace ChartAreaLayout
 				CopyAxisSettings(chart.GetSecondaryCategoryAxisOptions(), chart.CategoryAxis);
 				SyncSecondaryAxes(chart);
 			}
-			fd.AxisMath.fh9ZDJdd9(chart.GetCategoryAxis(), chart.GetSeries().GetPrimaryCategoryData(), primarySeries);
-			fd.AxisMath.fh9ZDJdd9(chart.GetSecondaryCategoryAxis(), chart.GetSeries().GetSecondaryCategoryData(), secondarySeries);
+			AxisLayoutMath.AxisMath.fh9ZDJdd9(chart.GetCategoryAxis(), chart.GetSeries().GetPrimaryCategoryData(), primarySeries);
+			AxisLayoutMath.AxisMath.fh9ZDJdd9(chart.GetSecondaryCategoryAxis(), chart.GetSeries().GetSecondaryCategoryData(), secondarySeries);
 			// The secondary group falls back to a default Column series when it is empty. Later
 			// code can then read the chart type and scale flags of secondSeries without null
 			// checks.
@@ -113,8 +113,8 @@ namespace ChartAreaLayout
 			{
 				secondSeries = (Series2)secondarySeries[0];
 			}
-			fd.AxisMath.wddLJiAJv(chart.GetCategoryAxis(), chart.GetValueAxis(), primarySeries, firstSeries);
-			fd.AxisMath.wddLJiAJv(chart.GetSecondaryCategoryAxis(), chart.GetSecondaryValueAxis(), secondarySeries, secondSeries);
+			AxisLayoutMath.AxisMath.wddLJiAJv(chart.GetCategoryAxis(), chart.GetValueAxis(), primarySeries, firstSeries);
+			AxisLayoutMath.AxisMath.wddLJiAJv(chart.GetSecondaryCategoryAxis(), chart.GetSecondaryValueAxis(), secondarySeries, secondSeries);
 			// The rotated flags decide, for each group, whether the category axis runs vertically.
 			// Every later choice of width versus height and X versus Y depends on them.
 			bool isPrimaryRotated = IsHorizontalBarType(firstSeries.GetChartType());

@@ -17,7 +17,7 @@ using v9nHdikWTV42FAhiJbO;
 using SeriesTrendlines;
 using ChartLabelAlignment;
 using AxisLabelDocking;
-using fd;
+using AxisLayoutMath;
 using ErrorBarEnds;
 using AxisCrossTypes;
 using LegendEntrySources;

@@ -384,9 +384,9 @@ namespace ChartLayout
 			default:
 				// Values of types not listed below, including strings, go through the AxisMath
 				// conversion with -10000 as the fallback.
-				return fd.AxisMath.B0kM2kDSa(value,invalid);
+				return AxisLayoutMath.AxisMath.B0kM2kDSa(value,invalid);
 			case TypeCode.String:
-				return fd.AxisMath.B0kM2kDSa(value,invalid);
+				return AxisLayoutMath.AxisMath.B0kM2kDSa(value,invalid);
 			case TypeCode.Boolean:
 			case TypeCode.Int32:
 			case TypeCode.Double:
@@ -581,7 +581,7 @@ namespace ChartLayout
 			{
 				// The label count is taken from the fixed minor unit: the span measured in
 				// minor-unit scale, divided by MinorUnit.
-				int unitCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MinorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MinorUnit));
+				int unitCount = AxisLayoutMath.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MinorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MinorUnit));
 				int step ;
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
@@ -774,7 +774,7 @@ namespace ChartLayout
 				axis.MinorUnitScale = axis.MajorUnitScale;
 				if (( !autoRotate || usesSequence))
 				return;
-				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MajorUnit));
+				int majorCount = AxisLayoutMath.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MajorUnit));
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
 					labelCount = majorCount;
@@ -803,7 +803,7 @@ namespace ChartLayout
 			}
 			else if (( autoRotate && !usesSequence ))
 			{
-				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MajorUnit));
+				int majorCount = AxisLayoutMath.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().IsDate1904()) / axis.MajorUnit));
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
 					labelCount = majorCount;

@@ -19,7 +19,7 @@ using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 using SeriesTrendlines;
 using SeriesRenderer = TrendlineRendering.SeriesRenderer;
-using fd;
+using AxisLayoutMath;
 using SeriesAxisGroups;
 using ChartEnums;
 using ChartAreaRendering;

@@ -6,7 +6,7 @@ using ChartSeriesLists;
 using DateAxisUnits;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 using AxisCrossTypes;
 
 namespace ChartLayout {

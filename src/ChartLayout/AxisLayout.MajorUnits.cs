@@ -8,7 +8,7 @@ using ChartSeriesLists;
 using DataPoint = Trees.DataPoint;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 
 namespace ChartLayout
 {

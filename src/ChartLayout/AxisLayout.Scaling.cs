@@ -8,7 +8,7 @@ using RenderTargets;
 using mnuX5qtiU3hsUsdCJG8;
 using ChartEnums;
 using AxisRendering;
-using fd;
+using AxisLayoutMath;
 using SeriesDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using TextMeasurement;

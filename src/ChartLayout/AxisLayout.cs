@@ -9,7 +9,7 @@ using ChartEnums;
 using AxisCrossTypes;
 using AxisKind;
 using TickMarkStyle;
-using fd;
+using AxisLayoutMath;
 using TextRendering;
 using AxisRendering;
 using ChartSeriesLists;

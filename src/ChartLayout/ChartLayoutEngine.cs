@@ -6,7 +6,7 @@ using AxisRendering;
 using SeriesRendering;
 using ChartLayout;
 using PlotArea3D;
-using fd;
+using AxisLayoutMath;
 using ChartAreaRendering;
 using Charting.DataLabels;
 using Charting.Rendering;

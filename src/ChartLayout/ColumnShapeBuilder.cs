@@ -202,10 +202,10 @@ namespace ChartLayout
                 {
                     double value = point.YValue;
                     double stackEnd;
-                    double sum = percent ? fd.AxisMath.SumAt(groupSeries, i) : 0.0;
+                    double sum = percent ? AxisLayoutMath.AxisMath.SumAt(groupSeries, i) : 0.0;
                     bool inside = percent
-                        ? fd.AxisMath.GetStackRange(ref value, out stackEnd, groupSeries, position, i, valueAxis, sum)
-                        : fd.AxisMath.vwbs8tqeS(ref value, out stackEnd, groupSeries, position, i, max, min);
+                        ? AxisLayoutMath.AxisMath.GetStackRange(ref value, out stackEnd, groupSeries, position, i, valueAxis, sum)
+                        : AxisLayoutMath.AxisMath.vwbs8tqeS(ref value, out stackEnd, groupSeries, position, i, max, min);
                     if (!inside)
                     {
                         continue;

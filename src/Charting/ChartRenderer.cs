@@ -10,11 +10,11 @@ using Bounds;
 using PathOutline;
 using Coordinates;
 using Glyphs;
-using HA81KQuAQb7OpkrAXVK;
+using PathCommands;
 using PathFillModes;
 using j483CcucB0cdNM0uXjs;
 using Annotations.Rendering;
-using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
+using PathPointType = PathCommands.PathPointType;
 
 namespace Charting
 {

@@ -109,11 +109,11 @@ namespace Charts {
             // by these commands in order, so adding a command also needs its operands here.
             PathOutline.PathProgram[] ivkl = new PathOutline.PathProgram[]{
                             new PathOutline.PathProgram(
-                                new HA81KQuAQb7OpkrAXVK.PathPointType[]{
-                                    HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-                                    HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                                    HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                                    HA81KQuAQb7OpkrAXVK.PathPointType.Close
+                                new PathCommands.PathPointType[]{
+                                    PathCommands.PathPointType.MoveTo,
+                                    PathCommands.PathPointType.ArcTo,
+                                    PathCommands.PathPointType.ArcTo,
+                                    PathCommands.PathPointType.Close
                                 },
                                 new long[]{
                                     -27273042329610, -27273042329611, -27273042329602, -27273042329646,

@@ -130,16 +130,16 @@ namespace CurvedDownArrows
                 // changing one list without the other puts the two out of step.
                 PathOutline.PathProgram[] paths = new PathOutline.PathProgram[]
                 {
-                    new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+                    new PathOutline.PathProgram(new PathCommands.PathPointType[]
                     {
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)1,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)3,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)3,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)0
+                        (PathCommands.PathPointType)1,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)3,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)3,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)0
                     },
                     new long[]
                     {
@@ -162,13 +162,13 @@ namespace CurvedDownArrows
                         -27273042329639L,
                         -27273042329642L
                     }, 0L, 0L, (PathFillModes.Direction)1, false, false),
-                    new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+                    new PathOutline.PathProgram(new PathCommands.PathPointType[]
                     {
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)1,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)3,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)3,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)0
+                        (PathCommands.PathPointType)1,
+                        (PathCommands.PathPointType)3,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)3,
+                        (PathCommands.PathPointType)0
                     },
                     new long[]
                     {
@@ -185,19 +185,19 @@ namespace CurvedDownArrows
                         -27273042329656L,
                         -27273042329652L
                     }, 0L, 0L, (PathFillModes.Direction)5, false, false),
-                    new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+                    new PathOutline.PathProgram(new PathCommands.PathPointType[]
                     {
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)1,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)3,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)3,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)3,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)2,
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)3
+                        (PathCommands.PathPointType)1,
+                        (PathCommands.PathPointType)3,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)3,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)3,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)2,
+                        (PathCommands.PathPointType)3
                     },
                     new long[]
                     {

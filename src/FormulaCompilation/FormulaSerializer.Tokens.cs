@@ -33,7 +33,7 @@ namespace FormulaCompilation
 
 			switch (node.GetState())
 			{
-				case ev.TokenKind.CustomFunction:
+				case FormulaNodeKinds.TokenKind.CustomFunction:
 					int ctokens = node.method_7() == null ? 0 : node.method_7().Count;
 					// The count byte below holds count + 1, so more than 254 arguments cannot be
 					// encoded and are rejected rather than truncated.
@@ -68,7 +68,7 @@ namespace FormulaCompilation
 					node.method_9()[2] = byte.MaxValue;
 					return BuiltInFunctionInfo.uhlvpC0ok;
 
-				case ev.TokenKind.ArrayConstant:
+				case FormulaNodeKinds.TokenKind.ArrayConstant:
 					if (node.method_7() == null || node.method_7().Count == 0)
 					{
 						throw new CellsException(ExceptionType.Formula, CachedText);
@@ -155,7 +155,7 @@ namespace FormulaCompilation
 
 					return BuiltInFunctionInfo.eww;
 
-				case ev.TokenKind.Operand:
+				case FormulaNodeKinds.TokenKind.Operand:
 					// The operand table is built lazily once and then shared through the static
 					// LookupCache. Two threads arriving here together may each build it, and the
 					// last assignment wins.
@@ -1360,7 +1360,7 @@ namespace FormulaCompilation
 
 			// A name not in the table is sent to the general function encoder if the node is a
 			// function. Anything else is encoded as a plain operand with value classes.
-			if (node.GetState() == ev.TokenKind.Function || node.GetState() == ev.TokenKind.CustomFunction)
+			if (node.GetState() == FormulaNodeKinds.TokenKind.Function || node.GetState() == FormulaNodeKinds.TokenKind.CustomFunction)
 			{
 				return this.EncodeOtherFunctionCall(node, tokenClass, context);
 			}
@@ -1402,7 +1402,7 @@ namespace FormulaCompilation
 		{
 			FormulaTokens3.FormulaNode argument = new FormulaTokens3.FormulaNode();
 			argument.SetText(text);
-			argument.SetState(ev.TokenKind.Operand);
+			argument.SetState(FormulaNodeKinds.TokenKind.Operand);
 			node.AddChild(argument);
 		}
 
@@ -1533,7 +1533,7 @@ namespace FormulaCompilation
 		/// Encodes a name that is not found in another workbook's sheets as an external name of
 		/// that link, as the reference helper does.
 		/// </summary>
-		private byte[] EncodeExternalName(Aspose.Cells.WorksheetCollection sheets, int linkIndex, int externIndex, int sheetIndex, string name, ev.TokenKind kind, FormulaTokenClasses.TokenClass tokenClass)
+		private byte[] EncodeExternalName(Aspose.Cells.WorksheetCollection sheets, int linkIndex, int externIndex, int sheetIndex, string name, FormulaNodeKinds.TokenKind kind, FormulaTokenClasses.TokenClass tokenClass)
 		{
 			return CellReferenceParsing.CellReferenceHelper.BuildCellReferenceBytes(sheets, linkIndex, externIndex, sheetIndex, name, kind, tokenClass);
 		}
@@ -1572,12 +1572,12 @@ namespace FormulaCompilation
 						return field;
 					}
 				}
-				if (node.GetState() == ev.TokenKind.const_3)
+				if (node.GetState() == FormulaNodeKinds.TokenKind.const_3)
 				{
-					node.SetState(ev.TokenKind.const_5);
+					node.SetState(FormulaNodeKinds.TokenKind.const_5);
 				}
 				int sheetIndex = this.cell == null ? -1 : this.cell.GetCells().GetWorksheet().Index;
-				int[] found = this.worksheets.Names.f60nenXeL(sheetIndex, name, node.GetState() == ev.TokenKind.const_5, true);
+				int[] found = this.worksheets.Names.f60nenXeL(sheetIndex, name, node.GetState() == FormulaNodeKinds.TokenKind.const_5, true);
 				byte[] token;
 				if (found[0] != -1)
 				{
@@ -1631,7 +1631,7 @@ namespace FormulaCompilation
 			BuiltInFunctionInfo info = BuiltInFunctionInfo.a5GSiQIxO(functionName, context);
 			if (info == null || info.EYiP5KyOP == 0xff)
 			{
-				node.SetState(ev.TokenKind.const_5);
+				node.SetState(FormulaNodeKinds.TokenKind.const_5);
 				node.SetRawData(this.EncodeDefinedName(node, node.TypedName ?? functionName, tokenClass));
 				return BuiltInFunctionInfo.uhlvpC0ok;
 			}

@@ -1,7 +1,7 @@
 using Caches;
 using NumericTextParsing;
 using ErrorValues;
-using ev;
+using FormulaNodeKinds;
 using FormulaTokens3;
 using FormulaParseContexts;
 using Resources2;

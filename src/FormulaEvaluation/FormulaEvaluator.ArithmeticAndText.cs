@@ -18,13 +18,13 @@ namespace FormulaEvaluation {
                 FormulaTokens3.FormulaNode leftNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
                 FormulaTokens3.FormulaNode rightNode = ((FormulaTokens3.FormulaNode)(node.method_7()[1]));
                 switch (leftNode.GetState()) {
-                    case ev.TokenKind.Reference:
+                    case FormulaNodeKinds.TokenKind.Reference:
                         value = EvaluateReference(leftNode, cell);
                         break;
-                    case ev.TokenKind.Operator:
+                    case FormulaNodeKinds.TokenKind.Operator:
                         value = DispatchFunction(leftNode, cell);
                         break;
-                    case ev.TokenKind.Function:
+                    case FormulaNodeKinds.TokenKind.Function:
                         value = EvaluateFormula(leftNode, cell);
                         break;
                     default:
@@ -32,13 +32,13 @@ namespace FormulaEvaluation {
                         break;
                 }
                 switch (rightNode.GetState()) {
-                    case ev.TokenKind.Reference:
+                    case FormulaNodeKinds.TokenKind.Reference:
                         other = EvaluateReference(rightNode, cell);
                         break;
-                    case ev.TokenKind.Operator:
+                    case FormulaNodeKinds.TokenKind.Operator:
                         other = DispatchFunction(rightNode, cell);
                         break;
-                    case ev.TokenKind.Function:
+                    case FormulaNodeKinds.TokenKind.Function:
                         other = EvaluateFormula(rightNode, cell);
                         break;
                     default:
@@ -49,7 +49,7 @@ namespace FormulaEvaluation {
             }
             FormulaTokens3.FormulaNode operand = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             switch (operand.GetState()) {
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     value = this.DispatchFunction(operand, cell);
                     if ((value == null)) {
                         return 0.0;
@@ -128,7 +128,7 @@ namespace FormulaEvaluation {
                             
                     }
                     
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     value = this.EvaluateFormula(operand, cell);
                     if ((value == null)) {
                         return 0.0;
@@ -151,7 +151,7 @@ namespace FormulaEvaluation {
                             
                     }
                     return ErrorValues2.ErrorValue.Value;
-                case ev.TokenKind.Reference:
+                case FormulaNodeKinds.TokenKind.Reference:
                     value = this.EvaluateReference(operand, cell);
                     if ((value == null)) {
                         return 0.0;
@@ -240,13 +240,13 @@ namespace FormulaEvaluation {
             FormulaTokens3.FormulaNode leftNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             FormulaTokens3.FormulaNode rightNode = ((FormulaTokens3.FormulaNode)(node.method_7()[1]));
             switch (leftNode.GetState()) {
-                case ev.TokenKind.Reference:
+                case FormulaNodeKinds.TokenKind.Reference:
                     left = EvaluateReference(leftNode, cell);
                     break;
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     left = DispatchFunction(leftNode, cell);
                     break;
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     left = EvaluateFormula(leftNode, cell);
                     break;
                 default:
@@ -254,13 +254,13 @@ namespace FormulaEvaluation {
                     break;
             }
             switch (rightNode.GetState()) {
-                case ev.TokenKind.Reference:
+                case FormulaNodeKinds.TokenKind.Reference:
                     right = EvaluateReference(rightNode, cell);
                     break;
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     right = DispatchFunction(rightNode, cell);
                     break;
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     right = EvaluateFormula(rightNode, cell);
                     break;
                 default:
@@ -320,13 +320,13 @@ namespace FormulaEvaluation {
             FormulaTokens3.FormulaNode leftNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             FormulaTokens3.FormulaNode rightNode = ((FormulaTokens3.FormulaNode)(node.method_7()[1]));
             switch (leftNode.GetState()) {
-                case ev.TokenKind.Reference:
+                case FormulaNodeKinds.TokenKind.Reference:
                     left = EvaluateReference(leftNode, cell);
                     break;
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     left = DispatchFunction(leftNode, cell);
                     break;
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     left = EvaluateFormula(leftNode, cell);
                     break;
                 default:
@@ -344,13 +344,13 @@ namespace FormulaEvaluation {
                 }
             }
             switch (rightNode.GetState()) {
-                case ev.TokenKind.Reference:
+                case FormulaNodeKinds.TokenKind.Reference:
                     right = EvaluateReference(rightNode, cell);
                     break;
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     right = DispatchFunction(rightNode, cell);
                     break;
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     right = EvaluateFormula(rightNode, cell);
                     break;
                 default:

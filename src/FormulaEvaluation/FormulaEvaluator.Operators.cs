@@ -497,17 +497,17 @@ namespace FormulaEvaluation
             // the operand null, which is then handled as a blank.
             switch (ex.GetState())
             {
-            case ev.TokenKind.Reference:
+            case FormulaNodeKinds.TokenKind.Reference:
                 {
                     l = this.EvaluateReference(ex, cell);
                     break;
                 }
-            case ev.TokenKind.Operator:
+            case FormulaNodeKinds.TokenKind.Operator:
                 {
                     l = this.DispatchFunction(ex, cell);
                     break;
                 }
-            case ev.TokenKind.Function:
+            case FormulaNodeKinds.TokenKind.Function:
                 {
                     l = this.EvaluateFormula(ex, cell);
                     break;
@@ -518,17 +518,17 @@ namespace FormulaEvaluation
 
             switch (ey.GetState())
             {
-            case ev.TokenKind.Reference:
+            case FormulaNodeKinds.TokenKind.Reference:
                 {
                     r = this.EvaluateReference(ey, cell);
                     break;
                 }
-            case ev.TokenKind.Operator:
+            case FormulaNodeKinds.TokenKind.Operator:
                 {
                     r = this.DispatchFunction(ey, cell);
                     break;
                 }
-            case ev.TokenKind.Function:
+            case FormulaNodeKinds.TokenKind.Function:
                 {
                     r = this.EvaluateFormula(ey, cell);
                     break;
@@ -580,17 +580,17 @@ namespace FormulaEvaluation
 
             switch (ex.GetState())
             {
-            case ev.TokenKind.Reference:
+            case FormulaNodeKinds.TokenKind.Reference:
                 {
                     l = this.EvaluateReference(ex, cell);
                     break;
                 }
-            case ev.TokenKind.Operator:
+            case FormulaNodeKinds.TokenKind.Operator:
                 {
                     l = this.DispatchFunction(ex, cell);
                     break;
                 }
-            case ev.TokenKind.Function:
+            case FormulaNodeKinds.TokenKind.Function:
                 {
                     l = this.EvaluateFormula(ex, cell);
                     break;
@@ -601,17 +601,17 @@ namespace FormulaEvaluation
 
             switch (ey.GetState())
             {
-            case ev.TokenKind.Reference:
+            case FormulaNodeKinds.TokenKind.Reference:
                 {
                     r = this.EvaluateReference(ey, cell);
                     break;
                 }
-            case ev.TokenKind.Operator:
+            case FormulaNodeKinds.TokenKind.Operator:
                 {
                     r = this.DispatchFunction(ey, cell);
                     break;
                 }
-            case ev.TokenKind.Function:
+            case FormulaNodeKinds.TokenKind.Function:
                 {
                     r = this.EvaluateFormula(ey, cell);
                     break;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Aspose.Cells;
 using FormulaTokens3;
-using ev;
+using FormulaNodeKinds;
 using FormulaComparisons;
 using Conversions;
 using FormulaNumberConversion;

@@ -4,7 +4,7 @@ using Aspose.Cells;
 using ErrorValues2;
 using MatrixFunctions;
 using Conversions;
-using ev;
+using FormulaNodeKinds;
 using FormulaTokens3;
 using ReferenceModels;
 using FunctionCriteria;

@@ -5,7 +5,7 @@ using FinancialHelpers;
 using Conversions;
 using NumericTextParsing;
 using ErrorValues2;
-using ev;
+using FormulaNodeKinds;
 using FormulaTokens3;
 using ArrayOperators;
 using FormulaComparisons;

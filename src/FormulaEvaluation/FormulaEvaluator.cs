@@ -588,21 +588,21 @@ namespace FormulaEvaluation
             switch (node.GetState())
             {
                 //if operand
-                case ev.TokenKind.CellValue:
+                case FormulaNodeKinds.TokenKind.CellValue:
                     // Result holds an anchor evaluation only when the array branch above ran
                     // without returning, and is otherwise null; only the default case below uses
                     // it.
                     value = EvaluateReference(node, cell);
                     break;
                 //if operator
-                case ev.TokenKind.Formula:
+                case FormulaNodeKinds.TokenKind.Formula:
                     // Operator nodes are routed by their operator code.
                     value = DispatchFunction(node, cell);
                     break;
                 //if function or name
-                case ev.TokenKind.Name:
+                case FormulaNodeKinds.TokenKind.Name:
                 // Names and functions share one evaluation path.
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     value = EvaluateFormula(node, cell);
                     break;
                 // Any other node kind yields whatever result holds, which is normally null.
@@ -709,14 +709,14 @@ namespace FormulaEvaluation
             switch (expression.GetState())
             {
                 //if it is an operator
-                case ev.TokenKind.Formula:
+                case FormulaNodeKinds.TokenKind.Formula:
                     //evluates the expression
                     operand = DispatchFunction(expression, cell);
 
                     //breaks the type
                     break;
                 //if it is a cell
-                case ev.TokenKind.CellValue:
+                case FormulaNodeKinds.TokenKind.CellValue:
                     //evaluates the expression
                     operand = EvaluateReference(expression, cell);
 
@@ -724,7 +724,7 @@ namespace FormulaEvaluation
                     break;
 
                 //if function or name
-                case ev.TokenKind.Name:
+                case FormulaNodeKinds.TokenKind.Name:
                     //evluates the expression
                     operand = EvaluateFormula(expression, cell);
 
@@ -1037,15 +1037,15 @@ namespace FormulaEvaluation
             switch (first.GetState())
             {
                 //if this is an operator
-                case ev.TokenKind.Formula:
+                case FormulaNodeKinds.TokenKind.Formula:
                     left = DispatchFunction(first, cell);
                     break;
                 //if this is a cell reference
-                case ev.TokenKind.CellValue:
+                case FormulaNodeKinds.TokenKind.CellValue:
                     left = EvaluateReference(first, cell);
                     break;
                 //if function or name
-                case ev.TokenKind.Name:
+                case FormulaNodeKinds.TokenKind.Name:
                     left = EvaluateFormula(first, cell);
                     break;
                 //otherwise
@@ -1062,15 +1062,15 @@ namespace FormulaEvaluation
             switch (second.GetState())
             {
                 //if this is an operator
-                case ev.TokenKind.Formula:
+                case FormulaNodeKinds.TokenKind.Formula:
                     right = DispatchFunction(second, cell);
                     break;
                 //if this is a cell reference
-                case ev.TokenKind.CellValue:
+                case FormulaNodeKinds.TokenKind.CellValue:
                     right = EvaluateReference(second, cell);
                     break;
                 //if function or name
-                case ev.TokenKind.Name:
+                case FormulaNodeKinds.TokenKind.Name:
                     right = EvaluateFormula(second, cell);
                     break;
                 //otherwise

@@ -6,7 +6,7 @@ using Resources2;
 using Transport;
 using FormulaTokenClasses;
 using FormulaParseContexts;
-using ev;
+using FormulaNodeKinds;
 using FormulaVersions;
 using LegacyFormulaBytes;
 using LegacyFormulaConversion;

@@ -107,7 +107,7 @@ namespace FormulaParsing {
                         node.SetText(Resources2.FeatureFlags.IUuZohKNx(531558));
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x09;
-                        node.SetState(ev.TokenKind.GreaterThan);
+                        node.SetState(FormulaNodeKinds.TokenKind.GreaterThan);
                         ApplyBinaryOperator(node, stack);
                         offset++;
                         if (offset >= data.Length) return node;
@@ -203,7 +203,7 @@ namespace FormulaParsing {
                         node.SetText(Resources2.FeatureFlags.IUuZohKNx(531618));
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x13;
-                        node.SetState(ev.TokenKind.GreaterThan);
+                        node.SetState(FormulaNodeKinds.TokenKind.GreaterThan);
                         FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
                         operand.SetParent(node);
                         node.SetChildren(new System.Collections.ArrayList());
@@ -218,7 +218,7 @@ namespace FormulaParsing {
                         node.SetText(Resources2.FeatureFlags.IUuZohKNx(531624));
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x14;
-                        node.SetState(ev.TokenKind.GreaterThan);
+                        node.SetState(FormulaNodeKinds.TokenKind.GreaterThan);
                         operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
                         operand.SetParent(node);
                         node.SetChildren(new System.Collections.ArrayList());
@@ -235,7 +235,7 @@ namespace FormulaParsing {
                         node.SetText(Resources2.FeatureFlags.IUuZohKNx(531630));
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x15;
-                        node.SetState(ev.TokenKind.GreaterThan);
+                        node.SetState(FormulaNodeKinds.TokenKind.GreaterThan);
                         operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
                         operand.SetParent(node);
                         node.SetChildren(new System.Collections.ArrayList());
@@ -248,7 +248,7 @@ namespace FormulaParsing {
                         node = new FormulaTokens3.FormulaNode(worksheets);
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x16;
-                        node.SetState(ev.TokenKind.Equal);
+                        node.SetState(FormulaNodeKinds.TokenKind.Equal);
                         offset++;
                         if (offset >= data.Length) return node;
                         stack.Add(node);
@@ -529,7 +529,7 @@ namespace FormulaParsing {
                         children.Add(operand);
                         node.SetChildren(children);
                         stack.RemoveAt(stack.Count - 1);
-                        node.SetState(ev.TokenKind.ChopString);
+                        node.SetState(FormulaNodeKinds.TokenKind.ChopString);
                         node.SetText(Resources2.FeatureFlags.IUuZohKNx(531680));
                         offset = offset + 4;
                         return node;
@@ -549,7 +549,7 @@ namespace FormulaParsing {
             items.Add(selector);
             node.SetChildren(items);
             stack.RemoveAt(stack.Count - 1);
-            node.SetState(ev.TokenKind.ChopString);
+            node.SetState(FormulaNodeKinds.TokenKind.ChopString);
             node.SetText(Resources2.FeatureFlags.IUuZohKNx(531658));
             int count = System.BitConverter.ToUInt16(data, offset + 2);
             int[] jumps = new int[count + 1];
@@ -574,7 +574,7 @@ namespace FormulaParsing {
         private FormulaTokens3.FormulaNode CreateExternalFunction(string name, int argCount, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             if (Resources2.FeatureFlags.iew(21112)) return null;
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
-            node.SetState(ev.TokenKind.ChopString);
+            node.SetState(FormulaNodeKinds.TokenKind.ChopString);
             node.SetText(name);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             int remaining = argCount - 1;
@@ -592,7 +592,7 @@ namespace FormulaParsing {
         private FormulaTokens3.FormulaNode CreateFunction(string name, int argCount, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             if (Resources2.FeatureFlags.iew(21116)) return null;
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
-            node.SetState(ev.TokenKind.ChopString);
+            node.SetState(FormulaNodeKinds.TokenKind.ChopString);
             node.SetText(name);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             int remaining = argCount;
@@ -975,7 +975,7 @@ namespace FormulaParsing {
         }
         private void ApplyBinaryOperator(FormulaTokens3.FormulaNode op, System.Collections.ArrayList stack) {
             if (Resources2.FeatureFlags.iew(21128)) return;
-            op.SetState(ev.TokenKind.GreaterThan);
+            op.SetState(FormulaNodeKinds.TokenKind.GreaterThan);
             System.Collections.ArrayList operands = new System.Collections.ArrayList();
             FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 2];
             operand.SetParent(op);

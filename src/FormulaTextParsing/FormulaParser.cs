@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections;
 using Aspose.Cells;
 using FormulaTokens;
-using ev;
+using FormulaNodeKinds;
 using FormulaErrorTokens;
 
 namespace FormulaTextParsing

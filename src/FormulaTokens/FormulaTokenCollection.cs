@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Text;
 using Aspose.Cells;
-using ev;
+using FormulaNodeKinds;
 using NumericTextParsing;
 using FormulaTokens3;
 using FormulaErrorTokens;

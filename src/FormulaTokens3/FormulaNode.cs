@@ -1,7 +1,7 @@
 using Aspose.Cells;
 using System;
 using System.Collections;
-using ev;
+using FormulaNodeKinds;
 
 namespace FormulaTokens3
 {
@@ -36,16 +36,16 @@ namespace FormulaTokens3
 
 		private byte[] rawData;
 
-		private ev.TokenKind state;
+		private FormulaNodeKinds.TokenKind state;
 
 		internal FormulaNode ()
 		{
-			this.state = ev.TokenKind.Default;
+			this.state = FormulaNodeKinds.TokenKind.Default;
 		}
 
 		internal FormulaNode(WorksheetCollection sheets)
 		{
-			this.state = ev.TokenKind.Default;
+			this.state = FormulaNodeKinds.TokenKind.Default;
 			this.worksheets = sheets;
 		}
 		
@@ -110,12 +110,12 @@ namespace FormulaTokens3
 			this.rawData = value;
 		}
 
-		internal ev.TokenKind GetState()
+		internal FormulaNodeKinds.TokenKind GetState()
 		{
 			return this.state;
 		}
 
-		internal void SetState(ev.TokenKind value)
+		internal void SetState(FormulaNodeKinds.TokenKind value)
 		{
 			this.state = value;
 		}
@@ -223,22 +223,22 @@ namespace FormulaTokens3
 			return this.children;
 		}
 
-		internal ev.TokenKind GetKind()
+		internal FormulaNodeKinds.TokenKind GetKind()
 		{
 			return this.state;
 		}
 
-		internal ev.TokenKind GetTokenKind()
+		internal FormulaNodeKinds.TokenKind GetTokenKind()
 		{
 			return this.state;
 		}
 
-		internal ev.TokenKind get_NodeType()
+		internal FormulaNodeKinds.TokenKind get_NodeType()
 		{
 			return this.state;
 		}
 
-		internal void SetKind(ev.TokenKind value)
+		internal void SetKind(FormulaNodeKinds.TokenKind value)
 		{
 			this.state = value;
 		}

@@ -626,13 +626,13 @@ namespace LegacyFormulaEvaluation
                     default:
                         left = null;
                         break;
-                    case ev.TokenKind.Operand:
+                    case FormulaNodeKinds.TokenKind.Operand:
                         left = this.EvaluateOperand(leftNode, cell);
                         break;
-                    case ev.TokenKind.Operator:
+                    case FormulaNodeKinds.TokenKind.Operator:
                         left = this.EvaluateOperator2(leftNode, cell);
                         break;
-                    case ev.TokenKind.Function:
+                    case FormulaNodeKinds.TokenKind.Function:
                         left = this.EvaluateFunction(leftNode, cell);
                         break;
                 }
@@ -642,13 +642,13 @@ namespace LegacyFormulaEvaluation
                     default:
                         right = null;
                         break;
-                    case ev.TokenKind.Operand:
+                    case FormulaNodeKinds.TokenKind.Operand:
                         right = this.EvaluateOperand(rightNode, cell);
                         break;
-                    case ev.TokenKind.Operator:
+                    case FormulaNodeKinds.TokenKind.Operator:
                         right = this.EvaluateOperator2(rightNode, cell);
                         break;
-                    case ev.TokenKind.Function:
+                    case FormulaNodeKinds.TokenKind.Function:
                         right = this.EvaluateFunction(rightNode, cell);
                         break;
                 }
@@ -673,15 +673,15 @@ namespace LegacyFormulaEvaluation
             {
                 default:
                     return null;
-                case ev.TokenKind.Operand:
+                case FormulaNodeKinds.TokenKind.Operand:
                     {
                         object operand = this.EvaluateOperand(operandNode, cell);
                         operand = ValueConverter.ToNumber(operand, this.Workbook.Settings.Date1904);
                         return operand;
                     }
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     return this.EvaluateOperator2(operandNode, cell);
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     return this.EvaluateFunction(operandNode, cell);
             }
         }

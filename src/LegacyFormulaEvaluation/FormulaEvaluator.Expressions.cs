@@ -27,30 +27,30 @@ namespace LegacyFormulaEvaluation
                 // value null, and the comparison then receives null for that side.
                 switch (left.GetTokenKind())
                 {
-                    case ev.TokenKind.Operand:
+                    case FormulaNodeKinds.TokenKind.Operand:
                         leftValue = EvaluateOperand(left, cell);
                         break;
 
-                    case ev.TokenKind.Operator:
+                    case FormulaNodeKinds.TokenKind.Operator:
                         leftValue = EvaluateOperator2(left, cell);
                         break;
 
-                    case ev.TokenKind.Function:
+                    case FormulaNodeKinds.TokenKind.Function:
                         leftValue = EvaluateFunction(left, cell);
                         break;
                 }
                 object rightValue = null;
                 switch (right.GetTokenKind())
                 {
-                    case ev.TokenKind.Operand:
+                    case FormulaNodeKinds.TokenKind.Operand:
                         rightValue = EvaluateOperand(right, cell);
                         break;
 
-                    case ev.TokenKind.Operator:
+                    case FormulaNodeKinds.TokenKind.Operator:
                         rightValue = EvaluateOperator2(right, cell);
                         break;
 
-                    case ev.TokenKind.Function:
+                    case FormulaNodeKinds.TokenKind.Function:
                         rightValue = EvaluateFunction(right, cell);
                         break;
                 }
@@ -63,7 +63,7 @@ namespace LegacyFormulaEvaluation
                 FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
                 switch (operand.GetTokenKind())
                 {
-                    case ev.TokenKind.Operand:
+                    case FormulaNodeKinds.TokenKind.Operand:
                         result = EvaluateOperand(operand, cell);
                         // An empty operand negates to zero, so negating a blank cell gives 0.0
                         // rather than an error.
@@ -121,7 +121,7 @@ namespace LegacyFormulaEvaluation
                         }
                         return ErrorValues2.ErrorValue.Value;
 
-                    case ev.TokenKind.Operator:
+                    case FormulaNodeKinds.TokenKind.Operator:
                         result = EvaluateOperator2(operand, cell);
                         if (result == null) return 0.0;
                         if (result is ErrorValues2.ErrorValue) return result;
@@ -170,7 +170,7 @@ namespace LegacyFormulaEvaluation
                                 return ErrorValues2.ErrorValue.Value;
                         }
 
-                    case ev.TokenKind.Function:
+                    case FormulaNodeKinds.TokenKind.Function:
                         result = EvaluateFunction(operand, cell);
                         if (result == null) return 0.0;
                         if (result is ErrorValues2.ErrorValue) return result;
@@ -204,30 +204,30 @@ namespace LegacyFormulaEvaluation
             object leftValue = null;
             switch (left.GetTokenKind())
             {
-                case ev.TokenKind.Operand:
+                case FormulaNodeKinds.TokenKind.Operand:
                     leftValue = EvaluateOperand(left, cell);
                     break;
 
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     leftValue = EvaluateOperator2(left, cell);
                     break;
 
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     leftValue = EvaluateFunction(left, cell);
                     break;
             }
             object rightValue = null;
             switch (right.GetTokenKind())
             {
-                case ev.TokenKind.Operand:
+                case FormulaNodeKinds.TokenKind.Operand:
                     rightValue = EvaluateOperand(right, cell);
                     break;
 
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     rightValue = EvaluateOperator2(right, cell);
                     break;
 
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     rightValue = EvaluateFunction(right, cell);
                     break;
             }
@@ -274,15 +274,15 @@ namespace LegacyFormulaEvaluation
             FormulaTokens3.FormulaNode right = (FormulaTokens3.FormulaNode)node.GetChildren()[1];
             switch (left.GetTokenKind())
             {
-                case ev.TokenKind.Operand:
+                case FormulaNodeKinds.TokenKind.Operand:
                     leftValue = EvaluateOperand(left, cell);
                     break;
 
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     leftValue = EvaluateOperator2(left, cell);
                     break;
 
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     leftValue = EvaluateFunction(left, cell);
                     break;
                 default:
@@ -299,15 +299,15 @@ namespace LegacyFormulaEvaluation
             object rightValue;
             switch (right.GetTokenKind())
             {
-                case ev.TokenKind.Operand:
+                case FormulaNodeKinds.TokenKind.Operand:
                     rightValue = EvaluateOperand(right, cell);
                     break;
 
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
                     rightValue = EvaluateOperator2(right, cell);
                     break;
 
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
                     rightValue = EvaluateFunction(right, cell);
                     break;
                 default:

@@ -304,17 +304,17 @@ namespace LegacyFormulaEvaluation
             object o;
             switch (node1.get_NodeType())
             {
-                case ev.TokenKind.Operand:
+                case FormulaNodeKinds.TokenKind.Operand:
 
                     o = EvaluateOperand(node1, currentCell);
                     break;
 
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
 
                     o = EvaluateOperator2(node1, currentCell);
                     break;
 
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
 
                     o = EvaluateFunction(node1, currentCell);
                     break;
@@ -329,17 +329,17 @@ namespace LegacyFormulaEvaluation
 
             switch (node2.get_NodeType())
             {
-                case ev.TokenKind.Operand:
+                case FormulaNodeKinds.TokenKind.Operand:
 
                     o1 = EvaluateOperand(node2, currentCell);
                     break;
 
-                case ev.TokenKind.Operator:
+                case FormulaNodeKinds.TokenKind.Operator:
 
                     o1 = EvaluateOperator2(node2, currentCell);
                     break;
 
-                case ev.TokenKind.Function:
+                case FormulaNodeKinds.TokenKind.Function:
 
                     o1 = EvaluateFunction(node2, currentCell);
                     break;

@@ -590,8 +590,8 @@ namespace LegacyFormulaEvaluation
 					// of kind Value and for the listed leading token codes, and left on otherwise.
 					bool convertText = true;
 					if (argument.method_9() != null) {
-						ev.TokenKind kind = argument.GetState();
-						if (kind == ev.TokenKind.Value) {
+						FormulaNodeKinds.TokenKind kind = argument.GetState();
+						if (kind == FormulaNodeKinds.TokenKind.Value) {
 							convertText = false;
 						} else {
 							byte code = argument.method_9()[0];

@@ -7,7 +7,7 @@ namespace LegacyFormulaEvaluation
     using Conversions;
     using NumericTextParsing;
     using ErrorValues2;
-    using ev;
+    using FormulaNodeKinds;
     using ArrayOperators;
     using FinancialHelpers;
     using FormulaComparisons;

@@ -257,14 +257,14 @@ namespace LegacyFormulaEvaluation
 			}
 			switch (node.GetState())
 			{
-			case ev.TokenKind.EXPRESSION:
+			case FormulaNodeKinds.TokenKind.EXPRESSION:
 				result = EvaluateExpression(node, cell);
 				break;
-			case ev.TokenKind.VALUE:
+			case FormulaNodeKinds.TokenKind.VALUE:
 				result = EvaluateOperator2(node, cell);
 				break;
-			case ev.TokenKind.RANGE_R1C1:
-			case ev.TokenKind.RANGE_R1C1_PARTIAL:
+			case FormulaNodeKinds.TokenKind.RANGE_R1C1:
+			case FormulaNodeKinds.TokenKind.RANGE_R1C1_PARTIAL:
 				result = EvaluateFunction(node, cell);
 				break;
 			}
@@ -342,13 +342,13 @@ namespace LegacyFormulaEvaluation
 			default:
 				value = null;
 				break;
-			case ev.TokenKind.EXPRESSION:
+			case FormulaNodeKinds.TokenKind.EXPRESSION:
 				value = EvaluateExpression(operand, cell);
 				break;
-			case ev.TokenKind.VALUE:
+			case FormulaNodeKinds.TokenKind.VALUE:
 				value = EvaluateOperator2(operand, cell);
 				break;
-			case ev.TokenKind.RANGE_R1C1:
+			case FormulaNodeKinds.TokenKind.RANGE_R1C1:
 				value = EvaluateFunction(operand, cell);
 				break;
 			}
@@ -563,13 +563,13 @@ namespace LegacyFormulaEvaluation
 			default:
 				left = null;
 				break;
-			case ev.TokenKind.EXPRESSION:
+			case FormulaNodeKinds.TokenKind.EXPRESSION:
 				left = EvaluateExpression(leftNode, cell);
 				break;
-			case ev.TokenKind.VALUE:
+			case FormulaNodeKinds.TokenKind.VALUE:
 				left = EvaluateOperator2(leftNode, cell);
 				break;
-			case ev.TokenKind.RANGE_R1C1:
+			case FormulaNodeKinds.TokenKind.RANGE_R1C1:
 				left = EvaluateFunction(leftNode, cell);
 				break;
 			}
@@ -579,13 +579,13 @@ namespace LegacyFormulaEvaluation
 			default:
 				right = null;
 				break;
-			case ev.TokenKind.EXPRESSION:
+			case FormulaNodeKinds.TokenKind.EXPRESSION:
 				right = EvaluateExpression(rightNode, cell);
 				break;
-			case ev.TokenKind.VALUE:
+			case FormulaNodeKinds.TokenKind.VALUE:
 				right = EvaluateOperator2(rightNode, cell);
 				break;
-			case ev.TokenKind.RANGE_R1C1:
+			case FormulaNodeKinds.TokenKind.RANGE_R1C1:
 				right = EvaluateFunction(rightNode, cell);
 				break;
 			}

@@ -10,10 +10,10 @@ using Bounds;
 using PathOutline;
 using Coordinates;
 using Annotations.Rendering;
-using HA81KQuAQb7OpkrAXVK;
+using PathCommands;
 using PathFillModes;
 using j483CcucB0cdNM0uXjs;
-using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
+using PathPointType = PathCommands.PathPointType;
 
 namespace Overlay
 {

@@ -1,7 +1,7 @@
 using System;
 namespace PathOutline
 {
-	using HA81KQuAQb7OpkrAXVK;
+	using PathCommands;
 	/// <summary>
 	/// Holds one outline as a list of drawing commands plus a flat array of coordinate references,
 	/// consumed two, four or six at a time per command.

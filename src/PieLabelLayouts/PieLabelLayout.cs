@@ -4,7 +4,7 @@ using Charting.Pie;
 using SeriesDataPoints;
 using f2djELvETg1U5MF3oae;
 using PieLabelItems;
-using fd;
+using AxisLayoutMath;
 using ChartAreaRendering;
 using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelPositions;

@@ -5,7 +5,7 @@ using BiffRecordBase;
 using TextCodec;
 using NumericTextParsing;
 using Resources2;
-using gp;
+using PivotDataFieldSettings;
 
 namespace PivotDataFieldRecords
 {

@@ -73,7 +73,7 @@ namespace PivotTablePartWriting
             for (int i = 0; i < count; i++)
             {
                 PivotField pivotField = pivotFieldCollection[i];
-                gp.DataFieldInfo dataInfo = pivotField.DataInfo;
+                PivotDataFieldSettings.DataFieldInfo dataInfo = pivotField.DataInfo;
                 writer.WriteStartElement("dataField");
                 // A null name leaves out the attribute. An empty name is still written.
                 if (dataInfo.GetName() != null) writer.WriteAttributeString("name", dataInfo.GetName());

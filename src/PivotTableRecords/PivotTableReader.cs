@@ -1181,10 +1181,10 @@ namespace PivotTableRecords
                 int pos1 = System.BitConverter.ToUInt16(data, 0);
                 col.BaseField = pivotTable.BaseFields[pos1];
 
-                gp.DataFieldInfo pfdi;
-                col.DataFieldSettings = pfdi = new gp.DataFieldInfo();
+                PivotDataFieldSettings.DataFieldInfo pfdi;
+                col.DataFieldSettings = pfdi = new PivotDataFieldSettings.DataFieldInfo();
 
-                gp.DataFieldInfo dataInfo = pfdi;
+                PivotDataFieldSettings.DataFieldInfo dataInfo = pfdi;
 
                 dataInfo.bhh = col;
 

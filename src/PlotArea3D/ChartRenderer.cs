@@ -10,7 +10,7 @@ using ChartAxisModel;
 using DateAxisUnits;
 using RenderTargets;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 using AxisKind;
 using PathBoundsHelpers;
 

@@ -48,7 +48,7 @@ namespace PlotAreaLayout
 					ApplyPieDefaults(chart);
 					ChartAreaLayout.AxisLayoutHelper.ScaleAxisTextSizes(chart);
 					ApplyGapWidth(chart);
-					fd.AxisMath.wddLJiAJv(chart.method_1(), chart.method_9(), chart.method_7(), chart.method_7().GetSeries(0));
+					AxisLayoutMath.AxisMath.wddLJiAJv(chart.method_1(), chart.method_9(), chart.method_7(), chart.method_7().GetSeries(0));
 					bool isHorizontal = ChartAreaLayout.AxisLayoutHelper.IsHorizontalBarType(chart.Type);
 					bool hasDepthAxis = Chart3DRendering.Chart3DLayout.IsDepthScaledType(chart);
 					K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().GetDataSeries()[0];

@@ -9,7 +9,7 @@ namespace RadarCharts
     using Charting.Pens;
     using SeriesDataPoints;
     using RenderTargets;
-    using fd;
+    using AxisLayoutMath;
     using K4Ld4pbvwoO4Bpf2Sna;
     using System;
     using System.Collections;

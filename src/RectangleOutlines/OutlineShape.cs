@@ -25,11 +25,11 @@ namespace RectangleOutlines
 			// value table, not coordinates.
 			PathBuilder builder = new PathBuilder(new NamedParameter[0], new ItemTemplate[0], null, null, new PathProgram[]
 			{
-				new PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+				new PathProgram(new PathCommands.PathPointType[]
 				{
-					HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo
+					PathCommands.PathPointType.MoveTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo
 				}, new long[]
 				{
 					-27273042329608L,

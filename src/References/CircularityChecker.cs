@@ -31,7 +31,7 @@ namespace References
                     return false;
                 }
                 FormulaTokens3.FormulaNode parent = node.GetParent();
-                return parent != null && parent.GetState() == ev.TokenKind.Operator;
+                return parent != null && parent.GetState() == FormulaNodeKinds.TokenKind.Operator;
             }
             return (data[0] & ClassMask) == ValueClass;
         }

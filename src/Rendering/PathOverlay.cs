@@ -55,13 +55,13 @@ namespace Rendering
 			// target box.
 			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.WeightedPoint[])null, bounds, new PathOutline.PathProgram[]
 			{
-				new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+				new PathOutline.PathProgram(new PathCommands.PathPointType[]
 				{
-					HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo
+					PathCommands.PathPointType.MoveTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo
 				}, new long[]
 				{
 					-27273042329608L,

@@ -6,7 +6,7 @@ using Charting.Pens;
 using SeriesRendering;
 using SeriesDataPoints;
 using RenderTargets;
-using fd;
+using AxisLayoutMath;
 using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;

@@ -11,7 +11,7 @@ using ChartLayout;
 using Charting.Pens;
 using DateAxisUnits;
 using SeriesDataPoints;
-using fd;
+using AxisLayoutMath;
 using GEAs0xkz3cwaYb2JOEg;
 using ErrorBarEnds;
 using K4Ld4pbvwoO4Bpf2Sna;

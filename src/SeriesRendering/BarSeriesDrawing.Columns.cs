@@ -55,13 +55,13 @@ for(int i = 0;i<categoryCount;i++)
 		{
 			// A category whose visible series sum to zero has no percentage share, so none of its
 			// points are drawn. This also keeps the division by sVal away from zero.
-			double	sVal	=	fd.AxisMath.SumAt(rowSpareList,val);
+			double	sVal	=	AxisLayoutMath.AxisMath.SumAt(rowSpareList,val);
 			if(sVal!=0)
 			{
 				double	posYVal,negYVal;
 				posYVal = nod.YValue;
 				negYVal = posYVal;
-				if(fd.AxisMath.GetStackRange(ref posYVal,out negYVal,rowSpareList,npNod,val,valueAxis,sVal))
+				if(AxisLayoutMath.AxisMath.GetStackRange(ref posYVal,out negYVal,rowSpareList,npNod,val,valueAxis,sVal))
 				{
 					// The stacked value is scaled to a percentage of the category total before it
 					// is mapped to pixels. For example, 30 of a total of 120 is 25%. With a 0..100
@@ -174,12 +174,12 @@ for(int tube	=	0;tube<xValCnt;tube++)
 		int	tube0	= tube1;
 		if (idex != null && !idex.IsEmpty() && !idex.IsHidden())
 		{
-			double	sVal	=	fd.AxisMath.SumAt(rSpaList, val);
+			double	sVal	=	AxisLayoutMath.AxisMath.SumAt(rSpaList, val);
 			if(sVal!=0){
 				double	posVal , negVal;
 				posVal = idex.YValue;
 				negVal = posVal;
-				if( fd.AxisMath.GetStackRange( ref posVal, out negVal, rSpaList, tube0, val, valueAxis , sVal) )
+				if( AxisLayoutMath.AxisMath.GetStackRange( ref posVal, out negVal, rSpaList, tube0, val, valueAxis , sVal) )
 				{
 					float	nPosVal	=	(float)posVal * 100f / (float)sVal / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.GetPlotArea().GetHeight();
 					float	nNegVal	=	(float)negVal * 100f / (float)sVal / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.GetPlotArea().GetHeight();
@@ -517,9 +517,9 @@ ArrayList	lstLine	=	new ArrayList();
 // On a logarithmic axis, the extremes and the base value are moved to log10 space. Point values
 // come through ToAxisValue, and the spans must match. Zero or a negative bound gives no finite
 // log.
-double	AtY	=	(!valueAxis.IsLogarithmic)?valueAxis.MaxValue:fd.AxisMath.Log10(valueAxis.MaxValue);
-double	Mi	=	(!valueAxis.IsLogarithmic)?valueAxis.MinValue:fd.AxisMath.Log10(valueAxis.MinValue);
-	baseValue	=	(!valueAxis.IsLogarithmic)? baseValue:fd.AxisMath.Log10(baseValue);
+double	AtY	=	(!valueAxis.IsLogarithmic)?valueAxis.MaxValue:AxisLayoutMath.AxisMath.Log10(valueAxis.MaxValue);
+double	Mi	=	(!valueAxis.IsLogarithmic)?valueAxis.MinValue:AxisLayoutMath.AxisMath.Log10(valueAxis.MinValue);
+	baseValue	=	(!valueAxis.IsLogarithmic)? baseValue:AxisLayoutMath.AxisMath.Log10(baseValue);
 int	sctYit	=	0;
 bool	cbBe	=	categoryAxis.AxisBetweenCategories || chart.IsDataTableShown;
 bool	axisBetweenCategories	=	cbBe;

@@ -9,7 +9,7 @@ using ChartLayout;
 using DateAxisUnits;
 using SeriesDataPoints;
 using RenderTargets;
-using fd;
+using AxisLayoutMath;
 using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;
 using mnuX5qtiU3hsUsdCJG8;

@@ -17,7 +17,7 @@ using SeriesAxisGroups;
 using ChartDataPoints;
 using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 using AxisKind;
 using ErrorBarEnds;
 

@@ -17,7 +17,7 @@ using BarFormat = ChartLineFormats.BarFormat;
 using BarFill = ChartFrameFormatting.BarFill;
 using SeriesErrorBar = SeriesErrorBars.SeriesErrorBar;
 using DataPoint = ChartDataPoints.DataPoint;
-using AxisMath = fd.AxisMath;
+using AxisMath = AxisLayoutMath.AxisMath;
 using DataPointCollection = SeriesDataPoints.DataPointCollection;
 using ErrorBarEndKind = ErrorBarEnds.ErrorBarEndKind;
 

@@ -13,7 +13,7 @@ using SeriesAxisGroups;
 using ChartDataPoints;
 using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
-using fd;
+using AxisLayoutMath;
 using AxisKind;
 using ChartLabelFormatting;
 using ErrorBarEnds;

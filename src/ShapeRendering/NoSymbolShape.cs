@@ -116,20 +116,20 @@ namespace ShapeRendering
 			// without changing its matching coordinates misaligns every later point.
 			PathProgram[] shortcuts = new PathProgram[]
 			{
-				new PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+				new PathProgram(new PathCommands.PathPointType[]
 				{
-					(HA81KQuAQb7OpkrAXVK.PathPointType)1,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)3,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)3,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)3,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)3,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)0,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)1,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)3,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)0,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)1,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)3,
-					(HA81KQuAQb7OpkrAXVK.PathPointType)0
+					(PathCommands.PathPointType)1,
+					(PathCommands.PathPointType)3,
+					(PathCommands.PathPointType)3,
+					(PathCommands.PathPointType)3,
+					(PathCommands.PathPointType)3,
+					(PathCommands.PathPointType)0,
+					(PathCommands.PathPointType)1,
+					(PathCommands.PathPointType)3,
+					(PathCommands.PathPointType)0,
+					(PathCommands.PathPointType)1,
+					(PathCommands.PathPointType)3,
+					(PathCommands.PathPointType)0
 				}, new long[]
 				{
 					-27273042329608L, -27273042329607L, -27273042329644L, -27273042329645L, -27273042329646L, -27273042329648L, -27273042329644L, -27273042329645L, -27273042329647L, -27273042329648L, -27273042329644L, -27273042329645L,

@@ -85,8 +85,8 @@ namespace TextMeasurement
 			format.LineAlignment = ToStringAlignment(vertical);
 			format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
 			var size = context.MeasureStringInArea(text, font, area, format);
-			int width = fd.AxisMath.CeilToInt(size.Width);
-			int height = fd.AxisMath.CeilToInt(size.Height);
+			int width = AxisLayoutMath.AxisMath.CeilToInt(size.Width);
+			int height = AxisLayoutMath.AxisMath.CeilToInt(size.Height);
 			return new Size(width, height);
 		}
 
@@ -124,14 +124,14 @@ namespace TextMeasurement
 				width = bounds.Height * width / height;
 				height = bounds.Height;
 			}
-			return new Size(fd.AxisMath.CeilToInt(width), fd.AxisMath.CeilToInt(height));
+			return new Size(AxisLayoutMath.AxisMath.CeilToInt(width), AxisLayoutMath.AxisMath.CeilToInt(height));
 		}
 		
 		internal static Size MeasureSingleLine(RenderTargets.RenderContext context, string text, Font font)
 		{
 			SizeF size = context.MeasureText(text, font);
-			int width = fd.AxisMath.CeilToInt(size.Width);
-			int height = fd.AxisMath.CeilToInt(size.Height);
+			int width = AxisLayoutMath.AxisMath.CeilToInt(size.Width);
+			int height = AxisLayoutMath.AxisMath.CeilToInt(size.Height);
 			return new Size(width, height);
 		}
 		
@@ -170,8 +170,8 @@ namespace TextMeasurement
 			format.LineAlignment = ToStringAlignment(vertical);
 			
 			SizeF size = context.MeasureStringInArea(text, font, area, format);
-			int width = fd.AxisMath.CeilToInt(size.Width);
-			int height = fd.AxisMath.CeilToInt(size.Height);
+			int width = AxisLayoutMath.AxisMath.CeilToInt(size.Width);
+			int height = AxisLayoutMath.AxisMath.CeilToInt(size.Height);
 			return new Size(width, height);
 		}
 
@@ -181,8 +181,8 @@ namespace TextMeasurement
 			StringFormat format = new StringFormat(
 				StringFormat.GenericTypographic);
 			SizeF size = context.MeasureString(text, font, int.MaxValue, format);
-			int width = fd.AxisMath.CeilToInt(size.Width);
-			int height = fd.AxisMath.CeilToInt(size.Height);
+			int width = AxisLayoutMath.AxisMath.CeilToInt(size.Width);
+			int height = AxisLayoutMath.AxisMath.CeilToInt(size.Height);
 			return new SizeF(width, height);
 		}
 		
@@ -198,7 +198,7 @@ namespace TextMeasurement
 			{
 				area = new SizeF(area.Width, area.Height);
 
-				lineHeight = fd.AxisMath.CeilToInt(context.GetDevice().GetLineHeight(font));
+				lineHeight = AxisLayoutMath.AxisMath.CeilToInt(context.GetDevice().GetLineHeight(font));
 				// Null or empty text measures as zero width and one line high.
 				if (text != null && text.Length > 0)
 				{
@@ -254,7 +254,7 @@ namespace TextMeasurement
 					appended = true;
 				}
 
-				int height = fd.AxisMath.CeilToInt(textSize.Height);
+				int height = AxisLayoutMath.AxisMath.CeilToInt(textSize.Height);
 				if (height >= 1 && textSize.Width >= 1)
 				{
 					// The sample bitmap is a tenth of the text width and at least 10 pixels, so a
@@ -267,7 +267,7 @@ namespace TextMeasurement
 
 					Graphics graphics = Graphics.FromImage(bitmap);
 
-					float visibleWidth = fd.AxisMath.CeilToInt(textSize.Width);
+					float visibleWidth = AxisLayoutMath.AxisMath.CeilToInt(textSize.Width);
 					if (!appended)
 					{
 						graphics.Clear(Color.White);

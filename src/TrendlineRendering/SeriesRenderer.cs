@@ -86,7 +86,7 @@ namespace TrendlineRendering
 				float originPixel, double originValue)
 		{
 			// Nothing is drawn when this check on the plot area holds.
-			if (fd.AxisMath.RE3eQZVhk(plotArea))
+			if (AxisLayoutMath.AxisMath.RE3eQZVhk(plotArea))
 				return;
 
 			for (int index = 0; index < series.method_11().Count; index++)
@@ -149,21 +149,21 @@ namespace TrendlineRendering
 			// On a logarithmic value axis the bounds and the origin are all passed through
 			// EsGO2c6q5, so the three share one scale before the value-to-pixel ratio is taken.
 			double valueMin = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MinValue)
 					: valueAxis.MinValue;
 			double valueMax = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
 					: valueAxis.MaxValue;
-			originValue = valueAxis.IsLogarithmic ? fd.AxisMath.EsGO2c6q5(originValue) : originValue;
+			originValue = valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.EsGO2c6q5(originValue) : originValue;
 			double categoryRange = 0;
 			double majorUnit = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
 					: categoryAxis.MajorUnit;
 			double categoryMax = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
 					: categoryAxis.MaxValue;
 			double categoryMin = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
 					: categoryAxis.MinValue;
 			// On a time-scale axis the major unit is re-expressed in days so that it is in the
 			// same units as the x values it is added to.
@@ -256,26 +256,26 @@ namespace TrendlineRendering
 			}
 
 			double valueMin = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MinValue)
 					: valueAxis.MinValue;
 			double valueMax = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
 					: valueAxis.MaxValue;
 			originValue = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(originValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(originValue)
 					: originValue;
 			double startX;
 			double endX;
 			GetXRange(series, trendline, out startX, out endX);
 			double categoryRange = 0;
 			double majorUnit = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
 					: categoryAxis.MajorUnit;
 			double categoryMax = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
 					: categoryAxis.MaxValue;
 			double categoryMin = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
@@ -358,24 +358,24 @@ namespace TrendlineRendering
 			}
 
 			double valueMin = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MinValue)
 					: valueAxis.MinValue;
 			double valueMax = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
 					: valueAxis.MaxValue;
-			originValue = valueAxis.IsLogarithmic ? fd.AxisMath.EsGO2c6q5(originValue) : originValue;
+			originValue = valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.EsGO2c6q5(originValue) : originValue;
 			double startX;
 			double endX;
 			GetXRange(series, trendline, out startX, out endX);
 			double categoryRange = 0;
 			double majorUnit = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
 					: categoryAxis.MajorUnit;
 			double categoryMax = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
 					: categoryAxis.MaxValue;
 			double categoryMin = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
@@ -434,7 +434,7 @@ namespace TrendlineRendering
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue)
 		{
-			if (fd.AxisMath.RE3eQZVhk(plotArea))
+			if (AxisLayoutMath.AxisMath.RE3eQZVhk(plotArea))
 				return;
 
 			for (int index = 0; index < series.method_11().Count; index++)
@@ -492,21 +492,21 @@ namespace TrendlineRendering
 			GetXRange(series, trendline, out startX, out endX);
 
 			double valueMin = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MinValue)
 					: valueAxis.MinValue;
 			double valueMax = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
 					: valueAxis.MaxValue;
-			originValue = valueAxis.IsLogarithmic ? fd.AxisMath.EsGO2c6q5(originValue) : originValue;
+			originValue = valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.EsGO2c6q5(originValue) : originValue;
 			double categoryRange = 0;
 			double majorUnit = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
 					: categoryAxis.MajorUnit;
 			double categoryMax = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
 					: categoryAxis.MaxValue;
 			double categoryMin = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
@@ -591,24 +591,24 @@ namespace TrendlineRendering
 			}
 
 			double valueMin = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MinValue)
 					: valueAxis.MinValue;
 			double valueMax = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
 					: valueAxis.MaxValue;
-			originValue = valueAxis.IsLogarithmic ? fd.AxisMath.EsGO2c6q5(originValue) : originValue;
+			originValue = valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.EsGO2c6q5(originValue) : originValue;
 			double startX;
 			double endX;
 			GetXRange(series, trendline, out startX, out endX);
 			double categoryRange = 0;
 			double majorUnit = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
 					: categoryAxis.MajorUnit;
 			double categoryMax = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
 					: categoryAxis.MaxValue;
 			double categoryMin = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
@@ -679,24 +679,24 @@ namespace TrendlineRendering
 			}
 
 			double valueMin = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MinValue)
 					: valueAxis.MinValue;
 			double valueMax = valueAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(valueAxis.MaxValue)
 					: valueAxis.MaxValue;
-			originValue = valueAxis.IsLogarithmic ? fd.AxisMath.EsGO2c6q5(originValue) : originValue;
+			originValue = valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.EsGO2c6q5(originValue) : originValue;
 			double startX;
 			double endX;
 			GetXRange(series, trendline, out startX, out endX);
 			double categoryRange = 0;
 			double majorUnit = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MajorUnit)
 					: categoryAxis.MajorUnit;
 			double categoryMax = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MaxValue)
 					: categoryAxis.MaxValue;
 			double categoryMin = categoryAxis.IsLogarithmic
-					? fd.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
+					? AxisLayoutMath.AxisMath.EsGO2c6q5(categoryAxis.MinValue)
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using fd;
+using AxisLayoutMath;
 
 namespace Utilities
 {

@@ -4,7 +4,7 @@ using System.Collections;
 using App.CellFormatting;
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
-using gp;
+using PivotDataFieldSettings;
 
 using BinaryRecordEnumConversion;
 using DataFieldLinks;
@@ -362,7 +362,7 @@ namespace XlsbPivotTables
 
 			PivotField pivotField = pivotTable.BaseFields[n1];
             pivotTable.PageFields.Add(pivotField);
-            pivotField.DataFieldSettings = new gp.DataFieldInfo();
+            pivotField.DataFieldSettings = new PivotDataFieldSettings.DataFieldInfo();
 			pivotField.PageFieldLink = new FieldLink(pivotField);
 			pivotField.SourceFieldIndex		 = n1;
 

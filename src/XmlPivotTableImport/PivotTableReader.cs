@@ -9,7 +9,7 @@ using App.CellFormatting;
 using Resources2;
 using SheetImportRegistry;
 using SheetLoadContexts;
-using gp;
+using PivotDataFieldSettings;
 using DataFieldLinks;
 using PivotAreaReferences;
 using PivotAxisItems;

@@ -2215,12 +2215,12 @@ namespace Annotations.Rendering
 			};
 			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.WeightedPoint[])null, records, new PathOutline.PathProgram[1]
 			{
-				new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[4]
+				new PathOutline.PathProgram(new PathCommands.PathPointType[4]
 				{
-					HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo
+					PathCommands.PathPointType.MoveTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo
 				}, new long[8]
 				{
 					-27273042329608L,
@@ -2278,13 +2278,13 @@ namespace Annotations.Rendering
 			};
 			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.WeightedPoint[])null, records, new PathOutline.PathProgram[1]
 			{
-				new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[5]
+				new PathOutline.PathProgram(new PathCommands.PathPointType[5]
 				{
-					HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-					HA81KQuAQb7OpkrAXVK.PathPointType.LineTo
+					PathCommands.PathPointType.MoveTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo,
+					PathCommands.PathPointType.LineTo
 				}, new long[10]
 				{
 					-27273042329608L,

@@ -126,15 +126,15 @@ namespace App.CurvedArrows
             // types consume in order. Adding or removing a point type therefore shifts every value
             // after it.
             PathOutline.PathProgram[] paths = new PathOutline.PathProgram[3];
-            paths[0] = new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+            paths[0] = new PathOutline.PathProgram(new PathCommands.PathPointType[]
             {
-                HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.Close
+                PathCommands.PathPointType.MoveTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.ArcTo,
+                PathCommands.PathPointType.ArcTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.Close
             }, new long[]
             {
                 -27273042329608L,
@@ -154,13 +154,13 @@ namespace App.CurvedArrows
                 -27273042329642L,
                 -27273042329639L
             }, 0L, 0L, PathFillModes.Direction.Norm, false, false);
-            paths[1] = new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+            paths[1] = new PathOutline.PathProgram(new PathCommands.PathPointType[]
             {
-                HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.Close
+                PathCommands.PathPointType.MoveTo,
+                PathCommands.PathPointType.ArcTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.ArcTo,
+                PathCommands.PathPointType.Close
             }, new long[]
             {
                 -27273042329610L,
@@ -179,19 +179,19 @@ namespace App.CurvedArrows
             // This third program repeats the point data of the first two in sequence, and its
             // flags differ from theirs. Any change to the point values of paths[0] or paths[1] has
             // to be copied here as well, or the shapes will stop matching.
-            paths[2] = new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
+            paths[2] = new PathOutline.PathProgram(new PathCommands.PathPointType[]
             {
-                HA81KQuAQb7OpkrAXVK.PathPointType.MoveTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.LineTo,
-                HA81KQuAQb7OpkrAXVK.PathPointType.ArcTo
+                PathCommands.PathPointType.MoveTo,
+                PathCommands.PathPointType.ArcTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.ArcTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.ArcTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.LineTo,
+                PathCommands.PathPointType.ArcTo
             }, new long[]
             {
                 -27273042329610L,

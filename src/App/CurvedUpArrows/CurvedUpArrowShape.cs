@@ -4,7 +4,7 @@ using System.Drawing;
 using RenderTargets;
 using Styling4;
 using EngineCore;
-using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
+using PathPointType = PathCommands.PathPointType;
 using PathFillModes;
 using j483CcucB0cdNM0uXjs;
 using PathStyle;

@@ -14,7 +14,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using EngineCore;
-using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
+using PathPointType = PathCommands.PathPointType;
 using PathFillModes;
 using j483CcucB0cdNM0uXjs;
 namespace App.OvalCallouts

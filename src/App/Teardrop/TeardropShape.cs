@@ -13,8 +13,8 @@ using Bounds;
 using PathFillModes;
 using PathOutline;
 using Coordinates;
-using HA81KQuAQb7OpkrAXVK;
-using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
+using PathCommands;
+using PathPointType = PathCommands.PathPointType;
 using Resources2;
 
 namespace App.Teardrop {

@@ -532,12 +532,12 @@ namespace Charting.DataLabels
 			int height = host.method_0().vFeUCb7BW.Height;
 			// The column count is at least 1, so cellWidth can never leave the later divisions
 			// without a divisor.
-			int columns = fd.AxisMath.cpx((float)(width - LabelPlacer.LabelPadding) / (float)cellWidth);
+			int columns = AxisLayoutMath.AxisMath.cpx((float)(width - LabelPlacer.LabelPadding) / (float)cellWidth);
 			if (columns < 1)
 			{
 				columns = 1;
 			}
-			int rows = fd.AxisMath.bU66OPhsW((float)count / (float)columns);
+			int rows = AxisLayoutMath.AxisMath.bU66OPhsW((float)count / (float)columns);
 			// Integer division runs before the float cast. A negative result means the cells are
 			// wider than the area, and spacing is clamped to 0.
 			float spacingX = (float)((width - LabelPlacer.LabelPadding - cellWidth * columns) / columns);
@@ -700,17 +700,17 @@ namespace Charting.DataLabels
 				// The cell width counts the spacing on both sides of the label, which matches the
 				// spacing MeasureCellRow adds per entry.
 				cellWidth = (int)(keySize.Width + cellSize.Width + (float)(2 * spacing));
-				columns = fd.AxisMath.cpx((float)availableWidth / (float)cellWidth);
+				columns = AxisLayoutMath.AxisMath.cpx((float)availableWidth / (float)cellWidth);
 				if (columns < 1)
 				{
 					columns = 1;
 				}
-				int rows = fd.AxisMath.bU66OPhsW((float)count / (float)columns);
+				int rows = AxisLayoutMath.AxisMath.bU66OPhsW((float)count / (float)columns);
 				spacingX = (float)(availableWidth - cellWidth * columns) / (float)columns;
 				spacingY = ((float)height - cellSize.Height * (float)rows) / (float)rows;
 				// Counts text lines by dividing the cell height by the font line height. Wrapped
 				// cells get the larger minimum row gap below.
-				lineCount = fd.AxisMath.bU66OPhsW(cellSize.Height / (float)host.method_0().QGRegBhs7());
+				lineCount = AxisLayoutMath.AxisMath.bU66OPhsW(cellSize.Height / (float)host.method_0().QGRegBhs7());
 			}
 			if (spacingX < 0f)
 			{
@@ -784,8 +784,8 @@ namespace Charting.DataLabels
 						// Text is laid out in the full text limit, rounded up, not in the measured
 						// cell. Long labels can therefore spill into the next cell before
 						// clipping.
-						float layoutWidth = fd.AxisMath.bU66OPhsW(textLimit.Width);
-						float layoutHeight = fd.AxisMath.bU66OPhsW(textLimit.Height);
+						float layoutWidth = AxisLayoutMath.AxisMath.bU66OPhsW(textLimit.Width);
+						float layoutHeight = AxisLayoutMath.AxisMath.bU66OPhsW(textLimit.Height);
 						RectangleF layoutRectangle = new RectangleF(location.X, location.Y, layoutWidth, layoutHeight);
 						context.DrawString(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), layoutRectangle, stringFormat);
 						x += (float)cellWidth;
@@ -947,7 +947,7 @@ namespace Charting.DataLabels
 			if (category.IsVisible())
 			{
 				double value = Convert.ToDouble(category.GetValue());
-				DateTime date = fd.AxisMath.WZKj0Af7I(value, dateMode);
+				DateTime date = AxisLayoutMath.AxisMath.WZKj0Af7I(value, dateMode);
 				return Localization.ResourceLookup.LookupString(model.GetFormatSettings(), date, format);
 			}
 			return Localization.ResourceLookup.LookupString(model.GetFormatSettings(), category.GetValue(), format);
@@ -1061,7 +1061,7 @@ namespace Charting.DataLabels
 			else
 			{
 				resultWidth = LabelPlacer.LabelPadding + columns * cellWidth;
-				resultHeight = fd.AxisMath.bU66OPhsW((float)count / (float)columns) * (int)rowSize.Height + 2 * LabelPlacer.LabelPadding;
+				resultHeight = AxisLayoutMath.AxisMath.bU66OPhsW((float)count / (float)columns) * (int)rowSize.Height + 2 * LabelPlacer.LabelPadding;
 				int halfHeight = host.iKA8JYyb5().ChartArea.Height / 2 - ChartLayout.AxisLayout.ChartMargin;
 				if (resultHeight > halfHeight)
 				{
@@ -1072,7 +1072,7 @@ namespace Charting.DataLabels
 					// that fits.
 					while (fittedHeight <= halfHeight)
 					{
-						fittedHeight = fd.AxisMath.bU66OPhsW((float)shown / (float)columns) * (int)rowSize.Height + 2 * LabelPlacer.LabelPadding;
+						fittedHeight = AxisLayoutMath.AxisMath.bU66OPhsW((float)shown / (float)columns) * (int)rowSize.Height + 2 * LabelPlacer.LabelPadding;
 						shown += columns;
 						if (shown > count)
 						{
@@ -1360,10 +1360,10 @@ namespace Charting.DataLabels
 			{
 				Size size = host.method_0().lrNZ70LIH();
 				SizeF labelSize = LabelPlacer.MeasureRowLabels(context, host, new SizeF((float)host.method_0().K5OqEEE5K().Width, (float)host.method_0().K5OqEEE5K().Height));
-				int cellWidth = fd.AxisMath.bU66OPhsW(keySize.Width + labelSize.Width);
+				int cellWidth = AxisLayoutMath.AxisMath.bU66OPhsW(keySize.Width + labelSize.Width);
 				// Flags whether the legend is at least two cells wide (method_6(false)) or
 				// narrower (true). The host size is returned unchanged either way.
-				if (fd.AxisMath.cpx(size.Width / cellWidth) >= 2)
+				if (AxisLayoutMath.AxisMath.cpx(size.Width / cellWidth) >= 2)
 				{
 					host.method_6(false);
 				}
@@ -1384,9 +1384,9 @@ namespace Charting.DataLabels
 				int maxWidth = host.method_0().K5OqEEE5K().Width / 3;
 				SizeF limit = new SizeF((float)maxWidth, (float)maxHeight);
 				SizeF rowLabelSize = LabelPlacer.MeasureRowLabels(context, host, limit);
-				int width = fd.AxisMath.bU66OPhsW((float)padding + keySize.Width + rowLabelSize.Width);
+				int width = AxisLayoutMath.AxisMath.bU66OPhsW((float)padding + keySize.Width + rowLabelSize.Width);
 				// Each item takes one label height plus spacing, with padding above and below.
-				int height = fd.AxisMath.bU66OPhsW((float)(2 * padding) + (float)itemCount * (rowLabelSize.Height + (float)spacing));
+				int height = AxisLayoutMath.AxisMath.bU66OPhsW((float)(2 * padding) + (float)itemCount * (rowLabelSize.Height + (float)spacing));
 				if (width > maxWidth)
 				{
 					width = maxWidth;
@@ -1399,15 +1399,15 @@ namespace Charting.DataLabels
 			}
 			SizeF rowLimit = new SizeF((float)(host.method_0().K5OqEEE5K().Width - 2 * ChartLayout.AxisLayout.ChartMargin), (float)(host.method_0().K5OqEEE5K().ChartArea.Height / 2 - ChartLayout.AxisLayout.ChartMargin));
 			SizeF entrySize = LabelPlacer.MeasureRowLabels(context, host, rowLimit);
-			int entryWidth = fd.AxisMath.bU66OPhsW(keySize.Width + entrySize.Width);
-			int availableWidth = fd.AxisMath.cpy(rowLimit.Width) - padding;
+			int entryWidth = AxisLayoutMath.AxisMath.bU66OPhsW(keySize.Width + entrySize.Width);
+			int availableWidth = AxisLayoutMath.AxisMath.cpy(rowLimit.Width) - padding;
 			int columns = availableWidth / entryWidth;
 			if (columns == 0)
 			{
 				columns = 1;
 			}
 			SizeF rowSize = LabelPlacer.MeasureLabelWidths(context, host, rowLimit);
-			int rowWidth = fd.AxisMath.bU66OPhsW(keySize.Width * (float)itemCount + rowSize.Width);
+			int rowWidth = AxisLayoutMath.AxisMath.bU66OPhsW(keySize.Width * (float)itemCount + rowSize.Width);
 			int resultWidth;
 			int resultHeight;
 			if (rowWidth <= availableWidth)
@@ -1416,7 +1416,7 @@ namespace Charting.DataLabels
 				// means they share a row.
 				host.method_6(false);
 				resultWidth = padding + rowWidth + spacing;
-				resultHeight = fd.AxisMath.bU66OPhsW(rowSize.Height + (float)(2 * padding));
+				resultHeight = AxisLayoutMath.AxisMath.bU66OPhsW(rowSize.Height + (float)(2 * padding));
 			}
 			else
 			{
@@ -1425,7 +1425,7 @@ namespace Charting.DataLabels
 					host.method_6(false);
 				}
 				resultWidth = padding + columns * entryWidth + spacing;
-				resultHeight = fd.AxisMath.bU66OPhsW((float)itemCount / (float)columns) * (fd.AxisMath.bU66OPhsW(entrySize.Height) + spacing) + 2 * padding;
+				resultHeight = AxisLayoutMath.AxisMath.bU66OPhsW((float)itemCount / (float)columns) * (AxisLayoutMath.AxisMath.bU66OPhsW(entrySize.Height) + spacing) + 2 * padding;
 				int halfHeight = host.method_0().K5OqEEE5K().ChartArea.Height / 2 - ChartLayout.AxisLayout.ChartMargin;
 				if (resultHeight > halfHeight)
 				{
@@ -1435,7 +1435,7 @@ namespace Charting.DataLabels
 					// step here includes the spacing.
 					while (fittedHeight <= halfHeight)
 					{
-						fittedHeight = fd.AxisMath.bU66OPhsW((float)shown / (float)columns) * (fd.AxisMath.bU66OPhsW(entrySize.Height) + spacing) + 2 * padding;
+						fittedHeight = AxisLayoutMath.AxisMath.bU66OPhsW((float)shown / (float)columns) * (AxisLayoutMath.AxisMath.bU66OPhsW(entrySize.Height) + spacing) + 2 * padding;
 						shown += columns;
 						if (shown > itemCount)
 						{
@@ -1448,7 +1448,7 @@ namespace Charting.DataLabels
 						{
 							if (fittedHeight > halfHeight)
 							{
-								resultHeight = fittedHeight - (fd.AxisMath.bU66OPhsW(entrySize.Height) + spacing);
+								resultHeight = fittedHeight - (AxisLayoutMath.AxisMath.bU66OPhsW(entrySize.Height) + spacing);
 							}
 						}
 						else
@@ -1567,12 +1567,12 @@ namespace Charting.DataLabels
 				cellWidth = (int)(keySize.Width + cellSize.Width);
 				// A zero cell width, as with no visible entries, falls back to one column instead
 				// of dividing by zero.
-				columns = ((cellWidth == 0) ? 1 : fd.AxisMath.cpx((float)availableWidth / (float)cellWidth));
+				columns = ((cellWidth == 0) ? 1 : AxisLayoutMath.AxisMath.cpx((float)availableWidth / (float)cellWidth));
 				if (columns < 1)
 				{
 					columns = 1;
 				}
-				int rows = fd.AxisMath.bU66OPhsW((float)count / (float)columns);
+				int rows = AxisLayoutMath.AxisMath.bU66OPhsW((float)count / (float)columns);
 				// When the grid is wider than it is tall, the columns are reduced to the fewest
 				// that still hold the same number of rows. This evens out the last row. Example: 7
 				// entries in 6 columns make 2 rows, so ceil(7 / 2) = 4 columns are used.
@@ -1586,7 +1586,7 @@ namespace Charting.DataLabels
 				}
 				spacingX = (float)(availableWidth - cellWidth * columns) / (float)columns;
 				spacingY = ((float)height - cellSize.Height * (float)rows) / (float)rows;
-				lineCount = fd.AxisMath.bU66OPhsW(cellSize.Height / (float)host.method_0().QGRegBhs7());
+				lineCount = AxisLayoutMath.AxisMath.bU66OPhsW(cellSize.Height / (float)host.method_0().QGRegBhs7());
 			}
 			if (spacingX < 0f)
 			{
@@ -1634,7 +1634,7 @@ namespace Charting.DataLabels
 					// and bunch the entries.
 					if ((float)areaSize.Height < host.method_0().QGRegBhs7())
 					{
-						areaSize.Height = fd.AxisMath.cpy(host.method_0().QGRegBhs7() + 1f);
+						areaSize.Height = AxisLayoutMath.AxisMath.cpy(host.method_0().QGRegBhs7() + 1f);
 					}
 					SizeF textSize = TextMeasurement.TextMeasurer.MeasureWrappedFromSize(context, text, host.method_0().Font, areaSize);
 					x += keySize.Width + textSize.Width + (float)(2 * spacing);
@@ -1642,8 +1642,8 @@ namespace Charting.DataLabels
 				}
 				else
 				{
-					float layoutWidth = fd.AxisMath.bU66OPhsW(textLimit.Width);
-					float layoutHeight = fd.AxisMath.bU66OPhsW(textLimit.Height);
+					float layoutWidth = AxisLayoutMath.AxisMath.bU66OPhsW(textLimit.Width);
+					float layoutHeight = AxisLayoutMath.AxisMath.bU66OPhsW(textLimit.Height);
 					RectangleF layoutRectangle = new RectangleF(location.X, location.Y, layoutWidth, layoutHeight);
 					context.DrawString(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), layoutRectangle, stringFormat);
 					x += (float)cellWidth;

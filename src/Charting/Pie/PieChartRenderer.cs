@@ -10,7 +10,7 @@ using Charting.Pens;
 using SeriesDataPoints;
 using RenderTargets;
 using TextAlignments;
-using fd;
+using AxisLayoutMath;
 using GEAs0xkz3cwaYb2JOEg;
 using ChartLineFormats;
 using ChartAreaRendering;

@@ -18,7 +18,7 @@ namespace Charting.Rendering
     using TextMeasurement;
     using ChartMarkerStyles;
     using LegendEntryItems;
-    using fd;
+    using AxisLayoutMath;
     using fDPgJkmLGEEJkdOmjIV;
     using LegendEntryLists;
     using K4Ld4pbvwoO4Bpf2Sna;

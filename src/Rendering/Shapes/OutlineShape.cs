@@ -3,7 +3,7 @@ using System.Text;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Drawing;
-using HA81KQuAQb7OpkrAXVK;
+using PathCommands;
 using Annotations.Rendering;
 
 namespace Rendering.Shapes {

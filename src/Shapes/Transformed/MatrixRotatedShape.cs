@@ -95,15 +95,15 @@ namespace Shapes.Transformed
                         27273042316901, 0, -27273042329612, -27273042329610, -27273042329614)
                 };
                 var groups = new PathOutline.PathProgram[] {
-                    new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[] { 
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)1, (HA81KQuAQb7OpkrAXVK.PathPointType)3, (HA81KQuAQb7OpkrAXVK.PathPointType)2, (HA81KQuAQb7OpkrAXVK.PathPointType)3, (HA81KQuAQb7OpkrAXVK.PathPointType)0
+                    new PathOutline.PathProgram(new PathCommands.PathPointType[] { 
+                        (PathCommands.PathPointType)1, (PathCommands.PathPointType)3, (PathCommands.PathPointType)2, (PathCommands.PathPointType)3, (PathCommands.PathPointType)0
                     }, new long[12] {
                         -27273042329608, -27273042329609, -27273042329602, -27273042329614, -27273042329622, -27273042329621, -27273042329610, -27273042329615, -27273042329602, -27273042329614,
                         0, -27273042329621
                     },
                         0, 0, (PathFillModes.Direction)1, false, false),
-                    new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[] { 
-                        (HA81KQuAQb7OpkrAXVK.PathPointType)1, (HA81KQuAQb7OpkrAXVK.PathPointType)3, (HA81KQuAQb7OpkrAXVK.PathPointType)2, (HA81KQuAQb7OpkrAXVK.PathPointType)3
+                    new PathOutline.PathProgram(new PathCommands.PathPointType[] { 
+                        (PathCommands.PathPointType)1, (PathCommands.PathPointType)3, (PathCommands.PathPointType)2, (PathCommands.PathPointType)3
                     }, new long[12] {
                         -27273042329608, -27273042329609, -27273042329602, -27273042329614, -27273042329622, -27273042329621, -27273042329610, -27273042329615, -27273042329602, -27273042329614,
                         0, -27273042329621

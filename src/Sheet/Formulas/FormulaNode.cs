@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Aspose.Cells;
 using Aspose.Cells.Tables;
-using ev;
+using FormulaNodeKinds;
 using System.Text.RegularExpressions;
 
 

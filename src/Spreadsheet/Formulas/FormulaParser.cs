@@ -148,7 +148,7 @@ namespace Spreadsheet.Formulas {
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x9;
 
-                        node.SetState(ev.TokenKind.CELL);
+                        node.SetState(FormulaNodeKinds.TokenKind.CELL);
                         BindBinaryOperands(node, stack);
 
                         offset++;
@@ -304,7 +304,7 @@ namespace Spreadsheet.Formulas {
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x13;
 
-                        node.SetState(ev.TokenKind.CELL);
+                        node.SetState(FormulaNodeKinds.TokenKind.CELL);
 
                         FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
 
@@ -329,7 +329,7 @@ namespace Spreadsheet.Formulas {
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x14;
 
-                        node.SetState(ev.TokenKind.CELL);
+                        node.SetState(FormulaNodeKinds.TokenKind.CELL);
 
                         operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
 
@@ -356,7 +356,7 @@ namespace Spreadsheet.Formulas {
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x15;
 
-                        node.SetState(ev.TokenKind.CELL);
+                        node.SetState(FormulaNodeKinds.TokenKind.CELL);
 
                         operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
 
@@ -377,7 +377,7 @@ namespace Spreadsheet.Formulas {
                         node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x16;
 
-                        node.SetState(ev.TokenKind.VALUE);
+                        node.SetState(FormulaNodeKinds.TokenKind.VALUE);
                         offset++;
                         if(offset >= data.Length) {
                             return node;
@@ -778,7 +778,7 @@ namespace Spreadsheet.Formulas {
                     node.SetChildren(children);
                     stack.RemoveAt(stack.Count - 1);
 
-                    node.SetState(ev.TokenKind.FUNCTION);
+                    node.SetState(FormulaNodeKinds.TokenKind.FUNCTION);
                     node.SetText(Resources2.FeatureFlags.IUuZohKNx(527200));
 
                     for(int i = 0; i < count; i++) {
@@ -821,7 +821,7 @@ namespace Spreadsheet.Formulas {
                         node.SetChildren(sumChildren);
                         stack.RemoveAt(stack.Count - 1);
 
-                        node.SetState(ev.TokenKind.FUNCTION);
+                        node.SetState(FormulaNodeKinds.TokenKind.FUNCTION);
                         node.SetText(Resources2.FeatureFlags.IUuZohKNx(527222));
                         offset = offset + 0x4;
                         return node;
@@ -845,7 +845,7 @@ namespace Spreadsheet.Formulas {
             System.Collections.ArrayList stack,
             Aspose.Cells.Cell cell) {
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
-            node.SetState(ev.TokenKind.FUNCTION);
+            node.SetState(FormulaNodeKinds.TokenKind.FUNCTION);
             node.SetText(name);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             for(int i = count - 1; i > 0; i--) {
@@ -866,7 +866,7 @@ namespace Spreadsheet.Formulas {
             System.Collections.ArrayList stack,
             Aspose.Cells.Cell cell) {
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
-            node.SetState(ev.TokenKind.FUNCTION);
+            node.SetState(FormulaNodeKinds.TokenKind.FUNCTION);
             node.SetText(name);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             for(int i = count; i > 0; i--) {
@@ -1258,7 +1258,7 @@ namespace Spreadsheet.Formulas {
         }
 
         private void BindBinaryOperands(FormulaTokens3.FormulaNode node, System.Collections.ArrayList stack) {
-            node.SetState(ev.TokenKind.CELL);
+            node.SetState(FormulaNodeKinds.TokenKind.CELL);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 2];
             operand.SetParent(node);

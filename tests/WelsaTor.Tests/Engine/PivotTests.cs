@@ -198,7 +198,7 @@ namespace WelsaTor.Tests.Engine
             table.RefreshData();
             PivotField page = table.BaseFields[0];
             table.PageFields.Add(page);
-            page.DataFieldSettings = new gp.DataFieldInfo();
+            page.DataFieldSettings = new PivotDataFieldSettings.DataFieldInfo();
             page.PageFieldLink = new DataFieldLinks.FieldLink(page);
             page.IsRepeatItemLabels = true;
             table.PageFieldOrder = PrintOrderType.OverThenDown;

@@ -1,4 +1,4 @@
-using gp;
+using PivotDataFieldSettings;
 using PivotAreaReferences;
 using PivotCacheFields;
 using DataFieldLinks;

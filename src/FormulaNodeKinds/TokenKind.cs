@@ -1,4 +1,4 @@
-namespace ev
+namespace FormulaNodeKinds
 {
     /// <summary>
     /// The kind of a node of a parsed formula. Other names of one kind stand beside it; const_N names

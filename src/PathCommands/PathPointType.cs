@@ -1,4 +1,4 @@
-namespace HA81KQuAQb7OpkrAXVK
+namespace PathCommands
 {
     /// <summary>
     /// The drawing commands of a path program: Close takes no coordinates, MoveTo and LineTo two,

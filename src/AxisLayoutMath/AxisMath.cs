@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 
-namespace fd
+namespace AxisLayoutMath
 {
     /// <summary>
     /// Number and rectangle helpers of the axis layout.

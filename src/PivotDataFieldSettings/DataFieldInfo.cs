@@ -1,7 +1,7 @@
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
 
-namespace gp
+namespace PivotDataFieldSettings
 {
 	/// <summary>
 	/// The summary settings of a data field: its function, display format and base field and item.
