@@ -20,7 +20,7 @@ using GEAs0xkz3cwaYb2JOEg;
 using ChartLineFormats;
 using K4Ld4pbvwoO4Bpf2Sna;
 using RcaIZ6bH0BVjUKVvUh5;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesErrorBars;
 using PathBoundsHelpers;
 using YK30tDkiKuk6xm1ypoE;

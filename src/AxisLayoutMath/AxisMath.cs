@@ -331,12 +331,12 @@ namespace AxisLayoutMath
         /// is divided by to give pixels: per cent, in either direction. Which sample text is
         /// measured rests on a hidden string.
         /// </summary>
-        internal static float DEnTkJNmw(v9nHdikWTV42FAhiJbO.ChartModel chart, bool isVertical)
+        internal static float DEnTkJNmw(ChartRenderModels.ChartModel chart, bool isVertical)
         {
             return 100f;
         }
 
-        internal static float GetScaleFactor(v9nHdikWTV42FAhiJbO.ChartModel chart, bool isVertical) { return DEnTkJNmw(chart, isVertical); }
+        internal static float GetScaleFactor(ChartRenderModels.ChartModel chart, bool isVertical) { return DEnTkJNmw(chart, isVertical); }
 
         /// <summary>
         /// Draws the drop lines or high-low lines that a series' layout collected in its line

@@ -25,7 +25,7 @@ using ChartAxisModel;
 using DateAxisUnits;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 using ChartLabelFormatting;
 

@@ -16,7 +16,7 @@ using DataPointLabelLists;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
 using DataPoint = Trees.DataPoint;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 using TickMarkStyle;
 using AxisKind;

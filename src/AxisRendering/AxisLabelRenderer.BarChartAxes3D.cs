@@ -9,7 +9,7 @@ namespace AxisRendering
 	{
 		// Each drawing step can be switched off on its own by its feature flag.
 		if (Resources2.FeatureFlags.IsDisabled(8888)) return;
-		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
+		ChartRenderModels.ChartModel axisGroup = axis.GetChart();
 		axisGroup.GetPlotArea();
 		if ((((axis.MajorTickMark != TickMarkStyle.TickMarkKind.xlNone || axis.MinorTickMark != TickMarkStyle.TickMarkKind.xlNone))) && axis.GetLinePen().IsVisible())
 		{
@@ -322,7 +322,7 @@ namespace AxisRendering
 		{
 			return;
 		}
-		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
+		ChartRenderModels.ChartModel axisGroup = axis.GetChart();
 		ChartEnums.ChartType2 excelChartType = axisGroup.Type;
 		axisGroup.GetPlotArea();
 		System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
@@ -412,7 +412,7 @@ namespace AxisRendering
 	private static void DrawHorizontalTicks(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8896)) return;
-		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
+		ChartRenderModels.ChartModel axisGroup = axis.GetChart();
 		axisGroup.GetPlotArea();
 		if ((((axis.MajorTickMark != TickMarkStyle.TickMarkKind.xlNone || axis.MinorTickMark != TickMarkStyle.TickMarkKind.xlNone))) && axis.GetLinePen().IsVisible())
 		{
@@ -515,7 +515,7 @@ namespace AxisRendering
 			return;
 		}
 
-		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
+		ChartRenderModels.ChartModel axisGroup = axis.GetChart();
 		axisGroup.GetPlotArea();
 		System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
 		ChartLayout.ChartLayoutEngine.GetAnchorPoint(axisGroup);
@@ -655,7 +655,7 @@ namespace AxisRendering
 	private static void DrawVerticalCategoryLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8904)) return;
-		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
+		ChartRenderModels.ChartModel axisGroup = axis.GetChart();
 		ChartGeometry.AxisExtent excelPlotArea = axisGroup.GetPlotArea();
 		System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
 		ChartLayout.ChartLayoutEngine.GetAnchorPoint(axisGroup);

@@ -11,7 +11,7 @@ using AjrOBOr0f1AoA56E2P;
 using YK30tDkiKuk6xm1ypoE;
 using ro662Em2DvotUNsHHIt;
 using PQgEpWNGkbkY4GTM1Z9N;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using JobadWmNVINvBga61Lr;
 using TextMeasurement;
 using mnuX5qtiU3hsUsdCJG8;
@@ -962,7 +962,7 @@ internal partial struct AxisLabelRenderer
 		/// </summary>
 		internal static Axis2 GetCrossAxis(Axis2 axis)
 		{
-			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+			ChartRenderModels.ChartModel chart = axis.GetChart();
 			if (axis == chart.categoryAxis || axis == chart.seriesAxis)
 				return chart.valueAxis;
 			if (axis == chart.valueAxis)
@@ -1027,7 +1027,7 @@ internal partial struct AxisLabelRenderer
 		/// <summary>
 		/// Gives the series axis of a 3-D chart one label per series: the series names.
 		/// </summary>
-		internal static void PrepareAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		internal static void PrepareAxisLabels(ChartRenderModels.ChartModel chart)
 		{
 			Axis2 seriesAxis = chart.seriesAxis;
 			if (seriesAxis == null)
@@ -1067,7 +1067,7 @@ internal partial struct AxisLabelRenderer
 		internal static void DrawMultiLevelLabels(RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward,
 			Axis2 axis, double columnWidth, LabelStyle style, TextAlignment alignment, float baseline, Rectangle bounds, bool reserved)
 		{
-			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+			ChartRenderModels.ChartModel chart = axis.GetChart();
 			int rotation = 0;
 			float levelY = top;
 			SizeF cellSize = new SizeF((float)columnWidth, (float)bounds.Height / 2f);

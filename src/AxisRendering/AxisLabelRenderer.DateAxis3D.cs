@@ -3,7 +3,7 @@ using ChartAxisModel;
 using DateAxisUnits;
 using AxisLabelStyles;
 using DataPoint = Trees.DataPoint;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 using ChartLabelFormatting;
 

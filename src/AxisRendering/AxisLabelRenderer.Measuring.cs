@@ -38,7 +38,7 @@ namespace AxisRendering
 						values[index] = AxisLayoutMath.AxisMath.tLp1UarWy(System.Convert.ToDouble(values[index]));
 					}
 				}
-				v9nHdikWTV42FAhiJbO.ChartModel model = axis.GetChart();
+				ChartRenderModels.ChartModel model = axis.GetChart();
 				bool sourceLinked = false;
 				System.Collections.ArrayList points;
 				System.Collections.ArrayList[] levels;

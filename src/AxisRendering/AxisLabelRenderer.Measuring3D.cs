@@ -8,7 +8,7 @@ using DataPoint = Trees.DataPoint;
 using DateAxisUnits;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 using ChartLabelFormatting;
 namespace AxisRendering {

@@ -6,7 +6,7 @@ using ChartGeometry;
 using ChartAxisModel;
 using DateAxisUnits;
 using AxisLabelStyles;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 
 namespace AxisRendering

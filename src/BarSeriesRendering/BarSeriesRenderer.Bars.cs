@@ -357,7 +357,7 @@ namespace BarSeriesRendering
         /// Draws clustered bars, where each category slot holds one band per visible series, side
         /// by side. Date category axes go to DrawDateBars instead.
         /// </summary>
-        internal static void DrawClusteredBars(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float baseLine, double crossesAt, int categoryCount)
+        internal static void DrawClusteredBars(RenderTargets.RenderContext context, ChartRenderModels.ChartModel chartArea, float baseLine, double crossesAt, int categoryCount)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             // This is the number of series, not categories; it is passed to GetBandWidth as the
@@ -432,7 +432,7 @@ namespace BarSeriesRendering
         /// <summary>
         /// Draws the bar.
         /// </summary>
-        private static void DrawDateBars(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float baseLine, double crossesAt)
+        private static void DrawDateBars(RenderTargets.RenderContext context, ChartRenderModels.ChartModel chartArea, float baseLine, double crossesAt)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var CateogryCount = seriesCollection.Count;
@@ -498,7 +498,7 @@ namespace BarSeriesRendering
         /// <summary>
         /// Draws stacked bars.
         /// </summary>
-        internal static void DrawStackedBars(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, double crossesAt, int categoryCount)
+        internal static void DrawStackedBars(RenderTargets.RenderContext context, ChartRenderModels.ChartModel chartArea, double crossesAt, int categoryCount)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var y_axis = chartArea.GetValueAxis();
@@ -602,7 +602,7 @@ namespace BarSeriesRendering
         /// Stacked bars on a date category axis. zeroLine and baseValue come from DrawStackedBars;
         /// seriesSign has the same meaning as the count checked there.
         /// </summary>
-        private static void DrawStackedDateBars(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float zeroLine, double crossesAt, int seriesSign, double baseValue)
+        private static void DrawStackedDateBars(RenderTargets.RenderContext context, ChartRenderModels.ChartModel chartArea, float zeroLine, double crossesAt, int seriesSign, double baseValue)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var y_axis = chartArea.GetValueAxis();

@@ -14,7 +14,7 @@ using QPnO57SgJ41YUuLso4j;
 using Utilities;
 using DateAxisUnits;
 using Resources2;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using ChartSeriesLists;
 using SeriesDataPoints;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

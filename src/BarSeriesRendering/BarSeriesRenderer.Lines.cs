@@ -249,7 +249,7 @@ namespace BarSeriesRendering
 			if( Resources2.FeatureFlags.iew( 10636 ) )
 				return null;
 
-			v9nHdikWTV42FAhiJbO.ChartModel curveList = pane.G9n8NNPJQ();
+			ChartRenderModels.ChartModel curveList = pane.G9n8NNPJQ();
 			ChartEnums.ChartType2[] types = new ChartEnums.ChartType2[3];
 			types[0] = ChartEnums.ChartType2.Line;
 			types[1] = ChartEnums.ChartType2.LineMarkers;
@@ -569,7 +569,7 @@ namespace BarSeriesRendering
 		//
 		// draw points' value
 		//
-		internal static void PositionDataLabels( RenderTargets.RenderContext g, v9nHdikWTV42FAhiJbO.ChartModel rect, System.Collections.ArrayList arrPoint )
+		internal static void PositionDataLabels( RenderTargets.RenderContext g, ChartRenderModels.ChartModel rect, System.Collections.ArrayList arrPoint )
 		{
 			if( Resources2.FeatureFlags.iew( 10644 ) )
 				return;
@@ -600,7 +600,7 @@ namespace BarSeriesRendering
 			if( Resources2.FeatureFlags.iew( 10648 ) )
 				return null;
 
-			v9nHdikWTV42FAhiJbO.ChartModel curveList = pane.G9n8NNPJQ();
+			ChartRenderModels.ChartModel curveList = pane.G9n8NNPJQ();
 			ChartEnums.ChartType2[] types = new ChartEnums.ChartType2[2];
 			types[0] = ChartEnums.ChartType2.OHLCChart;
 			types[1] = ChartEnums.ChartType2.HighLowBarChart;

@@ -23,7 +23,7 @@ namespace BarSeriesRendering
         /// </summary>
         private static ArrayList CalculateLabelLayouts(RenderTargets.RenderContext a, K4Ld4pbvwoO4Bpf2Sna.ChartSeries b, Rectangle rect)
         {
-            v9nHdikWTV42FAhiJbO.ChartModel chartArea = b.G9n8NNPJQ();
+            ChartRenderModels.ChartModel chartArea = b.G9n8NNPJQ();
             AxisGroup axisGroup = b.method_20();
             ChartEnums.ChartType2 chartType = ChartEnums.ChartType2.Column100PercentStacked;
             ChartSeriesList seriesCollection = chartArea.method_7();
@@ -354,7 +354,7 @@ namespace BarSeriesRendering
         /// </summary>
         internal static ArrayList CalculateBarLayouts(RenderTargets.RenderContext a, K4Ld4pbvwoO4Bpf2Sna.ChartSeries b, Rectangle rect, float imageLayerYValue, int pointCount)
         {
-            v9nHdikWTV42FAhiJbO.ChartModel chartArea = b.G9n8NNPJQ();
+            ChartRenderModels.ChartModel chartArea = b.G9n8NNPJQ();
             ChartEnums.ChartType2[] chartTypes = new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Line100PercentStacked, ChartEnums.ChartType2.Line100PercentStackedWithDataMarkers };
             AxisGroup axisGroup = b.method_20();
             ChartAxisModel.Axis2 categoryAxis;

@@ -14,7 +14,7 @@ namespace BarSeriesRendering
 		/// first, then the visible side faces and the end cap are filled over them. The pen created
 		/// here is disposed at the end.
 		/// </summary>
-		internal static void DrawPrism(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, DataPoint dataPoint, PointF[] points, float depth)
+		internal static void DrawPrism(RenderTargets.RenderContext context, ChartRenderModels.ChartModel chartArea, DataPoint dataPoint, PointF[] points, float depth)
 		{
 			// When this flag is on, nothing is drawn.
 			bool skip = Resources2.FeatureFlags.IsEnabled(10792);
@@ -477,7 +477,7 @@ namespace BarSeriesRendering
 		/// turn and mirrored: key i and key 360-i share a height. Back points are the front ones
 		/// scaled by backScale instead of frontScale and moved down by depth.
 		/// </summary>
-		private static void DrawCylinder(RenderTargets.RenderContext context, DataPoint dataPoint, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float top, float height, float radius, float position, float depth, float backScale, float frontScale)
+		private static void DrawCylinder(RenderTargets.RenderContext context, DataPoint dataPoint, ChartRenderModels.ChartModel chartArea, float top, float height, float radius, float position, float depth, float backScale, float frontScale)
 		{
 			bool skip = Resources2.FeatureFlags.IsEnabled(10796);
 			if (skip) return;
@@ -568,7 +568,7 @@ namespace BarSeriesRendering
 		/// on which side of each it lies (0: above and before, 1: below and before, 2: below and
 		/// after, 3: above and after the position).
 		/// </summary>
-		private static PointF ProjectPoint(v9nHdikWTV42FAhiJbO.ChartModel chartArea, float position, float distance, float halfWidth, int quadrant)
+		private static PointF ProjectPoint(ChartRenderModels.ChartModel chartArea, float position, float distance, float halfWidth, int quadrant)
 		{
 			float centerY = chartArea.GetPlotArea().GetCenterY();
 			float x = quadrant == 0 || quadrant == 1 ? position - halfWidth : position + halfWidth;
@@ -588,7 +588,7 @@ namespace BarSeriesRendering
 			{
 				// The result of this call is discarded.
 				dataPoint.GetFillFormat().GetFillKind();
-				v9nHdikWTV42FAhiJbO.ChartModel chartArea = dataPoint.GetChartArea();
+				ChartRenderModels.ChartModel chartArea = dataPoint.GetChartArea();
 				DataPointFormatting.DataPointFormat fill = dataPoint.GetFillFormat();
 				int rotation = chartArea.Rotation;
 				PointF pointF;

@@ -18,7 +18,7 @@ using ChartAxisModel;
 using Data2;
 using RenderTargets;
 using SeriesModel;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using ChartSeriesLists;
 using SeriesDataPoints;
 using DateAxisUnits;

@@ -25,7 +25,7 @@ using ChartFormattingModes;
 using Utilities;
 using x4PtKOS7ijc4hMnWGo7;
 using SeriesAxisGroups;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using ChartSeriesLists;
 using SeriesDataPoints;
 using HighLowLineSet = ChartLineFormats.BarFormat;

@@ -15,7 +15,7 @@ namespace BubbleCharts
             System.Drawing.Drawing2D.GraphicsState state = context.SaveState();
             context.ResetClip();
             context.SetClip(plotArea);
-            v9nHdikWTV42FAhiJbO.ChartModel chart = series.GetChart();
+            ChartRenderModels.ChartModel chart = series.GetChart();
             ChartAxisModel.Axis2 categoryAxis;
             ChartAxisModel.Axis2 valueAxis;
             if (series.GetAxisGroup() == SeriesAxisGroups.AxisGroup.Primary)
@@ -299,7 +299,7 @@ namespace BubbleCharts
             if (Resources2.FeatureFlags.IsSet(9328)) return;
             // The first series supplies the chart, so the collection must not be empty. Only the
             // primary axes are rescaled here.
-            v9nHdikWTV42FAhiJbO.ChartModel chart = seriesCollection.GetSeries(0).GetChart();
+            ChartRenderModels.ChartModel chart = seriesCollection.GetSeries(0).GetChart();
             ChartAxisModel.Axis2 categoryAxis = chart.GetCategoryAxis();
             ChartAxisModel.Axis2 valueAxis = chart.GetValueAxis();
             double valueMin = (valueAxis.IsLogarithmic ? AxisLayoutMath.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);

@@ -9,7 +9,7 @@ using Data2;
 using RenderTargets;
 using SeriesModel;
 using Utilities;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using Charting.BubbleSizing;
 using ChartSeriesLists;
 using SeriesDataPoints;

@@ -10,7 +10,7 @@ using Data2;
 using Charting.Axes;
 using ChartEnums;
 using AxisKind;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 
 namespace Chart3DRendering
 {

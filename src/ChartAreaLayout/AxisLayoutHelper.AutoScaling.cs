@@ -20,7 +20,7 @@ using AxisLabelStyles;
 using Text2;
 using Utilities;
 using AxisSettings = ChartAxisModel.Axis2;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using Options;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using ChartDataPoints;

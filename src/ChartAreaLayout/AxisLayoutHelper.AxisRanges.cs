@@ -13,7 +13,7 @@ namespace ChartAreaLayout
         /// composite pies it also stores the primary plot size, secondary plot size and gap on
         /// chartArea. Other chart types return with the area unchanged.
         /// </summary>
-        private static void LayoutPlotArea(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series1, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series2, ref Rectangle actualPlotArea)
+        private static void LayoutPlotArea(RenderTargets.RenderContext context, ChartRenderModels.ChartModel chartArea, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series1, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series2, ref Rectangle actualPlotArea)
         {
             if (!series1.IsCompositePie() && !series2.IsCompositePie())
             {
@@ -334,7 +334,7 @@ namespace ChartAreaLayout
         /// <summary>
         /// Value and category axes in the same group share a rotation flag.
         /// </summary>
-        private static void UpdateAxisLabelAlignments(v9nHdikWTV42FAhiJbO.ChartModel chartArea, bool primaryRotated, bool secondaryRotated)
+        private static void UpdateAxisLabelAlignments(ChartRenderModels.ChartModel chartArea, bool primaryRotated, bool secondaryRotated)
         {
             ResolveAxisTickLabel(chartArea.GetPrimaryValueAxis(), primaryRotated);
             ResolveAxisTickLabel(chartArea.GetSecondaryValueAxis(), secondaryRotated);
@@ -411,7 +411,7 @@ namespace ChartAreaLayout
         /// <summary>
         /// Adds one data-table entry per series, keyed by the position of the series in the list.
         /// </summary>
-        internal static void BuildLegendEntries(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
+        internal static void BuildLegendEntries(ChartRenderModels.ChartModel chartArea)
         {
             ArrayList seriesList = chartArea.GetSeries().GetSeriesList();
             LegendEntryLists.ChartItemList collection = chartArea.GetDataTableElement().GetEntries();
@@ -431,7 +431,7 @@ namespace ChartAreaLayout
         /// matched by index: a deleted one is left out, and a kept one carries over its font and
         /// font colour.
         /// </summary>
-        internal static void RebuildLegendEntries(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
+        internal static void RebuildLegendEntries(ChartRenderModels.ChartModel chartArea)
         {
             ArrayList seriesList = chartArea.GetSeries().GetSeriesList();
             ChartEntryHolders.AxisItemsHost legend = chartArea.GetLegend();

@@ -113,7 +113,7 @@ namespace ChartAreaLayout {
         /// formatting on the axis group that the series belongs to. The category axis flags are
         /// then worked out afterwards.
         /// </summary>
-        private static void ApplyAxisPlacement(v9nHdikWTV42FAhiJbO.ChartModel chartArea, ChartSeriesList primarySeries, ChartSeriesList secondarySeries) {
+        private static void ApplyAxisPlacement(ChartRenderModels.ChartModel chartArea, ChartSeriesList primarySeries, ChartSeriesList secondarySeries) {
             if (Resources2.FeatureFlags.IsEnabled(10032)) return;
             ChartSeriesList allSeries = chartArea.GetSeriesCollection();
             foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in allSeries) {
@@ -218,7 +218,7 @@ namespace ChartAreaLayout {
         /// loop position. The palette is sized by GetColorCount, so every series index has to fall
         /// inside it.
         /// </summary>
-        internal static void ColorSeries(v9nHdikWTV42FAhiJbO.ChartModel chartArea) {
+        internal static void ColorSeries(ChartRenderModels.ChartModel chartArea) {
             if (Resources2.FeatureFlags.IsEnabled(10036)) return;
             ChartSeriesList seriesCollection = chartArea.GetSeriesCollection();
             int seriesCount = seriesCollection.Count;
@@ -546,7 +546,7 @@ namespace ChartAreaLayout {
             return System.Drawing.Color.FromArgb(red.Rank, green.Rank, blue.Rank);
         }
 
-        internal static void ScaleAxisTextSizes(v9nHdikWTV42FAhiJbO.ChartModel chartArea) {
+        internal static void ScaleAxisTextSizes(ChartRenderModels.ChartModel chartArea) {
             AdjustAxisFontSize(chartArea.GetCategoryAxis());
             AdjustAxisFontSize(chartArea.GetValueAxis());
             AdjustAxisFontSize(chartArea.GetSecondaryCategoryAxis());

@@ -16,7 +16,7 @@ namespace ChartAreaLayout
         private static void ComputeTickValues(ChartAxisModel.Axis2 axis, int mode, double interval, double lower, double upper, ArrayList ticks, double dataMax, double dataMin, bool extendUpper, bool extendLower, bool trimEdges)
         {
             if (Resources2.FeatureFlags.iew(10176)) return;
-            v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+            ChartRenderModels.ChartModel area = axis.GetChart();
             ticks.Clear();
             if (mode == 1)
             {
@@ -212,7 +212,7 @@ namespace ChartAreaLayout
             if (Resources2.FeatureFlags.iew(10180))
             {
                 labels.Clear();
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+                ChartRenderModels.ChartModel area = axis.GetChart();
                 int pointCount = GetMaxPointCount(seriesList.GetDataSeries());
                 if (IsBlankChartType(chartType) && !axis.HasMixedSeries)
                 {
@@ -413,7 +413,7 @@ namespace ChartAreaLayout
         {
             if (Resources2.FeatureFlags.iew(10184))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+                ChartRenderModels.ChartModel area = axis.GetChart();
                 ArrayList items;
                 ArrayList[] groups;
                 if (((int)axis.GetPosition()) == 0)
@@ -482,7 +482,7 @@ namespace ChartAreaLayout
                 {
                     return false;
                 }
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+                ChartRenderModels.ChartModel area = axis.GetChart();
                 if (((int)axis.GetPosition()) == 0)
                 {
                     items = area.method_7().GetPrimaryCategories();
@@ -590,7 +590,7 @@ namespace ChartAreaLayout
         {
             if (Resources2.FeatureFlags.iew(10196))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+                ChartRenderModels.ChartModel area = axis.GetChart();
                 ArrayList ticks = axis.Values;
                 ArrayList items;
                 if (((int)axis.GetPosition()) == 0)

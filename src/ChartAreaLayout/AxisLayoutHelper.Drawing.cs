@@ -7,7 +7,7 @@ namespace ChartAreaLayout
 		/// trendlines, data labels, axes and titles, then data table and legend, so each later
 		/// layer paints over the earlier ones.
 		/// </summary>
-		internal static void RenderPlotArea(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
+		internal static void RenderPlotArea(ChartRenderModels.ChartModel chartArea)
 		{
 			if (Resources2.FeatureFlags.iew(10024))
 			{
@@ -473,7 +473,7 @@ namespace ChartAreaLayout
 		/// Sorts series into axis groups and checks them. Returns an empty string on success, or a
 		/// resource message on failure. It may move primary series onto the secondary axis.
 		/// </summary>
-		internal static string ValidateSeriesAxes(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
+		internal static string ValidateSeriesAxes(ChartRenderModels.ChartModel chartArea)
 		{
 			ChartSeriesLists.ChartSeriesList allSeries = chartArea.method_7();
 			ChartSeriesLists.ChartSeriesList primarySeriesList = new ChartSeriesLists.ChartSeriesList(chartArea);

@@ -7,7 +7,7 @@ namespace ChartAreaLayout
         private static void PlaceLabelBeside( ChartAxisModel.Axis2 a, Rectangle b, bool c )
         {
             Size s = new Size( a.GetTitle( ).method_0( ).cxb.Size.Width, a.GetTitle( ).method_0( ).cxb.Size.Height );
-            v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
+            ChartRenderModels.ChartModel ii = a.GetChart( );
             // For Left and Right axes the meaning of the flag is inverted, so the same flag value
             // means the same placement on either orientation.
             if ( ( a.GetPosition( ) == AxisDirection.AxisDirection.Left || a.GetPosition( ) == AxisDirection.AxisDirection.Right ) )
@@ -46,7 +46,7 @@ namespace ChartAreaLayout
 
         private static void CenterLabelOnRect( ChartAxisModel.Axis2 a, bool b, Rectangle c )
         {
-            v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
+            ChartRenderModels.ChartModel ii = a.GetChart( );
             if ( ( a.GetPosition( ) == AxisDirection.AxisDirection.Left || a.GetPosition( ) == AxisDirection.AxisDirection.Right ) )
                 b = !b;
             if ( b )
@@ -69,7 +69,7 @@ namespace ChartAreaLayout
             }
         }
 
-        private static void ApplyLabelPositions( v9nHdikWTV42FAhiJbO.ChartModel a )
+        private static void ApplyLabelPositions( ChartRenderModels.ChartModel a )
         {
             SetLabelAlignment( a.method_1( ) );
             SetLabelAlignment( a.method_2( ) );
@@ -167,7 +167,7 @@ namespace ChartAreaLayout
                 i = true;
             else
                 i = false;
-            v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
+            ChartRenderModels.ChartModel ii = a.GetChart( );
             if ( a.CategoryType != AxisKind.AxisCategoryType.TimeScale )
             {
                 // The category count is the largest point count across the series. One extra slot
@@ -262,7 +262,7 @@ namespace ChartAreaLayout
             return h;
         }
 
-        private static void ApplyTickLabelPosition( ChartAxisModel.Axis2 a, ChartAxisModel.Axis2 b, ChartSeriesLists.ChartSeriesList c, v9nHdikWTV42FAhiJbO.ChartModel e )
+        private static void ApplyTickLabelPosition( ChartAxisModel.Axis2 a, ChartAxisModel.Axis2 b, ChartSeriesLists.ChartSeriesList c, ChartRenderModels.ChartModel e )
         {
             // Reads the first series, so a caller must supply at least one series.
             ChartEnums.ChartType2 zs = c.GetSeries( 0 ).method_22( );
@@ -323,7 +323,7 @@ namespace ChartAreaLayout
                         {
                             int j = GetMaxPointCount( c.GetDataSeries( ) );
                             int k = j;
-                            v9nHdikWTV42FAhiJbO.ChartModel ii = e;
+                            ChartRenderModels.ChartModel ii = e;
                             if ( b.AxisBetweenCategories || ii.IsDataTableShown )
                                 k++;
                             int l = 1;
@@ -367,7 +367,7 @@ namespace ChartAreaLayout
             }
         }
 
-        private static void ReserveAxisSpace( v9nHdikWTV42FAhiJbO.ChartModel a
+        private static void ReserveAxisSpace( ChartRenderModels.ChartModel a
             , RenderTargets.RenderContext b
             , ChartAxisModel.Axis2 c
             , Size e
@@ -499,7 +499,7 @@ namespace ChartAreaLayout
                 }
         }
 
-        private static void ClampPlotAreaBounds( v9nHdikWTV42FAhiJbO.ChartModel a, ref Rectangle b )
+        private static void ClampPlotAreaBounds( ChartRenderModels.ChartModel a, ref Rectangle b )
         {
             // The four margins between the plot rectangle and the area's bounds are captured
             // before any field is clamped. They are used below to restore those margins.
@@ -538,7 +538,7 @@ namespace ChartAreaLayout
                 b.Height = o - b.Y;
         }
 
-        private static void ReserveAxisSpaceWithGap( v9nHdikWTV42FAhiJbO.ChartModel a
+        private static void ReserveAxisSpaceWithGap( ChartRenderModels.ChartModel a
             , RenderTargets.RenderContext b
             , ChartAxisModel.Axis2 c
             , Size e
@@ -695,7 +695,7 @@ namespace ChartAreaLayout
         internal static void ShiftRectByAxisValue( ChartAxisModel.Axis2 a, ref Rectangle b, bool c, Size e, int g )
         {
             Size f = PathBoundsHelpers.PathBounds.fc5uTjiGq( e );
-            v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
+            ChartRenderModels.ChartModel ii = a.GetChart( );
             f.Width += g;
             f.Height += g;
             float k = b.Height;

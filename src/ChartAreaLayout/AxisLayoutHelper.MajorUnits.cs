@@ -14,7 +14,7 @@ namespace ChartAreaLayout
 		/// </summary>
 		private static void BuildTickValues(ChartAxisModel.Axis2 axis, int mode, double step, double minValue, double maxValue, ArrayList values, double dataMax, double dataMin, bool extendMax, bool extendMin, bool forceTrim)
 		{
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = axis.GetChartArea();
 			HasSpecialChartType(axis.GetChartArea());
 			values.Clear();
 			if (mode == 1)
@@ -216,7 +216,7 @@ namespace ChartAreaLayout
 				return 0;
 			}
 			ChartEnums.ChartType2 chartType = series.GetChartType();
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = axis.GetChartArea();
 			AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 			// The first point supplies the number format. Linked formatting applies only when the
 			// label style links to its source.
@@ -678,7 +678,7 @@ namespace ChartAreaLayout
 		/// </summary>
 		internal static void ApplyAutoScale(ChartAxisModel.Axis2 axis, double maxValue, double minValue, ChartEnums.ChartType2 chartType, float length, bool autoScale, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool autoMax, bool autoMin, bool refine)
 		{
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = axis.GetChartArea();
 			ArrayList tickValues = axis.TickValues;
 			if (axis.TickLabelPosition == Enums.TickLabelPosition.None)
 			{
@@ -780,7 +780,7 @@ namespace ChartAreaLayout
 		/// </summary>
 		private static void RefineMajorUnit(ref double step, ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, float length, int mode, double minTick, double maxTick, double dataMax, double dataMin, bool autoMax, bool autoMin, bool isPercent)
 		{
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = axis.GetChartArea();
 			ArrayList tickValues = axis.TickValues;
 			if (axis.TickLabelPosition == Enums.TickLabelPosition.None)
 			{

@@ -16,7 +16,7 @@ using SeriesCollections;
 using SeriesModel;
 using TickMarkStyle;
 using Utilities;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using ChartSeriesLists;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using SeriesAxisGroups;

@@ -430,7 +430,7 @@ namespace ChartAreaLayout
 		/// Returns true only when both lists are non-empty, both first series belong to the same
 		/// family (bar/Gantt, column or radar), and at most one of the two axes is visible.
 		/// </summary>
-		private static bool AreSeriesCompatible(v9nHdikWTV42FAhiJbO.ChartModel area, System.Collections.IList primarySeries, System.Collections.IList secondarySeries)
+		private static bool AreSeriesCompatible(ChartRenderModels.ChartModel area, System.Collections.IList primarySeries, System.Collections.IList secondarySeries)
 		{
 			if (secondarySeries.Count <= 0 || primarySeries.Count <= 0)
 			{
@@ -473,7 +473,7 @@ namespace ChartAreaLayout
 			}
 			return true;
 		}
-		private static ChartAxisModel.Axis2 SelectPrimaryAxis(v9nHdikWTV42FAhiJbO.ChartModel area)
+		private static ChartAxisModel.Axis2 SelectPrimaryAxis(ChartRenderModels.ChartModel area)
 		{
 			ChartAxisModel.Axis2 primaryAxis = area.GetPrimaryAxis();
 			ChartAxisModel.Axis2 secondaryAxis = area.GetSecondaryAxis();
@@ -485,7 +485,7 @@ namespace ChartAreaLayout
 			}
 			return primaryAxis;
 		}
-		private static ChartAxisModel.Axis2 SelectSecondaryAxis(v9nHdikWTV42FAhiJbO.ChartModel area)
+		private static ChartAxisModel.Axis2 SelectSecondaryAxis(ChartRenderModels.ChartModel area)
 		{
 			ChartAxisModel.Axis2 primaryAxis = area.GetPrimaryAxis();
 			ChartAxisModel.Axis2 secondaryAxis = area.GetSecondaryAxis();

@@ -1,7 +1,7 @@
 using System.Collections;
 using ChartLayout;
 using ChartAxisModel;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace ChartAreaLayout {
     internal partial struct AxisLayoutHelper

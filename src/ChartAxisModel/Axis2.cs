@@ -9,7 +9,7 @@ using AxisCrossTypes;
 using AxisLabelStyles;
 using TextRendering;
 using TickMarkStyle;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using ChartLabelAlignment;
 using Direction = AxisDirection.AxisDirection;
 

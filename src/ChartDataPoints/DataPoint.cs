@@ -5,7 +5,7 @@ using SeriesDataPoints;
 using ChartLineFormats;
 using DataPointMarkers;
 using DataLabelSettings;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace ChartDataPoints
 {

@@ -4,7 +4,7 @@ using DataPointFormatting;
 using LegendEntryLists;
 using K4Ld4pbvwoO4Bpf2Sna;
 using ChartFrameFormatting;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using ChartLabelAlignment;
 
 namespace ChartEntryHolders

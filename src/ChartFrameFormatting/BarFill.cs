@@ -1,7 +1,7 @@
 using System.Drawing;
 using DataPointFormatting;
 using ChartLineFormats;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace ChartFrameFormatting
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using ChartLineFormats;
 using ChartRegionBorders;
 using ChartFormattingModes;

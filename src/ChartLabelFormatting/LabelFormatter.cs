@@ -141,7 +141,7 @@ namespace ChartLabelFormatting
             {
                 return label.Text;
             }
-            v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+            ChartRenderModels.ChartModel chart = axis.GetChart();
             Axis2 categoryAxis = series.PlotOnSecondAxis && chart.secondaryCategoryAxis != null ? chart.secondaryCategoryAxis : chart.categoryAxis;
             string format = label.LinkedSource ? point.GetNumberFormat() : label.GetNumberFormat();
             string separator = ddb(label.Separator);

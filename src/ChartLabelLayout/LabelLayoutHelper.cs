@@ -16,7 +16,7 @@ using SeriesModel;
 using Utilities;
 using x4PtKOS7ijc4hMnWGo7;
 using CategoryItem = Trees.DataPoint;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using PieRenderer = PieChartLabeling.PieLayoutEngine;

@@ -13,7 +13,7 @@ using ChartEntryHolders;
 using SeriesErrorBars;
 using ChartDataPoints;
 using LegendEntryLists;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesTrendlines;
 using ChartLabelAlignment;
 using AxisLabelDocking;

@@ -10,7 +10,7 @@ using SeriesDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
 using ChartDataPoints;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using FormattingMode = ChartFormattingModes.FormattingMode;
 using SeriesAxisGroups;
 using ErrorBarEnds;

@@ -5,7 +5,7 @@ using DateAxisUnits;
 using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;
 using UPUKWvmni3GL82M7IRb;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using YK30tDkiKuk6xm1ypoE;
 using ChartAxisModel;
 using ChartSeriesLists;

@@ -16,7 +16,7 @@ using ChartSeriesLists;
 using RenderTargets;
 using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelSettings;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesTrendlines;
 using SeriesRenderer = TrendlineRendering.SeriesRenderer;
 using AxisLayoutMath;

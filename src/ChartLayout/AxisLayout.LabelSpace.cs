@@ -5,7 +5,7 @@ using ChartAxisModel;
 using ChartSeriesLists;
 using DateAxisUnits;
 using K4Ld4pbvwoO4Bpf2Sna;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 using AxisCrossTypes;
 

@@ -7,7 +7,7 @@ using ChartAxisModel;
 using ChartSeriesLists;
 using DataPoint = Trees.DataPoint;
 using K4Ld4pbvwoO4Bpf2Sna;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 
 namespace ChartLayout

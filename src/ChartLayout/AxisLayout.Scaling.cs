@@ -13,7 +13,7 @@ using SeriesDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
 using TextMeasurement;
 using TextAlignments;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesTrendlines;
 using YK30tDkiKuk6xm1ypoE;
 using ChartDataPoints;

@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using RenderTargets;
 using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;

@@ -12,7 +12,7 @@ using Charting.DataLabels;
 using Charting.Rendering;
 using PieLabelLayouts;
 using TextRendering;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using K4Ld4pbvwoO4Bpf2Sna;
 using ChartSeriesLists;
 using ChartAxisModel;

@@ -9,7 +9,7 @@ using ChartLabelFormatting;
 using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelPositions;
 using DataLabelSettings;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesAxisGroups;
 
 namespace ChartLayout

@@ -4,7 +4,7 @@ using ChartAreaLayout;
 using Charting.Pens;
 using ChartRegionBorders;
 using ChartFormattingModes;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace ChartLineFormats
 {

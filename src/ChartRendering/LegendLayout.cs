@@ -31,7 +31,7 @@ namespace ChartRendering
 	using WWyKAdv0BOsMX9lKlVU;
 	using SeriesAxisGroups;
 	using CategoryItem = Trees.DataPoint;
-	using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+	using ChartArea = ChartRenderModels.ChartModel;
 	using ChartDefaults = Charting.DataLabels.LabelPlacer;
 	using ChartElement = ChartEntryHolders.AxisItemsHost;
 	using ChartSeriesLists;

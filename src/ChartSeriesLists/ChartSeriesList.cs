@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Axis = CategoryLabelLists.Axis;
-using ChartModel = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartModel = ChartRenderModels.ChartModel;
 using AxisGroup = SeriesAxisGroups.AxisGroup;
 using ChartType2 = ChartEnums.ChartType2;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

@@ -1,7 +1,7 @@
 using System.Drawing;
 using TextAlignments;
 using ChartFrameFormatting;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace ChartTextLabels
 {

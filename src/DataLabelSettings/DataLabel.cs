@@ -6,7 +6,7 @@ using ChartLabelRunLists;
 using TextAlignments;
 using DataLabelPositions;
 using ChartFrameFormatting;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace DataLabelSettings
 {

@@ -13,7 +13,7 @@ using ChartFormattingModes;
 using tTBZwqbxS2qnusNw64p;
 using yFvoVRb7tNETPKdCt7F;
 using ChartDataPoints;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 
 namespace DataPointFormatting
 {

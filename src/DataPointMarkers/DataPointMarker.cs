@@ -2,7 +2,7 @@ using ChartMarkerStyles;
 using Charting.DataLabels;
 using DataPointFormatting;
 using ChartLineFormats;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace DataPointMarkers
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using TrendlineKinds;
 using CollectionEntries;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using K4Ld4pbvwoO4Bpf2Sna;
 using SeriesTrendlines;
 

@@ -13,7 +13,7 @@ using ChartSeriesItems;
 using ChartFrameFormatting;
 using DataLabelSettings;
 using ChartFormattingModes;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesErrorBars;
 using SeriesAxisGroups;
 

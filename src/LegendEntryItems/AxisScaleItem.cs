@@ -2,7 +2,7 @@ using System.Drawing;
 using LegendEntrySources;
 using K4Ld4pbvwoO4Bpf2Sna;
 using ChartEntryHolders;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesTrendlines;
 
 namespace LegendEntryItems

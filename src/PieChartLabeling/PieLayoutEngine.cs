@@ -6,7 +6,7 @@ using Charting.Pens;
 using Charting.Pie;
 using ColorShading;
 using BarFormat = ChartLineFormats.BarFormat;
-using ChartModel = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartModel = ChartRenderModels.ChartModel;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using ColorStyle = SeriesColorStyles.ColorStyle;
 using DataLabel = DataLabelSettings.DataLabel;

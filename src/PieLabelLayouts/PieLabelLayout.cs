@@ -10,7 +10,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelPositions;
 using mnuX5qtiU3hsUsdCJG8;
 using DataLabelSettings;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using YK30tDkiKuk6xm1ypoE;
 using ChartAxisModel;
 using PieChartLabeling;

@@ -9,7 +9,7 @@ using ChartEnums;
 using ChartAxisModel;
 using DateAxisUnits;
 using RenderTargets;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 using AxisKind;
 using PathBoundsHelpers;

@@ -14,7 +14,7 @@ namespace PlotAreaLayout
 
 		private static int InnerPadding;
 
-		internal static void ArrangeChart(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		internal static void ArrangeChart(ChartRenderModels.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9980))
 			{
@@ -800,7 +800,7 @@ namespace PlotAreaLayout
 		/// when there are no series or no points. The painting order is series, axes, axis titles,
 		/// chart title, data table, legend, so later items overlay earlier ones.
 		/// </summary>
-		internal static void DrawChart(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		internal static void DrawChart(ChartRenderModels.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9984))
 			{
@@ -976,7 +976,7 @@ namespace PlotAreaLayout
 		/// elevation is clamped to 1..90. The axis settings sit inside the loop, so with no series
 		/// only the elevation clamp runs.
 		/// </summary>
-		private static void ApplyPieDefaults(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		private static void ApplyPieDefaults(ChartRenderModels.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9988))
 			{
@@ -1018,7 +1018,7 @@ namespace PlotAreaLayout
 		/// elevation. The point order in the result depends on the octant, so callers read [0] and
 		/// [1] as the front edge. Returns null when the feature flag is set.
 		/// </summary>
-		internal static System.Drawing.PointF[] GetCornerPoints(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		internal static System.Drawing.PointF[] GetCornerPoints(ChartRenderModels.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9992))
 			{
@@ -1182,7 +1182,7 @@ namespace PlotAreaLayout
 		/// Uses the same projection as GetCornerPoints but returns only the two ends of the edge
 		/// that carries the depth axis. Returns null when the feature flag is set.
 		/// </summary>
-		internal static System.Drawing.PointF[] GetEdgePoints(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		internal static System.Drawing.PointF[] GetEdgePoints(ChartRenderModels.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9996))
 			{
@@ -1324,7 +1324,7 @@ namespace PlotAreaLayout
 		/// the floor. Callers compare its X with the plot centre to decide whether labels go left
 		/// or right. Returns the default point when the feature flag is set.
 		/// </summary>
-		internal static System.Drawing.PointF GetAnchorPoint(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		internal static System.Drawing.PointF GetAnchorPoint(ChartRenderModels.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(10000))
 			{
@@ -1453,7 +1453,7 @@ namespace PlotAreaLayout
 			return result;
 		}
 
-		private static void DrawAxisTitle(v9nHdikWTV42FAhiJbO.ChartModel chart, RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
+		private static void DrawAxisTitle(ChartRenderModels.ChartModel chart, RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
 		{
 			if (!chart.method_8().bUlamrWO2())
 			{
@@ -1466,7 +1466,7 @@ namespace PlotAreaLayout
 		/// depth side times the sine of the folded angle, truncated to whole pixels. Example: for a
 		/// 40x10 box at Rotation 30 (octant 0) the result is 40 + (int)(10 * 0.5) = 45.
 		/// </summary>
-		private static int GetRotatedExtent(v9nHdikWTV42FAhiJbO.ChartModel chart, System.Drawing.Size size)
+		private static int GetRotatedExtent(ChartRenderModels.ChartModel chart, System.Drawing.Size size)
 		{
 			int angle = chart.Rotation % 90;
 			if (angle >= 45)
@@ -1505,7 +1505,7 @@ namespace PlotAreaLayout
 			// title position below depends on the unflipped value.
 			bool wasHorizontal = isHorizontal;
 			System.Drawing.Size titleSize = System.Drawing.Size.Empty;
-			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+			ChartRenderModels.ChartModel chart = axis.GetChart();
 			// A maximum-direction axis is perpendicular to the category axis, so its title
 			// orientation is the inverse.
 			if (axis.GetPosition() == AxisDirection.AxisDirection.maximum)
@@ -1636,7 +1636,7 @@ namespace PlotAreaLayout
 				return;
 			}
 			System.Drawing.Size titleSize = System.Drawing.Size.Empty;
-			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+			ChartRenderModels.ChartModel chart = axis.GetChart();
 			System.Drawing.PointF[] edgePoints = GetEdgePoints(chart);
 			if (chart.Elevation == 0)
 			{
@@ -1776,7 +1776,7 @@ namespace PlotAreaLayout
 			}
 			bool horizontalTitle = isHorizontal;
 			System.Drawing.Size labelSize = System.Drawing.Size.Empty;
-			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+			ChartRenderModels.ChartModel chart = axis.GetChart();
 			if (axis.GetPosition() == AxisDirection.AxisDirection.maximum)
 			{
 				labelSize = valueLabelSize;
@@ -1839,7 +1839,7 @@ namespace PlotAreaLayout
 		/// Adds one depth label per series in series order and sets the depth scale to 0..series
 		/// count. The minor unit is half the major unit.
 		/// </summary>
-		private static void FillDepthAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		private static void FillDepthAxisLabels(ChartRenderModels.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(10016))
 			{
@@ -1861,7 +1861,7 @@ namespace PlotAreaLayout
 		/// <summary>
 		/// These two types always use a gap width of 20, whatever was set before.
 		/// </summary>
-		private static void ApplyGapWidth(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		private static void ApplyGapWidth(ChartRenderModels.ChartModel chart)
 		{
 			if (chart.Type == ChartEnums.ChartType2.Yenghubge || chart.Type == ChartEnums.ChartType2.Yanglianzhu)
 			{

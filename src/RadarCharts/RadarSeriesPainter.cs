@@ -14,7 +14,7 @@ namespace RadarCharts
     using System;
     using System.Collections;
     using System.Drawing;
-    using v9nHdikWTV42FAhiJbO;
+    using ChartRenderModels;
     using YK30tDkiKuk6xm1ypoE;
     using SeriesAxisGroups;
     using ChartAxisModel;

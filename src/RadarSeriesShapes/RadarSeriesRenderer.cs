@@ -14,7 +14,7 @@ namespace RadarSeriesShapes
             System.Collections.ArrayList labels;
             double centerX, centerY, radius, angleStep;
             int seriesIndex;
-            v9nHdikWTV42FAhiJbO.ChartModel area;
+            ChartRenderModels.ChartModel area;
             SeriesAxisGroups.AxisGroup axisGroup;
             System.Collections.ArrayList linePoints, polygonPoints;
             SeriesDataPoints.DataPointCollection points;
@@ -112,7 +112,7 @@ namespace RadarSeriesShapes
 
             return labels;
         }
-        internal static void RenderLabels(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel area, System.Collections.ArrayList labels)
+        internal static void RenderLabels(RenderTargets.RenderContext context, ChartRenderModels.ChartModel area, System.Collections.ArrayList labels)
         {
             for (int index = 0; index < labels.Count; index++)
             {

@@ -1,7 +1,7 @@
 using System.Collections;
 using ChartDataPoints;
 using K4Ld4pbvwoO4Bpf2Sna;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace SeriesDataPoints
 {

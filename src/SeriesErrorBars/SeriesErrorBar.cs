@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using ErrorBarEnds;
 using ChartLineFormats;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace SeriesErrorBars
 {

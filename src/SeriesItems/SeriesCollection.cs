@@ -18,11 +18,11 @@ namespace SeriesItems
         }
 
         // Methods
-        internal v9nHdikWTV42FAhiJbO.ChartModel GetSeries(int index)
+        internal ChartRenderModels.ChartModel GetSeries(int index)
         {
             // The indexer reads the same list as CellEntry. This cast throws unless the stored
             // item is a ChartModel.
-            return (((v9nHdikWTV42FAhiJbO.ChartModel)base.InnerList[index]));
+            return (((ChartRenderModels.ChartModel)base.InnerList[index]));
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ using RenderTargets;
 using AxisLayoutMath;
 using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelSettings;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesErrorBars;
 using YK30tDkiKuk6xm1ypoE;
 using SeriesAxisGroups;

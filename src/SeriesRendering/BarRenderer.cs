@@ -21,7 +21,7 @@ using mnuX5qtiU3hsUsdCJG8;
 using PQgEpWNGkbkY4GTM1Z9N;
 using ChartFrameFormatting;
 using DataLabelSettings;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using SeriesErrorBars;
 using YK30tDkiKuk6xm1ypoE;
 using SeriesAxisGroups;

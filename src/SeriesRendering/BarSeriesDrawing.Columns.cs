@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace SeriesRendering{
 	internal partial struct BarSeriesDrawing{
-		internal static void DrawClusteredColumns(RenderTargets.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,double baseValue,int categoryCount){
+		internal static void DrawClusteredColumns(RenderTargets.RenderContext context,ChartRenderModels.ChartModel chart,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9060))return;
 ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 ChartAxisModel.Axis2	valueAxis	=	chart.GetValueAxis();
@@ -122,7 +122,7 @@ for(int i = 0;i<categoryCount;i++)
 	lstLine.Clear();
 }
 		}
-		private static void	DrawScaleBasedColumns(RenderTargets.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue){
+		private static void	DrawScaleBasedColumns(RenderTargets.RenderContext context,ChartRenderModels.ChartModel chart,float OoZeroY,double baseValue){
 if(Resources2.FeatureFlags.IsSet(9064))return;
 ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 ChartAxisModel.Axis2	valueAxis	=	chart.GetValueAxis();
@@ -224,7 +224,7 @@ for(int tube	=	0;tube<xValCnt;tube++)
 }
 		}
 		
-		internal static void	DrawDepthColumns(RenderTargets.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue,int categoryCount){
+		internal static void	DrawDepthColumns(RenderTargets.RenderContext context,ChartRenderModels.ChartModel chart,float OoZeroY,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9068))return;
 ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;
@@ -363,7 +363,7 @@ for(int ctP	=	0;ctP< categoryCount; ctP++)
 }
 }
 		}
-		private static void	DrawDepthScaleColumns(RenderTargets.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue){
+		private static void	DrawDepthScaleColumns(RenderTargets.RenderContext context,ChartRenderModels.ChartModel chart,float OoZeroY,double baseValue){
 if(Resources2.FeatureFlags.IsSet(9072)){
 ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;
@@ -499,7 +499,7 @@ else if((chart.Rotation>=90&&chart.Rotation<180)||
 }
 }
 		}
-		internal static void	DrawLinePoints(RenderTargets.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue,int categoryCount){
+		internal static void	DrawLinePoints(RenderTargets.RenderContext context,ChartRenderModels.ChartModel chart,float OoZeroY,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9076)){
 	ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;

@@ -14,7 +14,7 @@ using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;
 using mnuX5qtiU3hsUsdCJG8;
 using DataLabelSettings;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using YK30tDkiKuk6xm1ypoE;
 using ChartAxisModel;
 using ChartSeriesLists;

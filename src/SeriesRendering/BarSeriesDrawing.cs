@@ -16,7 +16,7 @@ using SeriesErrorBars;
 using SeriesAxisGroups;
 using ChartDataPoints;
 using ChartFrameFormatting;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using AxisLayoutMath;
 using AxisKind;
 using ErrorBarEnds;

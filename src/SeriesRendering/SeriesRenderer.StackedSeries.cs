@@ -2,7 +2,7 @@ namespace SeriesRendering {
     internal partial struct SeriesRenderer {
         internal static System.Collections.ArrayList RenderLineSeries(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float dropLineEnd) {
             System.Collections.ArrayList labels = new System.Collections.ArrayList();
-            v9nHdikWTV42FAhiJbO.ChartModel chart = series.d459woTNm();
+            ChartRenderModels.ChartModel chart = series.d459woTNm();
             ChartEnums.ChartType2[] lineTypes = new ChartEnums.ChartType2[2];
             lineTypes[0] = ChartEnums.ChartType2.LineStacked;
             lineTypes[1] = ChartEnums.ChartType2.LineStackedWithDataMarkers;
@@ -261,7 +261,7 @@ namespace SeriesRendering {
         }
 
         internal static System.Collections.ArrayList RenderColumnSeries(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, int categoryCount) {
-            v9nHdikWTV42FAhiJbO.ChartModel chart = series.d459woTNm();
+            ChartRenderModels.ChartModel chart = series.d459woTNm();
             SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
             ChartEnums.ChartType2 chartType = ChartEnums.ChartType2.Column100PercentStacked;
             ChartSeriesLists.ChartSeriesList allSeries = chart.method_7();

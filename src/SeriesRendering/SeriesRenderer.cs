@@ -10,7 +10,7 @@ namespace SeriesRendering
     {
         internal static System.Collections.ArrayList LayoutBars(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
         {
-            v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
+            ChartRenderModels.ChartModel model = series.d459woTNm();
             SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
             ChartEnums.ChartType2 barType = ChartEnums.ChartType2.BarStacked;
             ChartSeriesLists.ChartSeriesList seriesCollection = model.method_7();
@@ -354,7 +354,7 @@ namespace SeriesRendering
         internal static System.Collections.ArrayList LayoutLines(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float floor, int pointCount)
         {
             System.Collections.ArrayList result = new System.Collections.ArrayList();
-            v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
+            ChartRenderModels.ChartModel model = series.d459woTNm();
             ChartEnums.ChartType2[] lineTypes = new ChartEnums.ChartType2[] { ChartEnums.ChartType2.LineStacked, ChartEnums.ChartType2.LineMarkersStacked };
             SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
             ChartAxisModel.Axis2 categoryAxis, valueAxis;

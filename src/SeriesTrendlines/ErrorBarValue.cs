@@ -5,7 +5,7 @@ using ChartLineFormats;
 using K4Ld4pbvwoO4Bpf2Sna;
 using TrendlineKinds;
 using DataLabelSettings;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace SeriesTrendlines
 {

@@ -1,6 +1,6 @@
 using TextAlignments;
 using ChartFrameFormatting;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using CellLabelDisplayModes;
 
 namespace TextRendering

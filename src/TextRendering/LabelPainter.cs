@@ -10,7 +10,7 @@ using RenderTargets;
 using TextMeasurement;
 using ChartTextLabels;
 using ChartFrameFormatting;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using YK30tDkiKuk6xm1ypoE;
 using CellLabelDisplayModes;
 using ChartAxisModel;

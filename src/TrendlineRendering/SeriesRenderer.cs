@@ -14,7 +14,7 @@ namespace TrendlineRendering
 	internal partial struct SeriesRenderer
 	{
 		// Trendline calculation
-		internal static void CalculateTrendlines(v9nHdikWTV42FAhiJbO.ChartModel model)
+		internal static void CalculateTrendlines(ChartRenderModels.ChartModel model)
 		{
 			ChartSeriesLists.ChartSeriesList seriesList = model.method_7();
 
@@ -127,7 +127,7 @@ namespace TrendlineRendering
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
 
-			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
+			ChartRenderModels.ChartModel model = series.d459woTNm();
 			SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
@@ -239,7 +239,7 @@ namespace TrendlineRendering
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
 
-			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
+			ChartRenderModels.ChartModel model = series.d459woTNm();
 			SeriesAxisGroups.AxisGroup axisGroup =
 					series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
@@ -342,7 +342,7 @@ namespace TrendlineRendering
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
 
-			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
+			ChartRenderModels.ChartModel model = series.d459woTNm();
 			SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
@@ -472,7 +472,7 @@ namespace TrendlineRendering
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
 
-			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
+			ChartRenderModels.ChartModel model = series.d459woTNm();
 			SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;
@@ -574,7 +574,7 @@ namespace TrendlineRendering
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
 
-			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
+			ChartRenderModels.ChartModel model = series.d459woTNm();
 			SeriesAxisGroups.AxisGroup axisGroup =
 					series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
@@ -663,7 +663,7 @@ namespace TrendlineRendering
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
 
-			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
+			ChartRenderModels.ChartModel model = series.d459woTNm();
 			SeriesAxisGroups.AxisGroup axisGroup = series.method_21();
 			ChartAxisModel.Axis2 categoryAxis;
 			ChartAxisModel.Axis2 valueAxis;

@@ -11,7 +11,7 @@ using Resources2;
 using SeriesModel;
 using x4PtKOS7ijc4hMnWGo7;
 using SeriesAxisGroups;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

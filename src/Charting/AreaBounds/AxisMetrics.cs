@@ -10,7 +10,7 @@ namespace Charting.AreaBounds {
     internal class AxisMetrics : System.IDisposable, Regions.IRegion {
         #region Fields (9) 
 
-        private v9nHdikWTV42FAhiJbO.ChartModel chartArea;
+        private ChartRenderModels.ChartModel chartArea;
         private DataPointFormatting.DataPointFormat areaFormat;
         private HighLowLineSet border;
         private float left;
@@ -23,7 +23,7 @@ namespace Charting.AreaBounds {
 
         #region Constructors (1) 
 
-        internal AxisMetrics(v9nHdikWTV42FAhiJbO.ChartModel area) {
+        internal AxisMetrics(ChartRenderModels.ChartModel area) {
             chartArea = area;
             border = new
                 HighLowLineSet(area);

@@ -21,7 +21,7 @@ using Text2;
 using TickMarkStyle;
 using Utilities;
 using CategoryItem = Trees.DataPoint;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using Charting.AreaBounds;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using ChartDataPoints;

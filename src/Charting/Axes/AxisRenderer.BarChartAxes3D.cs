@@ -16,7 +16,7 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10564)) return;
             if (axis.GetChart().method_8().bUlamrWO2()) return;
-            v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+            ChartRenderModels.ChartModel area = axis.GetChart();
             ChartEnums.ChartType2 chartType = area.Type;
             area.method_13();
             System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
@@ -233,7 +233,7 @@ namespace Charting.Axes
             {
                 if (axis.GetChart().method_8().bUlamrWO2()) return;
                 if (axis.CategoryType == AxisKind.AxisCategoryType.TimeScale) { DrawScaleLabels(context, axis); return; }
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+                ChartRenderModels.ChartModel area = axis.GetChart();
                 area.method_13();
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 PlotAreaLayout.PlotLayout.GetAnchorPoint(area);
@@ -370,7 +370,7 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10576))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+                ChartRenderModels.ChartModel area = axis.GetChart();
                 Charting.AreaBounds.AxisMetrics metrics = area.method_13();
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 PlotAreaLayout.PlotLayout.GetAnchorPoint(area);
@@ -490,7 +490,7 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10580))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+                ChartRenderModels.ChartModel area = axis.GetChart();
                 Charting.AreaBounds.AxisMetrics metrics = area.method_13();
                 if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None
     || !axis.GetLineFormat().ZHq0kgJmR()) return;
@@ -620,7 +620,7 @@ namespace Charting.Axes
             ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10584)) return;
-            v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+            ChartRenderModels.ChartModel area = axis.GetChart();
             Charting.AreaBounds.AxisMetrics metrics = area.method_13();
             if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None)
                 return;

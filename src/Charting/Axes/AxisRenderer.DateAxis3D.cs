@@ -12,7 +12,7 @@ using Labels2;
 using AxisLabelStyles;
 using TickMarkStyle;
 using CategoryItem = Trees.DataPoint;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 
 namespace Charting.Axes
 {

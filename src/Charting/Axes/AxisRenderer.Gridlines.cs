@@ -16,7 +16,7 @@ using SeriesModel;
 using Data2;
 using AxisKind;
 using TickMarkStyle;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using LabelHandle = TextRendering.LabelLayout;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using ChartDataPoints;

@@ -25,7 +25,7 @@ namespace Charting.Axes
 			// Both sides are cast to int so the enum values are compared by number.
 			if( (int)axis.TickLabelPosition == (int)Enums.TickLabelPosition.None ) return;
 			//
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = axis.GetChartArea();
 			AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 			//
 			seriesCollection.GetSeries(0);
@@ -137,7 +137,7 @@ namespace Charting.Axes
 			if(Utilities.MathHelper.IsEmpty(bounds)) return;
 			if (!axis.IsVisible ) return;
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesCollection.GetSeries(0);
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = axis.GetChartArea();
 			AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 			ChartDataPoints.DataPoint firstPoint = series.GetPoints().GetAt(0);
 			bool useSourceFormat = false;
@@ -395,7 +395,7 @@ namespace Charting.Axes
 			// LabelWidth and LabelHeight unchanged.
 			if(axis.IsVisible && axis.TickLabelPosition != Enums.TickLabelPosition.None  && !(axis.GetChartArea().GetPlotArea().IsHidden()))
 			{
-				v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
+				ChartRenderModels.ChartModel chartArea = axis.GetChartArea();
 				//
 				ChartEnums.ChartType2 chartType = series.GetChartType();
 				AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
@@ -497,7 +497,7 @@ namespace Charting.Axes
 		internal static int CountCategorySpan(Trees.DataPoint node) { return AxisRendering.AxisLabelRenderer.CountCategorySpan(node); }
 		internal static bool HasCenteredOverhang(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasCenteredOverhang(axis, series); }
 		internal static bool HasEdgeOverhang(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasEdgeOverhang(axis, series); }
-		internal static void PrepareAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart) { AxisRendering.AxisLabelRenderer.PrepareAxisLabels(chart); }
+		internal static void PrepareAxisLabels(ChartRenderModels.ChartModel chart) { AxisRendering.AxisLabelRenderer.PrepareAxisLabels(chart); }
 		internal static Size MeasureLabelOverhang(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return MeasureTickLabels(context, axis, series, vertical); }
 		internal static Size MeasureLevelLabels(RenderTargets.RenderContext context, IList items, int rotation, AxisLabelStyles.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
 		internal static void DrawSeriesCategoryLabels(RenderTargets.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, AxisLabelStyles.LabelStyle style, TextAlignments.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }

@@ -17,7 +17,7 @@ using AxisLabelStyles;
 using Text2;
 using Utilities;
 using CategoryItem = Trees.DataPoint;
-using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using ChartArea = ChartRenderModels.ChartModel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using TextMeasurement;
 

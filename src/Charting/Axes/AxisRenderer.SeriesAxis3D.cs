@@ -17,7 +17,7 @@ namespace Charting.Axes
 				{
 					return;
 				}
-				v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChart();
+				ChartRenderModels.ChartModel chartArea = axis.GetChart();
 				chartArea.method_13();
 				PointF[] points = PlotAreaLayout.PlotLayout.GetEdgePoints(chartArea);
 				ChartAxisModel.Axis2 valueAxis = chartArea.method_9();

@@ -26,7 +26,7 @@ namespace Charting.Axes
     using ee;
     using kf;
     using CategoryItem = Trees.DataPoint;
-    using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+    using ChartArea = ChartRenderModels.ChartModel;
     using LabelHandle = TextRendering.LabelLayout;
     using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
     using ChartDataPoints;

@@ -408,7 +408,7 @@ namespace Charting.DataLabels
 			}
 		}
 
-		internal static bool ShouldShowSeriesLabels(v9nHdikWTV42FAhiJbO.ChartModel model)
+		internal static bool ShouldShowSeriesLabels(ChartRenderModels.ChartModel model)
 		{
 			// Per-point labels apply only to a chart with exactly one series of a listed type.
 			if (model.method_7().Count != 1)
@@ -519,7 +519,7 @@ namespace Charting.DataLabels
 			}
 			host.method_0().FDNLu3M7d();
 			int count = host.ZksNttDJC(series);
-			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
+			ChartRenderModels.ChartModel model = host.method_0().K5OqEEE5K();
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			ChartAreaRendering.AreaRenderer.Mo2NBLa3m(context, host.method_0());
 			float maxHeight = (float)model.Height / 3f;
@@ -661,7 +661,7 @@ namespace Charting.DataLabels
 		{
 			host.method_0().FDNLu3M7d();
 			int count = host.ZksNttDJC(series);
-			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
+			ChartRenderModels.ChartModel model = host.method_0().K5OqEEE5K();
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			ChartAreaRendering.AreaRenderer.Mo2NBLa3m(context, host.method_0());
 			float maxHeight = (float)model.Height / 3f;
@@ -878,7 +878,7 @@ namespace Charting.DataLabels
 		{
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
-			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
+			ChartRenderModels.ChartModel model = host.method_0().K5OqEEE5K();
 			ArrayList categories;
 			if (series.method_21() == SeriesAxisGroups.AxisGroup.Primary)
 			{
@@ -939,7 +939,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		private static string FormatCategoryLabel(v9nHdikWTV42FAhiJbO.ChartModel model, Trees.DataPoint category, bool dateMode)
+		private static string FormatCategoryLabel(ChartRenderModels.ChartModel model, Trees.DataPoint category, bool dateMode)
 		{
 			// Date categories are first converted to a DateTime, using dateMode as the chart's
 			// date system, and then formatted with the category's own format string.
@@ -955,7 +955,7 @@ namespace Charting.DataLabels
 
 		internal static SizeF MeasureHorizontalLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
-			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
+			ChartRenderModels.ChartModel model = host.method_0().K5OqEEE5K();
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
 			ArrayList categories;
@@ -1178,7 +1178,7 @@ namespace Charting.DataLabels
 		{
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
-			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
+			ChartRenderModels.ChartModel model = host.method_0().K5OqEEE5K();
 			ArrayList categories;
 			if (series.method_21() == SeriesAxisGroups.AxisGroup.Primary)
 			{
@@ -1235,7 +1235,7 @@ namespace Charting.DataLabels
 		internal static SizeF MeasureCellRow(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			int spacing = host.method_9();
-			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
+			ChartRenderModels.ChartModel model = host.method_0().K5OqEEE5K();
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
 			ArrayList categories;
@@ -1531,7 +1531,7 @@ namespace Charting.DataLabels
 			host.method_0().FDNLu3M7d();
 			ArrayList entries = host.method_1().fh9ZDJdd9(host.method_5(), reverse);
 			int count = entries.Count;
-			v9nHdikWTV42FAhiJbO.ChartModel model = host.iKA8JYyb5();
+			ChartRenderModels.ChartModel model = host.iKA8JYyb5();
 			ChartAreaRendering.AreaRenderer.Mo2NBLa3m(context, host.method_0());
 			float maxHeight = (float)model.Height / 3f;
 			SizeF keySize = LabelPlacer.GetPlotCellSize(context, host);

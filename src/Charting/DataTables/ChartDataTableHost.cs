@@ -2,7 +2,7 @@ using System.Drawing;
 using LegendEntryLists;
 using ChartLineFormats;
 using ChartEntryHolders;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 
 namespace Charting.DataTables
 {

@@ -20,7 +20,7 @@ namespace Charting.DataTables
 			    // example, a width of 30 and a tick-label Offset of 100 give 30 * 100 / 300 = 10
 			    // pixels.
 			    int labelOffset = sampleSize.Width * table.GetChart().method_1().TickLabels.Offset / 300;
-			    v9nHdikWTV42FAhiJbO.ChartModel area = table.GetChart();
+			    ChartRenderModels.ChartModel area = table.GetChart();
 			    // The current hint is saved here so the end of the method can restore it. The same
 			    // condition guards both the switch to AntiAlias and the restore, so they stay
 			    // paired.
@@ -229,7 +229,7 @@ namespace Charting.DataTables
 		    // Unlike the other methods, this body runs only when its flag is set.
 		    if (Resources2.FeatureFlags.iew(11016))
 		    {
-			    v9nHdikWTV42FAhiJbO.ChartModel area = table.GetChart();
+			    ChartRenderModels.ChartModel area = table.GetChart();
 			    int rotation = 0;
 			    float levelY = top;
 			    // Each level cell may use at most half the bounds height.
@@ -309,7 +309,7 @@ namespace Charting.DataTables
 			    // level.
 			    return new System.Drawing.Size(0, 0);
 		    }
-		    v9nHdikWTV42FAhiJbO.ChartModel area = table.GetChart();
+		    ChartRenderModels.ChartModel area = table.GetChart();
 		    int maxWidth = 0;
 		    int maxHeight = 0;
 		    for (int index = 0; index < items.Count; index++)
@@ -422,7 +422,7 @@ namespace Charting.DataTables
 	    {
 		    if (!Resources2.FeatureFlags.iew(11028))
 		    {
-			    v9nHdikWTV42FAhiJbO.ChartModel area = table.GetChart();
+			    ChartRenderModels.ChartModel area = table.GetChart();
 			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.IUuZohKNx(255048), table.Font);
 			    // This must use the same formula as DrawDataTable, or the reserved height would
 			    // not match the drawn offset.
@@ -430,7 +430,7 @@ namespace Charting.DataTables
 			    int height = 0;
 			    height = 0 + labelOffset;
 			    System.Drawing.Font font = table.Font;
-			    v9nHdikWTV42FAhiJbO.ChartModel chartArea = table.GetChart();
+			    ChartRenderModels.ChartModel chartArea = table.GetChart();
 			    System.Collections.ArrayList categories = chartArea.method_7().GetPrimaryCategories();
 			    System.Collections.ArrayList[] categoryLevels = chartArea.method_7().GetPrimaryCategoryLevels();
 			    float columnWidth = (float)bounds.Width / (float)categories.Count;

@@ -20,7 +20,7 @@ using mnuX5qtiU3hsUsdCJG8;
 using Resources2;
 using DataLabelSettings;
 using TextMeasurement;
-using v9nHdikWTV42FAhiJbO;
+using ChartRenderModels;
 using PathBoundsHelpers;
 using YK30tDkiKuk6xm1ypoE;
 using SeriesAxisGroups;

@@ -25,7 +25,7 @@ namespace Charting.Rendering
     using lJxfrVbuTdQpXeuJ2G7;
     using mnuX5qtiU3hsUsdCJG8;
     using UPUKWvmni3GL82M7IRb;
-    using v9nHdikWTV42FAhiJbO;
+    using ChartRenderModels;
     using YK30tDkiKuk6xm1ypoE;
     
     

@@ -13,10 +13,10 @@ namespace Charting.Series {
             get { return (CellEntry)this.InnerList[index]; }
         }
 
-        internal v9nHdikWTV42FAhiJbO.ChartModel GetChartAt(int index) {
+        internal ChartRenderModels.ChartModel GetChartAt(int index) {
             // Reads the same list as the indexer, so every element fetched here must be a
             // ChartArea.
-            return (v9nHdikWTV42FAhiJbO.ChartModel)this.InnerList[index];
+            return (ChartRenderModels.ChartModel)this.InnerList[index];
         }
 
         public void Add(CellEntry entry) {

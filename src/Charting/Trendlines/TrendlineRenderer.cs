@@ -17,7 +17,7 @@ namespace Charting.Trendlines
 		/// on the trendline. Trendlines with fewer than two usable points keep whatever
 		/// coefficients and R-squared they already had, so the draw methods may still draw them.
 		/// </summary>
-		internal static void ComputeTrendlines(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
+		internal static void ComputeTrendlines(ChartRenderModels.ChartModel chartArea)
 		{
 			ChartSeriesList seriesCollection = chartArea.GetSeries();
 			
@@ -128,7 +128,7 @@ namespace Charting.Trendlines
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
@@ -224,7 +224,7 @@ namespace Charting.Trendlines
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
@@ -312,7 +312,7 @@ namespace Charting.Trendlines
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
@@ -437,7 +437,7 @@ namespace Charting.Trendlines
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
@@ -526,7 +526,7 @@ namespace Charting.Trendlines
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
@@ -610,7 +610,7 @@ namespace Charting.Trendlines
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
+			ChartRenderModels.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
@@ -1562,7 +1562,7 @@ namespace Charting.Trendlines
 		/// itself), in the number format of the trendline's label or, without one, the general
 		/// format.
 		/// </summary>
-		internal static string[] FormatCoefficients(v9nHdikWTV42FAhiJbO.ChartModel chart, double[] coefficients, CustomLegendItem trendline)
+		internal static string[] FormatCoefficients(ChartRenderModels.ChartModel chart, double[] coefficients, CustomLegendItem trendline)
 		{
 			string format = trendline.GetLabel() != null ? trendline.GetLabel().GetNumberFormat() : "";
 			if (format == "")

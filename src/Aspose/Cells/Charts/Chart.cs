@@ -668,7 +668,7 @@ namespace Aspose.Cells.Charts
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height);
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel model = this.BuildModel(graphics, width, height);
+                ChartRenderModels.ChartModel model = this.BuildModel(graphics, width, height);
                 // The chart area is painted first; the renderers draw the plot, legend and titles
                 // over it.
                 model.GetChartArea().Bounds = new System.Drawing.Rectangle(0, 0, width - 1, height - 1);
@@ -712,7 +712,7 @@ namespace Aspose.Cells.Charts
             using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1))
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel model = this.BuildModel(graphics, width, height);
+                ChartRenderModels.ChartModel model = this.BuildModel(graphics, width, height);
                 if (this.Is3D)
                     ChartLayout.ChartLayoutEngine.LayoutChart(model);
                 else
@@ -775,9 +775,9 @@ namespace Aspose.Cells.Charts
         /// 3-D view, frames, title, legend, data table, axes and series with their values as the
         /// cells hold them now, measured and drawn through the graphics.
         /// </summary>
-        internal v9nHdikWTV42FAhiJbO.ChartModel BuildModel(System.Drawing.Graphics graphics, int width, int height)
+        internal ChartRenderModels.ChartModel BuildModel(System.Drawing.Graphics graphics, int width, int height)
         {
-            v9nHdikWTV42FAhiJbO.ChartModel model = new v9nHdikWTV42FAhiJbO.ChartModel();
+            ChartRenderModels.ChartModel model = new ChartRenderModels.ChartModel();
             model.chart = this;
             model.renderContext = new RenderTargets.RenderContext(graphics);
             WorksheetCollection worksheets = this.GetWorksheets();
@@ -1032,7 +1032,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The model frame of a wall or the floor (automatic where the chart has none).
         /// </summary>
-        private static ChartFrameFormatting.BarFill MakeFloor(v9nHdikWTV42FAhiJbO.ChartModel model, Floor floor, DataPointFormatting.FillKind kind)
+        private static ChartFrameFormatting.BarFill MakeFloor(ChartRenderModels.ChartModel model, Floor floor, DataPointFormatting.FillKind kind)
         {
             ChartFrameFormatting.BarFill target = new ChartFrameFormatting.BarFill(model, floor, kind);
             if (floor != null)
@@ -1043,7 +1043,7 @@ namespace Aspose.Cells.Charts
             return target;
         }
 
-        private static ChartFrameFormatting.BarFill MakeFrame(v9nHdikWTV42FAhiJbO.ChartModel model, ChartFrame frame, DataPointFormatting.FillKind kind, ChartFrame fontSource)
+        private static ChartFrameFormatting.BarFill MakeFrame(ChartRenderModels.ChartModel model, ChartFrame frame, DataPointFormatting.FillKind kind, ChartFrame fontSource)
         {
             ChartFrameFormatting.BarFill target = new ChartFrameFormatting.BarFill(model, frame, kind);
             CopyFrame(target, frame, fontSource);
@@ -1054,7 +1054,7 @@ namespace Aspose.Cells.Charts
         /// The label of a title: its text (or the automatic text), its font and rotation; hidden
         /// where the title is not shown or has no text.
         /// </summary>
-        private static ChartTextLabels.ChartLabel MakeLabel(v9nHdikWTV42FAhiJbO.ChartModel model, Title title, ChartFrame fontSource, string autoText)
+        private static ChartTextLabels.ChartLabel MakeLabel(ChartRenderModels.ChartModel model, Title title, ChartFrame fontSource, string autoText)
         {
             ChartTextLabels.ChartLabel label = new ChartTextLabels.ChartLabel(model, MakeFrame(model, title, DataPointFormatting.FillKind.DataPoint, fontSource));
             if (title == null || !title.IsVisible)
@@ -1075,7 +1075,7 @@ namespace Aspose.Cells.Charts
         /// The model axis of an axis: visibility, scale (automatic parts left to the layout), cross
         /// point, tick marks, tick label style, line, gridlines and title.
         /// </summary>
-        private static ChartAxisModel.Axis2 MakeAxis(v9nHdikWTV42FAhiJbO.ChartModel model, Axis axis)
+        private static ChartAxisModel.Axis2 MakeAxis(ChartRenderModels.ChartModel model, Axis axis)
         {
             ChartAxisModel.Axis2 result = new ChartAxisModel.Axis2();
             result.chart = model;
@@ -1166,7 +1166,7 @@ namespace Aspose.Cells.Charts
         /// point per value cell, with the category (or the position, counted from 1) as X and the
         /// bubble size where there is one.
         /// </summary>
-        private void AddModelSeries(v9nHdikWTV42FAhiJbO.ChartModel model, Series series)
+        private void AddModelSeries(ChartRenderModels.ChartModel model, Series series)
         {
             K4Ld4pbvwoO4Bpf2Sna.ChartSeries target = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)model.GetSeries().Add(ToModelType(series.Type));
             Model.ChartGroup group = series.GetChartGroup();

@@ -8,7 +8,7 @@ using RenderTargets;
 using ChartEntryHolders;
 using ChartFrameFormatting;
 
-namespace v9nHdikWTV42FAhiJbO
+namespace ChartRenderModels
 {
     /// <summary>
     /// The chart that the layout and the renderers work on: its series, axes, legend, data table and

@@ -1,4 +1,4 @@
-namespace v9nHdikWTV42FAhiJbO
+namespace ChartRenderModels
 {
     /// <summary>
     /// The drawing options of a chart: whether its text is anti-aliased, whether its axis labels
