@@ -18,7 +18,7 @@ namespace Charts {
                     // The matrix (-1, 0, 0, 1, w, 0) maps x to w - x and leaves y alone. With w =
                     // 100, x = 30 lands at 70. It is set on the canvas here in the constructor, so
                     // it applies to everything drawn later through this canvas.
-                    GraphicsCanvas.MultiplyTransform(new System.Drawing.Drawing2D.Matrix(-1, 0, 0, 1, ShapeContext.method_25().Width, 0));
+                    GraphicsCanvas.MultiplyTransform(new System.Drawing.Drawing2D.Matrix(-1, 0, 0, 1, ShapeContext.GetBounds().Width, 0));
                     break;
             }
         }

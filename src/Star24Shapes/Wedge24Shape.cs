@@ -73,8 +73,8 @@ namespace Star24Shapes
 					labelBounds.Width -= indent;
 					break;
 			}
-			labelBounds.X += RenderContext.GetTextMargins().Q7kNNBZsV() + (innerRadius / 2);
-			labelBounds.Y += RenderContext.GetTextMargins().amc() + (innerRadius / 2);
+			labelBounds.X += RenderContext.GetTextMargins().GetLeft() + (innerRadius / 2);
+			labelBounds.Y += RenderContext.GetTextMargins().GetTop() + (innerRadius / 2);
 			// A box shorter than the font is raised to the font height and shifted up by half the
 			// shortfall to stay centred.
 			if (labelBounds.Height < RenderContext.GetFont().Height) {

@@ -143,8 +143,6 @@ namespace Styling4
             return new RectangleF(this.left, this.top, this.width, this.height);
         }
 
-        internal RectangleF method_25() { return this.GetBounds(); }
-
         internal RectangleF GetShapeRect() { return this.GetBounds(); }
 
         internal RectangleF GetTextBounds() { return this.GetBounds(); }
@@ -309,8 +307,6 @@ namespace Styling4
 
         internal FormatOptions GetLabelFormat() { return this.textDirection; }
 
-        internal FormatOptions method_9() { return this.textDirection; }
-
         internal TextLayoutFlags.FormatFlags GetTrimming() { return this.formatFlags; }
 
         /// <summary>
@@ -324,8 +320,6 @@ namespace Styling4
         internal TextMargins GetMargin() { return this.margins; }
 
         internal TextMargins GetTextOffset() { return this.margins; }
-
-        internal TextMargins asp() { return this.margins; }
 
         // Drawing.
 

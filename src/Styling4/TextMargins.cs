@@ -49,17 +49,5 @@ namespace Styling4
         internal float GetOffsetX() { return this.left; }
 
         internal float GetOffsetY() { return this.top; }
-
-        internal float Q7kNNBZsV() { return this.left; }
-
-        internal float amc() { return this.top; }
-
-        internal float GCqN5y0DM() { return this.left; }
-
-        internal float oKdpnQj6d() { return this.top; }
-
-        internal float SaQKMDvWu() { return this.right; }
-
-        internal float klwStIMVB() { return this.bottom; }
     }
 }

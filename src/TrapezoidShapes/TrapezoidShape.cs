@@ -113,7 +113,7 @@ namespace TrapezoidShapes
 				// inset area.
 				rect.Width -= num2 + num;
 			}
-			AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rect, ShapeContext.GetText(), ShapeContext.method_9(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
+			AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rect, ShapeContext.GetText(), ShapeContext.GetTextDirection(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
 		}
 	}
 }

@@ -81,8 +81,8 @@ namespace Wedge8Shapes
                         labelBounds.Width -= indent;
                         break;
                 }
-                labelBounds.X += RenderContext.GetTextMargins().Q7kNNBZsV() + (innerRadius / 2);
-                labelBounds.Y += RenderContext.GetTextMargins().amc() + (innerRadius / 2);
+                labelBounds.X += RenderContext.GetTextMargins().GetLeft() + (innerRadius / 2);
+                labelBounds.Y += RenderContext.GetTextMargins().GetTop() + (innerRadius / 2);
                 // A label box shorter than one line of the font is grown to the font height. It is
                 // moved up by half the difference so its centre stays put. For example, height 10
                 // with a 16-high font gives a shift of 3.

@@ -380,11 +380,11 @@ namespace Annotations.Rendering
 			TextFormatting.TextFormatOptions options = new TextFormatting.TextFormatOptions();
 			options.SetFormatFlags(shape.GetTrimming());
 			options.SetHorizontalAlignment(ToStringAlignment(shape.GetHorizontalAlignment()));
-			options.SetPrefixMode(shape.method_9());
+			options.SetPrefixMode(shape.GetTextDirection());
 			options.SetVerticalAlignment(ToStringAlignment(shape.GetVerticalAlignment()));
 			// Vertical rich text is laid out in a box as wide as the unwrapped text, so lines do
 			// not wrap before the box is rotated.
-			if (shape.method_9() == LabelTextDirections.FormatOptions.Vertical)
+			if (shape.GetTextDirection() == LabelTextDirections.FormatOptions.Vertical)
 			{
 				System.Drawing.SizeF sizeF = ChartGraphics.GraphicsHelper.MeasureText(context, shape.GetText(), shape.GetFont(), new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
 				bounds = new System.Drawing.RectangleF(bounds.X, bounds.Y, sizeF.Width, bounds.Height);
@@ -392,12 +392,12 @@ namespace Annotations.Rendering
 			WrappedTextLayout.TextFlowLayout layout = new WrappedTextLayout.TextFlowLayout(bounds, options, shape.GetTextRuns(), shape.GetFont());
 			ShapeKind.LabelAlignment vertical = shape.GetVerticalAlignment();
 			ShapeKind.LabelAlignment horizontal = shape.GetHorizontalAlignment();
-			if (shape.method_9() == LabelTextDirections.FormatOptions.Vertical || shape.method_9() == LabelTextDirections.FormatOptions.Vertical270)
+			if (shape.GetTextDirection() == LabelTextDirections.FormatOptions.Vertical || shape.GetTextDirection() == LabelTextDirections.FormatOptions.Vertical270)
 			{
 				// Here Vertical turns by -90 and Vertical270 by +90, which is the opposite of what
 				// the plain-label switch produces.
 				float x = -90f;
-				if (shape.method_9() == LabelTextDirections.FormatOptions.Vertical270)
+				if (shape.GetTextDirection() == LabelTextDirections.FormatOptions.Vertical270)
 				{
 					x = 90f;
 				}
@@ -537,7 +537,7 @@ namespace Annotations.Rendering
 			System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic);
 			stringFormat.FormatFlags |= System.Drawing.StringFormatFlags.LineLimit;
 			System.Drawing.SizeF sizeF = MeasureText(context, text, font, new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
-			if (shape.method_9() == LabelTextDirections.FormatOptions.Stacked)
+			if (shape.GetTextDirection() == LabelTextDirections.FormatOptions.Stacked)
 			{
 				// Stacked text is drawn in a 12-pixel column. num2 estimates the stacked height as
 				// if each character were followed by a gap. For example, 4 characters of total

@@ -42,7 +42,7 @@ namespace Diagrams.Bars
 				// Borders of 1 or less use a different origin from thicker borders.
 				if (style.asq().GetLineWidth() <= 1f)
 				{
-					canvas.DrawRectangle(pen, style.method_25().X, style.method_25().Y, style.GetWidth(), style.GetHeight());
+					canvas.DrawRectangle(pen, style.GetBounds().X, style.GetBounds().Y, style.GetWidth(), style.GetHeight());
 				}
 				else
 				{
@@ -82,10 +82,10 @@ namespace Diagrams.Bars
 				rectangleF.X += num;
 				break;
 			}
-			rectangleF.X += (float)this.ShapeContext.asp().GCqN5y0DM();
-			rectangleF.Y += (float)this.ShapeContext.asp().oKdpnQj6d();
-			rectangleF.Width -= (float)this.ShapeContext.asp().SaQKMDvWu();
-			rectangleF.Height -= (float)this.ShapeContext.asp().klwStIMVB();
+			rectangleF.X += (float)this.ShapeContext.GetTextMargins().GetLeft();
+			rectangleF.Y += (float)this.ShapeContext.GetTextMargins().GetTop();
+			rectangleF.Width -= (float)this.ShapeContext.GetTextMargins().GetRight();
+			rectangleF.Height -= (float)this.ShapeContext.GetTextMargins().GetBottom();
 			// If the box is shorter than one line of text, it grows to the font height around the
 			// same centre. For example, a 10px box with a 14px font moves up 2px and becomes 14px
 			// tall.
@@ -94,7 +94,7 @@ namespace Diagrams.Bars
 				float num2 = (this.ShapeContext.GetFont().Height - rectangleF.Height) / 2f;
 				rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, this.ShapeContext.GetFont().Height);
 			}
-			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.GetText(), this.ShapeContext.method_9(), this.ShapeContext.GetFont(), this.ShapeContext.GetTextColor(), this.ShapeContext.GetHorizontalAlignment(), this.ShapeContext.GetVerticalAlignment());
+			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.GetText(), this.ShapeContext.GetTextDirection(), this.ShapeContext.GetFont(), this.ShapeContext.GetTextColor(), this.ShapeContext.GetHorizontalAlignment(), this.ShapeContext.GetVerticalAlignment());
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace Diagrams.Labels
 				Pen pen = AnnotationRenderer.CreatePen(style.asq());
 				if (style.asq().GetLineWidth() <= 1f)
 				{
-					canvas.DrawRectangle(pen, style.method_25().X, style.method_25().Y, style.GetWidth(), style.GetHeight());
+					canvas.DrawRectangle(pen, style.GetBounds().X, style.GetBounds().Y, style.GetWidth(), style.GetHeight());
 				}
 				else
 				{
@@ -82,9 +82,9 @@ namespace Diagrams.Labels
 				rectangleF.X += num;
 				break;
 			}
-			rectangleF.X += (float)this.ShapeContext.asp().GCqN5y0DM();
-			rectangleF.Y += (float)this.ShapeContext.asp().oKdpnQj6d();
-			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.GetText(), this.ShapeContext.method_9(), this.ShapeContext.GetFont(), this.ShapeContext.GetTextColor(), this.ShapeContext.GetHorizontalAlignment(), this.ShapeContext.GetVerticalAlignment());
+			rectangleF.X += (float)this.ShapeContext.GetTextMargins().GetLeft();
+			rectangleF.Y += (float)this.ShapeContext.GetTextMargins().GetTop();
+			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.GetText(), this.ShapeContext.GetTextDirection(), this.ShapeContext.GetFont(), this.ShapeContext.GetTextColor(), this.ShapeContext.GetHorizontalAlignment(), this.ShapeContext.GetVerticalAlignment());
 		}
 	}
 }

@@ -70,8 +70,8 @@ namespace Shapes.Chevrons
                 rectangleF.X += num;
             else if (ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.const_0 || ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.const_8)
                 rectangleF.Width -= num;
-            rectangleF.X += (float)ShapeContext.asp().GCqN5y0DM() + inset;
-            rectangleF.Y += (float)ShapeContext.asp().oKdpnQj6d();
+            rectangleF.X += (float)ShapeContext.GetTextMargins().GetLeft() + inset;
+            rectangleF.Y += (float)ShapeContext.GetTextMargins().GetTop();
             // The inset is subtracted on both sides so the text stays between the slanted ends. A
             // wide inset can make Width negative.
             rectangleF.Width -= inset * 2f;
@@ -82,7 +82,7 @@ namespace Shapes.Chevrons
                 float num2 = (ShapeContext.GetFont().Height - rectangleF.Height) / 2f;
                 rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, ShapeContext.GetFont().Height);
             }
-            AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rectangleF, ShapeContext.GetText(), ShapeContext.method_9(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
+            AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rectangleF, ShapeContext.GetText(), ShapeContext.GetTextDirection(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
         }
     }
 }

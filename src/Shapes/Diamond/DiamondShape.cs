@@ -46,7 +46,7 @@ namespace Shapes.Diamond
             System.Drawing.RectangleF textBounds = default(System.Drawing.RectangleF);
             // The label sits in the middle 40% of each side, which lies wholly inside the diamond.
             // For a 100 x 60 box at (0,0) it is (30,18) with size 40 x 24.
-            textBounds = new System.Drawing.RectangleF(ShapeContext.method_25().X + ShapeContext.method_25().Width * 0.3F, ShapeContext.method_25().Y + ShapeContext.method_25().Height * 0.3F, ShapeContext.method_25().Width * 0.4F, ShapeContext.method_25().Height * 0.4F);
+            textBounds = new System.Drawing.RectangleF(ShapeContext.GetBounds().X + ShapeContext.GetBounds().Width * 0.3F, ShapeContext.GetBounds().Y + ShapeContext.GetBounds().Height * 0.3F, ShapeContext.GetBounds().Width * 0.4F, ShapeContext.GetBounds().Height * 0.4F);
             if (!ShapeContext.asq().HasNoLine())
             {
                 // When an outline is drawn, the label box shrinks by half the value from ETYxGmr6T
@@ -68,9 +68,9 @@ namespace Shapes.Diamond
 
             // The offsets from asp() are added after the padding, so they shift the box without
             // changing its size.
-            textBounds.X += ShapeContext.asp().GCqN5y0DM();
-            textBounds.Y += ShapeContext.asp().oKdpnQj6d();
-            Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, textBounds, ShapeContext.GetText(), ShapeContext.method_9(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
+            textBounds.X += ShapeContext.GetTextMargins().GetLeft();
+            textBounds.Y += ShapeContext.GetTextMargins().GetTop();
+            Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, textBounds, ShapeContext.GetText(), ShapeContext.GetTextDirection(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Shapes.Transformed
             var height = 0f;
             var dy = 0f;
             var dx = 1f;
-            var rectangleF = ShapeContext.method_25();
+            var rectangleF = ShapeContext.GetBounds();
             // The matrix (-1, 0, 0, 1, Width, 0) maps x to Width - x and leaves y alone. For a
             // width of 200, x = 30 lands at 170, so the shape flips left to right inside its own
             // bounds.

@@ -669,7 +669,7 @@ namespace LeftBrackets
                     float num2 = 0f;
                     float num3 = 0f;
                     float num4 = 1f;
-                    RectangleF rectangle = ShapeContext.method_25();
+                    RectangleF rectangle = ShapeContext.GetBounds();
                     Matrix matrix = new Matrix( num, num2, num3, num4, rectangle.Width, 0f);
                     GraphicsCanvas.MultiplyTransform( matrix);
                     return;

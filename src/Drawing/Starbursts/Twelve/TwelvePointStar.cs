@@ -98,7 +98,7 @@ namespace Drawing.Starbursts.Twelve
 		{
 			// Label box spans 48% of width and height, starting 26% in from the left and 27% down;
 			// e.g. 100x100 at origin gives (26, 27, 48, 48).
-			RectangleF labelBounds = new RectangleF(ShapeContext.method_25().X + ShapeContext.method_25().Width * 0.26f, ShapeContext.method_25().Y + ShapeContext.method_25().Height * 0.27f, ShapeContext.method_25().Width * 0.48f, ShapeContext.method_25().Height * 0.48f);
+			RectangleF labelBounds = new RectangleF(ShapeContext.GetBounds().X + ShapeContext.GetBounds().Width * 0.26f, ShapeContext.GetBounds().Y + ShapeContext.GetBounds().Height * 0.27f, ShapeContext.GetBounds().Width * 0.48f, ShapeContext.GetBounds().Height * 0.48f);
 			bool needsInset = !ShapeContext.asq().HasNoLine();
 			if (needsInset)
 			{
@@ -123,9 +123,9 @@ namespace Drawing.Starbursts.Twelve
 			}
 			// The extra offsets from asp are added after the alignment shift and inset, so they
 			// move the final box.
-			labelBounds.X += (float)ShapeContext.asp().GCqN5y0DM();
-			labelBounds.Y += (float)ShapeContext.asp().oKdpnQj6d();
-			Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, labelBounds, ShapeContext.GetText(), ShapeContext.method_9(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
+			labelBounds.X += (float)ShapeContext.GetTextMargins().GetLeft();
+			labelBounds.Y += (float)ShapeContext.GetTextMargins().GetTop();
+			Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, labelBounds, ShapeContext.GetText(), ShapeContext.GetTextDirection(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
 		}
 	}
 }
