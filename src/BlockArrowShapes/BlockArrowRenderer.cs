@@ -380,8 +380,8 @@ namespace BlockArrowShapes
 			}
 			// The user's label offsets are applied last, after padding, so they move the final
 			// text box.
-			bounds.X += (float) Style.GetTextMargins().GetLeft();
-			bounds.Y += (float) Style.GetTextMargins().GetTop() + depth;
+			bounds.X += Style.GetTextMargins().GetLeft();
+			bounds.Y += Style.GetTextMargins().GetTop() + depth;
 			// A box shorter than one line of text is grown to the font height and kept centred.
 			// For example, a height of 10 with a font height of 16 moves Y up by 3.
 			if (bounds.Height < Style.GetFont().Height)

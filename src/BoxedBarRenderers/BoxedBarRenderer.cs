@@ -120,10 +120,10 @@ namespace BoxedBarRenderers {
                 break;
             }
 
-            area.X += (float) RenderContext.GetTextMargins().GetLeft();
+            area.X += RenderContext.GetTextMargins().GetLeft();
             // Label is pushed below the two back sheets and narrowed by three horizontal offsets
             // to stay within the front sheet.
-            area.Y += (float) RenderContext.GetTextMargins().GetTop() + offsetY * 2f;
+            area.Y += RenderContext.GetTextMargins().GetTop() + offsetY * 2f;
             area.Width -= offsetX * 3f;
             // When the area is shorter than one font line it grows to that height, centred on the
             // old area, so the text is not clipped.

@@ -67,8 +67,8 @@ namespace DividedRectangles {
 
             // Adds the context's offset plus one eighth of the width so the text starts right of
             // the left divider.
-            area.X += (float) RenderContext.GetTextMargins().GetLeft() + RenderContext.GetWidth() / 8f;
-            area.Y += (float) RenderContext.GetTextMargins().GetTop();
+            area.X += RenderContext.GetTextMargins().GetLeft() + RenderContext.GetWidth() / 8f;
+            area.Y += RenderContext.GetTextMargins().GetTop();
             // Area too short for one font line is grown to that height and centred on where it
             // was.
             if (area.Height < RenderContext.GetFont().Height) {

@@ -82,10 +82,10 @@ namespace Diagrams.Bars
 				rectangleF.X += num;
 				break;
 			}
-			rectangleF.X += (float)this.ShapeContext.GetTextMargins().GetLeft();
-			rectangleF.Y += (float)this.ShapeContext.GetTextMargins().GetTop();
-			rectangleF.Width -= (float)this.ShapeContext.GetTextMargins().GetRight();
-			rectangleF.Height -= (float)this.ShapeContext.GetTextMargins().GetBottom();
+			rectangleF.X += this.ShapeContext.GetTextMargins().GetLeft();
+			rectangleF.Y += this.ShapeContext.GetTextMargins().GetTop();
+			rectangleF.Width -= this.ShapeContext.GetTextMargins().GetRight();
+			rectangleF.Height -= this.ShapeContext.GetTextMargins().GetBottom();
 			// If the box is shorter than one line of text, it grows to the font height around the
 			// same centre. For example, a 10px box with a 14px font moves up 2px and becomes 14px
 			// tall.

@@ -82,8 +82,8 @@ namespace Diagrams.Labels
 				rectangleF.X += num;
 				break;
 			}
-			rectangleF.X += (float)this.ShapeContext.GetTextMargins().GetLeft();
-			rectangleF.Y += (float)this.ShapeContext.GetTextMargins().GetTop();
+			rectangleF.X += this.ShapeContext.GetTextMargins().GetLeft();
+			rectangleF.Y += this.ShapeContext.GetTextMargins().GetTop();
 			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.GetText(), this.ShapeContext.GetTextDirection(), this.ShapeContext.GetFont(), this.ShapeContext.GetTextColor(), this.ShapeContext.GetHorizontalAlignment(), this.ShapeContext.GetVerticalAlignment());
 		}
 	}

@@ -160,8 +160,8 @@ namespace ShapeRendering.OvalCallout
                         break;
                 }
                 // A per-shape text offset is applied after the alignment indent.
-                textBounds.X += (float)RenderContext.GetTextMargins().GetLeft();
-                textBounds.Y += (float)RenderContext.GetTextMargins().GetTop();
+                textBounds.X += RenderContext.GetTextMargins().GetLeft();
+                textBounds.Y += RenderContext.GetTextMargins().GetTop();
                 GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.GetText(), RenderContext.GetTextDirection(),
                     RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
             }

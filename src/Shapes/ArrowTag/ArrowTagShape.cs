@@ -73,8 +73,8 @@ namespace Shapes.ArrowTag
           break;
       }
       // Depends on CreatePath having run first, since arrowInset is set there.
-      rect.X = rect.X + ((float) Style.GetTextMargins().GetLeft() + this.arrowInset);
-      rect.Y = rect.Y + (float) Style.GetTextMargins().GetTop();
+      rect.X = rect.X + (Style.GetTextMargins().GetLeft() + this.arrowInset);
+      rect.Y = rect.Y + Style.GetTextMargins().GetTop();
       // Removes the inset from both sides so the caption stays between the arrow points.
       rect.Width = rect.Width - this.arrowInset * 2f;
       // When the box is shorter than the font, it is grown to the font height around its centre.

@@ -70,8 +70,8 @@ namespace Shapes.Chevrons
                 rectangleF.X += num;
             else if (ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.const_0 || ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.const_8)
                 rectangleF.Width -= num;
-            rectangleF.X += (float)ShapeContext.GetTextMargins().GetLeft() + inset;
-            rectangleF.Y += (float)ShapeContext.GetTextMargins().GetTop();
+            rectangleF.X += ShapeContext.GetTextMargins().GetLeft() + inset;
+            rectangleF.Y += ShapeContext.GetTextMargins().GetTop();
             // The inset is subtracted on both sides so the text stays between the slanted ends. A
             // wide inset can make Width negative.
             rectangleF.Width -= inset * 2f;

@@ -64,8 +64,8 @@ namespace Shapes.MidpointDiamond
             }
             // Adds the style offsets plus fixed fractions (26% of one value, 20% of another) to
             // move the text box toward the diamond's interior.
-            captionTextRectF.X += (float)Style.GetTextMargins().GetLeft() + 0.26f * Style.GetWidth();
-            captionTextRectF.Y += (float)Style.GetTextMargins().GetTop() + 0.2f * Style.GetHeight();
+            captionTextRectF.X += Style.GetTextMargins().GetLeft() + 0.26f * Style.GetWidth();
+            captionTextRectF.Y += Style.GetTextMargins().GetTop() + 0.2f * Style.GetHeight();
             // Grows a box shorter than one line of text to the font height, keeping it centred, so
             // the caption is not clipped.
             if (captionTextRectF.Height < Style.GetFont().Height)

@@ -70,9 +70,9 @@ namespace Shapes.PunchedTape
           rect.Width -= num;
           break;
       }
-      rect.X = rect.X + (float) Style.GetTextMargins().GetLeft();
+      rect.X = rect.X + Style.GetTextMargins().GetLeft();
       // Moves the caption down by 20% of the shape height, past the top ellipse cap.
-      rect.Y = rect.Y + ((float) Style.GetTextMargins().GetTop() + 0.2f * Style.GetHeight());
+      rect.Y = rect.Y + (Style.GetTextMargins().GetTop() + 0.2f * Style.GetHeight());
       // When the box is shorter than the font, it is grown to the font height around its centre.
       if ((double) rect.Height < (double) Style.GetFont().Height)
       {

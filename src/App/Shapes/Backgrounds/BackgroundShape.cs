@@ -74,8 +74,8 @@ namespace App.Shapes.Backgrounds
 			}
 			// The offsets are applied after alignment, so they shift the label without changing
 			// its width.
-			rectangleF.X += (float)this.RenderContext.GetTextMargins().GetLeft();
-			rectangleF.Y += (float)this.RenderContext.GetTextMargins().GetTop();
+			rectangleF.X += this.RenderContext.GetTextMargins().GetLeft();
+			rectangleF.Y += this.RenderContext.GetTextMargins().GetTop();
 			// A box shorter than the font is grown to the font height around the same centre. For
 			// example, a height of 10 with a font of 16 moves Y up by 3 and sets the height to 16.
 			bool flag4 = (double)rectangleF.Height < (double)this.RenderContext.GetFont().Height;

@@ -123,8 +123,8 @@ namespace Drawing.Starbursts.Twelve
 			}
 			// The extra offsets from asp are added after the alignment shift and inset, so they
 			// move the final box.
-			labelBounds.X += (float)ShapeContext.GetTextMargins().GetLeft();
-			labelBounds.Y += (float)ShapeContext.GetTextMargins().GetTop();
+			labelBounds.X += ShapeContext.GetTextMargins().GetLeft();
+			labelBounds.Y += ShapeContext.GetTextMargins().GetTop();
 			Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, labelBounds, ShapeContext.GetText(), ShapeContext.GetTextDirection(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
 		}
 	}
