@@ -261,7 +261,7 @@ namespace Charting
             SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
             GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             // The pen is created once and reused for every path in the loop.
-            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             GraphicsPath[] graphicsPaths = builder.BuildPaths(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height);
             int pathCount = graphicsPaths.Length;
             // This early return skips both the base call and the restore of the smoothing mode, so
@@ -274,14 +274,14 @@ namespace Charting
             {
                 // The fill is applied before the stroke for each path, so the outline is drawn
                 // over the fill. An empty fill skips the brush, and an empty line skips the pen.
-                if (!ShapeContext.a1GBaZsKn().method_0())
+                if (!ShapeContext.GetFillStyle().Hidden)
                 {
                     // The brush is built per path because a gradient fill depends on that path's
                     // bounds.
-                    Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPaths[i]);
+                    Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), graphicsPaths[i]);
                     GraphicsCanvas.FillPath(brush, graphicsPaths[i]);
                 }
-                if (!ShapeContext.asq().HasNoLine())
+                if (!ShapeContext.GetLineFormat().HasNoLine())
                 {
                     GraphicsCanvas.DrawPath(pen, graphicsPaths[i]);
                 }

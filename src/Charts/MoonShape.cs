@@ -149,7 +149,7 @@ namespace Charts {
             GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 
             // One pen is created and reused for every path.
-            System.Drawing.Pen line_pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+            System.Drawing.Pen line_pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
 
             System.Drawing.Drawing2D.GraphicsPath[] gpShapeList = shapFence.BuildPaths(
                 rcNode.X, rcNode.Y, rcNode.Width, rcNode.Height);
@@ -161,13 +161,13 @@ namespace Charts {
             for (int index = 0; index < shapeCount; index++) {
                 // Each path is filled first and outlined second, so the outline sits on top of the
                 // fill. Either step is skipped when method_0 on its settings returns true.
-                if (!ShapeContext.a1GBaZsKn().method_0 ()) {
+                if (!ShapeContext.GetFillStyle().Hidden) {
                     System.Drawing.Brush shapeBrush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(
-                        ShapeContext.a1GBaZsKn(), gpShapeList[index]);
+                        ShapeContext.GetFillStyle(), gpShapeList[index]);
                     GraphicsCanvas.FillPath(shapeBrush, gpShapeList[index]);
                 }
 
-                if (!ShapeContext.asq().HasNoLine ()) GraphicsCanvas.DrawPath(line_pen, gpShapeList[index]);
+                if (!ShapeContext.GetLineFormat().HasNoLine ()) GraphicsCanvas.DrawPath(line_pen, gpShapeList[index]);
             }
 
             // Runs after all paths are drawn and while anti-aliasing is still on.

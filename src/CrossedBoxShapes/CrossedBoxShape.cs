@@ -28,17 +28,17 @@ namespace CrossedBoxShapes
             RectangleF rectangleF2 = Style.GetBounds();
             float height = rectangleF2.Height;
             RectangleF rectangleF3 = new RectangleF(num, num2, width, height);
-            Pen pen = AnnotationRenderer.CreatePen(Style.asq());
+            Pen pen = AnnotationRenderer.CreatePen(Style.GetLineFormat());
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangleF3);
-            Brush brush = AnnotationRenderer.CreatePathBrush(Style.a1GBaZsKn(), graphicsPath);
+            Brush brush = AnnotationRenderer.CreatePathBrush(Style.GetFillStyle(), graphicsPath);
             // The fill and the outline are each skipped on their own when their style reports true
             // from method_0, so a shape can be outline-only or fill-only.
-            if (!Style.a1GBaZsKn().method_0())
+            if (!Style.GetFillStyle().Hidden)
             {
                 oKdpnQj6d.FillEllipse(brush, rectangleF3);
             }
-            if (!Style.asq().HasNoLine())
+            if (!Style.GetLineFormat().HasNoLine())
             {
                 oKdpnQj6d.DrawEllipse(pen, num, num2, width, height);
                 // The diagonals run between points on the ellipse inscribed in the bounds, at

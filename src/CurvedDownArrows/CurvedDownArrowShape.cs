@@ -248,7 +248,7 @@ namespace CurvedDownArrows
                 GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
                 // The pen is created before the path count is checked, so it exists even when
                 // nothing ends up stroked.
-                Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+                Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
                 GraphicsPath[] graphicsPaths = builder.BuildPaths(bounds.X, bounds.Y, bounds.Width, bounds.Height);
                 int pathCount = graphicsPaths.Length;
                 // When BuildPaths returns no paths, this return leaves before the smoothing mode
@@ -261,14 +261,14 @@ namespace CurvedDownArrows
                 {
                     // A fill brush is made only when the fill style check returns false, and it is
                     // built from the path itself, so each path gets its own brush.
-                    if (!ShapeContext.a1GBaZsKn().method_0())
+                    if (!ShapeContext.GetFillStyle().Hidden)
                     {
-                        Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPaths[i]);
+                        Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), graphicsPaths[i]);
                         GraphicsCanvas.FillPath(brush, graphicsPaths[i]);
                     }
                     // The outline is stroked only when the line style check returns false, and the
                     // one pen is shared by every path.
-                    if (!ShapeContext.asq().HasNoLine())
+                    if (!ShapeContext.GetLineFormat().HasNoLine())
                         GraphicsCanvas.DrawPath(pen, graphicsPaths[i]);
                 }
                 // The base step runs after all paths are drawn and while anti-aliasing is still

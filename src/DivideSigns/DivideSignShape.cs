@@ -59,8 +59,8 @@ namespace DivideSigns
             RectangleF rectangleF = new RectangleF(Left + 0.135f * Style.GetBounds().Width, Top + (Style.GetBounds().Height - num6) / 2f, 0.73f * Style.GetBounds().Width, num6);
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangleF);
-            Brush brush = AnnotationRenderer.CreatePathBrush(Style.a1GBaZsKn(), graphicsPath);
-            Pen pen = AnnotationRenderer.CreatePen(Style.asq());
+            Brush brush = AnnotationRenderer.CreatePathBrush(Style.GetFillStyle(), graphicsPath);
+            Pen pen = AnnotationRenderer.CreatePen(Style.GetLineFormat());
             oKdpnQj6d.FillRectangle(brush, rectangleF);
             oKdpnQj6d.DrawRectangle(pen, Left + 0.135f * Style.GetBounds().Width, Top + (Style.GetBounds().Height - num6) / 2f, 0.73f * Style.GetBounds().Width, num6);
             // The group of top dot, gap, bar, gap and bottom dot has a total height of num6 +

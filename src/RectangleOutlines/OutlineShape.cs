@@ -69,8 +69,8 @@ namespace RectangleOutlines
 			GraphicsPath graphicsPath = new GraphicsPath();
 			graphicsPath.AddRectangle(bounds);
 			// This call's result is discarded; the outline pass only strokes.
-			AnnotationRenderer.CreatePathBrush(this.ShapeContext.a1GBaZsKn(), graphicsPath);
-			Pen pen = AnnotationRenderer.CreatePen(this.ShapeContext.asq());
+			AnnotationRenderer.CreatePathBrush(this.ShapeContext.GetFillStyle(), graphicsPath);
+			Pen pen = AnnotationRenderer.CreatePen(this.ShapeContext.GetLineFormat());
 			GraphicsPath[] paths = builder.BuildPaths(bounds.X, bounds.Y, bounds.Width, bounds.Height);
 			int count = paths.Length;
 			// An empty path list returns before the restore, so the smoothing mode stays
@@ -82,7 +82,7 @@ namespace RectangleOutlines
 			for (int i = 0; i < count; i++)
 			{
 				// This check is repeated for every path; when it is true nothing is stroked.
-				if (!this.ShapeContext.asq().HasNoLine())
+				if (!this.ShapeContext.GetLineFormat().HasNoLine())
 				{
 					this.GraphicsCanvas.DrawPath(pen, paths[i]);
 				}

@@ -102,8 +102,8 @@ namespace Rendering
 			this.GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 			System.Drawing.Drawing2D.GraphicsPath clipPath = new System.Drawing.Drawing2D.GraphicsPath();
 			clipPath.AddRectangle(rectangleF2);
-			Annotations.Rendering.AnnotationRenderer.CreatePathBrush(this.ShapeContext.a1GBaZsKn(), clipPath);
-			System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(this.ShapeContext.asq());
+			Annotations.Rendering.AnnotationRenderer.CreatePathBrush(this.ShapeContext.GetFillStyle(), clipPath);
+			System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(this.ShapeContext.GetLineFormat());
 			System.Drawing.Drawing2D.GraphicsPath[] paths = builder.BuildPaths(rectangleF2.X, rectangleF2.Y, rectangleF2.Width, rectangleF2.Height);
 			int count = paths.Length;
 			bool flag = count == 0;
@@ -112,7 +112,7 @@ namespace Rendering
 				for (int i = 0; i < count; i++)
 				{
 					// Each path is stroked only when the outline style's check returns false.
-					if (!this.ShapeContext.asq().HasNoLine())
+					if (!this.ShapeContext.GetLineFormat().HasNoLine())
 					{
 						this.GraphicsCanvas.DrawPath(pen, paths[i]);
 					}

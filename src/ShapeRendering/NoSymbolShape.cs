@@ -155,7 +155,7 @@ namespace ShapeRendering
 			SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
 			GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			// The pen is created once and shared by every path in the loop.
-			Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+			Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
 			GraphicsPath[] array = pathBuilder.BuildPaths(bounds.X, bounds.Y, bounds.Width, bounds.Height);
 			int num = array.Length;
 			// With no paths there is nothing to fill, stroke or label, so the method leaves at
@@ -169,14 +169,14 @@ namespace ShapeRendering
 				// The fill is skipped when the fill style's method_0 reports true. The outline
 				// check below works the same way for the line style, so a shape may get a fill
 				// only, an outline only, both or neither.
-				if (!ShapeContext.a1GBaZsKn().method_0())
+				if (!ShapeContext.GetFillStyle().Hidden)
 				{
 					// A separate brush is built for each path so that its fill is computed against
 					// that path.
-					Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), array[i]);
+					Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), array[i]);
 					GraphicsCanvas.FillPath(brush, array[i]);
 				}
-				if (!ShapeContext.asq().HasNoLine())
+				if (!ShapeContext.GetLineFormat().HasNoLine())
 				{
 					GraphicsCanvas.DrawPath(pen, array[i]);
 				}

@@ -91,19 +91,19 @@ namespace Styling4
                 : shape.Fill.Type == FillType.None || !shape.FillFormat.IsVisible ? Color.Empty : shape.FillFormat.ForeColor;
             this.GetFill().NoFill = fillColor.IsEmpty;
             this.GetFill().SetColor(fillColor);
-            this.a1GBaZsKn().FillColor = fillColor;
+            this.GetFillStyle().FillColor = fillColor;
             if (shape.LineFormat.IsVisible)
             {
                 float weight = (float)(shape.LineFormat.Weight * 96.0 / 72.0);
                 this.GetLine().SetFillColor(shape.LineFormat.ForeColor);
                 this.GetLine().SetLineWidth(weight);
-                this.asq().ForeColor = shape.LineFormat.ForeColor;
-                this.asq().Weight = weight;
+                this.GetLineFormat().ForeColor = shape.LineFormat.ForeColor;
+                this.GetLineFormat().Weight = weight;
             }
             else
             {
                 this.GetLine().SetEnabled(true);
-                this.asq().IsLineHidden = true;
+                this.GetLineFormat().IsLineHidden = true;
             }
             this.rotation = (int)shape.RotationAngle;
             this.variant = shape.IsFlippedHorizontally ? (shape.IsFlippedVertically ? 3 : 4) : (shape.IsFlippedVertically ? 2 : 1);
@@ -210,7 +210,7 @@ namespace Styling4
         /// <summary>
         /// The fill as the annotation renderer reads it.
         /// </summary>
-        internal Diagrams.Styling.NodeStyle a1GBaZsKn()
+        internal Diagrams.Styling.NodeStyle GetFillStyle()
         {
             if (this.nodeFill == null)
             {
@@ -235,7 +235,7 @@ namespace Styling4
         /// <summary>
         /// The line as the annotation renderer reads it.
         /// </summary>
-        internal LineFormatting.ShapeLineFormat asq()
+        internal LineFormatting.ShapeLineFormat GetLineFormat()
         {
             if (this.panelLine == null)
             {

@@ -89,11 +89,11 @@ namespace TrapezoidShapes
 		internal override void ComputeTextBounds()
 		{
 			RectangleF rect = ShapeContext.GetBounds();
-			if (!ShapeContext.asq().HasNoLine())
+			if (!ShapeContext.GetLineFormat().HasNoLine())
 			{
 				// Shrinking by half the line width on each side keeps the text inside the stroked
 				// edge.
-				rect.Inflate(-(ShapeContext.asq().GetLineWidth() / 2f), -(ShapeContext.asq().GetLineWidth() / 2f));
+				rect.Inflate(-(ShapeContext.GetLineFormat().GetLineWidth() / 2f), -(ShapeContext.GetLineFormat().GetLineWidth() / 2f));
 			}
 			RectangleF bounds = ShapeContext.GetBounds();
 			// The trim is a quarter of the width plus the font-based amount. For a width of 200

@@ -806,7 +806,7 @@ namespace Annotations.Rendering
 		{
 			// The four corners of the shape rectangle are always included. Cap extents are added
 			// on top of them.
-			LineFormatting.ShapeLineFormat style = shape.asq();
+			LineFormatting.ShapeLineFormat style = shape.GetLineFormat();
 			System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
 			arrayList.Add(new System.Drawing.PointF(shape.GetLeft(), shape.GetTop()));
 			arrayList.Add(new System.Drawing.PointF(shape.GetLeft(), shape.GetBounds().Bottom));
@@ -1063,32 +1063,32 @@ namespace Annotations.Rendering
 			ArrowheadStyles.BorderCorners kind = ArrowheadStyles.BorderCorners.None;
 			// When both ends have caps, the Footer kind decides which branch runs. flag and flag2
 			// record whether each end is capped.
-			if (shape.asq().BeginArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
-				kind = shape.asq().BeginArrowhead;
+				kind = shape.GetLineFormat().BeginArrowhead;
 				flag = true;
 			}
-			if (shape.asq().EndArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().EndArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
-				kind = shape.asq().EndArrowhead;
+				kind = shape.GetLineFormat().EndArrowhead;
 				flag2 = true;
 			}
 			switch (kind)
 			{
 			default:
-				if (shape.asq().Weight <= 1f)
+				if (shape.GetLineFormat().Weight <= 1f)
 				{
 					// A near-horizontal line (height no more than the pen width) gets a fixed
 					// thickness. A near-vertical line is handled the same way below.
-					if (shape.GetBounds().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
 					{
-						float num = 2f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight / 2f + 1f, num);
+						float num = 2f * shape.GetLineFormat().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.GetLineFormat().Weight / 2f + 1f, num);
 						break;
 					}
-					if (shape.GetBounds().Width <= shape.asq().Weight)
+					if (shape.GetBounds().Width <= shape.GetLineFormat().Weight)
 					{
-						float num2 = 2f * shape.asq().Weight;
+						float num2 = 2f * shape.GetLineFormat().Weight;
 						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num2, shape.GetBounds().Height);
 						break;
 					}
@@ -1096,22 +1096,22 @@ namespace Annotations.Rendering
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.asq().Weight));
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.GetLineFormat().Weight));
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 4f * shape.asq().Weight);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 4f * shape.GetLineFormat().Weight);
 						}
 					}
 					else if (shape.GetWidth() < shape.GetHeight())
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.GetLineFormat().Weight), shape.GetBounds().Height);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 4f * shape.asq().Weight, shape.GetBounds().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 4f * shape.GetLineFormat().Weight, shape.GetBounds().Height);
 						}
 					}
 					else
@@ -1121,17 +1121,17 @@ namespace Annotations.Rendering
 				}
 				break;
 			case ArrowheadStyles.BorderCorners.Triangle:
-				if (shape.asq().Weight <= 1f)
+				if (shape.GetLineFormat().Weight <= 1f)
 				{
-					if (shape.GetBounds().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
 					{
-						float num3 = 9f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight / 2f + 1f, num3);
+						float num3 = 9f * shape.GetLineFormat().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.GetLineFormat().Weight / 2f + 1f, num3);
 						break;
 					}
-					if (shape.GetBounds().Width <= shape.asq().Weight)
+					if (shape.GetBounds().Width <= shape.GetLineFormat().Weight)
 					{
-						float num4 = 9f * shape.asq().Weight;
+						float num4 = 9f * shape.GetLineFormat().Weight;
 						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num4, shape.GetBounds().Height);
 						break;
 					}
@@ -1139,22 +1139,22 @@ namespace Annotations.Rendering
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.asq().Weight));
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.GetLineFormat().Weight));
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 4f * shape.asq().Weight);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 4f * shape.GetLineFormat().Weight);
 						}
 					}
 					else if (shape.GetWidth() < shape.GetHeight())
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.GetLineFormat().Weight), shape.GetBounds().Height);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 4f * shape.asq().Weight, shape.GetBounds().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 4f * shape.GetLineFormat().Weight, shape.GetBounds().Height);
 						}
 					}
 					else
@@ -1164,27 +1164,27 @@ namespace Annotations.Rendering
 				}
 				break;
 			case ArrowheadStyles.BorderCorners.Stealth:
-				if (shape.asq().Weight <= 1f)
+				if (shape.GetLineFormat().Weight <= 1f)
 				{
-					if (shape.GetBounds().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
 					{
-						float num5 = 9f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight / 2f + 1f, num5);
+						float num5 = 9f * shape.GetLineFormat().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.GetLineFormat().Weight / 2f + 1f, num5);
 						break;
 					}
-					if (shape.GetBounds().Width <= shape.asq().Weight)
+					if (shape.GetBounds().Width <= shape.GetLineFormat().Weight)
 					{
-						float num6 = 9f * shape.asq().Weight;
+						float num6 = 9f * shape.GetLineFormat().Weight;
 						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num6, shape.GetBounds().Height);
 						break;
 					}
 					if (shape.GetWidth() > shape.GetHeight())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.asq().Weight));
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.GetLineFormat().Weight));
 					}
 					else if (shape.GetWidth() < shape.GetHeight())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.GetLineFormat().Weight), shape.GetBounds().Height);
 					}
 					else
 					{
@@ -1193,93 +1193,93 @@ namespace Annotations.Rendering
 				}
 				break;
 			case ArrowheadStyles.BorderCorners.Diamond:
-				if (shape.asq().Weight <= 1f)
+				if (shape.GetLineFormat().Weight <= 1f)
 				{
-					if (shape.GetBounds().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
 					{
-						float num7 = 12f * shape.asq().Weight;
+						float num7 = 12f * shape.GetLineFormat().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight * 5f * 2f, num7);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.GetLineFormat().Weight * 5f * 2f, num7);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight * 5f, num7);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.GetLineFormat().Weight * 5f, num7);
 						}
 					}
-					else if (shape.GetBounds().Width <= shape.asq().Weight)
+					else if (shape.GetBounds().Width <= shape.GetLineFormat().Weight)
 					{
-						float num8 = 12f * shape.asq().Weight;
+						float num8 = 12f * shape.GetLineFormat().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num8, shape.GetBounds().Height + 5f * shape.asq().Weight * 2f);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num8, shape.GetBounds().Height + 5f * shape.GetLineFormat().Weight * 2f);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num8, shape.GetBounds().Height + 5f * shape.asq().Weight);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num8, shape.GetBounds().Height + 5f * shape.GetLineFormat().Weight);
 						}
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height + 2f * (4f * shape.asq().Weight));
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.GetLineFormat().Weight), shape.GetBounds().Height + 2f * (4f * shape.GetLineFormat().Weight));
 					}
 				}
 				break;
 			case ArrowheadStyles.BorderCorners.Oval:
-				if (shape.asq().Weight <= 1f)
+				if (shape.GetLineFormat().Weight <= 1f)
 				{
-					if (shape.GetBounds().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
 					{
-						float num9 = 12f * shape.asq().Weight;
+						float num9 = 12f * shape.GetLineFormat().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight * 5f * 2f, num9);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.GetLineFormat().Weight * 5f * 2f, num9);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight * 5f, num9);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.GetLineFormat().Weight * 5f, num9);
 						}
 					}
-					else if (shape.GetBounds().Width <= shape.asq().Weight)
+					else if (shape.GetBounds().Width <= shape.GetLineFormat().Weight)
 					{
-						float num10 = 12f * shape.asq().Weight;
+						float num10 = 12f * shape.GetLineFormat().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num10, shape.GetBounds().Height + 5f * shape.asq().Weight * 2f);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num10, shape.GetBounds().Height + 5f * shape.GetLineFormat().Weight * 2f);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num10, shape.GetBounds().Height + 5f * shape.asq().Weight);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num10, shape.GetBounds().Height + 5f * shape.GetLineFormat().Weight);
 						}
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (5f * shape.asq().Weight), shape.GetBounds().Height + 2f * (5f * shape.asq().Weight));
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (5f * shape.GetLineFormat().Weight), shape.GetBounds().Height + 2f * (5f * shape.GetLineFormat().Weight));
 					}
 				}
 				break;
 			case ArrowheadStyles.BorderCorners.Arrow:
-				if (shape.asq().Weight <= 1f)
+				if (shape.GetLineFormat().Weight <= 1f)
 				{
-					if (shape.GetBounds().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
 					{
-						float num11 = 12f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight / 2f + 1f, num11);
+						float num11 = 12f * shape.GetLineFormat().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.GetLineFormat().Weight / 2f + 1f, num11);
 						break;
 					}
-					if (shape.GetBounds().Width <= shape.asq().Weight)
+					if (shape.GetBounds().Width <= shape.GetLineFormat().Weight)
 					{
-						float num12 = 12f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num12, shape.GetBounds().Height + shape.asq().Weight / 2f + 1f);
+						float num12 = 12f * shape.GetLineFormat().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num12, shape.GetBounds().Height + shape.GetLineFormat().Weight / 2f + 1f);
 						break;
 					}
 					if (shape.GetWidth() > shape.GetHeight())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 10f, shape.GetBounds().Height + 2f + 2f * (4f * shape.asq().Weight));
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 10f, shape.GetBounds().Height + 2f + 2f * (4f * shape.GetLineFormat().Weight));
 					}
 					else if (shape.GetWidth() < shape.GetHeight())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.GetLineFormat().Weight), shape.GetBounds().Height);
 					}
 					else
 					{
@@ -1299,7 +1299,7 @@ namespace Annotations.Rendering
 			float num4 = 0f;
 			float num5 = 0f;
 			float num6 = 0f;
-			float num7 = shape.asq().Weight;
+			float num7 = shape.GetLineFormat().Weight;
 			if (shape.ShapeAdjustments != null)
 			{
 				// The first adjustment value is read in 1/100000 units, centred on 50000, so 50000
@@ -1311,15 +1311,15 @@ namespace Annotations.Rendering
 			{
 				num6 = (shape.GetWidth() > shape.GetHeight() ? shape.GetWidth() : shape.GetHeight()) * 50000f / 100000f;
 			}
-			if (shape.asq().BeginArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				// Both calls write to num2 (cap width), so the end cap's width replaces the start
 				// cap's. The start cap's length lands in num and the end cap's length in num3.
-				GetCapSize(shape.asq().BeginArrowhead, shape.asq().BeginArrowheadWidth, shape.asq().BeginArrowheadLength, shape.asq(), ref num2, ref num);
+				GetCapSize(shape.GetLineFormat().BeginArrowhead, shape.GetLineFormat().BeginArrowheadWidth, shape.GetLineFormat().BeginArrowheadLength, shape.GetLineFormat(), ref num2, ref num);
 			}
-			if (shape.asq().EndArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().EndArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
-				GetCapSize(shape.asq().EndArrowhead, shape.asq().EndArrowheadWidth, shape.asq().EndArrowheadLength, shape.asq(), ref num2, ref num3);
+				GetCapSize(shape.GetLineFormat().EndArrowhead, shape.GetLineFormat().EndArrowheadWidth, shape.GetLineFormat().EndArrowheadLength, shape.GetLineFormat(), ref num2, ref num3);
 			}
 			if (shape.GetWidth() > shape.GetHeight())
 			{
@@ -1507,7 +1507,7 @@ namespace Annotations.Rendering
 				rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height);
 			}
 			// The box is inflated by half the pen width so the stroke is not clipped.
-			rectangleF.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
+			rectangleF.Inflate(shape.GetLineFormat().Weight / 2f, shape.GetLineFormat().Weight / 2f);
 			return rectangleF;
 		}
 
@@ -1532,7 +1532,7 @@ namespace Annotations.Rendering
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
 			result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num7, num8);
-			result.Inflate(shape.asq().Weight, shape.asq().Weight);
+			result.Inflate(shape.GetLineFormat().Weight, shape.GetLineFormat().Weight);
 			return result;
 		}
 
@@ -1554,9 +1554,9 @@ namespace Annotations.Rendering
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
 			result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num7, num8);
-			result.Inflate(shape.asq().Weight, shape.asq().Weight);
+			result.Inflate(shape.GetLineFormat().Weight, shape.GetLineFormat().Weight);
 			// A capped line gets 4 extra pixels on its shorter axis so the arrowheads fit.
-			if (shape.asq().BeginArrowhead != ArrowheadStyles.BorderCorners.None || shape.asq().EndArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.BorderCorners.None || shape.GetLineFormat().EndArrowhead != ArrowheadStyles.BorderCorners.None)
 			{
 				if (result.Width < result.Height)
 				{
@@ -1588,7 +1588,7 @@ namespace Annotations.Rendering
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
 			result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num7, num8);
-			result.Inflate(shape.asq().Weight, shape.asq().Weight);
+			result.Inflate(shape.GetLineFormat().Weight, shape.GetLineFormat().Weight);
 			return result;
 		}
 
@@ -1714,7 +1714,7 @@ namespace Annotations.Rendering
 				num10 += num14 - shape.GetHeight();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num5, shape.GetHeight() + num10);
-			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
+			result.Inflate(shape.GetLineFormat().Weight / 2f, shape.GetLineFormat().Weight / 2f);
 			return result;
 		}
 
@@ -1773,7 +1773,7 @@ namespace Annotations.Rendering
 				num13 += num18 - shape.GetHeight();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num7, shape.GetHeight() + num13);
-			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
+			result.Inflate(shape.GetLineFormat().Weight / 2f, shape.GetLineFormat().Weight / 2f);
 			return result;
 		}
 
@@ -1844,7 +1844,7 @@ namespace Annotations.Rendering
 				num16 += num22 - shape.GetHeight();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num9, shape.GetHeight() + num16);
-			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
+			result.Inflate(shape.GetLineFormat().Weight / 2f, shape.GetLineFormat().Weight / 2f);
 			return result;
 		}
 
@@ -1894,7 +1894,7 @@ namespace Annotations.Rendering
 				num9 += num13 - shape.GetHeight();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num4, shape.GetHeight() + num9);
-			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
+			result.Inflate(shape.GetLineFormat().Weight / 2f, shape.GetLineFormat().Weight / 2f);
 			return result;
 		}
 
@@ -1953,7 +1953,7 @@ namespace Annotations.Rendering
 				num13 += num18 - shape.GetHeight();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num7, shape.GetHeight() + num13);
-			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
+			result.Inflate(shape.GetLineFormat().Weight / 2f, shape.GetLineFormat().Weight / 2f);
 			return result;
 		}
 
@@ -2024,7 +2024,7 @@ namespace Annotations.Rendering
 				num16 += num22 - shape.GetHeight();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num9, shape.GetHeight() + num16);
-			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
+			result.Inflate(shape.GetLineFormat().Weight / 2f, shape.GetLineFormat().Weight / 2f);
 			return result;
 		}
 
@@ -2065,7 +2065,7 @@ namespace Annotations.Rendering
 				num6 = 0f;
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num5, shape.GetHeight() + num6);
-			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
+			result.Inflate(shape.GetLineFormat().Weight / 2f, shape.GetLineFormat().Weight / 2f);
 			return result;
 		}
 
@@ -2307,7 +2307,7 @@ namespace Annotations.Rendering
 			System.Drawing.RectangleF r = new System.Drawing.RectangleF(x, y, width, height);
 			System.Drawing.Drawing2D.GraphicsPath[] array = builder.BuildPaths(r.X, r.Y, r.Width, r.Height);
 			System.Drawing.RectangleF rectangleF = PathBoundsHelpers.PathBounds.E1lZEIVSc(array[0]);
-			rectangleF.Inflate(shape.asq().Weight, shape.asq().Weight);
+			rectangleF.Inflate(shape.GetLineFormat().Weight, shape.GetLineFormat().Weight);
 			// The returned rectangle is inflated by the full pen width on each side, twice what
 			// the callout and label bounds use.
 			return new System.Drawing.RectangleF(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height);

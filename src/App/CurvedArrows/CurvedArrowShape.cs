@@ -243,7 +243,7 @@ namespace App.CurvedArrows
             GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
             // The pen is created once, before the loop, and shared by every part's outline. The
             // same style object is later asked whether the outline is empty.
-            Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             // The builder scales its output to the rectangle it is given. A zero width or height
             // yields parts with no extent.
             System.Drawing.Drawing2D.GraphicsPath[] parts = builder.BuildPaths(rect.X, rect.Y, rect.Width, rect.Height);
@@ -254,14 +254,14 @@ namespace App.CurvedArrows
                 {
                     // Fill and outline are decided separately for each part. An empty fill still
                     // lets the outline be drawn, and the reverse also holds.
-                    if (!ShapeContext.a1GBaZsKn().method_0())
+                    if (!ShapeContext.GetFillStyle().Hidden)
                     {
                         // A new brush is created for every part, using that part's own path, so a
                         // brush built for one part is never reused on another.
-                        Brush fill = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), parts[i]);
+                        Brush fill = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), parts[i]);
                         GraphicsCanvas.FillPath(fill, parts[i]);
                     }
-                    if (!ShapeContext.asq().HasNoLine())
+                    if (!ShapeContext.GetLineFormat().HasNoLine())
                     {
                         GraphicsCanvas.DrawPath(pen, parts[i]);
                     }

@@ -171,7 +171,7 @@ new long[] {-27273042329610, -27273042329607, -27273042329642, -27273042329658, 
                 SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
                 GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 
-                Pen b = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+                Pen b = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
                 // BuildPaths evaluates the rule table against the target rectangle and returns one
                 // GraphicsPath per outline it produces. An empty result ends Paint straight away,
                 // before the loop and before the base call.
@@ -188,16 +188,16 @@ new long[] {-27273042329610, -27273042329607, -27273042329642, -27273042329658, 
                     // Filling is skipped when the fill style's method_0 returns true. Stroking at
                     // line 161 is decided the same way from the line style, so either part can be
                     // drawn without the other.
-                    if (!ShapeContext.a1GBaZsKn().method_0())
+                    if (!ShapeContext.GetFillStyle().Hidden)
                     {
                         // A fresh brush is made for every path and receives that path, so the
                         // brush can be fitted to the path's own shape. Sharing one brush across
                         // the loop would lose that.
-                        Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPathTemps[i]);
+                        Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), graphicsPathTemps[i]);
                         GraphicsCanvas.FillPath(brush, graphicsPathTemps[i]);
                     }
 
-                    if (!ShapeContext.asq().HasNoLine())
+                    if (!ShapeContext.GetLineFormat().HasNoLine())
                     {
                         GraphicsCanvas.DrawPath(b, graphicsPathTemps[i]);
                     }

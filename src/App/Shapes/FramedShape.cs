@@ -47,8 +47,8 @@ namespace App.Shapes
             // later drawing.
             SmoothingMode previousSmoothing = this.GraphicsCanvas.GetSmoothingMode();
             this.GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            Brush fillBrush = AnnotationRenderer.CreateSolidOrStyleBrush(ShapeContext.a1GBaZsKn(), bounds);
-            Pen outlinePen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Brush fillBrush = AnnotationRenderer.CreateSolidOrStyleBrush(ShapeContext.GetFillStyle(), bounds);
+            Pen outlinePen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             GraphicsPath path = new GraphicsPath();
             PointF[] points = new PointF[7];
             // The inset is the depth of the slanted faces. The first adjustment value is read in
@@ -65,7 +65,7 @@ namespace App.Shapes
                 inset = bounds.Height * 0.24f;
             // When inset is zero the faces collapse, so a plain rectangle is filled with the main
             // brush instead of building the paths.
-            if (!ShapeContext.a1GBaZsKn().method_0())
+            if (!ShapeContext.GetFillStyle().Hidden)
                 if (inset == 0)
                     this.GraphicsCanvas.FillRectangle(fillBrush, bounds);
                 else
@@ -101,7 +101,7 @@ namespace App.Shapes
                             characters.CloseFigure();
                             // The order of faces matters only where they overlap at a shared edge.
                             // The face filled later wins that edge.
-                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds, 1f, 20f), characters);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.GetFillStyle(), characterBounds, 1f, 20f), characters);
 
                             GraphicsPath characters2 = new GraphicsPath();
                             RectangleF characterBounds2 = new RectangleF(left, top + inset, width, height - inset);
@@ -120,7 +120,7 @@ namespace App.Shapes
                             characters3.AddLine(points[4], points[5]);
                             characters3.AddLine(points[5], points[3]);
                             characters3.CloseFigure();
-                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds3, 0.8f, 0), characters3);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.GetFillStyle(), characterBounds3, 0.8f, 0), characters3);
                             break;
                         // Mirror layout with the cut at the bottom-left. Here the plain fill goes
                         // on the top-left face, and the light and dark tones move to the lower and
@@ -148,7 +148,7 @@ namespace App.Shapes
                             characters5.AddLine(points[4], points[5]);
                             characters5.AddLine(points[5], points[3]);
                             characters5.CloseFigure();
-                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds5, 0.8f, 0), characters5);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.GetFillStyle(), characterBounds5, 0.8f, 0), characters5);
                             GraphicsPath characters6 = new GraphicsPath();
                             RectangleF characterBounds6 = new RectangleF(left + width - inset, top, inset, height);
                             characters6.AddLine(points[0], points[3]);
@@ -156,7 +156,7 @@ namespace App.Shapes
                             characters6.AddLine(points[5], points[6]);
                             characters6.AddLine(points[6], points[0]);
                             characters6.CloseFigure();
-                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds6, 1f, 20f), characters6);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.GetFillStyle(), characterBounds6, 1f, 20f), characters6);
                             break;
                         // Cut at the top-left and bottom-right, with the face corners meeting at
                         // points[1] and points[4]. characterBounds8 and characterBounds9 reuse the
@@ -185,7 +185,7 @@ namespace App.Shapes
                             characters8.AddLine(points[5], points[0]);
                             characters8.AddLine(points[0], points[1]);
                             characters8.CloseFigure();
-                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds8, 0.8f, 0), characters8);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.GetFillStyle(), characterBounds8, 0.8f, 0), characters8);
                             GraphicsPath characters9 = new GraphicsPath();
                             RectangleF characterBounds9 = new RectangleF(left, top, width, inset);
                             characters9.AddLine(points[4], points[5]);
@@ -193,7 +193,7 @@ namespace App.Shapes
                             characters9.AddLine(points[6], points[3]);
                             characters9.AddLine(points[3], points[4]);
                             characters9.CloseFigure();
-                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds9, 1f, 20f), characters9);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.GetFillStyle(), characterBounds9, 1f, 20f), characters9);
                             break;
                         // Cut at the top-right and bottom-left, with points[3] as the inner
                         // corner. The light tone goes on top, the dark tone on the left, and the
@@ -213,7 +213,7 @@ namespace App.Shapes
                             characters10.AddLine(points[2], points[3]);
                             characters10.AddLine(points[3], points[0]);
                             characters10.CloseFigure();
-                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds10, 1f, 20f), characters10);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.GetFillStyle(), characterBounds10, 1f, 20f), characters10);
                             GraphicsPath characters11 = new GraphicsPath();
                             RectangleF characterBounds11 = new RectangleF(left, top, width, inset);
                             characters11.AddLine(points[3], points[0]);
@@ -221,7 +221,7 @@ namespace App.Shapes
                             characters11.AddLine(points[6], points[5]);
                             characters11.AddLine(points[5], points[3]);
                             characters11.CloseFigure();
-                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds11, 0.8f, 0), characters11);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.GetFillStyle(), characterBounds11, 0.8f, 0), characters11);
                             GraphicsPath characters12 = new GraphicsPath();
                             RectangleF characterBounds12 = new RectangleF(left, top, width, inset);
                             characters12.AddLine(points[3], points[2]);
@@ -235,7 +235,7 @@ namespace App.Shapes
                 }
             // The outline is stroked independently of the fill, so a shape can carry only an
             // outline, only a fill, or both.
-            if (!ShapeContext.asq().HasNoLine())
+            if (!ShapeContext.GetLineFormat().HasNoLine())
                 if (inset == 0)
                     this.GraphicsCanvas.akt(outlinePen, (int)left, (int)top, (int)width, (int)height);
                 else

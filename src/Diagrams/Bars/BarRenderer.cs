@@ -23,24 +23,24 @@ namespace Diagrams.Bars
 		private static void DrawBackground(RenderContext canvas, ShapeStyle style)
 		{
 			Brush brush;
-			if (!style.a1GBaZsKn().Hidden)
+			if (!style.GetFillStyle().Hidden)
 			{
 				GraphicsPath graphicsPath = new GraphicsPath();
 				graphicsPath.AddRectangle(style.GetBounds());
-				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
+				brush = AnnotationRenderer.CreatePathBrush(style.GetFillStyle(), graphicsPath);
 				canvas.FillRectangle(brush, style.GetBounds());
 			}
-			if (!style.asq().HasNoLine())
+			if (!style.GetLineFormat().HasNoLine())
 			{
 				// The corner settings are saved and cleared so the border is drawn without them,
 				// then put back afterwards. Moving the restore step would leave the style changed.
-				BorderCorners corners = style.asq().GetStartHead();
-				BorderCorners otherCorners = style.asq().GetEndHead();
-				style.asq().SetStartHead(BorderCorners.None);
-				style.asq().SetEndHead(BorderCorners.None);
-				Pen pen = AnnotationRenderer.CreatePen(style.asq());
+				BorderCorners corners = style.GetLineFormat().GetStartHead();
+				BorderCorners otherCorners = style.GetLineFormat().GetEndHead();
+				style.GetLineFormat().SetStartHead(BorderCorners.None);
+				style.GetLineFormat().SetEndHead(BorderCorners.None);
+				Pen pen = AnnotationRenderer.CreatePen(style.GetLineFormat());
 				// Borders of 1 or less use a different origin from thicker borders.
-				if (style.asq().GetLineWidth() <= 1f)
+				if (style.GetLineFormat().GetLineWidth() <= 1f)
 				{
 					canvas.DrawRectangle(pen, style.GetBounds().X, style.GetBounds().Y, style.GetWidth(), style.GetHeight());
 				}
@@ -48,8 +48,8 @@ namespace Diagrams.Bars
 				{
 					canvas.DrawRectangle(pen, style.GetLeft(), style.GetTop(), style.GetWidth(), style.GetHeight());
 				}
-				style.asq().SetStartHead(corners);
-				style.asq().SetEndHead(otherCorners);
+				style.GetLineFormat().SetStartHead(corners);
+				style.GetLineFormat().SetEndHead(otherCorners);
 			}
 		}
 
@@ -62,11 +62,11 @@ namespace Diagrams.Bars
 				this.GraphicsCanvas.ResetTransform();
 			}
 			RectangleF rectangleF = this.ShapeContext.GetBounds();
-			if (!this.ShapeContext.asq().HasNoLine())
+			if (!this.ShapeContext.GetLineFormat().HasNoLine())
 			{
 				// Shrinks the rectangle by half the border width on each side so the text stays
 				// clear of the stroke. For example, a 4px border takes 2px off each edge.
-				rectangleF.Inflate((0f - this.ShapeContext.asq().GetLineWidth()) / 2f, (0f - this.ShapeContext.asq().GetLineWidth()) / 2f);
+				rectangleF.Inflate((0f - this.ShapeContext.GetLineFormat().GetLineWidth()) / 2f, (0f - this.ShapeContext.GetLineFormat().GetLineWidth()) / 2f);
 			}
 			float num = AnnotationRenderer.GetFontQuarterSize(this.ShapeContext.GetFont());
 			switch (this.ShapeContext.GetHorizontalAlignment())

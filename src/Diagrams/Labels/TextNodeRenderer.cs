@@ -23,23 +23,23 @@ namespace Diagrams.Labels
 		private void DrawBackground(RenderContext canvas, ShapeStyle style)
 		{
 			Brush brush;
-			if (!style.a1GBaZsKn().Hidden)
+			if (!style.GetFillStyle().Hidden)
 			{
 				GraphicsPath graphicsPath = new GraphicsPath();
 				graphicsPath.AddRectangle(style.GetBounds());
-				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
+				brush = AnnotationRenderer.CreatePathBrush(style.GetFillStyle(), graphicsPath);
 				canvas.FillRectangle(brush, style.GetBounds());
 			}
-			if (!style.asq().HasNoLine())
+			if (!style.GetLineFormat().HasNoLine())
 			{
 				// Corner settings are cleared while the border is drawn and restored afterwards,
 				// so the style is left as it was found.
-				BorderCorners corners = style.asq().GetStartHead();
-				BorderCorners otherCorners = style.asq().GetEndHead();
-				style.asq().SetStartHead(BorderCorners.None);
-				style.asq().SetEndHead(BorderCorners.None);
-				Pen pen = AnnotationRenderer.CreatePen(style.asq());
-				if (style.asq().GetLineWidth() <= 1f)
+				BorderCorners corners = style.GetLineFormat().GetStartHead();
+				BorderCorners otherCorners = style.GetLineFormat().GetEndHead();
+				style.GetLineFormat().SetStartHead(BorderCorners.None);
+				style.GetLineFormat().SetEndHead(BorderCorners.None);
+				Pen pen = AnnotationRenderer.CreatePen(style.GetLineFormat());
+				if (style.GetLineFormat().GetLineWidth() <= 1f)
 				{
 					canvas.DrawRectangle(pen, style.GetBounds().X, style.GetBounds().Y, style.GetWidth(), style.GetHeight());
 				}
@@ -47,8 +47,8 @@ namespace Diagrams.Labels
 				{
 					canvas.DrawRectangle(pen, style.GetLeft(), style.GetTop(), style.GetWidth(), style.GetHeight());
 				}
-				style.asq().SetStartHead(corners);
-				style.asq().SetEndHead(otherCorners);
+				style.GetLineFormat().SetStartHead(corners);
+				style.GetLineFormat().SetEndHead(otherCorners);
 			}
 		}
 
@@ -56,10 +56,10 @@ namespace Diagrams.Labels
 		{
 			this.DrawBackground(this.GraphicsCanvas, this.ShapeContext);
 			RectangleF rectangleF = this.ShapeContext.GetBounds();
-			if (!this.ShapeContext.asq().HasNoLine())
+			if (!this.ShapeContext.GetLineFormat().HasNoLine())
 			{
 				// Shrinks the text area by half the border width on every side.
-				rectangleF.Inflate((0f - this.ShapeContext.asq().GetLineWidth()) / 2f, (0f - this.ShapeContext.asq().GetLineWidth()) / 2f);
+				rectangleF.Inflate((0f - this.ShapeContext.GetLineFormat().GetLineWidth()) / 2f, (0f - this.ShapeContext.GetLineFormat().GetLineWidth()) / 2f);
 			}
 			// Unlike bars, the height is fixed before the quarter-font adjustment, and only the
 			// left and top padding are applied.

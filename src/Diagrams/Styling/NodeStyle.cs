@@ -43,14 +43,6 @@ namespace Diagrams.Styling
 			}
 		}
 
-		/// <summary>
-		/// Whether the shape is drawn without a fill.
-		/// </summary>
-		internal bool method_0()
-		{
-			return this.Hidden;
-		}
-
 		public Color FillColor
 		{
 			get

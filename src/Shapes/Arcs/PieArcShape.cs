@@ -21,7 +21,7 @@ namespace Shapes.Arcs
                 var smoothingMode = GraphicsCanvas.GetSmoothingMode();
                 GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
                 var rectangle = new RectangleF(Left, Top, ShapeContext.GetBounds().Width, ShapeContext.GetBounds().Height);
-                var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+                var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
                 var num  = 0f;
                 var num2 = 0f;
                 var num3 = 0f;
@@ -30,7 +30,7 @@ namespace Shapes.Arcs
                 var num6 = 0f;
                 // The fill is built only when the fill style allows it. The adjustment values are
                 // read again separately for the outline.
-                if (!ShapeContext.a1GBaZsKn().method_0()) {
+                if (!ShapeContext.GetFillStyle().Hidden) {
                     var graphicsPath = new GraphicsPath();
                     if (ShapeContext.AdjustmentValues != null) {
                         if (ShapeContext.AdjustmentValues.Values.Count > 0) {
@@ -127,11 +127,11 @@ namespace Shapes.Arcs
                             break;
                     }
 
-                    var brush2 = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPath);
+                    var brush2 = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), graphicsPath);
                     GraphicsCanvas.FillPath(brush2, graphicsPath);
                 }
 
-                if (!ShapeContext.asq().HasNoLine()) {
+                if (!ShapeContext.GetLineFormat().HasNoLine()) {
                     var graphicsPath2 = new GraphicsPath();
                     // The outline repeats the fill's angle conversion so that it traces the same
                     // arc as the wedge. Edits to one block must be mirrored in the other.

@@ -29,8 +29,8 @@ namespace Shapes.Braces
             RectangleF rectangleF2 = new RectangleF(Left, Top, width, height);
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangleF2);
-            Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPath);
-            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), graphicsPath);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             float num2 = 0f;
             float num3 = 0f;
             // As with the corner bracket, Values[1] is read only when the list holds it.
@@ -60,7 +60,7 @@ namespace Shapes.Braces
             {
                 case 1:
                 case 2:
-                    if (!ShapeContext.a1GBaZsKn().method_0())
+                    if (!ShapeContext.GetFillStyle().Hidden)
                     {
                         // The fill path follows the same arcs and lines as the stroke below. The
                         // stroke draws its pieces separately, so the closing edge of the fill is
@@ -77,7 +77,7 @@ namespace Shapes.Braces
                         graphicsPath2.CloseFigure();
                         GraphicsCanvas.FillPath(brush, graphicsPath2);
                     }
-                    if (!ShapeContext.asq().HasNoLine())
+                    if (!ShapeContext.GetLineFormat().HasNoLine())
                     {
                         // Each arc has the same bounding box and angles as the matching fill arc,
                         // so the outline sits on the filled area.
@@ -91,7 +91,7 @@ namespace Shapes.Braces
                     break;
                 case 3:
                 case 4:
-                    if (!ShapeContext.a1GBaZsKn().method_0())
+                    if (!ShapeContext.GetFillStyle().Hidden)
                     {
                         GraphicsPath graphicsPath3 = new GraphicsPath();
                         // This is the horizontal mirror of case 1/2: the arc boxes are swapped
@@ -105,7 +105,7 @@ namespace Shapes.Braces
                         graphicsPath3.CloseFigure();
                         GraphicsCanvas.FillPath(brush, graphicsPath3);
                     }
-                    if (!ShapeContext.asq().HasNoLine())
+                    if (!ShapeContext.GetLineFormat().HasNoLine())
                     {
                         GraphicsCanvas.DrawArc(pen, x - width / 2f, y, width, 2f * num2, 270f, 90f);
                         GraphicsCanvas.DrawArc(pen, x + width / 2f, y + num3 - 2f * num2, width, 2f * num2, 180f, -90f);

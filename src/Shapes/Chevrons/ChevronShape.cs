@@ -62,7 +62,7 @@ namespace Shapes.Chevrons
             RectangleF rectangleF = ShapeContext.GetBounds();
             // The label box is shrunk by half the pen width on each side, so text does not overlap
             // the stroke.
-            if (!ShapeContext.asq().HasNoLine()) rectangleF.Inflate(-(ShapeContext.asq().GetLineWidth() / 2f), -(ShapeContext.asq().GetLineWidth() / 2f));
+            if (!ShapeContext.GetLineFormat().HasNoLine()) rectangleF.Inflate(-(ShapeContext.GetLineFormat().GetLineWidth() / 2f), -(ShapeContext.GetLineFormat().GetLineWidth() / 2f));
             float num = AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());
             // Some alignments get a quarter-font-size margin on one side, either by moving X or by
             // reducing Width.

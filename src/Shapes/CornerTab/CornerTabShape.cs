@@ -46,7 +46,7 @@ namespace Shapes.CornerTab
             }
 
             System.Drawing.RectangleF bounds = new System.Drawing.RectangleF(left, top, width, height);
-            System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+            System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             float foldSize = foldRatio * (width > height ? height : width);
             System.Drawing.Drawing2D.SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
             GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
@@ -138,21 +138,21 @@ namespace Shapes.CornerTab
                         }
                 }
 
-                if (!ShapeContext.a1GBaZsKn().method_0())
+                if (!ShapeContext.GetFillStyle().Hidden)
                 {
                     System.Drawing.Drawing2D.GraphicsPath fillPath = new System.Drawing.Drawing2D.GraphicsPath();
                     // The brush is built from the whole bounding rectangle, so its gradient spans
                     // the full shape. The outline and the flap are then filled with it one after
                     // the other.
                     fillPath.AddRectangle(bounds);
-                    System.Drawing.Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), fillPath);
+                    System.Drawing.Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), fillPath);
                     GraphicsCanvas.FillPolygon(brush, outline);
                     // The flap is filled after the body, so it paints over the body where they
                     // overlap.
                     GraphicsCanvas.FillPolygon(brush, fold);
                 }
 
-                if (!ShapeContext.asq().HasNoLine())
+                if (!ShapeContext.GetLineFormat().HasNoLine())
                 {
                     GraphicsCanvas.DrawPolygon(pen, outline);
                     GraphicsCanvas.DrawPolygon(pen, fold);

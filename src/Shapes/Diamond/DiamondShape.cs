@@ -47,11 +47,11 @@ namespace Shapes.Diamond
             // The label sits in the middle 40% of each side, which lies wholly inside the diamond.
             // For a 100 x 60 box at (0,0) it is (30,18) with size 40 x 24.
             textBounds = new System.Drawing.RectangleF(ShapeContext.GetBounds().X + ShapeContext.GetBounds().Width * 0.3F, ShapeContext.GetBounds().Y + ShapeContext.GetBounds().Height * 0.3F, ShapeContext.GetBounds().Width * 0.4F, ShapeContext.GetBounds().Height * 0.4F);
-            if (!ShapeContext.asq().HasNoLine())
+            if (!ShapeContext.GetLineFormat().HasNoLine())
             {
                 // When an outline is drawn, the label box shrinks by half the value from ETYxGmr6T
                 // on each side, keeping text clear of the stroke.
-                textBounds.Inflate(-(ShapeContext.asq().GetLineWidth() / 2.0F), -(ShapeContext.asq().GetLineWidth() / 2.0F));
+                textBounds.Inflate(-(ShapeContext.GetLineFormat().GetLineWidth() / 2.0F), -(ShapeContext.GetLineFormat().GetLineWidth() / 2.0F));
             }
 
             float padding = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());

@@ -57,10 +57,10 @@ namespace Shapes.DoubleBrace
             width = widthBounds.Width;
             heightBounds = ShapeContext.GetBounds();
             height = heightBounds.Height;
-            pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+            pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             // For a 120 x 60 box with the default, radius = 8333 * 60 / 100000, which is about 5.
             radius = adjustment * (width > height ? height : width) / 100000f;
-            if (!ShapeContext.a1GBaZsKn().method_0())
+            if (!ShapeContext.GetFillStyle().Hidden)
             {
                 fillPath = new System.Drawing.Drawing2D.GraphicsPath();
                 // The eight arcs go clockwise from the top right. The middle two on each side are
@@ -76,11 +76,11 @@ namespace Shapes.DoubleBrace
                 fillPath.AddArc(left - radius, top + height / 2.0F - 2 * radius, 2 * radius, 2 * radius, 90f, -90f);
                 fillPath.AddArc(left + radius, top, 2 * radius, 2 * radius, 180f, 90f);
                 fillPath.CloseFigure();
-                brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), fillPath);
+                brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), fillPath);
                 GraphicsCanvas.FillPath(brush, fillPath);
             }
 
-            if (!ShapeContext.asq().HasNoLine())
+            if (!ShapeContext.GetLineFormat().HasNoLine())
             {
                 outlinePath = new System.Drawing.Drawing2D.GraphicsPath();
                 outlinePath.StartFigure();

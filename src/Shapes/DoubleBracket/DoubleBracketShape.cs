@@ -22,9 +22,9 @@ namespace Shapes.DoubleBracket
             // for the arcs does not carry over to later drawing.
             System.Drawing.Drawing2D.SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
             GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
-            System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+            System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             {
-                if (!ShapeContext.a1GBaZsKn().method_0())
+                if (!ShapeContext.GetFillStyle().Hidden)
                 {
                     System.Drawing.Drawing2D.GraphicsPath fillPath = new System.Drawing.Drawing2D.GraphicsPath();
                     System.Drawing.PointF[] points = new System.Drawing.PointF[4];
@@ -85,11 +85,11 @@ namespace Shapes.DoubleBracket
                         fillPath.CloseFigure();
                     }
 
-                    System.Drawing.Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), fillPath);
+                    System.Drawing.Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), fillPath);
                     GraphicsCanvas.FillPath(brush, fillPath);
                 }
 
-                if (!ShapeContext.asq().HasNoLine())
+                if (!ShapeContext.GetLineFormat().HasNoLine())
                 {
                     System.Drawing.Drawing2D.GraphicsPath outlinePath = new System.Drawing.Drawing2D.GraphicsPath();
                     System.Drawing.PointF[] outlinePoints = new System.Drawing.PointF[4];

@@ -34,8 +34,8 @@ namespace Shapes.FramedRectangle
                 GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias); //消除锯齿
                 GraphicsPath path = new GraphicsPath();
                 path.AddRectangle(carEndArea);
-                Brush carEndBkgColor = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), path); //车尾背景颜色
-                Pen border = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+                Brush carEndBkgColor = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), path); //车尾背景颜色
+                Pen border = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
                 Single carEndCornerRadius = 0.0f; //车尾边角弧度
                 // The radius is the first adjustment value as a fraction of 100000 of the shorter
                 // side, e.g. 50000 on a 200x80 box gives 80*0.5 = 40; without adjustments it is
@@ -50,7 +50,7 @@ namespace Shapes.FramedRectangle
 
                 #region 背景颜色绘制
                 PointF[] points = new PointF[4]; //车尾勾形图路径点
-                if (!ShapeContext.a1GBaZsKn().method_0())
+                if (!ShapeContext.GetFillStyle().Hidden)
                 {
                     // A zero radius means plain square ends, so the rectangle is filled directly
                     // and the cap geometry is skipped.
@@ -127,7 +127,7 @@ namespace Shapes.FramedRectangle
                 #region 边线颜色绘制
                 // The outline is drawn in a separate pass after the fill so the border lies on top
                 // of the background.
-                if (!ShapeContext.asq().HasNoLine())
+                if (!ShapeContext.GetLineFormat().HasNoLine())
                 {
                     if (carEndCornerRadius == 0)
                         GraphicsCanvas.akt(border, (Int32)left, (Int32)top, (Int32)width, (Int32)height);

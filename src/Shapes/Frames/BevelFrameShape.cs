@@ -34,8 +34,8 @@ namespace Shapes.Frames
             var rectangle = new RectangleF(x1, y, width, height);
             var graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangle);
-            var brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPath);
-            var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+            var brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), graphicsPath);
+            var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0) {
                 // The inset is given in 100000ths of the size, defaulting to 0.14. On a 200 by 100
                 // frame, 0.14 puts the inner corners 28 units in horizontally and 14 units
@@ -60,7 +60,7 @@ namespace Shapes.Frames
             var array3 = new[] { pointF3, pointF4, pointF8, pointF7 };
             var array4 = new[] { pointF4, pointF, pointF5, pointF8 };
             var array5 = new[] { pointF5, pointF6, pointF7, pointF8 };
-            if (!ShapeContext.a1GBaZsKn().method_0())
+            if (!ShapeContext.GetFillStyle().Hidden)
             {
                 GraphicsCanvas.FillPolygon(brush, array);
                 GraphicsCanvas.FillPolygon(brush, array2);
@@ -69,7 +69,7 @@ namespace Shapes.Frames
                 GraphicsCanvas.FillPolygon(brush, array5);
             }
 
-            if (!ShapeContext.asq().HasNoLine())
+            if (!ShapeContext.GetLineFormat().HasNoLine())
             {
                 GraphicsCanvas.DrawPolygon(pen, array);
                 GraphicsCanvas.DrawPolygon(pen, array2);

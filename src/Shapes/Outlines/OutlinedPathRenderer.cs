@@ -25,7 +25,7 @@ namespace Shapes.Outlines
             // The previous smoothing mode was saved above and is restored after the label is
             // drawn.
             GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             GraphicsPath[] path = builder.BuildPaths(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height);
             int num = path.Length;
             // This early return skips both the label and the smoothing restore, so the canvas
@@ -35,12 +35,12 @@ namespace Shapes.Outlines
             {
                 // Each path is filled before it is stroked, so the outline stays visible on top of
                 // the fill. A fill or pen whose method_0 is true is skipped.
-                if (!ShapeContext.a1GBaZsKn().method_0())
+                if (!ShapeContext.GetFillStyle().Hidden)
                 {
-                    Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), path[i]);
+                    Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), path[i]);
                     GraphicsCanvas.FillPath(brush, path[i]);
                 }
-                if (!ShapeContext.asq().HasNoLine()) GraphicsCanvas.DrawPath(pen, path[i]);
+                if (!ShapeContext.GetLineFormat().HasNoLine()) GraphicsCanvas.DrawPath(pen, path[i]);
             }
             base.DrawLabel();
             GraphicsCanvas.SetSmoothingMode(smoothingMode);

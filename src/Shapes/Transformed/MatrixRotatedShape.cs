@@ -125,7 +125,7 @@ namespace Shapes.Transformed
                 // The current smoothing mode is saved before anti-aliasing is turned on and
                 // restored at the end. An early return skips the restore.
                 GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-                var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+                var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
                 var sp = heli.BuildPaths(r.X, r.Y, r.Width, r.Height);
                 int length = sp.Length;
                 // When the builder returns no paths, nothing is drawn and the method returns. In
@@ -137,14 +137,14 @@ namespace Shapes.Transformed
                 Brush   brush;
                 // Fill and outline both use sp[1], not sp[0]. A one-element result passes the
                 // empty check above but still indexes past the end.
-                brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), sp[1]);
+                brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), sp[1]);
                 // Filling and stroking are each skipped when their style reports method_0() as
                 // true.
-                if (!ShapeContext.a1GBaZsKn().method_0()) {
+                if (!ShapeContext.GetFillStyle().Hidden) {
                     GraphicsCanvas.FillPath(brush, sp[1]);
                 }
 
-                if (!ShapeContext.asq().HasNoLine()) {
+                if (!ShapeContext.GetLineFormat().HasNoLine()) {
                     GraphicsCanvas.DrawPath(pen, sp[1]);
                 }
 

@@ -39,8 +39,8 @@ namespace App.Geometry.NotchedArrow
 
             // The brush is built from the full bounding rectangle, so gradients span the whole box
             // and not just the arrow body.
-            Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), RWP_pic);
-            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), RWP_pic);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
 
             if (ShapeContext.AdjustmentValues != null)
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
@@ -115,13 +115,13 @@ namespace App.Geometry.NotchedArrow
 
             // Fill runs before stroke so the outline is not painted over; each step is skipped
             // when its style reports method_0 as true.
-            if (!ShapeContext.a1GBaZsKn().method_0())
+            if (!ShapeContext.GetFillStyle().Hidden)
             {
                 GraphicsCanvas.FillRectangle(brush, RF_mark1);
                 GraphicsCanvas.FillRectangle(brush, RF_mark2);
                 GraphicsCanvas.FillPath(brush, rwp_pic);
             }
-            if (!ShapeContext.asq().HasNoLine())
+            if (!ShapeContext.GetLineFormat().HasNoLine())
             {
                 GraphicsCanvas.DrawRectangle(pen, selectMinX, selectMinY + bornFirst, mark1_Width, mark1_Height);
                 GraphicsCanvas.DrawRectangle(pen, selectMinX + 0.06444F * length, selectMinY + bornFirst, mark2_Width, mark2_Height);

@@ -20,11 +20,11 @@ namespace App.Shapes.Can
             GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             GraphicsPath GraphicsPath = new GraphicsPath();
             GraphicsPath.AddRectangle(bounds);
-            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), GraphicsPath);
-            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), GraphicsPath);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             // The top ellipse is filled on its own, because the body outline includes only its
             // lower half.
-            if (!ShapeContext.a1GBaZsKn().method_0())
+            if (!ShapeContext.GetFillStyle().Hidden)
             {
                 // Both end ellipses are a third of the height tall. The straight sides run between
                 // their centre lines at 1/6 and 5/6 of the height, which for a height of 90 is 15
@@ -42,7 +42,7 @@ namespace App.Shapes.Can
                 outline.CloseFigure();
                 GraphicsCanvas.FillPath(fillBrush, outline);
             }
-            if (!ShapeContext.asq().HasNoLine())
+            if (!ShapeContext.GetLineFormat().HasNoLine())
             {
                 // The full top ellipse is stroked so that its back rim is visible. Only the front
                 // half of the bottom ellipse is drawn.

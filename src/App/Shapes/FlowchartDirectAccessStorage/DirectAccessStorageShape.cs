@@ -25,11 +25,11 @@ namespace App.Shapes.FlowchartDirectAccessStorage
             GraphicsPath.AddRectangle(bounds);
             // The brush is built over the full bounding rectangle, so any gradient spans the whole
             // box and not just the outline.
-            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), GraphicsPath);
-            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), GraphicsPath);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             // The fill and the stroke are each skipped independently when method_0() reports true
             // for their style.
-            if (!ShapeContext.a1GBaZsKn().method_0())
+            if (!ShapeContext.GetFillStyle().Hidden)
             {
                 // The right cap ellipse is filled separately because the outline below only covers
                 // its left half.
@@ -45,7 +45,7 @@ namespace App.Shapes.FlowchartDirectAccessStorage
                 outline.CloseFigure();
                 GraphicsCanvas.FillPath(fillBrush, outline);
             }
-            if (!ShapeContext.asq().HasNoLine())
+            if (!ShapeContext.GetLineFormat().HasNoLine())
             {
                 // The right cap is stroked as a full ellipse, so its inner half shows as a visible
                 // curve against the body.

@@ -19,17 +19,17 @@ namespace App.Shapes.FlowchartInternalStorage
             GraphicsPath.AddRectangle(bounds);
             // The brush is built over the full rectangle path, which is also the exact fill shape
             // here.
-            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), GraphicsPath);
+            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), GraphicsPath);
             // The smoothing mode read here is passed back at the end, so anti-aliasing is limited
             // to this shape.
             SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
             GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
             // When method_0() reports true for a style, the fill or the stroke for that style is
             // skipped.
-            if (!ShapeContext.a1GBaZsKn().method_0())
+            if (!ShapeContext.GetFillStyle().Hidden)
                 GraphicsCanvas.FillRectangle(fillBrush, bounds);
-            if (!ShapeContext.asq().HasNoLine())
+            if (!ShapeContext.GetLineFormat().HasNoLine())
             {
                 GraphicsCanvas.DrawRectangle(pen, left, top, width, height);
                 // The inner rule lines sit one eighth in from the left and top edges. For a 160 x

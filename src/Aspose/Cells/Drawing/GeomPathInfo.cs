@@ -728,21 +728,21 @@ namespace LeftBrackets
                 // drawing is finished.
                 SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
                 GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-                Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+                Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
                 GraphicsPath[] pathArray = builder.BuildPaths( bounds.X, bounds.Y, bounds.Width, bounds.Height);
                 int num10 = pathArray.Length;
                 if (num10 != 0)
                 {
-                    Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), pathArray[1]);
+                    Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), pathArray[1]);
                     // Fill is skipped when method_0 on the fill settings returns true. The outline
                     // check below follows the same rule with the line settings.
-                    if (!ShapeContext.a1GBaZsKn().method_0())
+                    if (!ShapeContext.GetFillStyle().Hidden)
                     {
                         // The fill goes on before the outline so the stroke stays visible on top
                         // of it.
                         GraphicsCanvas.FillPath(brush, pathArray[1]);
                     }
-                    if (!ShapeContext.asq().HasNoLine())
+                    if (!ShapeContext.GetLineFormat().HasNoLine())
                     {
                         GraphicsCanvas.DrawPath(pen, pathArray[1]);
                     }

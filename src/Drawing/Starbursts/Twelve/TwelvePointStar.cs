@@ -99,11 +99,11 @@ namespace Drawing.Starbursts.Twelve
 			// Label box spans 48% of width and height, starting 26% in from the left and 27% down;
 			// e.g. 100x100 at origin gives (26, 27, 48, 48).
 			RectangleF labelBounds = new RectangleF(ShapeContext.GetBounds().X + ShapeContext.GetBounds().Width * 0.26f, ShapeContext.GetBounds().Y + ShapeContext.GetBounds().Height * 0.27f, ShapeContext.GetBounds().Width * 0.48f, ShapeContext.GetBounds().Height * 0.48f);
-			bool needsInset = !ShapeContext.asq().HasNoLine();
+			bool needsInset = !ShapeContext.GetLineFormat().HasNoLine();
 			if (needsInset)
 			{
 				// When method_0 is false, the box shrinks by half of ETYxGmr6T on each side.
-				labelBounds.Inflate(-(ShapeContext.asq().GetLineWidth() / 2f), -(ShapeContext.asq().GetLineWidth() / 2f));
+				labelBounds.Inflate(-(ShapeContext.GetLineFormat().GetLineWidth() / 2f), -(ShapeContext.GetLineFormat().GetLineWidth() / 2f));
 			}
 			float fontOffset = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());
 			// Left and top-left alignments push the box right by a quarter font size; right
