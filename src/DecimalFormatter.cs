@@ -480,7 +480,7 @@ internal class DecimalFormatter : ValueParserBase
 		return FormatKind.General;
 	}
 
-	private void ApplySymbols(ColorPalette palette)
+	private void ApplySymbols(NumberFormatCulture palette)
 	{
 		this.decimalSeparator = palette.method_4().method_2();
 	}

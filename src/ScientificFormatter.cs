@@ -125,7 +125,7 @@ internal class ScientificFormatter : FormatterBase
 		}
 	}
 
-	private void ApplySymbols(ColorPalette palette)
+	private void ApplySymbols(NumberFormatCulture palette)
 	{
 		this.culture = palette.bmg();
 		this.decimalSeparator = palette.method_4().method_2();

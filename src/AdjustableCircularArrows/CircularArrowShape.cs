@@ -288,7 +288,7 @@ namespace AdjustableCircularArrows {
                 }, new long[18] {
                     -27273042329667L, -27273042329668L, -27273042329620L, -27273042329621L, -27273042329616L, -27273042329788L, -27273042329779L, -27273042329780L, -27273042329661L, -27273042329662L,
                     -27273042329781L, -27273042329782L, -27273042329766L, -27273042329767L, -27273042329622L, -27273042329623L, -27273042329770L, -27273042329773L
-                }, 0L, 0L, PathFillModes.Direction.Normal, true, true)
+                }, 0L, 0L, PathFillModes.PathFillKind.Normal, true, true)
             };
             // The two LongPoint arguments are passed in crossed order: the first point gets the
             // 800 and 802 operands, the second the 801 and 803 operands.

@@ -64,7 +64,7 @@ namespace AreaSeriesDrawing
             double minValue = valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(valueAxis.MinValue) : valueAxis.MinValue;
             baseValue = valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(baseValue) : baseValue;
             bool hasDropLines = series.HasDropLines;
-            BarFormat dropLineFormat = series.method_13();
+            ChartLineFormat dropLineFormat = series.method_13();
             int pointCount = categoryCount;
             // When this axis flag is set, the axis maximum replaces the category count as the
             // number of points walked.
@@ -184,7 +184,7 @@ namespace AreaSeriesDrawing
             double minValue = valueAxis.MinValue;
             double maxValue = valueAxis.MaxValue;
             bool hasDropLines = series.HasDropLines;
-            BarFormat dropLineFormat = series.method_13();
+            ChartLineFormat dropLineFormat = series.method_13();
             int pointCount = dates.Count;
             DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
@@ -259,7 +259,7 @@ namespace AreaSeriesDrawing
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             ChartSeriesList allSeries = chart.method_7();
             bool hasDropLines = series.HasDropLines;
-            BarFormat dropLineFormat = series.method_13();
+            ChartLineFormat dropLineFormat = series.method_13();
             int pointCount = categoryCount;
             if (categoryAxis.HasMixedSeries)
                 pointCount = (int)categoryAxis.MaxValue;
@@ -374,7 +374,7 @@ namespace AreaSeriesDrawing
             }
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             bool hasDropLines = firstSeries.HasDropLines;
-            BarFormat dropLineFormat = firstSeries.method_13();
+            ChartLineFormat dropLineFormat = firstSeries.method_13();
             int pointCount = dates.Count;
             DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
@@ -464,7 +464,7 @@ namespace AreaSeriesDrawing
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             ChartSeriesList allSeries = chart.method_7();
             bool hasDropLines = series.HasDropLines;
-            BarFormat dropLineFormat = series.method_13();
+            ChartLineFormat dropLineFormat = series.method_13();
             int pointCount = categoryCount;
             if (categoryAxis.HasMixedSeries)
                 pointCount = (int)categoryAxis.MaxValue;
@@ -589,7 +589,7 @@ namespace AreaSeriesDrawing
             }
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             bool hasDropLines = firstSeries.HasDropLines;
-            BarFormat dropLineFormat = firstSeries.method_13();
+            ChartLineFormat dropLineFormat = firstSeries.method_13();
             int pointCount = dates.Count;
             DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
@@ -832,7 +832,7 @@ namespace AreaSeriesDrawing
         /// optional drop lines. The graphics state is saved and clipped to the plot area, then
         /// restored at the end.
         /// </summary>
-        private static void FillArea(RenderContext context, ChartSeries series, IList points, ArrayList missing, float baseline, bool hasDropLines, BarFormat dropLineFormat, ArrayList labels, Axis2 categoryAxis, Rectangle plotArea, int signs)
+        private static void FillArea(RenderContext context, ChartSeries series, IList points, ArrayList missing, float baseline, bool hasDropLines, ChartLineFormat dropLineFormat, ArrayList labels, Axis2 categoryAxis, Rectangle plotArea, int signs)
         {
             // A polygon needs at least two points.
             if (points.Count < 2)
@@ -937,7 +937,7 @@ namespace AreaSeriesDrawing
         /// Fills the top layer of a stacked area. A lower layer, when present, supplies the bottom
         /// edge of the outline and the label midpoints.
         /// </summary>
-        private static void FillStackedAreas(RenderContext context, IList seriesList, IList layers, float baseline, bool hasDropLines, BarFormat dropLineFormat, ArrayList labels, Axis2 categoryAxis, Rectangle plotArea)
+        private static void FillStackedAreas(RenderContext context, IList seriesList, IList layers, float baseline, bool hasDropLines, ChartLineFormat dropLineFormat, ArrayList labels, Axis2 categoryAxis, Rectangle plotArea)
         {
             var clip = new Rectangle(plotArea.X, plotArea.Y + 1, plotArea.Width, plotArea.Height + 1);
             var state = context.SaveState();

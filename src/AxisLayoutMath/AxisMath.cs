@@ -342,7 +342,7 @@ namespace AxisLayoutMath
         /// Draws the drop lines or high-low lines that a series' layout collected in its line
         /// format, clipped to the plot area (the same for every chart type that has them).
         /// </summary>
-        internal static void DrawSeriesLines(RenderTargets.RenderContext context, ChartLineFormats.BarFormat lines, ChartEnums.ChartType2 chartType, Rectangle plotArea)
+        internal static void DrawSeriesLines(RenderTargets.RenderContext context, ChartLineFormats.ChartLineFormat lines, ChartEnums.ChartType2 chartType, Rectangle plotArea)
         {
             if (lines != null)
                 lines.DrawCollectedLines(context, plotArea);

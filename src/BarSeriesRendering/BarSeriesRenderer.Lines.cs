@@ -279,8 +279,8 @@ namespace BarSeriesRendering
 			double yMin = yAxis.IsLogarithmic ? yAxis.ToLogValue( yAxis.MinValue ) : yAxis.MinValue;
 			lowVal = yAxis.IsLogarithmic ? yAxis.ToLogValue( lowVal ) : lowVal;
 			bool dropLine = pane.HasDropLines;
-			ChartLineFormats.BarFormat dropLinePen;
-			ChartLineFormats.BarFormat hiLoPen;
+			ChartLineFormats.ChartLineFormat dropLinePen;
+			ChartLineFormats.ChartLineFormat hiLoPen;
 			ChartFrameFormatting.BarFill upBrush;
 			ChartFrameFormatting.BarFill downBrush;
 			dropLinePen = pane.method_12();
@@ -629,8 +629,8 @@ namespace BarSeriesRendering
 			double yMin = yAxis.IsLogarithmic ? yAxis.ToLogValue( yAxis.MinValue ) : yAxis.MinValue;
 			lowVal = yAxis.IsLogarithmic ? yAxis.ToLogValue( lowVal ) : lowVal;
 			bool dropLine = pane.HasDropLines;
-			ChartLineFormats.BarFormat dropLinePen;
-			ChartLineFormats.BarFormat hiLoPen;
+			ChartLineFormats.ChartLineFormat dropLinePen;
+			ChartLineFormats.ChartLineFormat hiLoPen;
 			ChartFrameFormatting.BarFill upBrush;
 			ChartFrameFormatting.BarFill downBrush;
 			dropLinePen = pane.method_12();

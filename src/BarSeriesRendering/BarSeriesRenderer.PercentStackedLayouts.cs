@@ -4,7 +4,7 @@ using System.Drawing;
 using ChartSeriesLists;
 using SeriesDataPoints;
 using DateAxisUnits;
-using HighLowLineSet = ChartLineFormats.BarFormat;
+using HighLowLineSet = ChartLineFormats.ChartLineFormat;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;
 using SeriesAxisGroups;

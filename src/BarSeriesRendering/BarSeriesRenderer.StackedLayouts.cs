@@ -22,7 +22,7 @@ using ChartArea = ChartRenderModels.ChartModel;
 using ChartSeriesLists;
 using SeriesDataPoints;
 using DateAxisUnits;
-using HighLowLineSet = ChartLineFormats.BarFormat;
+using HighLowLineSet = ChartLineFormats.ChartLineFormat;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;

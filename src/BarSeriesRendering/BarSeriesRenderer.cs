@@ -28,7 +28,7 @@ using SeriesAxisGroups;
 using ChartArea = ChartRenderModels.ChartModel;
 using ChartSeriesLists;
 using SeriesDataPoints;
-using HighLowLineSet = ChartLineFormats.BarFormat;
+using HighLowLineSet = ChartLineFormats.ChartLineFormat;
 using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;

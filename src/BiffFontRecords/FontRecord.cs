@@ -70,7 +70,7 @@ namespace BiffFontRecords
       if (!colorFound)
       {
         styleList = new StyleRecordList();
-        styleList.AddValue(StyleExtensionProperties.FillKind.TextColor, font.InternalColor);
+        styleList.AddValue(StyleExtensionProperties.ExtensionPropertyType.TextColor, font.InternalColor);
       }
       Array.Copy((Array) BitConverter.GetBytes((short) font.GetWeight()), 0, (Array) this.Data, 6, 2);
       Array.Copy((Array) BitConverter.GetBytes((short) font.GetEscapement()), 0, (Array) this.Data, 8, 2);

@@ -729,7 +729,7 @@ namespace CellReferenceParsing
             int linkIndex = -1;
             int externIndex = -1;
             int nameIndex = -1;
-            CellCollection links = this.worksheets.GetExternalLinks();
+            LinkTargetCollection links = this.worksheets.GetExternalLinks();
             bool found = false;
             bool nameFound = false;
             LinkTarget target = null;

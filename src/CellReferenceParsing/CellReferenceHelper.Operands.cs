@@ -159,7 +159,7 @@ namespace CellReferenceParsing
 				{
 					if(IsExternalWorkbookPath(node.GetText()))
 					{
-						int[] coordinates = ExternalLinkTargets.CellCollection.wittDOkBV(worksheets, node.GetText());
+						int[] coordinates = ExternalLinkTargets.LinkTargetCollection.wittDOkBV(worksheets, node.GetText());
 						node.SetRawData(new byte[7]);
 						switch(tokenClass)
 						{
@@ -237,7 +237,7 @@ namespace CellReferenceParsing
 					{
 						if(IsExternalWorkbookPath(node.GetText()))
 						{
-							int[] coordinates = ExternalLinkTargets.CellCollection.wittDOkBV(worksheets, node.GetText());
+							int[] coordinates = ExternalLinkTargets.LinkTargetCollection.wittDOkBV(worksheets, node.GetText());
 							node.SetRawData(new byte[7]);
 							switch(tokenClass)
 							{

@@ -27,7 +27,7 @@ namespace CellStyleRecords
         /// Wraps a kind and a value in a new entry; duplicates of a kind are not merged, so later
         /// entries win when ApplyToStyle replays the list in order.
         /// </summary>
-        public int AddValue(StyleExtensionProperties.FillKind a, object b)
+        public int AddValue(StyleExtensionProperties.ExtensionPropertyType a, object b)
         {
             StyleExtensionEntries.FillEntry entry = new StyleExtensionEntries.FillEntry();
             entry.fcl = a;
@@ -40,7 +40,7 @@ namespace CellStyleRecords
         public StyleExtensionEntries.FillEntry GetRecord(int a) => (StyleExtensionEntries.FillEntry) base.InnerList[a];
 
         [SpecialName]
-        public StyleExtensionEntries.FillEntry FindRecord(StyleExtensionProperties.FillKind a)
+        public StyleExtensionEntries.FillEntry FindRecord(StyleExtensionProperties.ExtensionPropertyType a)
         {
             int index = 0;
             while (index < base.Count)
@@ -77,11 +77,11 @@ namespace CellStyleRecords
             // entry.
             if (a.IsModified(StyleModifyFlag.Indent) && (a.IndentLevel > 15))
             {
-                this.AddValue(StyleExtensionProperties.FillKind.Indent, a.IndentLevel);
+                this.AddValue(StyleExtensionProperties.ExtensionPropertyType.Indent, a.IndentLevel);
             }
             if (a.IsModified(StyleModifyFlag.FontColor) && this.IsCustomColor(collection, a.Font.GHWAvm0mZ))
             {
-                this.AddValue(StyleExtensionProperties.FillKind.TextColor, a.Font.GHWAvm0mZ);
+                this.AddValue(StyleExtensionProperties.ExtensionPropertyType.TextColor, a.Font.GHWAvm0mZ);
             }
             // A gradient replaces the plain foreground and background shading, so those two
             // colours are only checked when there is no gradient.
@@ -89,17 +89,17 @@ namespace CellStyleRecords
             {
                 GradientFill fill = new GradientFill(null, null);
                 fill.lYOSYE11G(GradientColorType.TwoColors, a.InternalForegroundColor, 0.0, a.InternalBackgroundColor, a.method_51(), a.GetGradientVariant());
-                this.AddValue(StyleExtensionProperties.FillKind.GradientFill, fill);
+                this.AddValue(StyleExtensionProperties.ExtensionPropertyType.GradientFill, fill);
             }
             else if (a.IsModified(StyleModifyFlag.CellShading))
             {
                 if (a.IsModified(StyleModifyFlag.ForegroundColor) && this.IsCustomColor(collection, a.InternalForegroundColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.InternalForegroundColor);
+                    this.AddValue(StyleExtensionProperties.ExtensionPropertyType.ForegroundColor, a.InternalForegroundColor);
                 }
                 if (a.IsModified(StyleModifyFlag.BackgroundColor) && this.IsCustomColor(collection, a.InternalBackgroundColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.BackgroundColor, a.InternalBackgroundColor);
+                    this.AddValue(StyleExtensionProperties.ExtensionPropertyType.BackgroundColor, a.InternalBackgroundColor);
                 }
             }
             // Each border colour is recorded only if that border was modified and its colour is
@@ -108,23 +108,23 @@ namespace CellStyleRecords
             {
                 if (a.IsModified(StyleModifyFlag.LeftBorder) && this.IsCustomColor(collection, a.Borders[BorderType.LeftBorder].InternalColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.LeftBorderColor, a.Borders[BorderType.LeftBorder].InternalColor);
+                    this.AddValue(StyleExtensionProperties.ExtensionPropertyType.LeftBorderColor, a.Borders[BorderType.LeftBorder].InternalColor);
                 }
                 if (a.IsModified(StyleModifyFlag.RightBorder) && this.IsCustomColor(collection, a.Borders[BorderType.RightBorder].InternalColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.RightBorderColor, a.Borders[BorderType.RightBorder].InternalColor);
+                    this.AddValue(StyleExtensionProperties.ExtensionPropertyType.RightBorderColor, a.Borders[BorderType.RightBorder].InternalColor);
                 }
                 if (a.IsModified(StyleModifyFlag.TopBorder) && this.IsCustomColor(collection, a.Borders[BorderType.TopBorder].InternalColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.TopBorderColor, a.Borders[BorderType.TopBorder].InternalColor);
+                    this.AddValue(StyleExtensionProperties.ExtensionPropertyType.TopBorderColor, a.Borders[BorderType.TopBorder].InternalColor);
                 }
                 if (a.IsModified(StyleModifyFlag.BottomBorder) && this.IsCustomColor(collection, a.Borders[BorderType.BottomBorder].InternalColor))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.BottomBorderColor, a.Borders[BorderType.BottomBorder].InternalColor);
+                    this.AddValue(StyleExtensionProperties.ExtensionPropertyType.BottomBorderColor, a.Borders[BorderType.BottomBorder].InternalColor);
                 }
                 if (a.IsModified(StyleModifyFlag.Diagonal) && this.IsCustomColor(collection, a.Borders.method_7()))
                 {
-                    this.AddValue(StyleExtensionProperties.FillKind.DiagonalBorderColor, a.Borders.method_7());
+                    this.AddValue(StyleExtensionProperties.ExtensionPropertyType.DiagonalBorderColor, a.Borders.method_7());
                 }
             }
         }
@@ -141,48 +141,48 @@ namespace CellStyleRecords
                 StyleExtensionEntries.FillEntry entry = this.GetRecord(index);
                 switch (entry.fcl)
                 {
-                    case StyleExtensionProperties.FillKind.ForegroundColor:
+                    case StyleExtensionProperties.ExtensionPropertyType.ForegroundColor:
                         a.InternalForegroundColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case StyleExtensionProperties.FillKind.BackgroundColor:
+                    case StyleExtensionProperties.ExtensionPropertyType.BackgroundColor:
                         a.InternalBackgroundColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case StyleExtensionProperties.FillKind.GradientFill:
+                    case StyleExtensionProperties.ExtensionPropertyType.GradientFill:
                     {
                         GradientFill fill = (GradientFill) entry.hPNZtWh3q;
                         fill.jNxurbDbS(a, a.GetWorksheets().GetWorkbook());
                         break;
                     }
-                    case StyleExtensionProperties.FillKind.TopBorderColor:
+                    case StyleExtensionProperties.ExtensionPropertyType.TopBorderColor:
                         a.Borders[BorderType.TopBorder].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case StyleExtensionProperties.FillKind.BottomBorderColor:
+                    case StyleExtensionProperties.ExtensionPropertyType.BottomBorderColor:
                         a.Borders[BorderType.BottomBorder].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case StyleExtensionProperties.FillKind.LeftBorderColor:
+                    case StyleExtensionProperties.ExtensionPropertyType.LeftBorderColor:
                         a.Borders[BorderType.LeftBorder].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case StyleExtensionProperties.FillKind.RightBorderColor:
+                    case StyleExtensionProperties.ExtensionPropertyType.RightBorderColor:
                         a.Borders[BorderType.RightBorder].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     // One entry carries the colour for both diagonal directions.
-                    case StyleExtensionProperties.FillKind.DiagonalBorderColor:
+                    case StyleExtensionProperties.ExtensionPropertyType.DiagonalBorderColor:
                         a.Borders[BorderType.DiagonalDown].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         a.Borders[BorderType.DiagonalUp].InternalColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case StyleExtensionProperties.FillKind.TextColor:
+                    case StyleExtensionProperties.ExtensionPropertyType.TextColor:
                         flag = true;
                         a.Font.GHWAvm0mZ = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case StyleExtensionProperties.FillKind.FontSuperSubScript:
+                    case StyleExtensionProperties.ExtensionPropertyType.FontSuperSubScript:
                         flag = true;
                         // 1 means superscript and 2 subscript; any other value changes nothing but
                         // still sets the flag.
@@ -198,7 +198,7 @@ namespace CellStyleRecords
                         }
                         break;
 
-                    case StyleExtensionProperties.FillKind.Indent:
+                    case StyleExtensionProperties.ExtensionPropertyType.Indent:
                         // Convert.ToInt16 accepts both the int stored by FillFromStyle and the
                         // short stored by XfRecord.
                         a.IndentLevel = Convert.ToInt16(entry.hPNZtWh3q);

@@ -474,7 +474,7 @@ namespace ChartAreaLayout
                 int startIndex = (entries.Count > 0) ? (entries.Count - 1) : 0;
                 for (int i = 0; i < primaryItems.Count; i++)
                 {
-                    SeriesTrendlines.ErrorBarValue customItem = (SeriesTrendlines.ErrorBarValue)primaryItems[i];
+                    SeriesTrendlines.SeriesTrendline customItem = (SeriesTrendlines.SeriesTrendline)primaryItems[i];
                     // Custom item keys start after the series count, so they sort after every
                     // series entry.
                     int key = seriesList.Count + customItem.GetIndex();
@@ -507,7 +507,7 @@ namespace ChartAreaLayout
                 int startIndex2 = (entries.Count > 0) ? (entries.Count - 1) : 0;
                 for (int i = 0; i < secondaryItems.Count; i++)
                 {
-                    SeriesTrendlines.ErrorBarValue customItem2 = (SeriesTrendlines.ErrorBarValue)secondaryItems[i];
+                    SeriesTrendlines.SeriesTrendline customItem2 = (SeriesTrendlines.SeriesTrendline)secondaryItems[i];
                     int key2 = seriesList.Count + customItem2.GetIndex();
                     LegendEntryItems.AxisScaleItem existing2 = previousEntries.FindByIndex(key2);
                     if (existing2 == null)

@@ -7,7 +7,7 @@ using System.Text;
 using System.Collections;
 using ChartSeriesLists;
 using SeriesDataPoints;
-using HighLowLineSet = ChartLineFormats.BarFormat;
+using HighLowLineSet = ChartLineFormats.ChartLineFormat;
 using ChartDataPoints;
 using FormattingMode = ChartFormattingModes.FormattingMode;
 using SeriesAxisGroups;

@@ -389,7 +389,7 @@ namespace ChartAreaLayout
 				// range never shrinks here.
 				for (int t = 0; t < series.GetTrendLines().Count; t++)
 				{
-					SeriesTrendlines.ErrorBarValue trendLine = series.GetTrendLines().GetItem(t);
+					SeriesTrendlines.SeriesTrendline trendLine = series.GetTrendLines().GetItem(t);
 					if (!trendLine.GetLine().IsVisible())
 					{
 						continue;

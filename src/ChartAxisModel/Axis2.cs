@@ -26,7 +26,7 @@ namespace ChartAxisModel
         internal ChartTextLabels.ChartLabel title;
         internal LabelStyle labelStyle;
         internal LabelLayout displayUnitLayout;
-        internal BarFormat lineFormat, majorGridlines, minorGridlines;
+        internal ChartLineFormat lineFormat, majorGridlines, minorGridlines;
         internal double logBase = 10.0;
 
         // The scale.
@@ -394,24 +394,24 @@ namespace ChartAxisModel
         internal int GetLineWidth() { return lineFormat == null ? 1 : (int)Math.Ceiling(lineFormat.LineStyle.Width); }
 
         // The line of the axis and of its tick marks.
-        internal BarFormat GetLineFormat() { return lineFormat; }
-        internal BarFormat GetLinePen() { return lineFormat; }
-        internal BarFormat GetLineStyle() { return lineFormat; }
-        internal BarFormat GetPen() { return lineFormat; }
-        internal BarFormat GetAxisLine() { return lineFormat; }
-        internal BarFormat GetTickFormat() { return lineFormat; }
-        internal BarFormat GetMajorTickFormat() { return lineFormat; }
-        internal BarFormat GetLine() { return lineFormat; }
-        internal BarFormat GetLinePainter() { return lineFormat; }
+        internal ChartLineFormat GetLineFormat() { return lineFormat; }
+        internal ChartLineFormat GetLinePen() { return lineFormat; }
+        internal ChartLineFormat GetLineStyle() { return lineFormat; }
+        internal ChartLineFormat GetPen() { return lineFormat; }
+        internal ChartLineFormat GetAxisLine() { return lineFormat; }
+        internal ChartLineFormat GetTickFormat() { return lineFormat; }
+        internal ChartLineFormat GetMajorTickFormat() { return lineFormat; }
+        internal ChartLineFormat GetLine() { return lineFormat; }
+        internal ChartLineFormat GetLinePainter() { return lineFormat; }
 
         // The gridlines.
-        internal BarFormat GetMajorGridlines() { return majorGridlines; }
-        internal BarFormat GetMajorGridLines() { return majorGridlines; }
-        internal BarFormat GetMinorGridlines() { return minorGridlines; }
-        internal BarFormat GetMinorGridLines() { return minorGridlines; }
-        internal BarFormat GetGridLines() { return majorGridlines; }
-        internal BarFormat GetMajorFormat() { return majorGridlines; }
-        internal BarFormat GetMinorFormat() { return minorGridlines; }
+        internal ChartLineFormat GetMajorGridlines() { return majorGridlines; }
+        internal ChartLineFormat GetMajorGridLines() { return majorGridlines; }
+        internal ChartLineFormat GetMinorGridlines() { return minorGridlines; }
+        internal ChartLineFormat GetMinorGridLines() { return minorGridlines; }
+        internal ChartLineFormat GetGridLines() { return majorGridlines; }
+        internal ChartLineFormat GetMajorFormat() { return majorGridlines; }
+        internal ChartLineFormat GetMinorFormat() { return minorGridlines; }
 
         // The style of the tick labels.
         internal LabelStyle GetLabelStyle() { return labelStyle; }

@@ -24,7 +24,7 @@ namespace ChartDataPoints
 
         private DataPointFormat area;
 
-        private BarFormat border;
+        private ChartLineFormat border;
 
         private DataPointMarker marker;
 
@@ -53,7 +53,7 @@ namespace ChartDataPoints
             this.index = index;
             ChartModel chart = collection.crk();
             area = new DataPointFormat(chart, this, FillKind.DataPoint);
-            border = new BarFormat(chart);
+            border = new ChartLineFormat(chart);
             marker = new DataPointMarker(chart, this);
             label = new DataLabel(chart, this);
         }
@@ -180,12 +180,12 @@ namespace ChartDataPoints
         internal DataPointFormat GetFillFormat() { return area; }
         internal DataPointFormat GetDataPointSeriesFormat() { return area; }
         internal DataPointFormat method_3() { return area; }
-        internal BarFormat GetBorder() { return border; }
-        internal BarFormat GetBorderFormat() { return border; }
-        internal BarFormat GetLine() { return border; }
-        internal BarFormat GetLineFormat() { return border; }
-        internal BarFormat GetFormat() { return border; }
-        internal BarFormat method_4() { return border; }
+        internal ChartLineFormat GetBorder() { return border; }
+        internal ChartLineFormat GetBorderFormat() { return border; }
+        internal ChartLineFormat GetLine() { return border; }
+        internal ChartLineFormat GetLineFormat() { return border; }
+        internal ChartLineFormat GetFormat() { return border; }
+        internal ChartLineFormat method_4() { return border; }
         internal DataPointMarker GetMarker() { return marker; }
         internal DataPointMarker method_5() { return marker; }
         internal DataLabel GetDataLabel() { return label; }

@@ -21,7 +21,7 @@ namespace ChartFrameFormatting
 
         private DataPointFormat area;
 
-        private BarFormat border;
+        private ChartLineFormat border;
 
         private FrameFont font = new FrameFont();
 
@@ -66,7 +66,7 @@ namespace ChartFrameFormatting
             this.chart = chart;
             this.owner = owner;
             this.area = new DataPointFormat(chart, owner, kind);
-            this.border = new BarFormat(chart);
+            this.border = new ChartLineFormat(chart);
         }
 
         // The names the layout code reads the bounds under.
@@ -212,9 +212,9 @@ namespace ChartFrameFormatting
 
         internal DataPointFormat GetFill() { return area; }
 
-        internal BarFormat GetBorder() { return border; }
+        internal ChartLineFormat GetBorder() { return border; }
 
-        internal BarFormat method_2() { return border; }
+        internal ChartLineFormat method_2() { return border; }
 
         internal FrameFont GetFont() { return font; }
 

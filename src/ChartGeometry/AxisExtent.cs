@@ -20,7 +20,7 @@ namespace ChartGeometry
 // Fields
 		private ChartModel chart;
 		private FillStyle areaFormat;
-		private BarFormat borderFormat;
+		private ChartLineFormat borderFormat;
 		private float left;
 		private float top;
 		private float width;
@@ -32,7 +32,7 @@ namespace ChartGeometry
 		internal AxisExtent(ChartModel chart)
 		{
 			this.chart = chart;
-			this.borderFormat = new BarFormat(chart);
+			this.borderFormat = new ChartLineFormat(chart);
 			this.areaFormat = new FillStyle(chart, this, DataPointFormatting.FillKind.PlotArea);
 			// New extents default to a white fill and a black border.
 			this.Area.Formatting = FormattingMode.IncludeMatchingSeries;
@@ -43,7 +43,7 @@ namespace ChartGeometry
 
 		[System.Runtime.CompilerServices.SpecialName
 		]
-        internal BarFormat GetBorderFormat()
+        internal ChartLineFormat GetBorderFormat()
 		{
 			return this.borderFormat;
 		}
@@ -336,7 +336,7 @@ namespace ChartGeometry
 
 		internal ChartFrameFormatting.FrameFont GetFont() { return this.Frame.GetFont(); }
 
-		internal BarFormat GetBorder() { return this.Frame.GetBorder(); }
+		internal ChartLineFormat GetBorder() { return this.Frame.GetBorder(); }
 
 		internal FillStyle GetFill() { return this.Frame.GetFill(); }
 

@@ -19,13 +19,13 @@ namespace ChartLabelFormatting
     /// </summary>
     internal static class LabelFormatter
     {
-        private static NumberFormatCultures.ColorPalette defaultSettings;
+        private static NumberFormatCultures.NumberFormatCulture defaultSettings;
 
         /// <summary>
         /// The number format settings to use: the chart's, or the current culture's when the
         /// caller has none.
         /// </summary>
-        private static NumberFormatCultures.ColorPalette GetSettings(NumberFormatCultures.ColorPalette settings)
+        private static NumberFormatCultures.NumberFormatCulture GetSettings(NumberFormatCultures.NumberFormatCulture settings)
         {
             if (settings != null)
             {
@@ -33,7 +33,7 @@ namespace ChartLabelFormatting
             }
             if (defaultSettings == null)
             {
-                defaultSettings = new NumberFormatCultures.ColorPalette(CultureInfo.CurrentCulture, null, false);
+                defaultSettings = new NumberFormatCultures.NumberFormatCulture(CultureInfo.CurrentCulture, null, false);
             }
             return defaultSettings;
         }
@@ -43,7 +43,7 @@ namespace ChartLabelFormatting
         /// on whether the format is linked to the source data; the format they pass is the one to
         /// show either way.
         /// </summary>
-        internal static string Format(NumberFormatCultures.ColorPalette settings, object value, string format, bool linked)
+        internal static string Format(NumberFormatCultures.NumberFormatCulture settings, object value, string format, bool linked)
         {
             if (value == null)
             {
@@ -52,10 +52,10 @@ namespace ChartLabelFormatting
             return Localization.ResourceLookup.LookupString(GetSettings(settings), value, string.IsNullOrEmpty(format) ? null : format);
         }
 
-        internal static string FormatValue(NumberFormatCultures.ColorPalette settings, object value, string format, bool linked) { return Format(settings, value, format, linked); }
-        internal static string EkUTeF2tJ(NumberFormatCultures.ColorPalette settings, object value, string format, bool linked) { return Format(settings, value, format, linked); }
-        internal static string ctr(NumberFormatCultures.ColorPalette settings, object value, string format, bool linked) { return Format(settings, value, format, linked); }
-        internal static string FormatLinkedLabel(NumberFormatCultures.ColorPalette settings, object value, string format, bool linked) { return Format(settings, value, format, linked); }
+        internal static string FormatValue(NumberFormatCultures.NumberFormatCulture settings, object value, string format, bool linked) { return Format(settings, value, format, linked); }
+        internal static string EkUTeF2tJ(NumberFormatCultures.NumberFormatCulture settings, object value, string format, bool linked) { return Format(settings, value, format, linked); }
+        internal static string ctr(NumberFormatCultures.NumberFormatCulture settings, object value, string format, bool linked) { return Format(settings, value, format, linked); }
+        internal static string FormatLinkedLabel(NumberFormatCultures.NumberFormatCulture settings, object value, string format, bool linked) { return Format(settings, value, format, linked); }
 
         /// <summary>
         /// The colour the number format gives the value (a [Red] section), else the colour given.

@@ -533,7 +533,7 @@ namespace ChartLayout
 					int insertIndex = (newItems.Count > 0) ? (newItems.Count - 1) : 0;
 					for (int j = 0; j < extraValues.Count; j++)
 					{
-						ErrorBarValue extraValue = (ErrorBarValue)extraValues[j];
+						SeriesTrendline extraValue = (SeriesTrendline)extraValues[j];
 						// Trendline item indices follow the series indices so the two never clash
 						// in existingItems.
 						int itemIndex = seriesList.Count + extraValue.GetIndex();
@@ -570,7 +570,7 @@ namespace ChartLayout
 					int secondaryInsertIndex = (newItems.Count > 0) ? (newItems.Count - 1) : 0;
 					for (int k = 0; k < secondaryValues.Count; k++)
 					{
-						ErrorBarValue secondaryValue = (ErrorBarValue)secondaryValues[k];
+						SeriesTrendline secondaryValue = (SeriesTrendline)secondaryValues[k];
 						int itemIndex = seriesList.Count + secondaryValue.GetIndex();
 						AxisScaleItem secondaryExistingItem = existingItems.cqu(itemIndex);
 						bool notFound = secondaryExistingItem == null;

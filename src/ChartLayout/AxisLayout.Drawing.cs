@@ -177,7 +177,7 @@ namespace ChartLayout
                     }
                     for (int trendIndex = 0; trendIndex < allSeries.GetItem(seriesIndex).GetTrendlines().Count; trendIndex++)
                     {
-                        ErrorBarValue trendline = allSeries.GetItem(seriesIndex).GetTrendlines().GetItem(trendIndex);
+                        SeriesTrendline trendline = allSeries.GetItem(seriesIndex).GetTrendlines().GetItem(trendIndex);
                         trendline.GetDataLabel().GetLayout().SetContainerWidth(chart.GetPlotArea().InnerBounds.Width);
                         trendline.GetDataLabel().GetLayout().SetContainerHeight(chart.GetPlotArea().InnerBounds.Height);
                     }

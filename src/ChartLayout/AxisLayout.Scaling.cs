@@ -78,7 +78,7 @@ namespace ChartLayout
 				double backward = 0.0;
 				for (int j = 0; j < currentSeries.method_11().Count; j++)
 				{
-					ErrorBarValue errorBar = currentSeries.method_11().XQrNkJRlr(j);
+					SeriesTrendline errorBar = currentSeries.method_11().XQrNkJRlr(j);
 					if (errorBar.method_0().BNfuvV6Za())
 					{
 						if (errorBar.Forward > forward)

@@ -21,7 +21,7 @@ namespace ChartRenderModels
         // names for the same part.
         internal Aspose.Cells.Charts.Chart chart;
         internal RenderContext renderContext;
-        internal NumberFormatCultures.ColorPalette numberSettings;
+        internal NumberFormatCultures.NumberFormatCulture numberSettings;
         internal Axis2 categoryAxis, valueAxis, secondaryCategoryAxis, secondaryValueAxis, seriesAxis;
         internal ChartSeriesList series;
         internal AxisExtent plotArea;
@@ -76,14 +76,14 @@ namespace ChartRenderModels
         /// <summary>
         /// The number format settings that labels are formatted with.
         /// </summary>
-        internal NumberFormatCultures.ColorPalette GetFormatSettings() { return numberSettings; }
-        internal NumberFormatCultures.ColorPalette GetCulture() { return numberSettings; }
-        internal NumberFormatCultures.ColorPalette GetFormatContext() { return numberSettings; }
-        internal NumberFormatCultures.ColorPalette GetFormatProvider() { return numberSettings; }
-        internal NumberFormatCultures.ColorPalette GetDataHandler() { return numberSettings; }
-        internal NumberFormatCultures.ColorPalette GetLabelFormat() { return numberSettings; }
-        internal NumberFormatCultures.ColorPalette GetNumberFormat() { return numberSettings; }
-        internal NumberFormatCultures.ColorPalette GetWorkbook() { return numberSettings; }
+        internal NumberFormatCultures.NumberFormatCulture GetFormatSettings() { return numberSettings; }
+        internal NumberFormatCultures.NumberFormatCulture GetCulture() { return numberSettings; }
+        internal NumberFormatCultures.NumberFormatCulture GetFormatContext() { return numberSettings; }
+        internal NumberFormatCultures.NumberFormatCulture GetFormatProvider() { return numberSettings; }
+        internal NumberFormatCultures.NumberFormatCulture GetDataHandler() { return numberSettings; }
+        internal NumberFormatCultures.NumberFormatCulture GetLabelFormat() { return numberSettings; }
+        internal NumberFormatCultures.NumberFormatCulture GetNumberFormat() { return numberSettings; }
+        internal NumberFormatCultures.NumberFormatCulture GetWorkbook() { return numberSettings; }
 
         /// <summary>
         /// Whether dates count from 1904 rather than 1900.

@@ -36,7 +36,7 @@ namespace ChartRendering
 	using ChartElement = ChartEntryHolders.AxisItemsHost;
 	using ChartSeriesLists;
 	using SeriesDataPoints;
-	using HighLowLineSet = ChartLineFormats.BarFormat;
+	using HighLowLineSet = ChartLineFormats.ChartLineFormat;
 	using LegendEntry2 = LegendEntryItems.AxisScaleItem;
 	using LegendEntryCollection2 = LegendEntryLists.ChartItemList;
 	using Options;

@@ -179,7 +179,7 @@ namespace Charting
                 -27273042329618L,
                 -27273042329644L,
                 -27273042329643L
-            }, 0L, 0L, Direction.Normal, false, false);
+            }, 0L, 0L, PathFillKind.Normal, false, false);
             // This is the darker inner band of the curve, which is only filled with a darkened
             // shade. Its commands describe one closed crescent made from two arcs.
             paths[1] = new PathProgram(new PathPointType[]
@@ -200,7 +200,7 @@ namespace Charting
                 -27273042329618L,
                 -27273042329652L,
                 -27273042329651L
-            }, 0L, 0L, Direction.DarkenLess, false, false);
+            }, 0L, 0L, PathFillKind.DarkenLess, false, false);
             // This path has no Close and uses the stroke-only flag, so it draws the visible
             // outline without being filled. Its operand list repeats the first path's points and
             // then adds the inner arc.
@@ -249,7 +249,7 @@ namespace Charting
                 -27273042329618L,
                 -27273042329656L,
                 -27273042329650L
-            }, 0L, 0L, Direction.None, true, false);
+            }, 0L, 0L, PathFillKind.None, true, false);
             // The two LongPoint arguments give the text-box corners, expressed in guide handles.
             PathBuilder builder = new PathBuilder(parameters, templates, placements, boundsRecords, paths, new LongPoint(-27273042329608L, -27273042329609L), new LongPoint(-27273042329610L, -27273042329611L));
             builder.SetSource(PathStyle.RenderMode.Always);

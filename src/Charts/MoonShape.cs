@@ -119,7 +119,7 @@ namespace Charts {
                                     -27273042329610, -27273042329611, -27273042329602, -27273042329646,
                                     -27273042329649, -27273042329648, -27273042329638, -27273042329624,
                                     -27273042329642, -27273042329645 },
-                            0, 0, PathFillModes.Direction.Corner, true,true)
+                            0, 0, PathFillModes.PathFillKind.Corner, true,true)
             };
 
             // The two trailing points are passed to the builder together with the tables.

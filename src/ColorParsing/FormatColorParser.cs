@@ -6,7 +6,7 @@ namespace ColorParsing
 	internal class FormatColorParser
 	{
 		private string text;
-		private NumberFormatCultures.ColorPalette palette;
+		private NumberFormatCultures.NumberFormatCulture palette;
 		private Color color;
 		private short hexValue;
 		[System.Runtime.CompilerServices.SpecialName]
@@ -20,12 +20,12 @@ namespace ColorParsing
 			text = value;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal NumberFormatCultures.ColorPalette GetPalette()
+		internal NumberFormatCultures.NumberFormatCulture GetPalette()
 		{
 			return palette;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetPalette(NumberFormatCultures.ColorPalette value)
+		internal void SetPalette(NumberFormatCultures.NumberFormatCulture value)
 		{
 			palette = value;
 		}

@@ -161,7 +161,7 @@ namespace CurvedDownArrows
                         -27273042329643L,
                         -27273042329639L,
                         -27273042329642L
-                    }, 0L, 0L, (PathFillModes.Direction)1, false, false),
+                    }, 0L, 0L, (PathFillModes.PathFillKind)1, false, false),
                     new PathOutline.PathProgram(new PathCommands.PathPointType[]
                     {
                         (PathCommands.PathPointType)1,
@@ -184,7 +184,7 @@ namespace CurvedDownArrows
                         -27273042329603L,
                         -27273042329656L,
                         -27273042329652L
-                    }, 0L, 0L, (PathFillModes.Direction)5, false, false),
+                    }, 0L, 0L, (PathFillModes.PathFillKind)5, false, false),
                     new PathOutline.PathProgram(new PathCommands.PathPointType[]
                     {
                         (PathCommands.PathPointType)1,
@@ -231,7 +231,7 @@ namespace CurvedDownArrows
                         -27273042329603L,
                         -27273042329649L,
                         -27273042329644L
-                    }, 0L, 0L, (PathFillModes.Direction)0, true, false)
+                    }, 0L, 0L, (PathFillModes.PathFillKind)0, true, false)
                 };
                 // The two points at the end use operands from the same range as the template
                 // constants.

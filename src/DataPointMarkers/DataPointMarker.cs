@@ -18,13 +18,13 @@ namespace DataPointMarkers
 
         private DataPointFormat fill;
 
-        private BarFormat border;
+        private ChartLineFormat border;
 
         internal DataPointMarker(ChartModel chart, object owner)
         {
             this.chart = chart;
             fill = new DataPointFormat(chart, owner, FillKind.DataPoint);
-            border = new BarFormat(chart);
+            border = new ChartLineFormat(chart);
             MarkerStyle = MarkerStyle.None;
             MarkerSize = 5;
         }
@@ -41,9 +41,9 @@ namespace DataPointMarkers
 
         internal DataPointFormat method_0() { return fill; }
 
-        internal BarFormat GetBorder() { return border; }
+        internal ChartLineFormat GetBorder() { return border; }
 
-        internal BarFormat method_1() { return border; }
+        internal ChartLineFormat method_1() { return border; }
 
         /// <summary>
         /// Whether a marker is drawn at all.

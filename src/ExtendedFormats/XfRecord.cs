@@ -129,7 +129,7 @@ namespace ExtendedFormats
                 int patternIndex = this.GetPatternIndex(a, out flag);
                 if (!flag)
                 {
-                    records.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.InternalForegroundColor);
+                    records.AddValue(StyleExtensionProperties.ExtensionPropertyType.ForegroundColor, a.InternalForegroundColor);
                 }
                 // Keeps only the top bit of byte 0x12, which holds part of the background index,
                 // before ORring in the seven-bit foreground index.
@@ -137,7 +137,7 @@ namespace ExtendedFormats
                 this.bzz[0x12] = (byte) (this.bzz[0x12] | ((byte) patternIndex));
                 GradientFill fill = new GradientFill(null, null);
                 fill.lYOSYE11G(GradientColorType.TwoColors, a.InternalForegroundColor, 0.0, a.InternalBackgroundColor, a.method_51(), a.GetGradientVariant());
-                records.AddValue(StyleExtensionProperties.FillKind.GradientFill, fill);
+                records.AddValue(StyleExtensionProperties.ExtensionPropertyType.GradientFill, fill);
             }
             else
             {
@@ -146,7 +146,7 @@ namespace ExtendedFormats
                     int backgroundIndex = this.GetBackgroundColorIndex(a, out flag);
                     if (!flag)
                     {
-                        records.AddValue(StyleExtensionProperties.FillKind.BackgroundColor, a.InternalBackgroundColor);
+                        records.AddValue(StyleExtensionProperties.ExtensionPropertyType.BackgroundColor, a.InternalBackgroundColor);
                     }
                     // The background index is split: its low bit goes into the top bit of byte
                     // 0x12 and the rest into byte 0x13; index 0x41 gives bit 1 and 0x20.
@@ -175,7 +175,7 @@ namespace ExtendedFormats
                     int foregroundIndex = this.GetPatternIndex(a, out flag);
                     if (!flag)
                     {
-                        records.AddValue(StyleExtensionProperties.FillKind.ForegroundColor, a.InternalForegroundColor);
+                        records.AddValue(StyleExtensionProperties.ExtensionPropertyType.ForegroundColor, a.InternalForegroundColor);
                     }
                     this.bzz[0x12] = (byte) (this.bzz[0x12] & 0x80);
                     this.bzz[0x12] = (byte) (this.bzz[0x12] | ((byte) foregroundIndex));
@@ -241,7 +241,7 @@ namespace ExtendedFormats
                 if (a.IndentLevel > 15)
                 {
                     this.bzz[8] = (byte) (this.bzz[8] | 15);
-                    records.AddValue(StyleExtensionProperties.FillKind.Indent, (short) a.IndentLevel);
+                    records.AddValue(StyleExtensionProperties.ExtensionPropertyType.Indent, (short) a.IndentLevel);
                 }
                 else
                 {
@@ -269,7 +269,7 @@ namespace ExtendedFormats
                 colorIndex = this.GetColorIndex(a, color, out found);
                 if (!found)
                 {
-                    b.AddValue(StyleExtensionProperties.FillKind.LeftBorderColor, color);
+                    b.AddValue(StyleExtensionProperties.ExtensionPropertyType.LeftBorderColor, color);
                 }
                 this.bzz[12] = (byte) (this.bzz[12] | ((byte) colorIndex));
             }
@@ -280,7 +280,7 @@ namespace ExtendedFormats
                 colorIndex = this.GetColorIndex(a, color, out found);
                 if (!found)
                 {
-                    b.AddValue(StyleExtensionProperties.FillKind.RightBorderColor, color);
+                    b.AddValue(StyleExtensionProperties.ExtensionPropertyType.RightBorderColor, color);
                 }
                 bits = colorIndex & 1;
                 colorIndex = colorIndex >> 1;
@@ -301,7 +301,7 @@ namespace ExtendedFormats
                 colorIndex = this.GetColorIndex(a, color, out found);
                 if (!found)
                 {
-                    b.AddValue(StyleExtensionProperties.FillKind.TopBorderColor, color);
+                    b.AddValue(StyleExtensionProperties.ExtensionPropertyType.TopBorderColor, color);
                 }
                 this.bzz[14] = (byte) (this.bzz[14] | ((byte) colorIndex));
             }
@@ -312,7 +312,7 @@ namespace ExtendedFormats
                 colorIndex = this.GetColorIndex(a, color, out found);
                 if (!found)
                 {
-                    b.AddValue(StyleExtensionProperties.FillKind.BottomBorderColor, color);
+                    b.AddValue(StyleExtensionProperties.ExtensionPropertyType.BottomBorderColor, color);
                 }
                 bits = colorIndex & 1;
                 if (bits == 0)
@@ -333,7 +333,7 @@ namespace ExtendedFormats
                 colorIndex = this.GetColorIndex(a, color, out found);
                 if (!found)
                 {
-                    b.AddValue(StyleExtensionProperties.FillKind.DiagonalBorderColor, color);
+                    b.AddValue(StyleExtensionProperties.ExtensionPropertyType.DiagonalBorderColor, color);
                 }
                 // The diagonal index puts its two low bits in the top of byte 15 and the rest in
                 // byte 16; index 0x40 gives 0 and 0x10.

@@ -22,16 +22,16 @@ namespace FieldEntryCollections
         {
             get => (BaseEntry)InnerList[index];
         }
-        internal ErrorBarValue GetItem(int index) => (ErrorBarValue)InnerList[index];
-        internal ErrorBarValue XQrNkJRlr(int index) => GetItem(index);
-        internal ErrorBarValue Get(int index) => GetItem(index);
+        internal SeriesTrendline GetItem(int index) => (SeriesTrendline)InnerList[index];
+        internal SeriesTrendline XQrNkJRlr(int index) => GetItem(index);
+        internal SeriesTrendline Get(int index) => GetItem(index);
         /// <summary>
         /// The entries, in their order, as a new list.
         /// </summary>
         internal ArrayList csi() => new ArrayList(InnerList);
         public int Add(TrendlineKind type)
         {
-            ErrorBarValue value = new ErrorBarValue(model, this);
+            SeriesTrendline value = new SeriesTrendline(model, this);
             value.Type = type;
             // Returns the new entry's position, usable with the indexer until the list changes.
             return InnerList.Add(value);

@@ -7,8 +7,8 @@ namespace FieldEntryCollections
 	{
 		public int Compare(object x, object y)
 		{
-			int first = (int)((SeriesTrendlines.ErrorBarValue)x).Type;
-			int second = (int)((SeriesTrendlines.ErrorBarValue)y).Type;
+			int first = (int)((SeriesTrendlines.SeriesTrendline)x).Type;
+			int second = (int)((SeriesTrendlines.SeriesTrendline)y).Type;
 			return first.CompareTo(second);
 		}
 	}

@@ -47,24 +47,24 @@ namespace FillRecords
             {
                 switch (list.GetRecord(i).Type)
                 {
-                    case FillKind.GradientFill:
+                    case ExtensionPropertyType.GradientFill:
                         // A gradient takes 52 fixed bytes plus 22 per stop, so two stops give 96.
                         len += 52 + 22 * ((Aspose.Cells.Drawing.GradientFill)list.GetRecord(i).Value).GradientStops.Count;
                         break;
-                    case FillKind.ForegroundColor:
-                    case FillKind.BackgroundColor:
-                    case FillKind.TopBorderColor:
-                    case FillKind.BottomBorderColor:
-                    case FillKind.LeftBorderColor:
-                    case FillKind.RightBorderColor:
-                    case FillKind.DiagonalBorderColor:
-                    case FillKind.TextColor:
+                    case ExtensionPropertyType.ForegroundColor:
+                    case ExtensionPropertyType.BackgroundColor:
+                    case ExtensionPropertyType.TopBorderColor:
+                    case ExtensionPropertyType.BottomBorderColor:
+                    case ExtensionPropertyType.LeftBorderColor:
+                    case ExtensionPropertyType.RightBorderColor:
+                    case ExtensionPropertyType.DiagonalBorderColor:
+                    case ExtensionPropertyType.TextColor:
                         len += 20;
                         break;
-                    case FillKind.FontScheme:
+                    case ExtensionPropertyType.FontScheme:
                         len += 5;
                         break;
-                    case FillKind.Indent:
+                    case ExtensionPropertyType.Indent:
                         len += 6;
                         break;
                 }
@@ -84,17 +84,17 @@ namespace FillRecords
                 data[index] = (byte)b.Type;
                 switch (list.GetRecord(i).Type)
                 {
-                    case FillKind.GradientFill:
+                    case ExtensionPropertyType.GradientFill:
                         index = SerializeGradientFill(data, index, (Aspose.Cells.Drawing.GradientFill)b.Value);
                         break;
-                    case FillKind.ForegroundColor:
-                    case FillKind.BackgroundColor:
-                    case FillKind.TopBorderColor:
-                    case FillKind.BottomBorderColor:
-                    case FillKind.LeftBorderColor:
-                    case FillKind.RightBorderColor:
-                    case FillKind.DiagonalBorderColor:
-                    case FillKind.TextColor:
+                    case ExtensionPropertyType.ForegroundColor:
+                    case ExtensionPropertyType.BackgroundColor:
+                    case ExtensionPropertyType.TopBorderColor:
+                    case ExtensionPropertyType.BottomBorderColor:
+                    case ExtensionPropertyType.LeftBorderColor:
+                    case ExtensionPropertyType.RightBorderColor:
+                    case ExtensionPropertyType.DiagonalBorderColor:
+                    case ExtensionPropertyType.TextColor:
                         data[index + 2] = (byte)(20);
                         CellColor color = (CellColor)b.Value;
                         switch (color.Kind())
@@ -128,12 +128,12 @@ namespace FillRecords
                         // bytes stay zero from the new array.
                         index += 20;
                         break;
-                    case FillKind.FontScheme:
+                    case ExtensionPropertyType.FontScheme:
                         data[index + 2] = (byte)(5);
                         data[index + 4] = (byte)b.Value;
                         index += 5;
                         break;
-                    case FillKind.Indent:
+                    case ExtensionPropertyType.Indent:
                         data[index + 2] = (byte)(6);
                         Array.Copy(BitConverter.GetBytes((short)b.Value), 0, data, index + 4, 2);
                         index += 6;

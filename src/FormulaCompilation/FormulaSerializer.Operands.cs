@@ -16,7 +16,7 @@ using AreaTokenEncoder = ReferenceEncoder.AreaTokenEncoder;
 using BuiltInFunctionInfo = ResultClasses.BuiltInFunctionInfo;
 using LinkTarget = LinkModel.LinkTarget;
 using EnumConverters = App.CellFormatting.EnumConverters;
-using CellCollection = ExternalLinkTargets.CellCollection;
+using LinkTargetCollection = ExternalLinkTargets.LinkTargetCollection;
 
 namespace FormulaCompilation
 {
@@ -104,7 +104,7 @@ internal partial class FormulaSerializer
             }
             else if (IsExternalApplicationReference(a.GetText()))
             {
-                int[] indices = CellCollection.wittDOkBV(this.worksheets, a.GetText());
+                int[] indices = LinkTargetCollection.wittDOkBV(this.worksheets, a.GetText());
                 a.SetRawData(new byte[7]);
 
                 // No case handles other token classes, so for them the first byte stays zero.

@@ -930,7 +930,7 @@ namespace FormulaParsing {
                                 ushort externIndex = System.BitConverter.ToUInt16(nameData, 1);
                                 int nameIndex = System.BitConverter.ToUInt16(nameData, 3);
                                 int linkIndex = worksheets.GetExternSheets().GetEntrySheet(externIndex);
-                                ExternalLinkTargets.CellCollection links = worksheets.GetExternalLinks();
+                                ExternalLinkTargets.LinkTargetCollection links = worksheets.GetExternalLinks();
                                 if (links != null && links.Count != 0) {
                                     LinkModel.LinkTarget link = links.Gi0KQbSth(linkIndex);
                                     NameModels.LinkedExternalName externalName = (NameModels.LinkedExternalName)link.Names()[nameIndex - 1];

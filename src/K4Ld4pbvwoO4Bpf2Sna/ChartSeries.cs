@@ -50,7 +50,7 @@ namespace K4Ld4pbvwoO4Bpf2Sna
 
         private DataPointFormat area;
 
-        private BarFormat line;
+        private ChartLineFormat line;
 
         private DataPointMarker marker;
 
@@ -62,13 +62,13 @@ namespace K4Ld4pbvwoO4Bpf2Sna
 
         private EntryCollection trendlines;
 
-        private BarFormat dropLines;
+        private ChartLineFormat dropLines;
 
-        private BarFormat highLowLines;
+        private ChartLineFormat highLowLines;
 
-        private BarFormat seriesLines;
+        private ChartLineFormat seriesLines;
 
-        private BarFormat leaderLines;
+        private ChartLineFormat leaderLines;
 
         private BarFill upBars;
 
@@ -96,16 +96,16 @@ namespace K4Ld4pbvwoO4Bpf2Sna
             this.renderType = type;
             points = new DataPointCollection(chart, this);
             area = new DataPointFormat(chart, this, FillKind.DataPoint);
-            line = new BarFormat(chart);
+            line = new ChartLineFormat(chart);
             marker = new DataPointMarker(chart, this);
             dataLabels = new DataLabel(chart, this);
             xErrorBar = new SeriesErrorBar(chart, true);
             yErrorBar = new SeriesErrorBar(chart, false);
             trendlines = new EntryCollection(chart, this);
-            dropLines = new BarFormat(chart);
-            highLowLines = new BarFormat(chart);
-            seriesLines = new BarFormat(chart);
-            leaderLines = new BarFormat(chart);
+            dropLines = new ChartLineFormat(chart);
+            highLowLines = new ChartLineFormat(chart);
+            seriesLines = new ChartLineFormat(chart);
+            leaderLines = new ChartLineFormat(chart);
             upBars = new BarFill(chart, this, FillKind.UpBars);
             downBars = new BarFill(chart, this, FillKind.DownBars);
             GapWidth = 150;
@@ -224,11 +224,11 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         // The formats of the series.
         internal DataPointFormat GetArea() { return area; }
         internal DataPointFormat GetSeriesFormat() { return area; }
-        internal BarFormat GetLine() { return line; }
-        internal BarFormat GetLineFormat() { return line; }
-        internal BarFormat GetBorderFormat() { return line; }
-        internal BarFormat method_5() { return line; }
-        internal BarFormat method_6() { return line; }
+        internal ChartLineFormat GetLine() { return line; }
+        internal ChartLineFormat GetLineFormat() { return line; }
+        internal ChartLineFormat GetBorderFormat() { return line; }
+        internal ChartLineFormat method_5() { return line; }
+        internal ChartLineFormat method_6() { return line; }
         internal DataPointMarker GetMarker() { return marker; }
         internal DataPointMarker Marker { get { return marker; } }
         internal DataPointMarker method_7() { return marker; }
@@ -247,19 +247,19 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         internal EntryCollection GetTrendLines() { return trendlines; }
 
         // The lines and bars of the chart group, as the series carries them.
-        internal BarFormat GetDropLines() { return dropLines; }
-        internal BarFormat GetDropLineFormat() { return dropLines; }
-        internal BarFormat GetDropLinesFormat() { return dropLines; }
-        internal BarFormat method_12() { return dropLines; }
-        internal BarFormat method_13() { return dropLines; }
-        internal BarFormat GetHighLowLines() { return highLowLines; }
-        internal BarFormat GetHighLowLineFormat() { return highLowLines; }
-        internal BarFormat GetHighLowLinesFormat() { return highLowLines; }
-        internal BarFormat method_14() { return highLowLines; }
-        internal BarFormat GetSeriesLines() { return seriesLines; }
-        internal BarFormat GetSeriesLineFormat() { return seriesLines; }
-        internal BarFormat GetSeriesLinesFormat() { return seriesLines; }
-        internal BarFormat GetLeaderLineFormat() { return leaderLines; }
+        internal ChartLineFormat GetDropLines() { return dropLines; }
+        internal ChartLineFormat GetDropLineFormat() { return dropLines; }
+        internal ChartLineFormat GetDropLinesFormat() { return dropLines; }
+        internal ChartLineFormat method_12() { return dropLines; }
+        internal ChartLineFormat method_13() { return dropLines; }
+        internal ChartLineFormat GetHighLowLines() { return highLowLines; }
+        internal ChartLineFormat GetHighLowLineFormat() { return highLowLines; }
+        internal ChartLineFormat GetHighLowLinesFormat() { return highLowLines; }
+        internal ChartLineFormat method_14() { return highLowLines; }
+        internal ChartLineFormat GetSeriesLines() { return seriesLines; }
+        internal ChartLineFormat GetSeriesLineFormat() { return seriesLines; }
+        internal ChartLineFormat GetSeriesLinesFormat() { return seriesLines; }
+        internal ChartLineFormat GetLeaderLineFormat() { return leaderLines; }
         internal BarFill GetUpBars() { return upBars; }
         internal BarFill GetUpBarFill() { return upBars; }
         internal BarFill GetUpBarFormat() { return upBars; }

@@ -24,7 +24,7 @@ namespace LegendEntryItems
 
         private ChartSeries series;
 
-        private ErrorBarValue trendline;
+        private SeriesTrendline trendline;
 
         /// <summary>
         /// Whether the user deleted the entry from the legend.
@@ -84,8 +84,8 @@ namespace LegendEntryItems
         /// <summary>
         /// The trendline of a trendline entry.
         /// </summary>
-        internal ErrorBarValue method_2() { return trendline; }
-        internal void SetCustomItem(ErrorBarValue value) { trendline = value; }
-        internal void method_3(ErrorBarValue value) { trendline = value; }
+        internal SeriesTrendline method_2() { return trendline; }
+        internal void SetCustomItem(SeriesTrendline value) { trendline = value; }
+        internal void method_3(SeriesTrendline value) { trendline = value; }
     }
 }

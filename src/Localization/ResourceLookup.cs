@@ -14,7 +14,7 @@ namespace Localization
 		/// A format equal to a set resource string is turned into null before the value is
 		/// formatted.
 		/// </summary>
-		internal static string LookupString(ColorPalette palette, object value, string format)
+		internal static string LookupString(NumberFormatCulture palette, object value, string format)
 		{
 			if (format != null && format == Resources2.FeatureFlags.GetString(656))
 				format = null;

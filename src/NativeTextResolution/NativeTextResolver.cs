@@ -340,7 +340,7 @@ namespace NativeTextResolution
 
 		private LinkModel.LinkTarget GetLink(int index)
 		{
-			ExternalLinkTargets.CellCollection links = this.sheets.GetExternalLinks();
+			ExternalLinkTargets.LinkTargetCollection links = this.sheets.GetExternalLinks();
 			return links != null && index >= 0 && index < links.Count ? links.Get(index) : null;
 		}
 

@@ -5,17 +5,17 @@ namespace NumberFormatCultures
 	/// </summary>
 	internal static class CultureHost
 	{
-		private static ColorPalette settings;
+		private static NumberFormatCulture settings;
 
 		/// <summary>
 		/// The settings of the current culture, with the default colours and dates counted from
 		/// 1900; made on first use.
 		/// </summary>
-		internal static ColorPalette method_0()
+		internal static NumberFormatCulture method_0()
 		{
 			if (settings == null)
 			{
-				settings = new ColorPalette(System.Globalization.CultureInfo.CurrentCulture, null, false);
+				settings = new NumberFormatCulture(System.Globalization.CultureInfo.CurrentCulture, null, false);
 			}
 			return settings;
 		}

@@ -482,7 +482,7 @@ namespace NumberFormatters {
       return ++start;
     }
 
-    protected void ApplySymbols(ColorPalette language) {
+    protected void ApplySymbols(NumberFormatCulture language) {
       decimalChar = language.method_4().DecimalSeparator();
       groupChar = language.method_4().GroupSeparator();
     }

@@ -242,18 +242,18 @@ namespace Overlay
 							},
 							43200L,
 							43200L,
-							Direction.CounterClockwise,
+							PathFillKind.CounterClockwise,
 							true     ,
 							true),
 
 					new PathProgram( new PathPointType[]{ PathPointType.MoveTo ,PathPointType.ArcTo,PathPointType.Close},
-							new long[]{ -27273042329643L , -27273042329615L , -27273042329642L , -27273042329642L , 0L , 21600000L } ,0L,0L,Direction.CounterClockwise,true,true),
+							new long[]{ -27273042329643L , -27273042329615L , -27273042329642L , -27273042329642L , 0L , 21600000L } ,0L,0L,PathFillKind.CounterClockwise,true,true),
 					
 					new PathProgram(new PathPointType[]{ PathPointType.MoveTo ,PathPointType.ArcTo,PathPointType.Close},
-							new long[]{ -27273042329644L , -27273042329633L , -27273042329641L , -27273042329641L , 0L , 21600000L } ,0L,0L,Direction.CounterClockwise,true,true),
+							new long[]{ -27273042329644L , -27273042329633L , -27273042329641L , -27273042329641L , 0L , 21600000L } ,0L,0L,PathFillKind.CounterClockwise,true,true),
 
 					new PathProgram(new PathPointType[]{ PathPointType.MoveTo ,PathPointType.ArcTo,PathPointType.Close},
-						new long[]{ -27273042329645L , -27273042329640L , -27273042329628L , -27273042329628L , 0L , 21600000L } ,0L,0L,Direction.CounterClockwise,true,true),
+						new long[]{ -27273042329645L , -27273042329640L , -27273042329628L , -27273042329628L , 0L , 21600000L } ,0L,0L,PathFillKind.CounterClockwise,true,true),
 					
 					new PathProgram(new PathPointType[]{
 							PathPointType.MoveTo,
@@ -294,7 +294,7 @@ namespace Overlay
 						},
 							43200L,
 							43200L ,
-							Direction.Clockwise,
+							PathFillKind.Clockwise,
 							true,
 							false),
 			};

@@ -12,13 +12,13 @@ namespace PathOutline
 		internal PathPointType[] Commands;
 		internal long ScaleX;
 		internal long ScaleY;
-		internal PathFillModes.Direction Origin;
+		internal PathFillModes.PathFillKind Origin;
 		internal bool MirrorX;
 		internal bool MirrorY;
-		internal PathProgram(PathPointType[] commands, long[] coordinates, long scaleX, long scaleY, PathFillModes.Direction origin, bool mirrorX, bool mirrorY)
+		internal PathProgram(PathPointType[] commands, long[] coordinates, long scaleX, long scaleY, PathFillModes.PathFillKind origin, bool mirrorX, bool mirrorY)
 		{
 			// These defaults are overwritten by the parameters below.
-			this.Origin = PathFillModes.Direction.Arc;
+			this.Origin = PathFillModes.PathFillKind.Arc;
 			this.MirrorX = true;
 			this.MirrorY = true;
 			this.ScaleX = scaleX;

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using Charting.Pens;
 using Charting.Pie;
 using ColorShading;
-using BarFormat = ChartLineFormats.BarFormat;
+using ChartLineFormat = ChartLineFormats.ChartLineFormat;
 using ChartModel = ChartRenderModels.ChartModel;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using ColorStyle = SeriesColorStyles.ColorStyle;
@@ -490,7 +490,7 @@ namespace PieChartLabeling
 
 		}
 
-		private void DrawLeaderLine(RenderContext g, RectangleF pRectangle, PieLabelItem slice, BarFormat pStyle, RectangleF rectangle, PointF point)
+		private void DrawLeaderLine(RenderContext g, RectangleF pRectangle, PieLabelItem slice, ChartLineFormat pStyle, RectangleF rectangle, PointF point)
 		{
 			RectangleF sliceRectangle = slice.method_3();
 			// The stub out of the label is 5% of the slice's half width, so a slice 200 wide gives

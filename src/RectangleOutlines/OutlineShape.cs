@@ -38,7 +38,7 @@ namespace RectangleOutlines
 					-27273042329609L,
 					-27273042329610L,
 					-27273042329611L
-				}, 0L, 0L, PathFillModes.Direction.None, true, true)
+				}, 0L, 0L, PathFillModes.PathFillKind.None, true, true)
 			}, new LongPoint(-27273042329608L, -27273042329609L), new LongPoint(-27273042329610L, -27273042329611L));
 			// Custom is passed here, so SetSource keeps the program built above instead of loading
 			// a preset.

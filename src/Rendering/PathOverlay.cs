@@ -74,7 +74,7 @@ namespace Rendering
 					-27273042329614L,
 					-27273042329610L,
 					-27273042329611L
-				}, 0L, 0L, PathFillModes.Direction.Line, true, true)
+				}, 0L, 0L, PathFillModes.PathFillKind.Line, true, true)
 			}, new Coordinates.LongPoint(-27273042329608L, -27273042329609L), new Coordinates.LongPoint(-27273042329610L, -27273042329611L));
 			builder.SetSource(PathStyle.RenderMode.None);
 			float x = 0f;

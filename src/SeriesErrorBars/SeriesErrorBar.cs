@@ -15,7 +15,7 @@ namespace SeriesErrorBars
     /// and plus value of each point. The renderers work out each bar's two arms in pixels and have
     /// it drawn at the point: an X error bar across, a Y error bar up and down.
     /// </remarks>
-    internal class SeriesErrorBar : BarFormat
+    internal class SeriesErrorBar : ChartLineFormat
     {
         private bool isXBar;
 

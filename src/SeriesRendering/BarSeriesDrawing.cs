@@ -67,8 +67,8 @@ namespace SeriesRendering
 
             bool hasDropLines = chart.HasDropLines;
 
-            BarFormat linesStyle = chart.method_13();
-            BarFormat upDownStyle = chart.method_14();
+            ChartLineFormat linesStyle = chart.method_13();
+            ChartLineFormat upDownStyle = chart.method_14();
 
             BarFill upBarStyle = chart.method_16();
             BarFill downBarStyle = chart.method_17();

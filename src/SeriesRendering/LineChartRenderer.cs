@@ -364,8 +364,8 @@ namespace SeriesRendering {
             // computed in the same space.
             origin = valueAxis.IsLogarithmic ? AxisMath.Log10(origin) : origin;
             bool hasDropLines = series.HasDropLines;
-            BarFormat dropLineFormat = series.GetDropLineFormat();
-            BarFormat highLowLineFormat = series.GetHighLowLineFormat();
+            ChartLineFormat dropLineFormat = series.GetDropLineFormat();
+            ChartLineFormat highLowLineFormat = series.GetHighLowLineFormat();
             BarFill upBarFill = series.GetUpBarFill();
             BarFill downBarFill = series.GetDownBarFill();
             int divisions = 0;

@@ -27,8 +27,8 @@ namespace SeriesRendering {
             // 200 px below the top. Max equal to Min divides by zero.
             if (!valueAxis.IsPlotOrderReversed) baseY = bounds.Y + (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height; else baseY = bounds.Bottom - (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
             bool hasDropLines = series.HasDropLines;
-            ChartLineFormats.BarFormat dropLineFormat = series.method_13();
-            ChartLineFormats.BarFormat highLowLineFormat = series.method_14();
+            ChartLineFormats.ChartLineFormat dropLineFormat = series.method_13();
+            ChartLineFormats.ChartLineFormat highLowLineFormat = series.method_14();
             ChartFrameFormatting.BarFill upBarFill = series.method_16();
             ChartFrameFormatting.BarFill downBarFill = series.method_17();
             int categoryCount = categories.Count;

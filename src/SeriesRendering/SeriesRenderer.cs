@@ -390,8 +390,8 @@ namespace SeriesRendering
             int seriesCount = seriesCollection.Count;
             float gapWidth = series.GapWidth / 100F;
             bool hasDropLines = series.HasDropLines;
-            ChartLineFormats.BarFormat dropLineFormat = series.method_13();
-            ChartLineFormats.BarFormat highLowLineFormat = series.method_14();
+            ChartLineFormats.ChartLineFormat dropLineFormat = series.method_13();
+            ChartLineFormats.ChartLineFormat highLowLineFormat = series.method_14();
             ChartFrameFormatting.BarFill upBarFill = series.method_16();
             ChartFrameFormatting.BarFill downBarFill = series.method_17();
             int slotCount = 0;

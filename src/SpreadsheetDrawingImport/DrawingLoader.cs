@@ -702,7 +702,7 @@ namespace SpreadsheetDrawingImport
                             {
                                 int linkIndex = BitConverter.ToInt16(buffer, 13);
                                 int nameIndex = BitConverter.ToInt32(buffer, 15);
-                                CellCollection links = this.worksheets.GetExternalLinks();
+                                LinkTargetCollection links = this.worksheets.GetExternalLinks();
                                 if (((links != null) && (links.Count != 0)) && ((linkIndex < links.Count) && (linkIndex >= 0)))
                                 {
                                     LinkTarget target = links.Gi0KQbSth(linkIndex);

@@ -295,7 +295,7 @@ namespace SpreadsheetImport
 			if (Resources2.FeatureFlags.iew (25904)) 
 			{
 				ReadRecord (rdr); 
-				if (worksheets.GetExternalLinks () == null) worksheets.method_40 (new ExternalLinkTargets.CellCollection ()); 
+				if (worksheets.GetExternalLinks () == null) worksheets.method_40 (new ExternalLinkTargets.LinkTargetCollection ()); 
 				LinkModel.LinkTarget link = new LinkModel.LinkTarget (); 
 				if (recordData.Length == 4)
 				{

@@ -8,7 +8,7 @@ namespace StyleExtensionEntries
 		/// <summary>
 		/// The property that the entry sets.
 		/// </summary>
-		internal StyleExtensionProperties.FillKind fcl;
+		internal StyleExtensionProperties.ExtensionPropertyType fcl;
 
 		/// <summary>
 		/// Its value: a colour, a gradient fill, an indent or a font scheme.
@@ -19,7 +19,7 @@ namespace StyleExtensionEntries
 		{
 		}
 
-		internal StyleExtensionProperties.FillKind Type
+		internal StyleExtensionProperties.ExtensionPropertyType Type
 		{
 			get { return fcl; }
 		}

@@ -41,7 +41,7 @@ namespace TrendlineRendering
 					// overwrite yValues and xValues in place (log transforms, intercept shifts),
 					// so sharing them between trendlines would corrupt the next fit.
 					double rSquared = 0;
-					SeriesTrendlines.ErrorBarValue trendline = series.method_11().XQrNkJRlr(index);
+					SeriesTrendlines.SeriesTrendline trendline = series.method_11().XQrNkJRlr(index);
 					if (!(trendline.method_0().BNfuvV6Za()
 							&& (xValues.Length >= 2 && yValues.Length >= 2)))
 						continue;
@@ -91,7 +91,7 @@ namespace TrendlineRendering
 
 			for (int index = 0; index < series.method_11().Count; index++)
 			{
-				SeriesTrendlines.ErrorBarValue trendline = series.method_11()
+				SeriesTrendlines.SeriesTrendline trendline = series.method_11()
 						.XQrNkJRlr(index);
 
 				// Trendlines are drawn only when their style check passes and their stored
@@ -122,7 +122,7 @@ namespace TrendlineRendering
 
 		private static void DrawLinearTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
-				float originPixel, double originValue, SeriesTrendlines.ErrorBarValue trendline)
+				float originPixel, double originValue, SeriesTrendlines.SeriesTrendline trendline)
 		{
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
@@ -234,7 +234,7 @@ namespace TrendlineRendering
 
 		private static void DrawCurveTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
-				float originPixel, double originValue, SeriesTrendlines.ErrorBarValue trendline)
+				float originPixel, double originValue, SeriesTrendlines.SeriesTrendline trendline)
 		{
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
@@ -337,7 +337,7 @@ namespace TrendlineRendering
 
 		private static void DrawMovingAverageTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
-				float originPixel, double originValue, SeriesTrendlines.ErrorBarValue trendline)
+				float originPixel, double originValue, SeriesTrendlines.SeriesTrendline trendline)
 		{
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
@@ -439,7 +439,7 @@ namespace TrendlineRendering
 
 			for (int index = 0; index < series.method_11().Count; index++)
 			{
-				SeriesTrendlines.ErrorBarValue trendline = series.method_11()
+				SeriesTrendlines.SeriesTrendline trendline = series.method_11()
 						.XQrNkJRlr(index);
 				if (trendline.method_0().BNfuvV6Za() && HasValidCoefficients(trendline.method_4()))
 				{
@@ -467,7 +467,7 @@ namespace TrendlineRendering
 
 		private static void DrawRotatedLinearTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
-				float originPixel, double originValue, SeriesTrendlines.ErrorBarValue trendline)
+				float originPixel, double originValue, SeriesTrendlines.SeriesTrendline trendline)
 		{
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
@@ -569,7 +569,7 @@ namespace TrendlineRendering
 
 		private static void DrawRotatedCurveTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
-				float originPixel, double originValue, SeriesTrendlines.ErrorBarValue trendline)
+				float originPixel, double originValue, SeriesTrendlines.SeriesTrendline trendline)
 		{
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
@@ -658,7 +658,7 @@ namespace TrendlineRendering
 
 		private static void DrawRotatedMovingAverageTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
-				float originPixel, double originValue, SeriesTrendlines.ErrorBarValue trendline)
+				float originPixel, double originValue, SeriesTrendlines.SeriesTrendline trendline)
 		{
 			if (!trendline.method_0().BNfuvV6Za())
 				return;
@@ -779,7 +779,7 @@ namespace TrendlineRendering
 		/// and power use [A, B] with B as the multiplier. Unknown types evaluate to 0.
 		/// </summary>
 		private static double EvaluateTrendline(
-			SeriesTrendlines.ErrorBarValue trendline, double x)
+			SeriesTrendlines.SeriesTrendline trendline, double x)
 		{
 			double[] coefficients = trendline.method_4();
 			switch (trendline.Type)
@@ -808,7 +808,7 @@ namespace TrendlineRendering
 		}
 
 		internal static void DrawPolyline(RenderTargets.RenderContext context,
-				IList points, SeriesTrendlines.ErrorBarValue trendline, bool isCurve)
+				IList points, SeriesTrendlines.SeriesTrendline trendline, bool isCurve)
 		{
 			PointF[] pointArray = new PointF[points.Count];
 
@@ -865,7 +865,7 @@ namespace TrendlineRendering
 		/// </summary>
 		private static void GetXRange(
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries series,
-			SeriesTrendlines.ErrorBarValue trendline, out double minX,
+			SeriesTrendlines.SeriesTrendline trendline, out double minX,
 			out double maxX)
 		{
 			minX = 2147483647;
@@ -1069,7 +1069,7 @@ namespace TrendlineRendering
 				placeBelow = true;
 			for (int index = 0; index < series.method_11().Count; index++)
 			{
-				SeriesTrendlines.ErrorBarValue trendline = series.method_11()
+				SeriesTrendlines.SeriesTrendline trendline = series.method_11()
 						.XQrNkJRlr(index);
 				if (!(trendline.method_0().BNfuvV6Za() &&
 						HasValidCoefficients(trendline.method_4())))

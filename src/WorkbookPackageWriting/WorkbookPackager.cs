@@ -213,7 +213,7 @@ namespace WorkbookPackageWriting {
         /// </summary>
         private void InitExternalLinkRelations() {
             HiddenSheetNames = new Hashtable();
-            CellCollection links = Workbook.Worksheets.GetExternalLinks();
+            LinkTargetCollection links = Workbook.Worksheets.GetExternalLinks();
             int number = 0;
             for (int i = 0; i < links.Count; i++) {
                 LinkTarget link = links.GetLink(i);
@@ -607,7 +607,7 @@ namespace WorkbookPackageWriting {
         /// count from 1.
         /// </summary>
         private void AddExternalLinkParts() {
-            CellCollection links = Workbook.Worksheets.GetExternalLinks();
+            LinkTargetCollection links = Workbook.Worksheets.GetExternalLinks();
             int number = 0;
             for (int i = 0; i < links.Count; i++) {
                 LinkTarget link = links.GetLink(i);
@@ -925,7 +925,7 @@ namespace WorkbookPackageWriting {
         /// whose path is not blank.
         /// </summary>
         internal bool HasDisplayedSheets() {
-            CellCollection links = Workbook.Worksheets.GetExternalLinks();
+            LinkTargetCollection links = Workbook.Worksheets.GetExternalLinks();
             if (links == null || links.Count <= 1) {
                 return false;
             }

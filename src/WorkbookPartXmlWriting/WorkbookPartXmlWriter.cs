@@ -241,7 +241,7 @@ namespace WorkbookPartXmlWriting
             {
                 return;
             }
-            ExternalLinkTargets.CellCollection links = workbook.Worksheets.GetExternalLinks();
+            ExternalLinkTargets.LinkTargetCollection links = workbook.Worksheets.GetExternalLinks();
             writer.WriteStartElement(FeatureFlags.GetString(565824));
             for (int i = 0; i < links.Count; i++)
             {

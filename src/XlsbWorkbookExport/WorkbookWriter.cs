@@ -93,7 +93,7 @@ namespace XlsbWorkbookExport
             RecordBase StylesStart = new RecordBase(135);
             StylesStart.O2WNIQFKr(stream);
 
-            StylesWriter st = new StylesWriter();
+            WorkbookWindowWriter st = new WorkbookWindowWriter();
             st.Build(workbook);
             st.O2WNIQFKr(stream);
 
@@ -153,7 +153,7 @@ namespace XlsbWorkbookExport
             RecordBase starttag2;
 
 
-            CellCollection wscollection = worksheets.GetExternalLinks();
+            LinkTargetCollection wscollection = worksheets.GetExternalLinks();
             for (int i = 0; i < wscollection.Count; i++)
             {
                 sheet = wscollection.Gi0KQbSth(i);

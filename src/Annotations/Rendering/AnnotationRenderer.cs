@@ -2231,7 +2231,7 @@ namespace Annotations.Rendering
 					-27273042329611L,
 					-27273042329610L,
 					-27273042329611L
-				}, 0L, 0L, PathFillModes.Direction.None, true, true)
+				}, 0L, 0L, PathFillModes.PathFillKind.None, true, true)
 			}, new Coordinates.LongPoint(-27273042329608L, -27273042329609L), new Coordinates.LongPoint(-27273042329610L, -27273042329611L));
 			builder.SetSource(PathStyle.RenderMode.Normal);
 			float x = shape.GetLeft();
@@ -2297,7 +2297,7 @@ namespace Annotations.Rendering
 					-27273042329614L,
 					-27273042329610L,
 					-27273042329611L
-				}, 0L, 0L, PathFillModes.Direction.None, true, true)
+				}, 0L, 0L, PathFillModes.PathFillKind.None, true, true)
 			}, new Coordinates.LongPoint(-27273042329608L, -27273042329609L), new Coordinates.LongPoint(-27273042329610L, -27273042329611L));
 			builder.SetSource(PathStyle.RenderMode.Normal);
 			float x = shape.GetLeft();

@@ -153,7 +153,7 @@ namespace App.CurvedArrows
                 -27273042329650L,
                 -27273042329642L,
                 -27273042329639L
-            }, 0L, 0L, PathFillModes.Direction.Norm, false, false);
+            }, 0L, 0L, PathFillModes.PathFillKind.Norm, false, false);
             paths[1] = new PathOutline.PathProgram(new PathCommands.PathPointType[]
             {
                 PathCommands.PathPointType.MoveTo,
@@ -175,7 +175,7 @@ namespace App.CurvedArrows
                 -27273042329618L,
                 -27273042329656L,
                 -27273042329655L
-            }, 0L, 0L, PathFillModes.Direction.DarkenLess, false, false);
+            }, 0L, 0L, PathFillModes.PathFillKind.DarkenLess, false, false);
             // This third program repeats the point data of the first two in sequence, and its
             // flags differ from theirs. Any change to the point values of paths[0] or paths[1] has
             // to be copied here as well, or the shapes will stop matching.
@@ -224,7 +224,7 @@ namespace App.CurvedArrows
                 -27273042329618L,
                 -27273042329643L,
                 -27273042329649L
-            }, 0L, 0L, PathFillModes.Direction.None, true, false);
+            }, 0L, 0L, PathFillModes.PathFillKind.None, true, false);
             // The builder receives every table at once. The two points given at the end are made
             // from guide values, not from fixed coordinates.
             Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, guides, placements, boundsRecords, paths, new Coordinates.LongPoint(-27273042329608L, -27273042329609L), new Coordinates.LongPoint(-27273042329610L, -27273042329611L));

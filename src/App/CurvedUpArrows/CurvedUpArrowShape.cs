@@ -156,7 +156,7 @@ namespace App.CurvedUpArrows
                         -27273042329635L, -27273042329642L, -27273042329618L, -27273042329603L,
                         -27273042329651L, -27273042329652L, -27273042329618L, -27273042329603L,
                         -27273042329653L, -27273042329649L, -27273042329638L, -27273042329642L
-                    }, 0L, 0L, Direction.Right, false, false),
+                    }, 0L, 0L, PathFillKind.Right, false, false),
                     new PathOutline.PathProgram(new[]
                     {
                         PathPointType.MoveTo,
@@ -169,7 +169,7 @@ namespace App.CurvedUpArrows
                         -27273042329618L, -27273042329611L, -27273042329618L, -27273042329603L,
                         -27273042329655L, -27273042329655L, -27273042329615L, -27273042329609L,
                         -27273042329618L, -27273042329603L, -27273042329657L, -5400000L
-                    }, 0L, 0L, Direction.Down,
+                    }, 0L, 0L, PathFillKind.Down,
                     false, false),
                     new PathOutline.PathProgram(new[]
                     {
@@ -194,7 +194,7 @@ namespace App.CurvedUpArrows
                         -27273042329618L, -27273042329603L, -27273042329655L, -27273042329655L, -27273042329615L,
                         -27273042329609L, -27273042329618L, -27273042329603L, -27273042329657L, -5400000L
                     },
-                    0L, 0L, Direction.None,
+                    0L, 0L, PathFillKind.None,
                     true, false)
                 };
                 // The last two points given to the builder are built from value references, not

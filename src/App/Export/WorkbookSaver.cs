@@ -342,7 +342,7 @@ namespace App.Export
 		{
 			if(FeatureFlags.iew(24392))
 			{
-				ExternalLinkTargets.CellCollection links = workbook.Worksheets.GetExternalLinks();
+				ExternalLinkTargets.LinkTargetCollection links = workbook.Worksheets.GetExternalLinks();
 
 				// When the packager reports no displayed sheets, no external-link parts are
 				// written at all.

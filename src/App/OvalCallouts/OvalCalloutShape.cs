@@ -155,7 +155,7 @@ internal override void Draw()
             -27273042329641L,
             -27273042329629L,
             -27273042329633L
-        }, 0L, 0L, Direction.Normal, true, true)
+        }, 0L, 0L, PathFillKind.Normal, true, true)
     };
     // The builder takes the parameters, rules, placements, bounds and path programs, plus two
     // points, and evaluates them against the rectangle given to BuildPaths.

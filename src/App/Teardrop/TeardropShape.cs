@@ -142,7 +142,7 @@ namespace App.Teardrop {
                     -27273042329631, 0, -27273042329632,
                     -27273042329630, -27273042329631, -27273042329632,
                     -27273042329632
-                }, 0, 0, Direction.Distorted,
+                }, 0, 0, PathFillKind.Distorted,
                 true, true)
             };
             PathBuilder builder = new PathBuilder(parameters, templates, placements, bounds,

@@ -386,7 +386,7 @@ namespace Aspose.Cells
                 string format = string.IsNullOrEmpty(style.Custom) ? GetWorksheets().T6luatGVD(style.Number) : style.Custom;
                 if (format.Length > 0 && format != App.CellFormatting.EnumConverters.GetBuiltInNumberFormat(0))
                 {
-                    return Localization.ResourceLookup.LookupString(new NumberFormatCultures.ColorPalette(CultureInfo.CurrentCulture, null, Date1904), value, format);
+                    return Localization.ResourceLookup.LookupString(new NumberFormatCultures.NumberFormatCulture(CultureInfo.CurrentCulture, null, Date1904), value, format);
                 }
                 if (value is DateTime)
                 {

@@ -24,7 +24,7 @@ namespace Aspose.Cells
         /// Takes the links that a reader has read as the workbook's links, and finds the entry of
         /// the workbook itself among them.
         /// </summary>
-        internal void LoadTargets(CellCollection links)
+        internal void LoadTargets(LinkTargetCollection links)
         {
             this.worksheets.SetExternalLinks(links);
             if (links == null)
@@ -41,7 +41,7 @@ namespace Aspose.Cells
             }
         }
 
-        internal void fxs(CellCollection links)
+        internal void fxs(LinkTargetCollection links)
         {
             LoadTargets(links);
         }
@@ -53,10 +53,10 @@ namespace Aspose.Cells
         /// </summary>
         internal void Resolve(Worksheet defaultSheet)
         {
-            CellCollection links = this.worksheets.GetExternalLinks();
+            LinkTargetCollection links = this.worksheets.GetExternalLinks();
             if (links == null)
             {
-                links = new CellCollection();
+                links = new LinkTargetCollection();
                 this.worksheets.SetExternalLinks(links);
             }
             if (this.worksheets.GetSelfLinkIndex() < 0)

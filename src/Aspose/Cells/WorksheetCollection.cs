@@ -51,7 +51,7 @@ namespace Aspose.Cells
 
 		private PivotCacheCollections.PivotCacheCollection pivotCaches;
 
-		private ExternalLinkTargets.CellCollection links = new ExternalLinkTargets.CellCollection();
+		private ExternalLinkTargets.LinkTargetCollection links = new ExternalLinkTargets.LinkTargetCollection();
 
 		private int selfLinkIndex = -1;
 
@@ -820,32 +820,32 @@ namespace Aspose.Cells
 		/// The workbooks that formulas refer to (SUPBOOK entries), this workbook's own entry
 		/// included; empty while none was read or made.
 		/// </summary>
-		internal ExternalLinkTargets.CellCollection GetExternalLinks()
+		internal ExternalLinkTargets.LinkTargetCollection GetExternalLinks()
 		{
 			return this.links;
 		}
 
-		internal void method_40(ExternalLinkTargets.CellCollection links)
+		internal void method_40(ExternalLinkTargets.LinkTargetCollection links)
 		{
 			this.links = links;
 		}
 
-		internal void SetExternalLinks(ExternalLinkTargets.CellCollection links)
+		internal void SetExternalLinks(ExternalLinkTargets.LinkTargetCollection links)
 		{
 			this.links = links;
 		}
 
-		internal ExternalLinkTargets.CellCollection GetLinkTargets()
+		internal ExternalLinkTargets.LinkTargetCollection GetLinkTargets()
 		{
 			return this.links;
 		}
 
-		internal void SetLinkTargets(ExternalLinkTargets.CellCollection links)
+		internal void SetLinkTargets(ExternalLinkTargets.LinkTargetCollection links)
 		{
 			this.links = links;
 		}
 
-		internal ExternalLinkTargets.CellCollection GetExternalReferences()
+		internal ExternalLinkTargets.LinkTargetCollection GetExternalReferences()
 		{
 			return this.links;
 		}

@@ -1,5 +1,5 @@
 using ChartAreaFormats;
-using HighLowLineSet = ChartLineFormats.BarFormat;
+using HighLowLineSet = ChartLineFormats.ChartLineFormat;
 using FillKind = DataPointFormatting.FillKind;
 using FormattingMode = ChartFormattingModes.FormattingMode;
 using ChartRegionBorders;

@@ -15,7 +15,7 @@ namespace Charting.DataTables
     /// </remarks>
     internal class ChartDataTableHost : AxisItemsHost
     {
-        private BarFormat lines;
+        private ChartLineFormat lines;
 
         private Size tableSize;
 
@@ -37,13 +37,13 @@ namespace Charting.DataTables
 
         internal ChartDataTableHost(ChartModel chart) : base(chart)
         {
-            lines = new BarFormat(chart);
+            lines = new ChartLineFormat(chart);
         }
 
         /// <summary>
         /// The format of the table's lines.
         /// </summary>
-        internal new BarFormat method_0() { return lines; }
+        internal new ChartLineFormat method_0() { return lines; }
 
         /// <summary>
         /// The laid-out rectangle of the table's header band, in pixels of the chart.

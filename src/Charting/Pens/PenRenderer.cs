@@ -10,7 +10,7 @@ namespace Charting.Pens
         /// <summary>
         /// A hidden format draws nothing, and the pen is disposed after each line.
         /// </summary>
-        public static void DrawLine(RenderTargets.RenderContext context, float x1, float y1, float x2, float y2, BarFormat format)
+        public static void DrawLine(RenderTargets.RenderContext context, float x1, float y1, float x2, float y2, ChartLineFormat format)
         {
             if (format.IsVisible())
             {
@@ -21,12 +21,12 @@ namespace Charting.Pens
             }
         }
 
-        public static void DrawLineBetween(RenderTargets.RenderContext context, PointF from, PointF to, BarFormat format)
+        public static void DrawLineBetween(RenderTargets.RenderContext context, PointF from, PointF to, ChartLineFormat format)
         {
             PenRenderer.DrawLine(context, from.X, from.Y, to.X, to.Y, format);
         }
 
-        public static void DrawRectangleF(RenderTargets.RenderContext context, RectangleF bounds, BarFormat format)
+        public static void DrawRectangleF(RenderTargets.RenderContext context, RectangleF bounds, ChartLineFormat format)
         {
             PenRenderer.DrawRectangle(context, bounds.X, bounds.Y, bounds.Width, bounds.Height, format);
         }
@@ -37,7 +37,7 @@ namespace Charting.Pens
             return point.X < bounds.X || point.X > bounds.Right || point.Y < bounds.Y || !(point.Y <= bounds.Bottom);
         }
 
-        public static void DrawRectangle(RenderTargets.RenderContext context, float x, float y, float width, float height, BarFormat format)
+        public static void DrawRectangle(RenderTargets.RenderContext context, float x, float y, float width, float height, ChartLineFormat format)
         {
             if (format.IsVisible())
             {
@@ -53,7 +53,7 @@ namespace Charting.Pens
         /// DashStyle.Custom with the default pattern. The caller owns and disposes the returned
         /// pen.
         /// </summary>
-        public static Pen CreatePen(BarFormat format)
+        public static Pen CreatePen(ChartLineFormat format)
         {
             Pen result;
             if (Resources2.FeatureFlags.IsSet(8924))
@@ -242,7 +242,7 @@ namespace Charting.Pens
             return Image.FromStream(new System.IO.MemoryStream(image.method_6()));
         }
 
-        public static void DrawRectangleInt(RenderTargets.RenderContext context, Rectangle bounds, BarFormat format)
+        public static void DrawRectangleInt(RenderTargets.RenderContext context, Rectangle bounds, ChartLineFormat format)
         {
             // The integer rectangle is widened to floats without rounding, so it maps onto the
             // float overload exactly.

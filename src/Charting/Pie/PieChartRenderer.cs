@@ -258,7 +258,7 @@ namespace Charting.Pie
 		/// is skipped if its widened path would touch any slice, or if the elbow would pass the
 		/// anchor.
 		/// </summary>
-		private static void DrawLeaderLine(RenderContext context, RectangleF pieBounds, ArrayList slicePaths, BarFormat lineFormat, RectangleF labelRect, PointF anchor, float length)
+		private static void DrawLeaderLine(RenderContext context, RectangleF pieBounds, ArrayList slicePaths, ChartLineFormat lineFormat, RectangleF labelRect, PointF anchor, float length)
 		{
 			PointF pieCenter = new PointF(pieBounds.X + pieBounds.Width / 2f, pieBounds.Y + pieBounds.Height / 2f);
 			// The test end is nudged 1px away from the pie centre so a line ending on the slice

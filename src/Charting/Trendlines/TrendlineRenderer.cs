@@ -1,5 +1,5 @@
 using ChartSeriesLists;
-using CustomLegendItem = SeriesTrendlines.ErrorBarValue;
+using CustomLegendItem = SeriesTrendlines.SeriesTrendline;
 using SeriesDataPoints;
 using LabelOptions = DataLabelSettings.DataLabel;
 using SeriesAxisGroups;

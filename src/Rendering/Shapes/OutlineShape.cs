@@ -38,7 +38,7 @@ namespace Rendering.Shapes {
                 new Bounds.BoundsRecord(false,27273042316901,-2147483647,2147483647,9223372036854775807,9223372036854775807,9223372036854775807,-27273042329612,-27273042329607)
             };
             Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parasesMeigens1, parasesMeigens2, null,parasesMeigens3, new PathOutline.PathProgram[] {
-                    new PathOutline.PathProgram(new PathPointType[] {PathPointType.MoveTo, PathPointType.CubicBezierTo, PathPointType.CubicBezierTo}, new long[] {-27273042329608, -27273042329609, -27273042329613, -27273042329609, -27273042329612, -27273042329616, -27273042329612, -27273042329607, -27273042329612, -27273042329615, -27273042329614, -27273042329611, -27273042329610, -27273042329611}, 0, 0, PathFillModes.Direction.Normal, true, true)}, 
+                    new PathOutline.PathProgram(new PathPointType[] {PathPointType.MoveTo, PathPointType.CubicBezierTo, PathPointType.CubicBezierTo}, new long[] {-27273042329608, -27273042329609, -27273042329613, -27273042329609, -27273042329612, -27273042329616, -27273042329612, -27273042329607, -27273042329612, -27273042329615, -27273042329614, -27273042329611, -27273042329610, -27273042329611}, 0, 0, PathFillModes.PathFillKind.Normal, true, true)}, 
                     new Coordinates.LongPoint(-27273042329608, -27273042329609),
                     new Coordinates.LongPoint(-27273042329610, -27273042329611)
             );

@@ -101,14 +101,14 @@ namespace Shapes.Transformed
                         -27273042329608, -27273042329609, -27273042329602, -27273042329614, -27273042329622, -27273042329621, -27273042329610, -27273042329615, -27273042329602, -27273042329614,
                         0, -27273042329621
                     },
-                        0, 0, (PathFillModes.Direction)1, false, false),
+                        0, 0, (PathFillModes.PathFillKind)1, false, false),
                     new PathOutline.PathProgram(new PathCommands.PathPointType[] { 
                         (PathCommands.PathPointType)1, (PathCommands.PathPointType)3, (PathCommands.PathPointType)2, (PathCommands.PathPointType)3
                     }, new long[12] {
                         -27273042329608, -27273042329609, -27273042329602, -27273042329614, -27273042329622, -27273042329621, -27273042329610, -27273042329615, -27273042329602, -27273042329614,
                         0, -27273042329621
                     },
-                        0, 0, (PathFillModes.Direction)0, true, true)
+                        0, 0, (PathFillModes.PathFillKind)0, true, true)
                 };
                 // The last two points are passed to the builder together with every table above.
                 // Changing any table entry changes the geometry that BuildPaths produces.

@@ -1207,7 +1207,7 @@ namespace Spreadsheet.Formulas {
                         ushort externIndex = System.BitConverter.ToUInt16(tokenData, 1);
                         int nameIndex = System.BitConverter.ToUInt16(tokenData, 3);
                         int linkIndex = worksheets.GetExternSheets().GetEntrySheet(externIndex);
-                        ExternalLinkTargets.CellCollection links = worksheets.GetExternalLinks();
+                        ExternalLinkTargets.LinkTargetCollection links = worksheets.GetExternalLinks();
 
                         if(links != null && links.Count > 0) {
                             LinkModel.LinkTarget link = links.Gi0KQbSth(linkIndex);

@@ -17,7 +17,7 @@ namespace Spreadsheet.Import
 		{
 			if (Resources2.FeatureFlags.IsSet(16612)) return;
 
-			ExternalLinkTargets.CellCollection links = worksheets.GetExternalLinks();
+			ExternalLinkTargets.LinkTargetCollection links = worksheets.GetExternalLinks();
 			bool hasSelfReference = false;
 			for (int i = 0; i < links.Count; i++)
 			{
@@ -89,7 +89,7 @@ namespace Spreadsheet.Import
 			ReadRecordData(reader);
 			if (worksheets.GetExternalLinks() == null)
 			{
-				worksheets.SetExternalLinks(new ExternalLinkTargets.CellCollection());
+				worksheets.SetExternalLinks(new ExternalLinkTargets.LinkTargetCollection());
 			}
 
 			LinkTarget target = new LinkTarget();
@@ -756,24 +756,24 @@ namespace Spreadsheet.Import
 			StyleRecordList list = new StyleRecordList();
 			for (int i = 0; i < count && offset + 4 <= data.Length; i++)
 			{
-				StyleExtensionProperties.FillKind kind = (StyleExtensionProperties.FillKind)BitConverter.ToUInt16(data, offset);
+				StyleExtensionProperties.ExtensionPropertyType kind = (StyleExtensionProperties.ExtensionPropertyType)BitConverter.ToUInt16(data, offset);
 				int size = BitConverter.ToUInt16(data, offset + 2);
 				switch (kind)
 				{
-					case StyleExtensionProperties.FillKind.ForegroundColor:
-					case StyleExtensionProperties.FillKind.BackgroundColor:
-					case StyleExtensionProperties.FillKind.TopBorderColor:
-					case StyleExtensionProperties.FillKind.BottomBorderColor:
-					case StyleExtensionProperties.FillKind.LeftBorderColor:
-					case StyleExtensionProperties.FillKind.RightBorderColor:
-					case StyleExtensionProperties.FillKind.DiagonalBorderColor:
-					case StyleExtensionProperties.FillKind.TextColor:
+					case StyleExtensionProperties.ExtensionPropertyType.ForegroundColor:
+					case StyleExtensionProperties.ExtensionPropertyType.BackgroundColor:
+					case StyleExtensionProperties.ExtensionPropertyType.TopBorderColor:
+					case StyleExtensionProperties.ExtensionPropertyType.BottomBorderColor:
+					case StyleExtensionProperties.ExtensionPropertyType.LeftBorderColor:
+					case StyleExtensionProperties.ExtensionPropertyType.RightBorderColor:
+					case StyleExtensionProperties.ExtensionPropertyType.DiagonalBorderColor:
+					case StyleExtensionProperties.ExtensionPropertyType.TextColor:
 						list.AddValue(kind, ReadExtendedColor(data, offset + 4));
 						break;
-					case StyleExtensionProperties.FillKind.FontScheme:
+					case StyleExtensionProperties.ExtensionPropertyType.FontScheme:
 						list.AddValue(kind, data[offset + 4]);
 						break;
-					case StyleExtensionProperties.FillKind.Indent:
+					case StyleExtensionProperties.ExtensionPropertyType.Indent:
 						list.AddValue(kind, BitConverter.ToInt16(data, offset + 4));
 						break;
 				}

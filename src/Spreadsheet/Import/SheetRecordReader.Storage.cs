@@ -330,7 +330,7 @@ namespace Spreadsheet.Import
                 int index = 0;
                 if ((this.worksheets.GetLinkTargets() == null) || (this.worksheets.GetLinkTargets().Count == 0))
                 {
-                    this.worksheets.SetLinkTargets(new CellCollection());
+                    this.worksheets.SetLinkTargets(new LinkTargetCollection());
                     LinkTarget selfTarget = new LinkTarget();
                     selfTarget.SetSelfReference(true);
                     this.worksheets.GetLinkTargets().AddTarget(selfTarget);

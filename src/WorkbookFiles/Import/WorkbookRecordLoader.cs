@@ -206,7 +206,7 @@ namespace WorkbookFiles.Import
 			if(Resources2.FeatureFlags.iew(18372))
 				return;
 			reader.Skip(1);
-			ExternalLinkTargets.CellCollection tEntry = new ExternalLinkTargets.CellCollection();
+			ExternalLinkTargets.LinkTargetCollection tEntry = new ExternalLinkTargets.LinkTargetCollection();
 			Sheets.method_40(tEntry);
 			LinkTarget header = null;
 			bool bAdd = false;

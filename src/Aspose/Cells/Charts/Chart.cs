@@ -784,7 +784,7 @@ namespace Aspose.Cells.Charts
             model.date1904 = worksheets != null && worksheets.GetWorkbook() != null && worksheets.GetWorkbook().Settings.Date1904;
             // Number formats take their [ColorN] colours from the workbook's palette.
             ColorSources.IColorSource colors = worksheets != null ? (ColorSources.IColorSource)new PaletteColorSources.PaletteColorSource(worksheets.GetPalette()) : new Defaults.ColorPalette();
-            model.numberSettings = new NumberFormatCultures.ColorPalette(System.Globalization.CultureInfo.CurrentCulture, colors, model.date1904);
+            model.numberSettings = new NumberFormatCultures.NumberFormatCulture(System.Globalization.CultureInfo.CurrentCulture, colors, model.date1904);
             model.Width = width;
             model.Height = height;
             model.Type = ToModelType(this.type);
@@ -984,7 +984,7 @@ namespace Aspose.Cells.Charts
                 target.ForegroundColor = area.ForegroundColor;
         }
 
-        private static void CopyLine(ChartLineFormats.BarFormat target, Line line)
+        private static void CopyLine(ChartLineFormats.ChartLineFormat target, Line line)
         {
             if (line == null)
                 return;
@@ -1114,11 +1114,11 @@ namespace Aspose.Cells.Charts
             if (tickLabels.NumberFormat != null)
                 result.labelStyle.SetNumberFormat(tickLabels.NumberFormat);
 
-            result.lineFormat = new ChartLineFormats.BarFormat(model);
+            result.lineFormat = new ChartLineFormats.ChartLineFormat(model);
             CopyLine(result.lineFormat, axis.AxisLine);
-            result.majorGridlines = new ChartLineFormats.BarFormat(model);
+            result.majorGridlines = new ChartLineFormats.ChartLineFormat(model);
             CopyLine(result.majorGridlines, axis.MajorGridLines);
-            result.minorGridlines = new ChartLineFormats.BarFormat(model);
+            result.minorGridlines = new ChartLineFormats.ChartLineFormat(model);
             CopyLine(result.minorGridlines, axis.MinorGridLines);
             result.title = MakeLabel(model, axis.GetTitleOrNull(), axis.GetChart().ChartArea, null);
 
@@ -1229,7 +1229,7 @@ namespace Aspose.Cells.Charts
                 for (int i = 0; i < trendlines.Count; i++)
                 {
                     Trendline trendline = trendlines[i];
-                    SeriesTrendlines.ErrorBarValue line = target.GetTrendlines().GetItem(target.GetTrendlines().Add(ByName(trendline.Type, TrendlineKinds.TrendlineKind.Linear)));
+                    SeriesTrendlines.SeriesTrendline line = target.GetTrendlines().GetItem(target.GetTrendlines().Add(ByName(trendline.Type, TrendlineKinds.TrendlineKind.Linear)));
                     line.Name = trendline.Name ?? "";
                     line.Order = trendline.Order;
                     line.Period = trendline.Period;

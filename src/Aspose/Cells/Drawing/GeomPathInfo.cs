@@ -704,7 +704,7 @@ namespace LeftBrackets
                 Placements.WeightedPoint[] placements = new Placements.WeightedPoint[] { new Placements.WeightedPoint( -27273042329610L, -27273042329609L, -27273042329621L), new Placements.WeightedPoint( -27273042329608L, -27273042329607L, -27273042329622L), new Placements.WeightedPoint( -27273042329610L, -27273042329611L, -27273042329623L) };
                 Bounds.BoundsRecord[] stripData = new Bounds.BoundsRecord[] { new Bounds.BoundsRecord(false, 0x7fffffffffffffffL, 0x7fffffffffffffffL, 0x7fffffffffffffffL, 27273042316901L, 0L, -27273042329612L, -27273042329608L, -27273042329614L) };
                 PathOutline.PathProgram[] geometry = new PathOutline.PathProgram[2];
-                geometry[0] = new PathOutline.PathProgram( new PathCommands.PathPointType[] { (PathCommands.PathPointType) 1, (PathCommands.PathPointType) 3, (PathCommands.PathPointType) 2, (PathCommands.PathPointType) 3, (PathCommands.PathPointType) 0 }, new long[] { -27273042329610L, -27273042329611L, -27273042329602L, -27273042329614L, -27273042329621L, -27273042329621L, -27273042329608L, -27273042329614L, -27273042329602L, -27273042329614L, -27273042329622L, -27273042329621L }, 0L, 0L, (PathFillModes.Direction) 1, false, false);
+                geometry[0] = new PathOutline.PathProgram( new PathCommands.PathPointType[] { (PathCommands.PathPointType) 1, (PathCommands.PathPointType) 3, (PathCommands.PathPointType) 2, (PathCommands.PathPointType) 3, (PathCommands.PathPointType) 0 }, new long[] { -27273042329610L, -27273042329611L, -27273042329602L, -27273042329614L, -27273042329621L, -27273042329621L, -27273042329608L, -27273042329614L, -27273042329602L, -27273042329614L, -27273042329622L, -27273042329621L }, 0L, 0L, (PathFillModes.PathFillKind) 1, false, false);
                 PathOutline.PathProgram[]
                     programs = geometry;
                 int num2 = 1;
@@ -713,7 +713,7 @@ namespace LeftBrackets
                 pointTypes[1] = (PathCommands.PathPointType) 3;
                 pointTypes[2] = (PathCommands.PathPointType) 2;
                 pointTypes[3] = (PathCommands.PathPointType) 3;
-                programs[ num2] = new PathOutline.PathProgram(pointTypes, new long[] { -27273042329610L, -27273042329611L, -27273042329602L, -27273042329614L, -27273042329621L, -27273042329621L, -27273042329608L, -27273042329614L, -27273042329602L, -27273042329614L, -27273042329622L, -27273042329621L }, 0L, 0L, (PathFillModes.Direction) 0, true, true);
+                programs[ num2] = new PathOutline.PathProgram(pointTypes, new long[] { -27273042329610L, -27273042329611L, -27273042329602L, -27273042329614L, -27273042329621L, -27273042329621L, -27273042329608L, -27273042329614L, -27273042329602L, -27273042329614L, -27273042329622L, -27273042329621L }, 0L, 0L, (PathFillModes.PathFillKind) 0, true, true);
                 Glyphs.PathBuilder builder = new Glyphs.PathBuilder( propertyData, definitions, placements, stripData, geometry, new Coordinates.LongPoint( -27273042329618L, -27273042329619L), new Coordinates.LongPoint( -27273042329610L, -27273042329620L));
                 // The builder must be configured before BuildPaths is called below.
                 builder.SetSource((PathStyle.RenderMode) 0);

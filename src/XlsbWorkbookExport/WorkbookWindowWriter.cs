@@ -5,9 +5,9 @@ namespace XlsbWorkbookExport
     /// <summary>
     /// Writes the styles of a workbook.
     /// </summary>
-    internal class StylesWriter : BinaryPartRecords.RecordBase
+    internal class WorkbookWindowWriter : BinaryPartRecords.RecordBase
     {
-        internal StylesWriter()
+        internal WorkbookWindowWriter()
         {
             RecordType = 158;
         }

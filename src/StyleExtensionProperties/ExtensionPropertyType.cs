@@ -4,7 +4,7 @@ namespace StyleExtensionProperties
 	/// The properties of a style's extension entries; each value is the property type stored in the
 	/// workbook file.
 	/// </summary>
-	internal enum FillKind
+	internal enum ExtensionPropertyType
 	{
 		ForegroundColor = 4,
 		BackgroundColor = 5,

@@ -3,7 +3,7 @@ namespace PathFillModes
     /// <summary>
     /// How a path program's outline is filled and shaded.
     /// </summary>
-    internal enum Direction
+    internal enum PathFillKind
     {
         None,
         Normal,

@@ -14,7 +14,7 @@ namespace ChartLineFormats
     /// <remarks>
     /// It draws itself on the render context of its chart; a format set to None draws nothing.
     /// </remarks>
-    internal class BarFormat : BorderStyle
+    internal class ChartLineFormat : BorderStyle
     {
         private ChartModel chart;
 
@@ -23,7 +23,7 @@ namespace ChartLineFormats
         // Segments from x1,y1 (X, Y) to x2,y2 (Right, Bottom) waiting to be drawn.
         private System.Collections.ArrayList segments;
 
-        internal BarFormat(ChartModel chart)
+        internal ChartLineFormat(ChartModel chart)
         {
             this.chart = chart;
             this.Color = Color.Black;
@@ -68,7 +68,7 @@ namespace ChartLineFormats
         /// </summary>
         internal object Clone()
         {
-            BarFormat copy = (BarFormat)MemberwiseClone();
+            ChartLineFormat copy = (ChartLineFormat)MemberwiseClone();
             copy.lineStyle = new ElementLayout();
             copy.lineStyle.Width = lineStyle.Width;
             copy.lineStyle.DashStyle = lineStyle.DashStyle;
@@ -167,15 +167,15 @@ namespace ChartLineFormats
         /// <summary>
         /// Whether the other format draws the same line: visibility, colour, width and dash.
         /// </summary>
-        internal bool IsSameAs(BarFormat other)
+        internal bool IsSameAs(ChartLineFormat other)
         {
             return other != null && Formatting == other.Formatting && Color.ToArgb() == other.Color.ToArgb()
                 && lineStyle.Width == other.lineStyle.Width && lineStyle.DashStyle == other.lineStyle.DashStyle;
         }
 
-        internal bool lrNZ70LIH(BarFormat other) { return IsSameAs(other); }
+        internal bool lrNZ70LIH(ChartLineFormat other) { return IsSameAs(other); }
 
-        internal bool dSJN7OMu2(BarFormat other) { return IsSameAs(other); }
+        internal bool dSJN7OMu2(ChartLineFormat other) { return IsSameAs(other); }
 
         /// <summary>
         /// The plot area of the chart the line is drawn in.

@@ -5,9 +5,9 @@ namespace ExternalLinkTargets
     /// <summary>
     /// The external link targets of a workbook.
     /// </summary>
-    internal class CellCollection : System.Collections.CollectionBase
+    internal class LinkTargetCollection : System.Collections.CollectionBase
     {
-        internal CellCollection()
+        internal LinkTargetCollection()
         {
         }
 
@@ -50,7 +50,7 @@ namespace ExternalLinkTargets
             string topic = Unquote(bang == -1 ? rest : rest.Substring(0, bang));
             string item = bang == -1 ? "" : Unquote(rest.Substring(bang + 1));
             string target = service + '\x3' + topic;
-            CellCollection links = worksheets.GetLinkTargets();
+            LinkTargetCollection links = worksheets.GetLinkTargets();
             int bookIndex = -1;
             for (int i = 0; i < links.Count; i++)
             {

@@ -13,7 +13,7 @@ namespace NumberFormatCultures
 	/// <summary>
 	/// The culture settings that number formats are read and written with.
 	/// </summary>
-	internal class ColorPalette
+	internal class NumberFormatCulture
 	{
 		private readonly CultureInfo culture;
 
@@ -33,7 +33,7 @@ namespace NumberFormatCultures
 		/// <param name="colors">The workbook's colours that [ColorN] tags name; null for the
 		/// default colours.</param>
 		/// <param name="date1904">Whether date serial numbers count from 1904.</param>
-		internal ColorPalette(CultureInfo culture, ColorSources.IColorSource colors, bool date1904)
+		internal NumberFormatCulture(CultureInfo culture, ColorSources.IColorSource colors, bool date1904)
 		{
 			this.culture = culture;
 			this.colors = colors;

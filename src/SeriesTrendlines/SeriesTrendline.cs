@@ -12,13 +12,13 @@ namespace SeriesTrendlines
     /// <summary>
     /// A trendline of a series, which can also show in the legend.
     /// </summary>
-    internal class ErrorBarValue
+    internal class SeriesTrendline
     {
         private ChartModel chart;
 
         private EntryCollection collection;
 
-        private BarFormat line;
+        private ChartLineFormat line;
 
         private DataLabel label;
 
@@ -60,11 +60,11 @@ namespace SeriesTrendlines
         /// </summary>
         internal PointF EndPoint;
 
-        internal ErrorBarValue(ChartModel chart, EntryCollection collection)
+        internal SeriesTrendline(ChartModel chart, EntryCollection collection)
         {
             this.chart = chart;
             this.collection = collection;
-            line = new BarFormat(chart);
+            line = new ChartLineFormat(chart);
             label = new DataLabel(chart, this);
         }
 
@@ -76,8 +76,8 @@ namespace SeriesTrendlines
         internal EntryCollection GetOwner() { return collection; }
         internal EntryCollection method_1() { return collection; }
 
-        internal BarFormat GetLine() { return line; }
-        internal BarFormat method_0() { return line; }
+        internal ChartLineFormat GetLine() { return line; }
+        internal ChartLineFormat method_0() { return line; }
 
         /// <summary>
         /// The label that shows the equation and the R-squared value.
