@@ -89,14 +89,14 @@ namespace ShapeDrawing
                 case AutoShapeType.RegularPentagon: g = new Shapes.Pentagon.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Heptagon: g = new Shapes.Badges.HeptagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Dodecagon: g = new Shapes.Dodecagon.DodecagonShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.Cube: new App.Shapes.FramedShape(c, x, y, s).PaintFrame(); return true;
+                case AutoShapeType.Cube: new App.Shapes.ShadedCubeShape(c, x, y, s).PaintFrame(); return true;
                 case AutoShapeType.Bevel: new Shapes.Frames.BevelFrameShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Can: new App.Shapes.Can.CanShape(c, x, y, s).Paint(); return true;
                 case AutoShapeType.Donut: g = new Shapes.Donut.DonutShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.NoSymbol: new ShapeRendering.NoSymbolShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Heart: new App.Shapes.Heart.HeartShape(c, x, y, s).Draw(); return true;
-                case AutoShapeType.Explosion1: g = new Shapes.Sparkle.SparkleShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.Explosion2: g = new Shapes.Badge.BadgeShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Explosion1: g = new Shapes.Explosion1.Explosion1Shape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Explosion2: g = new Shapes.Explosion2.Explosion2Shape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.LightningBolt: g = new App.Shapes.LightningBolt.LightningBoltShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Moon: new App.Shapes.Moon.MoonShape(c, x, y, s).DrawShape(); return true;
                 case AutoShapeType.DoubleBracket: new Shapes.DoubleBracket.DoubleBracketShape(c, x, y, s).DrawBorder(); return true;

@@ -1,4 +1,4 @@
-namespace Shapes.Sparkle
+namespace Shapes.Explosion1
 {
     using System.Drawing;
     using System.Drawing.Drawing2D;
@@ -9,9 +9,9 @@ namespace Shapes.Sparkle
     /// <summary>
     /// Outline of an irregular 24-point burst that fills the given rectangle.
     /// </summary>
-    internal class SparkleShape : EngineCore.ShapeBase
+    internal class Explosion1Shape : EngineCore.ShapeBase
     {
-        internal SparkleShape(RenderContext context, float x, float y, ShapeStyle style)
+        internal Explosion1Shape(RenderContext context, float x, float y, ShapeStyle style)
             : base(context, x, y, style)
         {
         }

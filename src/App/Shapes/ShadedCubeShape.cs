@@ -18,9 +18,9 @@ namespace App.Shapes
     /// Draws a framed shape as three flat faces that share one seven-point outline, each face with
     /// its own fill tone. PresetType 1 to 4 picks which corner the slanted faces sit at.
     /// </summary>
-    internal class FramedShape : EngineCore.ShapeBase
+    internal class ShadedCubeShape : EngineCore.ShapeBase
     {
-        internal FramedShape(RenderContext context, float x, float y, ShapeStyle style)
+        internal ShadedCubeShape(RenderContext context, float x, float y, ShapeStyle style)
             : base(context, x, y, style)
         {
             Bootstrap.Initialize();

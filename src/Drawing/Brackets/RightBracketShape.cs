@@ -2,14 +2,14 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-namespace Drawing.Callouts
+namespace Drawing.Brackets
 {
 	/// <summary>
 	/// This is a preset shape with one adjustment. The outline, guides, text rectangle and
 	/// connection sites are static and shared by all instances, and only adjustValues varies per
 	/// instance.
 	/// </summary>
-	internal class RightArrowCalloutShape : EngineCore.ShapeBase
+	internal class RightBracketShape : EngineCore.ShapeBase
 	{
 		private static readonly Point[] Vertices;
 		private static readonly ushort[] Segments;
@@ -17,7 +17,7 @@ namespace Drawing.Callouts
 		private static readonly App.Geometry.Guides.GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly App.Geometry.Points.PointPair[] TextRects;
-		internal RightArrowCalloutShape(RenderTargets.RenderContext context, float width, float height, Styling4.ShapeStyle style) : base(context, width, height, style)
+		internal RightBracketShape(RenderTargets.RenderContext context, float width, float height, Styling4.ShapeStyle style) : base(context, width, height, style)
 		{
 			// The default single adjustment is 1800, in the same 21600-unit space as the geometry.
 			this.adjustValues = new int[]
@@ -72,7 +72,7 @@ namespace Drawing.Callouts
 			// outline.
 			base.DrawText();
 		}
-		static RightArrowCalloutShape()
+		static RightBracketShape()
 		{
 			// The 17 points are consumed in order by the segment list. Adding or removing a point
 			// requires matching changes to the segments.
@@ -164,7 +164,7 @@ namespace CircularArrows
 			int num6 = 0;
 			int num7 = 0;
 			// With no adjustments the array is not touched. It keeps the constructor defaults or
-			// whatever the previous Draw stored, unlike RightArrowCalloutShape, which resets to
+			// whatever the previous Draw stored, unlike RightBracketShape, which resets to
 			// its default.
 			if (RenderContext.ShapeAdjustments.Items.Count > 0)
 			{

@@ -1,10 +1,10 @@
-namespace Shapes.Badge
+namespace Shapes.Explosion2
 {
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
     using RenderTargets;
-    using Shapes.Sparkle;
+    using Shapes.Explosion1;
     using Angles;
     using EngineCore;
     using Styling4;
@@ -13,9 +13,9 @@ namespace Shapes.Badge
     /// <summary>
     /// A 28-point irregular burst that also draws its text label inside its own body.
     /// </summary>
-    internal class BadgeShape : ShapeBase
+    internal class Explosion2Shape : ShapeBase
     {
-        internal BadgeShape(RenderContext context, float x, float y, ShapeStyle style)
+        internal Explosion2Shape(RenderContext context, float x, float y, ShapeStyle style)
             : base(context, x, y, style)
         {
         }
