@@ -38,7 +38,7 @@ using XmlHelpers;
 using XmlReaderFactoryHost;
 using ZMN01IawkJeGkppHXqx;
 using RichTextFormatting;
-using MessageKind = Results.MessageKind;
+using PresetGeometry = PresetGeometries.PresetGeometry;
 
 namespace ChartDrawingImport
 {
@@ -262,7 +262,7 @@ namespace ChartDrawingImport
                 {
                     this.ImportChart(element, info);
                 }
-                else if (info.GetDrawingType() != Aspose.Cells.Drawing.MsoDrawingType.TextBox && info.ShapeKind == MessageKind.None)
+                else if (info.GetDrawingType() != Aspose.Cells.Drawing.MsoDrawingType.TextBox && info.ShapeKind == PresetGeometry.None)
                 {
                     if (info.AutoShape != Aspose.Cells.Drawing.AutoShapeType.Unknown)
                     {
@@ -2022,8 +2022,8 @@ namespace ChartDrawingImport
                 string text = EnumConverters.GetAttributeValue(element, "prst");
                 if (text != null)
                 {
-                    MessageKind shapeKind = EnumConverters.MapCode(text);
-                    // The preset is mapped through MessageKind to AutoShapeType and stored as the
+                    PresetGeometry shapeKind = EnumConverters.MapCode(text);
+                    // The preset is mapped through PresetGeometry to AutoShapeType and stored as the
                     // record's shape type.
                     info.Shape.GetRecord().GetOptions().SetShapeType((short)(int)EnumConverters.ToAutoShapeType(shapeKind));
                 }
@@ -2291,14 +2291,14 @@ namespace ChartDrawingImport
                     {
                         return true;
                     }
-                    if (info.ShapeKind != MessageKind.None)
+                    if (info.ShapeKind != PresetGeometry.None)
                     {
                         Aspose.Cells.Drawing.AutoShapeType autoShapeType = EnumConverters.ToAutoShapeType(info.ShapeKind);
                         if (autoShapeType == Aspose.Cells.Drawing.AutoShapeType.Unknown)
                         {
                             return false;
                         }
-                        MessageKind shapeKind = EnumConverters.ConvertToPresetShape(autoShapeType);
+                        PresetGeometry shapeKind = EnumConverters.ConvertToPresetShape(autoShapeType);
                         if (shapeKind == info.ShapeKind)
                         {
                             return true;
@@ -2411,7 +2411,7 @@ namespace ChartDrawingImport
                         if (text2 != null)
                         {
                             app.ShapeKind = EnumConverters.MapCode(text2);
-                            if (app.ShapeKind == MessageKind.Line)
+                            if (app.ShapeKind == PresetGeometry.Line)
                             {
                                 app.SetDrawingType(Aspose.Cells.Drawing.MsoDrawingType.Line);
                             }

@@ -34,7 +34,7 @@ using Units;
 using StreamKeyFormatting;
 using ColorChannelTests;
 using DrawingUnitConstants;
-using MessageKind = Results.MessageKind;
+using PresetGeometry = PresetGeometries.PresetGeometry;
 
 namespace ExcelShapeExport
 {
@@ -1072,9 +1072,9 @@ namespace ExcelShapeExport
 
 			writer.WriteStartElement(FeatureFlags.GetString(562658));
 
-			MessageKind preset = EnumConverters.ConvertToPresetShape(shape.AutoShapeType);
+			PresetGeometry preset = EnumConverters.ConvertToPresetShape(shape.AutoShapeType);
 			// Rectangle is written with a fixed preset string rather than the converted name.
-			if (preset != MessageKind.Rectangle)
+			if (preset != PresetGeometry.Rectangle)
 				writer.WriteAttributeString(FeatureFlags.GetString(562682), EnumConverters.PresetShapeToString(preset));
 			else
 				writer.WriteAttributeString(FeatureFlags.GetString(562694), FeatureFlags.GetString(562706));

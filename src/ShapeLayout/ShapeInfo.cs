@@ -1,4 +1,4 @@
-using MessageKind = Results.MessageKind;
+using PresetGeometry = PresetGeometries.PresetGeometry;
 
 namespace ShapeLayout {
 
@@ -48,7 +48,7 @@ internal string Remarks;
 
 private Aspose.Cells.Drawing.MsoDrawingType drawingType;
 
-internal MessageKind ShapeKind;
+internal PresetGeometry ShapeKind;
 
 internal Aspose.Cells.Drawing.AutoShapeType AutoShape;
 
@@ -127,7 +127,7 @@ this.Shape.Placement = App.CellFormatting.EnumConverters.ParsePlacementType(this
 }
 public ShapeInfo() {
 this.drawingType = Aspose.Cells.Drawing.MsoDrawingType.CellsDrawing;
-this.ShapeKind = MessageKind.Default;
+this.ShapeKind = PresetGeometry.Default;
 this.AutoShape = Aspose.Cells.Drawing.AutoShapeType.Unknown;
 }
 }

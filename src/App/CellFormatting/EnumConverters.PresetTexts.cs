@@ -24,12 +24,12 @@ namespace App.CellFormatting
 		/// the result. The text is read from Resources2.StringTable on every call and is not kept
 		/// here.
 		/// </summary>
-		internal static string ToText(Results.MessageKind kind)
+		internal static string ToText(PresetGeometries.PresetGeometry kind)
 		{
 			// The switch works on the integer value, not on named members. Any integer held in the
 			// enum lands in a case or in default and never throws here, even one with no named
 			// member. Because the mapping is by number, changing the numeric value of a
-			// MessageKind member silently changes which text it gets.
+			// PresetGeometry member silently changes which text it gets.
 			switch ((int)kind)
 			{
 			// Kind 0 gets no text, the same result as an unknown value, so a caller cannot tell
@@ -411,7 +411,7 @@ namespace App.CellFormatting
 				return Resources2.StringTable.GetString(89888);
 			case 186:
 				return Resources2.StringTable.GetString(89904);
-			// 187 is the highest kind given text. A member added to MessageKind above it falls
+			// 187 is the highest kind given text. A member added to PresetGeometry above it falls
 			// through to default and shows nothing until a case is added here.
 			case 187:
 				return Resources2.StringTable.GetString(89926);

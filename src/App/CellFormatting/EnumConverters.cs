@@ -1053,7 +1053,7 @@ namespace App.CellFormatting
 
         internal static Aspose.Cells.Drawing.TextOverflowType ParseTextOverflow(string value) => ParseTextOverflowType(value);
 
-        internal static string PresetShapeToString(Results.MessageKind preset) => ToText(preset);
+        internal static string PresetShapeToString(PresetGeometries.PresetGeometry preset) => ToText(preset);
 
         /// <summary>
         /// The key whose text (GetTextForKey) is the given one: the inverse of GetTextForKey;
@@ -1072,9 +1072,9 @@ namespace App.CellFormatting
         /// <summary>
         /// The auto shape type whose preset geometry is the given one; NotPrimitive when none is.
         /// </summary>
-        internal static Aspose.Cells.Drawing.AutoShapeType ToAutoShapeType(Results.MessageKind preset)
+        internal static Aspose.Cells.Drawing.AutoShapeType ToAutoShapeType(PresetGeometries.PresetGeometry preset)
         {
-            if (preset != Results.MessageKind.builtInNotSupported)
+            if (preset != PresetGeometries.PresetGeometry.builtInNotSupported)
                 foreach (Aspose.Cells.Drawing.AutoShapeType type in Enum.GetValues(typeof(Aspose.Cells.Drawing.AutoShapeType)))
                     if (ConvertToPresetShape(type) == preset)
                         return type;

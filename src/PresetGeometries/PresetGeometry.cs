@@ -1,11 +1,11 @@
-namespace Results
+namespace PresetGeometries
 {
     /// <summary>
     /// The preset geometry of a shape, under the names of the stored codes (numbered in the order
     /// that MapCode reads them) and under the preset names (numbered in the order that
     /// ConvertToPresetShape names them); 0 is no preset.
     /// </summary>
-    internal enum MessageKind
+    internal enum PresetGeometry
     {
         None = 0,
         Default = None,
