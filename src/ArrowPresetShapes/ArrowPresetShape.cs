@@ -322,7 +322,7 @@ namespace ArrowPresetShapes
 			renderer.SetTransform(RenderContext.GetRotation());
 			renderer.pgyvkqntG(Canvas, RenderContext, layoutRectangle);
 			// The base step runs only after the shape has been drawn.
-			base.vmethod_4();
+			base.DrawStyleText();
 		}
 	}
 }

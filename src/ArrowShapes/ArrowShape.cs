@@ -110,7 +110,7 @@ namespace ArrowShapes
 			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), program);
 			renderer.SetTransform(this.RenderContext.GetRotation());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
-			base.vmethod_4();
+			base.DrawStyleText();
 		}
 		static ArrowShape()
 		{

@@ -65,7 +65,7 @@ namespace CalloutFrameShapes {
             ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)41, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), program);
             renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
-            base.vmethod_4();
+            base.DrawStyleText();
         }
 
         static FrameShape() {

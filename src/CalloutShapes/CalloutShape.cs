@@ -94,7 +94,7 @@ namespace CalloutShapes
 			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout1, x, y, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), program);
 			renderer.SetTransform(this.RenderContext.GetRotation());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
-			base.vmethod_4();
+			base.DrawStyleText();
 		}
 		static CalloutShape()
 		{

@@ -288,7 +288,7 @@ namespace Charting
             }
             // The base call runs while AntiAlias is still active, before the caller's mode is
             // restored.
-            base.vmethod_4();
+            base.DrawStyleText();
             GraphicsCanvas.SetSmoothingMode(smoothingMode);
         }
     }

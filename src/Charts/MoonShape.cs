@@ -154,7 +154,7 @@ namespace Charts {
             System.Drawing.Drawing2D.GraphicsPath[] gpShapeList = shapFence.BuildPaths(
                 rcNode.X, rcNode.Y, rcNode.Width, rcNode.Height);
             int shapeCount = gpShapeList.Length;
-            // With no paths, the method returns here. This happens before base.vmethod_4 runs and
+            // With no paths, the method returns here. This happens before base.DrawStyleText runs and
             // before the smoothing mode is restored.
             if (shapeCount == 0) return;
 
@@ -171,7 +171,7 @@ namespace Charts {
             }
 
             // Runs after all paths are drawn and while anti-aliasing is still on.
-            base.vmethod_4();
+            base.DrawStyleText();
 
             // Puts back the smoothing mode saved before drawing.
             GraphicsCanvas.SetSmoothingMode(oldSmooth);

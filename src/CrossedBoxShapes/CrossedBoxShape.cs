@@ -50,7 +50,7 @@ namespace CrossedBoxShapes
             }
             // The base call comes before the smoothing mode is restored, so it still draws with
             // anti-aliasing.
-            base.vmethod_4();
+            base.DrawStyleText();
             oKdpnQj6d.SetSmoothingMode(smoothingMode);
         }
     }

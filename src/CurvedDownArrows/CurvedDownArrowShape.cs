@@ -273,7 +273,7 @@ namespace CurvedDownArrows
                 }
                 // The base step runs after all paths are drawn and while anti-aliasing is still
                 // on; the saved smoothing mode is put back only after it.
-                base.vmethod_4();
+                base.DrawStyleText();
                 GraphicsCanvas.SetSmoothingMode(previousSmoothing);
             }
         }

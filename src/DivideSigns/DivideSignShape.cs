@@ -71,7 +71,7 @@ namespace DivideSigns
             // less its own diameter.
             oKdpnQj6d.FillEllipse(brush, Left + Style.GetBounds().Width / 2f - num8, Top + Style.GetBounds().Height - num5 - (Style.GetBounds().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
             oKdpnQj6d.DrawEllipse(pen, Left + Style.GetBounds().Width / 2f - num8, Top + Style.GetBounds().Height - num5 - (Style.GetBounds().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
-            base.vmethod_4();
+            base.DrawStyleText();
             oKdpnQj6d.SetSmoothingMode(smoothingMode);
         }
     }

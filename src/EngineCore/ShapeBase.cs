@@ -131,7 +131,7 @@ namespace EngineCore
         /// <summary>
         /// The last drawing step of every shape: the style's text, laid out in its text bounds.
         /// </summary>
-        internal void vmethod_4()
+        internal void DrawStyleText()
         {
             Styling4.ShapeStyle s = this.style;
             if (s == null || this.canvas == null)
@@ -141,13 +141,13 @@ namespace EngineCore
             ChartGraphics.GraphicsHelper.DrawLabel(this.canvas, s, s.GetTextBounds(), s.GetText(), s.GetTextDirection(), s.GetFont(), s.GetTextColor(), s.GetHorizontalAlignment(), s.GetVerticalAlignment());
         }
 
-        internal void PaintText() { this.vmethod_4(); }
+        internal void PaintText() { this.DrawStyleText(); }
 
-        internal void CompleteRender() { this.vmethod_4(); }
+        internal void CompleteRender() { this.DrawStyleText(); }
 
-        internal void FinishDraw() { this.vmethod_4(); }
+        internal void FinishDraw() { this.DrawStyleText(); }
 
-        internal void FinishRender() { this.vmethod_4(); }
+        internal void FinishRender() { this.DrawStyleText(); }
 
         // DrawContent, DrawLabel, DrawText and PaintContent below are text steps as well: a shape
         // that does not lay out its own text ends its drawing with one of them.
@@ -176,7 +176,7 @@ namespace EngineCore
 
         internal virtual GraphicsPath GetOutlinePath(RectangleF bounds) { return null; }
 
-        internal virtual GraphicsPath vmethod_0(RectangleF bounds) { return null; }
+        internal virtual GraphicsPath BuildShapePath(RectangleF bounds) { return null; }
 
         internal virtual void ComputeTextBounds() { }
 
@@ -190,21 +190,21 @@ namespace EngineCore
 
         internal virtual void DrawChart() { }
 
-        internal virtual void DrawContent() { this.vmethod_4(); }
+        internal virtual void DrawContent() { this.DrawStyleText(); }
 
         internal virtual void DrawHighlight() { }
 
-        internal virtual void DrawLabel() { this.vmethod_4(); }
+        internal virtual void DrawLabel() { this.DrawStyleText(); }
 
         internal virtual void DrawShape() { }
 
-        internal virtual void DrawText() { this.vmethod_4(); }
+        internal virtual void DrawText() { this.DrawStyleText(); }
 
         internal virtual void Paint() { }
 
         internal virtual void PaintBackground() { }
 
-        internal virtual void PaintContent() { this.vmethod_4(); }
+        internal virtual void PaintContent() { this.DrawStyleText(); }
 
         internal virtual void PaintFills() { }
 
@@ -220,6 +220,6 @@ namespace EngineCore
 
         internal virtual void Render() { }
 
-        internal virtual void vmethod_3() { }
+        internal virtual void PaintShape() { }
     }
 }

@@ -163,7 +163,7 @@ namespace PresetShapes
             renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             // Called last so that it runs after the shape has been drawn.
-            base.vmethod_4();
+            base.DrawStyleText();
         }
     }
 }

@@ -87,7 +87,7 @@ namespace RectangleOutlines
 					this.GraphicsCanvas.DrawPath(pen, paths[i]);
 				}
 			}
-			base.vmethod_4();
+			base.DrawStyleText();
 			this.GraphicsCanvas.SetSmoothingMode(smoothingMode);
 		}
 	}

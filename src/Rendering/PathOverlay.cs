@@ -117,7 +117,7 @@ namespace Rendering
 						this.GraphicsCanvas.DrawPath(pen, paths[i]);
 					}
 				}
-				base.vmethod_4();
+				base.DrawStyleText();
 				this.GraphicsCanvas.SetSmoothingMode(smoothingMode);
 			}
 		}

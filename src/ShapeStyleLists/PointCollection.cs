@@ -47,7 +47,7 @@ namespace ShapeStyleLists
 			{
 				// Every item is formatted in insertion order with the same context. Adding or
 				// removing items during this loop throws InvalidOperationException.
-				l.vmethod_0(graphics, false);
+				l.Draw(graphics, false);
 			}
 		}
 	}

@@ -352,10 +352,5 @@ namespace Styling4
             }
             ChartGraphics.GraphicsHelper.DrawLabel(context, this, this.GetTextBounds(), this.text, this.textDirection, this.GetFont(), this.textColor, this.horizontalAlignment, this.verticalAlignment);
         }
-
-        internal void vmethod_0(RenderTargets.RenderContext context, bool textOnly)
-        {
-            this.Draw(context, textOnly);
-        }
     }
 }

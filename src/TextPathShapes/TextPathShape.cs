@@ -95,7 +95,7 @@ namespace TextPathShapes
 			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout90, x, y, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), program);
 			renderer.SetTransform(this.RenderContext.GetRotation());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
-			base.vmethod_4();
+			base.DrawStyleText();
 		}
 		static TextPathShape()
 		{

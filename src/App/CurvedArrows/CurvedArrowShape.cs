@@ -268,7 +268,7 @@ namespace App.CurvedArrows
                 }
                 // The base class step and the smoothing-mode restore run only after at least one
                 // part has been drawn. When BuildPaths returns no parts, neither of them runs.
-                base.vmethod_4();
+                base.DrawStyleText();
                 GraphicsCanvas.SetSmoothingMode(smoothingMode);
             }
         }

@@ -204,7 +204,7 @@ new long[] {-27273042329610, -27273042329607, -27273042329642, -27273042329658, 
                 }
                 // The base step runs after all paths are drawn and before the smoothing mode is
                 // restored.
-                base.vmethod_4();
+                base.DrawStyleText();
                 GraphicsCanvas.SetSmoothingMode(previousMode);
             }
         }

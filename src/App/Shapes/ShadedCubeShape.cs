@@ -340,7 +340,7 @@ namespace App.Shapes
                 }
             // Runs the base drawing step while antialiasing is still on, before the smoothing mode
             // is restored.
-            base.vmethod_4();
+            base.DrawStyleText();
             this.GraphicsCanvas.SetSmoothingMode(previousSmoothing);
         }
     }

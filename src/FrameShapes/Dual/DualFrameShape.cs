@@ -60,7 +60,7 @@ namespace FrameShapes.Dual {
             ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)44, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), program);
             renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
-            base.vmethod_4();
+            base.DrawStyleText();
         }
 
         static DualFrameShape() {

@@ -64,7 +64,7 @@ namespace FrameShapes.Extended {
             ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)42, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), program);
             renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
-            base.vmethod_4();
+            base.DrawStyleText();
         }
 
         static ExtendedFrameShape() {

@@ -68,7 +68,7 @@ namespace FrameShapes.Wide {
             ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)43, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), program);
             renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
-            base.vmethod_4();
+            base.DrawStyleText();
         }
 
         static WideFrameShape() {

@@ -215,7 +215,7 @@ namespace Shapes.Arcs
                 // The smoothing mode is restored before the base call, which is the reverse of the
                 // order used in the other shapes.
                 GraphicsCanvas.SetSmoothingMode(smoothingMode);
-                base.vmethod_4();
+                base.DrawStyleText();
             }
         }
     }

@@ -178,7 +178,7 @@ namespace Shapes.FramedRectangle
 
                 // The smoothing mode is restored only after the base drawing step, so that step
                 // still renders anti-aliased.
-                base.vmethod_4();
+                base.DrawStyleText();
                 GraphicsCanvas.SetSmoothingMode(oldMode);
             }
         }

@@ -78,7 +78,7 @@ namespace Shapes.Frames
                 GraphicsCanvas.DrawPolygon(pen, array5);
             }
 
-            base.vmethod_4();
+            base.DrawStyleText();
         }
     }
 }

@@ -152,7 +152,7 @@ namespace Shapes.SmileyFace
 
 				// Restore the smoothing mode only after the base drawing step, so that step also
 				// draws anti-aliased.
-				base.vmethod_4();
+				base.DrawStyleText();
 				Canvas.SetSmoothingMode(olditem);
 			} while (false);
 		}

@@ -87,7 +87,7 @@ namespace Shapes.Sun
 
 				renderer.pgyvkqntG(Canvas, RenderContext, rectBackSpace);
 				// Restore smoothing after the base step, as in the other shapes.
-				base.vmethod_4();
+				base.DrawStyleText();
 				Canvas.SetSmoothingMode(oldSmoothMode);
 			} while (false);
 		}

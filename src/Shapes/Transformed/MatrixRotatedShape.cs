@@ -148,7 +148,7 @@ namespace Shapes.Transformed
                     GraphicsCanvas.DrawPath(pen, sp[1]);
                 }
 
-                base.vmethod_4();
+                base.DrawStyleText();
                 GraphicsCanvas.SetSmoothingMode(smoothingMode);
             }
         }

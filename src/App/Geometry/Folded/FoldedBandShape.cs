@@ -22,7 +22,7 @@ namespace App.Geometry.Folded
         /// <summary>
         /// Returns the path only; the caller fills or strokes it.
         /// </summary>
-        internal override GraphicsPath vmethod_0(RectangleF rect)//绘制这个图形
+        internal override GraphicsPath BuildShapePath(RectangleF rect)//绘制这个图形
         {
             Single num = 1;
             Single num2 = 1;

@@ -24,7 +24,7 @@ namespace App.Geometry.NotchedArrow
         /// Adjustment values are fractions of 100000 applied to the shorter side, so 50000 on a 200
         /// x 100 box gives 50.
         /// </summary>
-        internal override void vmethod_3()
+        internal override void PaintShape()
         {
             Single selectMinX = Left;
             Single selectMinY = Top;
@@ -128,7 +128,7 @@ namespace App.Geometry.NotchedArrow
                 GraphicsCanvas.DrawPath(pen, rwp_pic);
             }
             // The base step runs only after both fill and stroke have drawn.
-            base.vmethod_4();
+            base.DrawStyleText();
         }
     }
 

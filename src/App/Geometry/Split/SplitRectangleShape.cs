@@ -19,7 +19,7 @@ namespace App.Geometry.Split
         {
         }
 
-        internal override GraphicsPath vmethod_0(RectangleF rect)//绘制这个图形
+        internal override GraphicsPath BuildShapePath(RectangleF rect)//绘制这个图形
         {
             System.Drawing.PointF[] ps = null;
             GraphicsPath gp = null;

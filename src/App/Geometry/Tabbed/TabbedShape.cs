@@ -23,7 +23,7 @@ namespace App.Geometry.Tabbed
         /// rect is not used; the size comes from ShapeContext.GetBounds and the position from the
         /// base fields.
         /// </summary>
-        internal override GraphicsPath vmethod_0(RectangleF rect)
+        internal override GraphicsPath BuildShapePath(RectangleF rect)
         {
             Single selectMinX = Left;
             Single selectMinY = Top;

@@ -52,7 +52,7 @@ namespace App.Shapes.Can
                 GraphicsCanvas.DrawArc(pen, left, top + 2 * height / 3, width, height / 3, 180, -180);
                 GraphicsCanvas.DrawLine(pen, left + width, top + 5f * height / 6, left + width, top + height / 6);
             }
-            base.vmethod_4();
+            base.DrawStyleText();
             GraphicsCanvas.SetSmoothingMode(previousMode);
         }
     }

@@ -55,7 +55,7 @@ namespace App.Shapes.FlowchartDirectAccessStorage
                 GraphicsCanvas.DrawArc(pen, left, top, width / 3f, height, 90, 180);
                 GraphicsCanvas.DrawLine(pen, left + width / 6f, top, left + 5f * width / 6f, top);
             }
-            base.vmethod_4();
+            base.DrawStyleText();
             GraphicsCanvas.SetSmoothingMode(previousMode);
         }
     }

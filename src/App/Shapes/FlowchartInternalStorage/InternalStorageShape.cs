@@ -37,7 +37,7 @@ namespace App.Shapes.FlowchartInternalStorage
                 GraphicsCanvas.DrawLine(pen, left + width / 8, top, left + width / 8, top + height);
                 GraphicsCanvas.DrawLine(pen, left, top + height / 8, left + width, top + height / 8);
             }
-            base.vmethod_4();
+            base.DrawStyleText();
             GraphicsCanvas.SetSmoothingMode(previousMode);
         }
     }

@@ -111,7 +111,7 @@ namespace App.Shapes.Primary {
             renderer.SetTransform(this.RenderContext.GetRotation());
             renderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
             // Called only after the renderer has drawn, so it sees the finished shape.
-            this.vmethod_4();
+            this.DrawStyleText();
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace App.Shapes.Secondary {
             renderer.SetTransform(this.RenderContext.GetRotation());
             renderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
             // Runs after drawing so it sees the rendered result.
-            this.vmethod_4();
+            this.DrawStyleText();
         }
 
         /// <summary>

@@ -746,7 +746,7 @@ namespace LeftBrackets
                     {
                         GraphicsCanvas.DrawPath(pen, pathArray[1]);
                     }
-                    base.vmethod_4();
+                    base.DrawStyleText();
                     GraphicsCanvas.SetSmoothingMode(smoothingMode);
                 }
             }
