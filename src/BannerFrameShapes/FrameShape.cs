@@ -33,7 +33,7 @@ namespace BannerFrameShapes
 			var curlBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), curlPath);
 			var endPath = CreatePartPath(left, top, width, height, 4);
 			var endBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.GetFill(), endPath, 0.8f, 0);
-			// Filling is skipped when the fill style's method_0() is true. Stroking is gated on
+			// Filling is skipped when the fill IsUnfilled(). Stroking is gated on
 			// its own below, so either can happen without the other.
 			if (!RenderContext.GetFill().IsUnfilled()) {
 				Canvas.FillPath(mainBrush, mainPath);

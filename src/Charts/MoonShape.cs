@@ -160,7 +160,7 @@ namespace Charts {
 
             for (int index = 0; index < shapeCount; index++) {
                 // Each path is filled first and outlined second, so the outline sits on top of the
-                // fill. Either step is skipped when method_0 on its settings returns true.
+                // fill. Either step is skipped when its settings are hidden (Hidden, HasNoLine).
                 if (!ShapeContext.GetFillStyle().Hidden) {
                     System.Drawing.Brush shapeBrush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(
                         ShapeContext.GetFillStyle(), gpShapeList[index]);

@@ -32,8 +32,8 @@ namespace CrossedBoxShapes
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangleF3);
             Brush brush = AnnotationRenderer.CreatePathBrush(Style.GetFillStyle(), graphicsPath);
-            // The fill and the outline are each skipped on their own when their style reports true
-            // from method_0, so a shape can be outline-only or fill-only.
+            // The fill and the outline are each skipped on their own when their style reports it
+            // hidden, so a shape can be outline-only or fill-only.
             if (!Style.GetFillStyle().Hidden)
             {
                 oKdpnQj6d.FillEllipse(brush, rectangleF3);

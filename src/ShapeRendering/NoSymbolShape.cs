@@ -166,7 +166,7 @@ namespace ShapeRendering
 			}
 			for (int i = 0; i < num; i++)
 			{
-				// The fill is skipped when the fill style's method_0 reports true. The outline
+				// The fill is skipped when the fill style is Hidden. The outline
 				// check below works the same way for the line style, so a shape may get a fill
 				// only, an outline only, both or neither.
 				if (!ShapeContext.GetFillStyle().Hidden)

@@ -185,7 +185,7 @@ new long[] {-27273042329610, -27273042329607, -27273042329642, -27273042329658, 
                 // fill. Reversing the two calls would let the fill cover half the stroke width.
                 for (int i = 0; i < pathsLength; i++)
                 {
-                    // Filling is skipped when the fill style's method_0 returns true. Stroking at
+                    // Filling is skipped when the fill style is Hidden. Stroking at
                     // line 161 is decided the same way from the line style, so either part can be
                     // drawn without the other.
                     if (!ShapeContext.GetFillStyle().Hidden)

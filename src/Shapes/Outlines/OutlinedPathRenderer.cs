@@ -34,7 +34,7 @@ namespace Shapes.Outlines
             for (int i = 0; i < num; i++)
             {
                 // Each path is filled before it is stroked, so the outline stays visible on top of
-                // the fill. A fill or pen whose method_0 is true is skipped.
+                // the fill. A hidden fill or pen is skipped.
                 if (!ShapeContext.GetFillStyle().Hidden)
                 {
                     Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), path[i]);

@@ -138,8 +138,8 @@ namespace Shapes.Transformed
                 // Fill and outline both use sp[1], not sp[0]. A one-element result passes the
                 // empty check above but still indexes past the end.
                 brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), sp[1]);
-                // Filling and stroking are each skipped when their style reports method_0() as
-                // true.
+                // Filling and stroking are each skipped when their style reports it
+                // hidden.
                 if (!ShapeContext.GetFillStyle().Hidden) {
                     GraphicsCanvas.FillPath(brush, sp[1]);
                 }

@@ -114,7 +114,7 @@ namespace App.Geometry.NotchedArrow
 
 
             // Fill runs before stroke so the outline is not painted over; each step is skipped
-            // when its style reports method_0 as true.
+            // when its style reports it hidden.
             if (!ShapeContext.GetFillStyle().Hidden)
             {
                 GraphicsCanvas.FillRectangle(brush, RF_mark1);

@@ -27,7 +27,7 @@ namespace App.Shapes.FlowchartDirectAccessStorage
             // box and not just the outline.
             Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), GraphicsPath);
             Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
-            // The fill and the stroke are each skipped independently when method_0() reports true
+            // The fill and the stroke are each skipped independently when Hidden or HasNoLine is set
             // for their style.
             if (!ShapeContext.GetFillStyle().Hidden)
             {

@@ -25,7 +25,7 @@ namespace App.Shapes.FlowchartInternalStorage
             SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
             GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             Pen pen = AnnotationRenderer.CreatePen(ShapeContext.GetLineFormat());
-            // When method_0() reports true for a style, the fill or the stroke for that style is
+            // When a style is hidden (Hidden, HasNoLine), the fill or the stroke for that style is
             // skipped.
             if (!ShapeContext.GetFillStyle().Hidden)
                 GraphicsCanvas.FillRectangle(fillBrush, bounds);

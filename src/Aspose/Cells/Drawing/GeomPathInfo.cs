@@ -734,7 +734,7 @@ namespace LeftBrackets
                 if (num10 != 0)
                 {
                     Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), pathArray[1]);
-                    // Fill is skipped when method_0 on the fill settings returns true. The outline
+                    // Fill is skipped when the fill settings are Hidden. The outline
                     // check below follows the same rule with the line settings.
                     if (!ShapeContext.GetFillStyle().Hidden)
                     {
