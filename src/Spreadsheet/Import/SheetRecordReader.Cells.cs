@@ -98,7 +98,7 @@ namespace Spreadsheet.Import
                         return;
 
                     case 0x236:
-                        ReadConditionalFormat(cell, reader);
+                        ReadDataTable(cell, reader);
                         recordId = reader.ReadUInt16(headerBuffer);
                         if (recordId == 0x207)
                         {
@@ -187,7 +187,7 @@ namespace Spreadsheet.Import
             cell.GetFormulaResult().method_8(true);
         }
 
-        private void ReadConditionalFormat(Cell cell, MemoryReader reader)
+        private void ReadDataTable(Cell cell, MemoryReader reader)
         {
             if (FeatureFlags.iew(16672)) { return; }
 
