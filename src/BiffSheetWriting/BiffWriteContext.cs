@@ -127,7 +127,7 @@ namespace BiffSheetWriting
 			{
 				object result = value is ErrorValues2.ErrorValue ? ErrorValues.AlignmentConverter.YaH9VX74N((ErrorValues2.ErrorValue)value) : value;
 				CellValueRecords.CellValueRecord formula = new CellValueRecords.CellValueRecord(tokens);
-				formula.WriteValue((ushort)cell.Row, (byte)cell.Column, style, result, cell.method_45(), 0, date1904);
+				formula.WriteValue((ushort)cell.Row, (byte)cell.Column, style, result, cell.IsInSharedFormula(), 0, date1904);
 				formula.Write(writer);
 				ArrayFormulas.ArrayFormula header = cell.GetArrayFormula();
 				BiffRecordBase.BiffRecord headerRecord = null;

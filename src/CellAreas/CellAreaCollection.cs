@@ -217,7 +217,7 @@ namespace CellAreas
                         for (ci = mergeArea.StartColumn; ci <= mergeArea.EndColumn; ci++)
                         {
                             Cell cell = row.GetCellOrNull(ci);
-                            if (cell != null && cell.method_20() != CellKinds.CellErrorCode.Blank)
+                            if (cell != null && cell.GetContentKind() != CellKinds.CellErrorCode.Blank)
                             {
                                 if (!first)
                                 {
@@ -225,7 +225,7 @@ namespace CellAreas
                                     // value is left as it is.
                                     if (cell != startCell)
                                     {
-                                        switch (cell.method_20())
+                                        switch (cell.GetContentKind())
                                         {
                                             case CellKinds.CellErrorCode.Number:
                                                 startCell.PutValue(cell.IntValue);
@@ -331,7 +331,7 @@ namespace CellAreas
                     for (int y = cellArea.StartColumn; y <= cellArea.EndColumn; y++)
                     {
                         Cell cell = row.GetCellOrNull(y);
-                        if ((cell != null) && (cell.method_20() != CellKinds.CellErrorCode.Blank))
+                        if ((cell != null) && (cell.GetContentKind() != CellKinds.CellErrorCode.Blank))
                         {
                             if (!valDuplicated)
                             {
@@ -341,7 +341,7 @@ namespace CellAreas
                                     // fetched only when a value has to be moved into it.
                                     Cell cell2 = sheetCells.aju(cellArea.StartRow, cellArea.StartColumn, false);
 
-                                    switch (cell.method_20())
+                                    switch (cell.GetContentKind())
                                     {
                                         case CellKinds.CellErrorCode.Number:
                                             cell2.PutValue(cell.IntValue);

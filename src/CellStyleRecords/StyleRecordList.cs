@@ -79,9 +79,9 @@ namespace CellStyleRecords
             {
                 this.AddValue(StyleExtensionProperties.ExtensionPropertyType.Indent, a.IndentLevel);
             }
-            if (a.IsModified(StyleModifyFlag.FontColor) && this.IsCustomColor(collection, a.Font.GHWAvm0mZ))
+            if (a.IsModified(StyleModifyFlag.FontColor) && this.IsCustomColor(collection, a.Font.StoredColor))
             {
-                this.AddValue(StyleExtensionProperties.ExtensionPropertyType.TextColor, a.Font.GHWAvm0mZ);
+                this.AddValue(StyleExtensionProperties.ExtensionPropertyType.TextColor, a.Font.StoredColor);
             }
             // A gradient replaces the plain foreground and background shading, so those two
             // colours are only checked when there is no gradient.
@@ -179,7 +179,7 @@ namespace CellStyleRecords
 
                     case StyleExtensionProperties.ExtensionPropertyType.TextColor:
                         flag = true;
-                        a.Font.GHWAvm0mZ = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.Font.StoredColor = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
                     case StyleExtensionProperties.ExtensionPropertyType.FontSuperSubScript:
@@ -189,11 +189,11 @@ namespace CellStyleRecords
                         switch (((int) entry.hPNZtWh3q))
                         {
                             case 1:
-                                a.Font.method_24(FontScriptPositions.ScriptPosition.Superscript);
+                                a.Font.SetScriptPosition(FontScriptPositions.ScriptPosition.Superscript);
                                 break;
 
                             case 2:
-                                a.Font.method_24(FontScriptPositions.ScriptPosition.Subscript);
+                                a.Font.SetScriptPosition(FontScriptPositions.ScriptPosition.Subscript);
                                 break;
                         }
                         break;

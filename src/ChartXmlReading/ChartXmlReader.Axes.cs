@@ -126,7 +126,7 @@ namespace ChartXmlReading
                         continue;
                     }
 
-                    majorGridLines.method_27(ChartLineFillKinds.LineFillKind.None);
+                    majorGridLines.SetFillType(ChartLineFillKinds.LineFillKind.None);
 
                     continue;
                 }
@@ -142,7 +142,7 @@ namespace ChartXmlReading
                         continue;
                     }
 
-                    minorGridLines.method_27(ChartLineFillKinds.LineFillKind.None);
+                    minorGridLines.SetFillType(ChartLineFillKinds.LineFillKind.None);
 
                     continue;
                 }

@@ -119,7 +119,7 @@ namespace ChartXmlReading
 			reader.ReadEndElement();
 			// The chart is updated from the group after the end element, once every child has been
 			// applied.
-			chart.h3cnPAq0I(chartGroup.method_11());
+			chart.SetTypeFromGroup(chartGroup.method_11());
 		}
 
 		private void ReadAreaChart(XmlTextReader reader, bool is3D)
@@ -208,7 +208,7 @@ namespace ChartXmlReading
 			// Each group is mapped to its joined axis ids, to be resolved later. Dictionary-style
 			// Add throws if the same group is added twice.
 			axisGroupMap.Add(chartGroup, stringBuilder.ToString());
-			chart.h3cnPAq0I(chartGroup.method_11());
+			chart.SetTypeFromGroup(chartGroup.method_11());
 		}
 
 		private void ReadPieChart(XmlTextReader reader, bool is3D)
@@ -305,7 +305,7 @@ namespace ChartXmlReading
 			{
 				chartGroup.YQish3Qep(Aspose.Cells.Charts.ChartType.Pie);
 			}
-			chart.h3cnPAq0I(chartGroup.method_11());
+			chart.SetTypeFromGroup(chartGroup.method_11());
 			// Only the series with the lowest index among this group's series gets HasLeaderLines
 			// set. If indexes are equal, the first one read wins, because the comparison is
 			// strict.
@@ -385,7 +385,7 @@ namespace ChartXmlReading
 			// at the start.
 			chartGroup.method_12(EnumConverters.ParseScatterType(scatterStyle));
 			axisGroupMap.Add(chartGroup, stringBuilder.ToString());
-			chart.h3cnPAq0I(chartGroup.method_11());
+			chart.SetTypeFromGroup(chartGroup.method_11());
 		}
 
 		private void ReadBubbleChart(XmlTextReader reader)
@@ -489,7 +489,7 @@ namespace ChartXmlReading
 					chartGroup.method_12(Aspose.Cells.Charts.ChartType.Bubble);
 				}
 				axisGroupMap.Add(chartGroup, stringBuilder.ToString());
-				chart.h3cnPAq0I(chartGroup.method_11());
+				chart.SetTypeFromGroup(chartGroup.method_11());
 			}
 		}
 
@@ -586,7 +586,7 @@ namespace ChartXmlReading
 			{
 				chartGroup.method_12(Aspose.Cells.Charts.ChartType.Doughnut);
 			}
-			chart.h3cnPAq0I(chartGroup.method_11());
+			chart.SetTypeFromGroup(chartGroup.method_11());
 		}
 
 		private void ReadScatterChart(XmlTextReader reader)
@@ -656,7 +656,7 @@ namespace ChartXmlReading
 				// value, null is passed.
 				chartGroup.method_12(EnumConverters.ParseScatterType(scatterStyle));
 				axisGroupMap.Add(chartGroup, stringBuilder.ToString());
-				chart.h3cnPAq0I(chartGroup.method_11());
+				chart.SetTypeFromGroup(chartGroup.method_11());
 			}
 		}
 
@@ -722,7 +722,7 @@ namespace ChartXmlReading
 			// Line groups record only their axis ids. The chart type stays Line, as set at the
 			// start.
 			axisGroupMap.Add(chartGroup, stringBuilder.ToString());
-			chart.h3cnPAq0I(chartGroup.method_11());
+			chart.SetTypeFromGroup(chartGroup.method_11());
 		}
 
 		private void ReadSurfaceChart(XmlTextReader reader, bool is3D)
@@ -804,7 +804,7 @@ namespace ChartXmlReading
 				chartGroup.method_12(Aspose.Cells.Charts.ChartType.SurfaceContour);
 			}
 			axisGroupMap.Add(chartGroup, stringBuilder.ToString());
-			chart.h3cnPAq0I(chartGroup.method_11());
+			chart.SetTypeFromGroup(chartGroup.method_11());
 		}
 	}
 }

@@ -674,7 +674,7 @@ namespace ChartXmlReading
             this.chart.GetChartGroups().AddGroup(chartGroup);
             chartGroup.method_12(is3D ? Aspose.Cells.Charts.ChartType.Column3DClustered : Aspose.Cells.Charts.ChartType.Column);
             reader.Skip();
-            this.chart.h3cnPAq0I(chartGroup.method_11());
+            this.chart.SetTypeFromGroup(chartGroup.method_11());
         }
 
         /// <summary>

@@ -256,7 +256,7 @@ namespace DrawingRecordWriting
                 WriteHeader(this.data, offset, 0, 0, 0xF010, 18);
                 offset += 8;
                 WriteUInt16(this.data, offset, GetAnchorFlags(anchor));
-                if (shape.method_30())
+                if (shape.IsInChart())
                 {
                     // In a chart: the edges in 1/4000 of the chart.
                     WriteInt32(this.data, offset + 2, anchor.GetLeft());

@@ -51,7 +51,7 @@ namespace FontStyles
 			this.fontName = font.Name;
 			this.fontSize = font.DoubleSize;
 			this.underlineType = font.Underline;
-			this.IsDefaultStyle = font.GHWAvm0mZ.IsAutomatic();
+			this.IsDefaultStyle = font.StoredColor.IsAutomatic();
 		}
 
 

@@ -690,7 +690,7 @@ namespace FormulaEvaluation {
                     
                     target = sheet.Cells.aju(row, column, false);
                     this.CopyFormulaTo(cell, target);
-                    if ((target.method_20() == CellKinds.CellErrorCode.Empty)) {
+                    if ((target.GetContentKind() == CellKinds.CellErrorCode.Empty)) {
                         return null;
                     }
                     
@@ -763,7 +763,7 @@ namespace FormulaEvaluation {
                     target = sheet.Cells.aju(row, column, false);
                     this.CopyFormulaTo(cell, target);
                     CellKinds.CellErrorCode state;
-                    state = target.method_20();
+                    state = target.GetContentKind();
                     if ((state == CellKinds.CellErrorCode.Empty)) {
                         return null;
                     }
@@ -798,7 +798,7 @@ namespace FormulaEvaluation {
                     
                     target = sheet.Cells.aju(row, column, false);
                     this.CopyFormulaTo(cell, target);
-                    if ((target.method_20() == CellKinds.CellErrorCode.Empty)) {
+                    if ((target.GetContentKind() == CellKinds.CellErrorCode.Empty)) {
                         return null;
                     }
                     
@@ -807,7 +807,7 @@ namespace FormulaEvaluation {
             }
             target = sheet.Cells.aju(row, column, false);
             this.CopyFormulaTo(cell, target);
-            if ((target.method_20() == CellKinds.CellErrorCode.Empty)) {
+            if ((target.GetContentKind() == CellKinds.CellErrorCode.Empty)) {
                 return null;
             }
             
@@ -817,9 +817,9 @@ namespace FormulaEvaluation {
             // name, and the caller is flagged so it is registered only once.
             if (((((inIteration 
                         && target.IsFormula) 
-                        && target.method_62()) 
+                        && target.IsIterating()) 
                         && ((cell != null) 
-                        && (cell.method_62() == false))))) {
+                        && (cell.IsIterating() == false))))) {
                 string key = (string)((cell.GetCells().GetWorksheet().Name + (Resources2.FeatureFlags.IUuZohKNx(343392) + cell.Name)));
                 IterativeCalculation.IterationEntry entry;
                 entry = new IterativeCalculation.IterationEntry();
@@ -832,7 +832,7 @@ namespace FormulaEvaluation {
                 // The entry records its position at the dependency table's current size.
                 entry.EbH9tV6oj = (this.dependencyTable.Count);
                 entry.vhRhAF8Q9 = cell;
-                cell.method_63(true);
+                cell.SetIterating(true);
                 this.IterationTable()[((System.Object)(key))] = ((System.Object)(entry));
                 this.dependencyList.Add(((object)(entry)));
             }

@@ -415,9 +415,9 @@ namespace FormulaEvaluation
                     }
                     // Reaching a cell that is already evaluated or in progress stops the current
                     // row. Rows after it are still visited.
-                    if (current.method_60() == 0)
+                    if (current.GetCalcState() == 0)
                     {
-                        current.method_61(1);
+                        current.SetCalcState(1);
 
                         FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.GetFormulaManager().ParseCellFormula(current);
                         // With KeepStoredValues set and ShouldRecalc true, evaluation is skipped and the
@@ -428,10 +428,10 @@ namespace FormulaEvaluation
                         {
                             object result = EvaluateFormula2(parsed, current);
 
-                            if (current.method_62() && !inIteration)
+                            if (current.IsIterating() && !inIteration)
                             {
-                                current.method_63(false);
-                                current.method_61(2);
+                                current.SetIterating(false);
+                                current.SetCalcState(2);
                             }
                             else
                             {
@@ -440,7 +440,7 @@ namespace FormulaEvaluation
                         }
                         else
                         {
-                            current.method_61(2);
+                            current.SetCalcState(2);
                         }
 
                         if (current == target)
@@ -501,7 +501,7 @@ namespace FormulaEvaluation
             }
             for (int entryIndex = initialCount; entryIndex < dependencyList.Count; entryIndex++)
             {
-                ((IterativeCalculation.IterationEntry)dependencyList[entryIndex]).vhRhAF8Q9.method_63(false);
+                ((IterativeCalculation.IterationEntry)dependencyList[entryIndex]).vhRhAF8Q9.SetIterating(false);
             }
             // Clearing both collections ends the cycle; the next circular reference found starts a
             // fresh table. The field inIteration is reset last, so nested GetCellValue calls
@@ -522,7 +522,7 @@ namespace FormulaEvaluation
             {
                 return cell.aiz();
             }
-            switch (cell.method_60())
+            switch (cell.GetCalcState())
             {
                 case 0:
                     break;
@@ -558,7 +558,7 @@ namespace FormulaEvaluation
                         // The method_63 flag tells the outer evaluation of this cell not to
                         // overwrite it with its own unconverged result (see the method_62 check
                         // below).
-                        cell.method_63(true);
+                        cell.SetIterating(true);
                         IterationTable()[key] = entry;
                         dependencyList.Add(entry);
                         EvaluateFormula2(formulaNode, cell);
@@ -566,10 +566,10 @@ namespace FormulaEvaluation
                     }
                     else
                     {
-                        cell.method_61(2);
+                        cell.SetCalcState(2);
                         if (KeepStoredValues)
                         {
-                            cell.method_63(true);
+                            cell.SetIterating(true);
                             return cell.Value;
                         }
                         return ErrorValues2.ErrorValue.Ref;
@@ -583,21 +583,21 @@ namespace FormulaEvaluation
             // header itself has not been evaluated yet.
             if (cell.GetFormulaData() != null && tXQulkerJN.Worksheets.GetFormulaManager().HasFormulaFlag(1, cell.GetFormulaData()))
             {
-                var arrayCell = cell.aiw();
-                if (arrayCell != null && arrayCell.method_60() == 0 && arrayCell.GetArrayFormula() != null && !arrayCell.GetArrayFormula().IsArray())
+                var arrayCell = cell.GetFormulaHeader();
+                if (arrayCell != null && arrayCell.GetCalcState() == 0 && arrayCell.GetArrayFormula() != null && !arrayCell.GetArrayFormula().IsArray())
                 {
                     RecalcDependents(arrayCell, cell);
                 }
             }
             // RecalcDependents may already have computed this cell, so the state is checked again
             // before parsing.
-            if (cell.method_60() != 0)
+            if (cell.GetCalcState() != 0)
             {
                 return cell.aiz();
             }
             // The cell is marked in progress before evaluation so that a reference back to it is
             // detected as circular instead of recursing forever.
-            cell.method_61(1);
+            cell.SetCalcState(1);
             FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.GetFormulaManager().ParseCellFormula(cell);
             if (KeepStoredValues && tXQulkerJN.Worksheets.GetFormulaManager().ShouldRecalc)
             {
@@ -609,10 +609,10 @@ namespace FormulaEvaluation
                 // A cell that was registered for iteration during its own evaluation keeps the
                 // value the iteration wrote; the result here is thrown away and only the flag is
                 // reset.
-                if (cell.method_62() && !inIteration)
+                if (cell.IsIterating() && !inIteration)
                 {
-                    cell.method_63(false);
-                    cell.method_61(2);
+                    cell.SetIterating(false);
+                    cell.SetCalcState(2);
                     return cell.aiz();
                 }
                 else
@@ -638,7 +638,7 @@ namespace FormulaEvaluation
             }
             else
             {
-                cell.method_61(2);
+                cell.SetCalcState(2);
                 return cell.Value;
             }
         }

@@ -499,10 +499,10 @@ namespace FormulaEvaluation
 
                                     //checks the if current cell is an array formula
                                     //this bit is used later to update the cells
-                                    if (cell.IsFormula == true && cell.method_62() == true)
+                                    if (cell.IsFormula == true && cell.IsIterating() == true)
                                         entry.s1fPpbdWP = true;
                                 }
-                                else if (cell.IsFormula && cell.method_60() != 2)
+                                else if (cell.IsFormula && cell.GetCalcState() != 2)
                                     //keeps the formula cell itself
                                     matrix[offset][l] = cell;
                                 else
@@ -545,7 +545,7 @@ namespace FormulaEvaluation
                     Cell anchor = cell.GetCells().aju(row, column, false);
 
                     //check cell type
-                    switch (anchor.method_60())
+                    switch (anchor.GetCalcState())
                     {
                         //if formula
                         case 0:

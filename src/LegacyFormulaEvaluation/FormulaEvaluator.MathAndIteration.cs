@@ -470,11 +470,11 @@ namespace LegacyFormulaEvaluation
                                 // A cell that is not in state 0 is already in progress or done.
                                 // This stops the scan of the current row only; the walk continues
                                 // with the next row.
-                                if (cellOrNull.method_60() != (byte) 0)
+                                if (cellOrNull.GetCalcState() != (byte) 0)
                                     break;
                                 // The cell is marked as in progress before evaluation, so that a
                                 // reference back to it is seen as circular by CalculateCell.
-                                cellOrNull.method_61((byte) 1);
+                                cellOrNull.SetCalcState((byte) 1);
                                 FormulaTokens3.FormulaNode node = Workbook.Worksheets.GetFormulaManager().ParseCellFormula(cellOrNull);
                                 if (node != null)
                                 {
@@ -482,7 +482,7 @@ namespace LegacyFormulaEvaluation
                                     cellOrNull.FftP0sUtN(obj, (byte) 2);
                                 }
                                 else
-                                    cellOrNull.method_61((byte) 2);
+                                    cellOrNull.SetCalcState((byte) 2);
                                 if (cellOrNull == b)
                                 {
                                     a.GetArrayFormula().SetChainState(0);
@@ -507,9 +507,9 @@ namespace LegacyFormulaEvaluation
                             Cell cellOrNull = row.GetCellOrNull(startColumn);
                             if (cellOrNull != null && cellOrNull.IsFormula && ArrayOperators.ArrayOperations.hkkNedql1(cellOrNull.GetFormulaData(), a.GetFormulaData()))
                             {
-                                if (cellOrNull.method_60() != (byte) 0)
+                                if (cellOrNull.GetCalcState() != (byte) 0)
                                     break;
-                                cellOrNull.method_61((byte) 1);
+                                cellOrNull.SetCalcState((byte) 1);
                                 FormulaTokens3.FormulaNode node = Workbook.Worksheets.GetFormulaManager().ParseCellFormula(cellOrNull);
                                 if (node != null)
                                 {
@@ -517,7 +517,7 @@ namespace LegacyFormulaEvaluation
                                     cellOrNull.FftP0sUtN(obj, (byte) 2);
                                 }
                                 else
-                                    cellOrNull.method_61((byte) 2);
+                                    cellOrNull.SetCalcState((byte) 2);
                                 if (cellOrNull == b)
                                 {
                                     a.GetArrayFormula().SetChainState(0);
@@ -551,7 +551,7 @@ namespace LegacyFormulaEvaluation
                     entries[current.EbH9tV6oj] = current;
                     // Each cell is marked done first. A nested CalculateCell then returns its
                     // current value instead of recursing again.
-                    current.vhRhAF8Q9.method_61((byte) 2);
+                    current.vhRhAF8Q9.SetCalcState((byte) 2);
                 }
                 for (int index1 = 0; index1 < Workbook.Settings.MaxIteration; ++index1)
                 {
@@ -571,7 +571,7 @@ namespace LegacyFormulaEvaluation
                         break;
                 }
                 for (int index = 0; index < entries.Length; ++index)
-                    entries[index].vhRhAF8Q9.method_63(true);
+                    entries[index].vhRhAF8Q9.SetIterating(true);
                 // The table is cleared so that the next circular chain starts empty.
                 this.iterationCells.Clear();
                 this.isIterating = false;
@@ -588,10 +588,10 @@ namespace LegacyFormulaEvaluation
             object obj = null;
             if (!Resources2.FeatureFlags.iew(15504))
             {
-                if (!a.IsFormula || (a.method_60() != 0 && a.method_60() != 1))
+                if (!a.IsFormula || (a.GetCalcState() != 0 && a.GetCalcState() != 1))
                     return a.aiz();
                 // Reaching a cell that is already in progress means a circular reference.
-                if (a.method_60() == 1)
+                if (a.GetCalcState() == 1)
                 {
                     if (Workbook.Settings.Iteration)
                     {
@@ -624,7 +624,7 @@ namespace LegacyFormulaEvaluation
                     }
                     // Without iteration enabled, the cell is marked done with #CIRCULAR so that
                     // later visits stop here.
-                    a.method_61((byte) 2);
+                    a.SetCalcState((byte) 2);
                     return ErrorValues2.ErrorValue.CircularReference;
                 }
                 // For a shared-formula member, the cells of the shared area are calculated first,
@@ -632,28 +632,28 @@ namespace LegacyFormulaEvaluation
                 // the chain state is 0.
                 if (a.GetFormulaData() != null && Workbook.Worksheets.GetFormulaManager().HasFormulaFlag(1, a.GetFormulaData()))
                 {
-                    Cell head = a.aiw();
-                    if (head != null && head.method_60() == 0 && head.GetArrayFormula() != null && !head.GetArrayFormula().IsArray() && head.GetArrayFormula().GetChainState() == 0)
+                    Cell head = a.GetFormulaHeader();
+                    if (head != null && head.GetCalcState() == 0 && head.GetArrayFormula() != null && !head.GetArrayFormula().IsArray() && head.GetArrayFormula().GetChainState() == 0)
                         RecalculateChain(head, a);
                 }
                 // The chain may already have calculated this cell, so its state is checked again
                 // before evaluating.
-                if (a.method_60() != 0)
+                if (a.GetCalcState() != 0)
                     return a.aiz();
-                a.method_61((byte) 1);
+                a.SetCalcState((byte) 1);
                 FormulaTokens3.FormulaNode node = Workbook.Worksheets.GetFormulaManager().ParseCellFormula(a);
                 if (node == null)
                 {
-                    a.method_61((byte) 2);
+                    a.SetCalcState((byte) 2);
                     return a.Value;
                 }
                 obj = EvaluateCell(node, a);
                 // The flag set during evaluation means the value was already stored elsewhere, for
                 // example by iteration. It is cleared, and the stored value wins.
-                if (a.method_62())
+                if (a.IsIterating())
                 {
-                    a.method_63(false);
-                    a.method_61((byte) 2);
+                    a.SetIterating(false);
+                    a.SetCalcState((byte) 2);
                     return a.aiz();
                 }
                 // An array formula header spreads its result over its whole range instead of
@@ -703,7 +703,7 @@ namespace LegacyFormulaEvaluation
                     for (int i = 0; i < this.pendingCells.Count; i++)
                     {
                         Cell cell = (Cell)this.pendingCells[i];
-                        if (cell.method_60() == 2)
+                        if (cell.GetCalcState() == 2)
                         {
                             // The index is stepped back so the element that moved into this slot
                             // is not skipped.
@@ -711,7 +711,7 @@ namespace LegacyFormulaEvaluation
                         }
                         else
                         {
-                            cell.method_61(0);
+                            cell.SetCalcState(0);
                         }
                     }
                     flag = false;

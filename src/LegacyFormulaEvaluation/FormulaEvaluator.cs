@@ -199,7 +199,7 @@ namespace LegacyFormulaEvaluation
 								// Formula cells not in state 2 are stored as Cell objects so the
 								// caller can evaluate them later; everything else is stored as its
 								// current value.
-								if (cell.IsFormula && cell.method_60() != 2)
+								if (cell.IsFormula && cell.GetCalcState() != 2)
 								{
 									values[rowOffset][i] = cell;
 								}
@@ -232,7 +232,7 @@ namespace LegacyFormulaEvaluation
 				if (anchorRow != cell.Row || anchorColumn != cell.Column)
 				{
 					Cell anchorCell = cell.GetCells().aju(anchorRow, anchorColumn, false);
-					switch (anchorCell.method_60())
+					switch (anchorCell.GetCalcState())
 					{
 					case 0:
 					{

@@ -28,7 +28,7 @@ namespace PlotOptionsRecords
                 return;
             }
             bzz = new byte[4];
-            int options = chart.method_10();
+            int options = chart.GetPlotOptions();
             if (!chart.PlotArea.method_17() || !chart.PlotArea.OcVin2ErS())
             {
                 options |= 1 << 3;
@@ -42,7 +42,7 @@ namespace PlotOptionsRecords
             System.Array.Copy((System.Array)System.BitConverter.GetBytes((ushort)options), 0, (System.Array)bzz, 0, 2);
             // The flags are stored back on the chart, cut to a byte, so bits above 7 are lost
             // there.
-            chart.method_11((byte)options);
+            chart.SetPlotOptions((byte)options);
             switch (chart.PlotEmptyCellsType)
             {
                 case Aspose.Cells.Charts.PlotEmptyCellsType.Zero:

@@ -329,7 +329,7 @@ namespace PrintLayout
 					{
 						Cell cell = row.GetCellByIndex(cellIndex);
 						if(cell.IsFormula)
-							cell.method_61(Aspose.Cells.FormulaType.NoneArray);
+							cell.SetCalcState(Aspose.Cells.FormulaType.NoneArray);
 					}
 				}
 			}

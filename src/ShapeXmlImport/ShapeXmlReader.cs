@@ -56,7 +56,7 @@ namespace ShapeXmlImport
             Area area = new Area(chart, data);
             Line line = shapeProperties.GlhUeYyxB();
             if (line != null)
-                line.method_27(ChartLineFillKinds.LineFillKind.Automatic);
+                line.SetFillType(ChartLineFillKinds.LineFillKind.Automatic);
             reader.Read();
             while (reader.NodeType != XmlNodeType.EndElement)
             {
@@ -1043,9 +1043,9 @@ namespace ShapeXmlImport
                             line.WeightPt =
                                 App.CellFormatting.EnumConverters.EmuInPoints(App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value));
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489498))
-                            line.method_6(App.CellFormatting.EnumConverters.ParseValueKind(reader.Value));
+                            line.SetCapType(App.CellFormatting.EnumConverters.ParseValueKind(reader.Value));
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489508))
-                            line.method_2(
+                            line.SetCompoundType(
                                 App.CellFormatting.EnumConverters.ParseLineStyle(reader.Value));
                     reader.MoveToElement();
                 }
@@ -1064,38 +1064,38 @@ namespace ShapeXmlImport
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489520))
                     {
                         // A no-fill child sets the fill kind to None and has no content to read.
-                        line.method_27(ChartLineFillKinds.LineFillKind.None);
+                        line.SetFillType(ChartLineFillKinds.LineFillKind.None);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489536)
                              && !reader.IsEmptyElement)
                     {
-                        line.method_27(ChartLineFillKinds.LineFillKind.Solid);
+                        line.SetFillType(ChartLineFillKinds.LineFillKind.Solid);
                         // The line's own list receives the alpha found while the colour is parsed.
                         line.mQsr13mbx = ParseColorNode(reader, line.GetProperties());
-                        line.method_30(true);
+                        line.SetHasFillType(true);
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489558) &&
                              !reader.IsEmptyElement)
                     {
-                        line.method_27(ChartLineFillKinds.LineFillKind.Gradient);
+                        line.SetFillType(ChartLineFillKinds.LineFillKind.Gradient);
                         ReadGradientFill(reader, line.GradientFill);
-                        line.method_30(true);
+                        line.SetHasFillType(true);
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489578))
                     {
                         // A preset child always makes the line solid. A preset that is missing or
                         // not recognised maps to LineType.Solid.
-                        line.method_27(ChartLineFillKinds.LineFillKind.Solid);
+                        line.SetFillType(ChartLineFillKinds.LineFillKind.Solid);
                         String preset = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489598));
                         if (preset == Resources2.FeatureFlags.IUuZohKNx(489610))
-                            line.nK63bnhWp(Aspose.Cells.Drawing.LineType.LightGray);
+                            line.SetLineType(Aspose.Cells.Drawing.LineType.LightGray);
                         else if (preset == Resources2.FeatureFlags.IUuZohKNx(489624))
-                            line.nK63bnhWp(Aspose.Cells.Drawing.LineType.MediumGray);
+                            line.SetLineType(Aspose.Cells.Drawing.LineType.MediumGray);
                         else if (preset == Resources2.FeatureFlags.IUuZohKNx(489638))
-                            line.nK63bnhWp(Aspose.Cells.Drawing.LineType.DarkGray);
+                            line.SetLineType(Aspose.Cells.Drawing.LineType.DarkGray);
                         else
-                            line.nK63bnhWp(Aspose.Cells.Drawing.LineType.Solid);
+                            line.SetLineType(Aspose.Cells.Drawing.LineType.Solid);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489652))
@@ -1103,24 +1103,24 @@ namespace ShapeXmlImport
                         // ReadValueAttribute also moves the reader past the dash element.
                         String dash = ReadValueAttribute(reader);
                         if (dash != null)
-                            line.method_4(
+                            line.SetDashType(
                                 App.CellFormatting.EnumConverters.ParseDashName(dash));
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489672))
                     {
                         // Each join child sets the join shape, so when several are present the
                         // last one wins.
-                        line.method_8(ChartElementKind.ArrowShape.Round);
+                        line.SetJoinType(ChartElementKind.ArrowShape.Round);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489686))
                     {
-                        line.method_8(ChartElementKind.ArrowShape.Bevel);
+                        line.SetJoinType(ChartElementKind.ArrowShape.Bevel);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489700))
                     {
-                        line.method_8(ChartElementKind.ArrowShape.Miter);
+                        line.SetJoinType(ChartElementKind.ArrowShape.Miter);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489714))
@@ -1148,22 +1148,22 @@ namespace ShapeXmlImport
                             // isBegin chooses which end of the line an attribute is written to;
                             // the begin and end setters are otherwise symmetric.
                             if (isBegin)
-                                line.method_14(
+                                line.SetBeginArrowheadLength(
                                     App.CellFormatting.EnumConverters.ParseArrowheadLength(reader.Value));
-                            else line.method_16(App.CellFormatting.EnumConverters.ParseArrowheadLength(reader.Value));
+                            else line.SetEndArrowheadLength(App.CellFormatting.EnumConverters.ParseArrowheadLength(reader.Value));
                         }
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489760))
                         {
                             if (isBegin)
-                                line.method_10(
+                                line.SetBeginArrowheadStyle(
                                     App.CellFormatting.EnumConverters.ParseArrowheadStyle(reader.Value));
-                            else line.method_12(App.CellFormatting.EnumConverters.ParseArrowheadStyle(reader.Value));
+                            else line.SetEndArrowheadStyle(App.CellFormatting.EnumConverters.ParseArrowheadStyle(reader.Value));
                         }
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489772))
                         {
                             if (isBegin)
-                                line.method_18(App.CellFormatting.EnumConverters.ParseArrowheadWidth(reader.Value));
-                            else line.method_20(App.CellFormatting.EnumConverters.ParseArrowheadWidth(reader.Value));
+                                line.SetBeginArrowheadWidth(App.CellFormatting.EnumConverters.ParseArrowheadWidth(reader.Value));
+                            else line.SetEndArrowheadWidth(App.CellFormatting.EnumConverters.ParseArrowheadWidth(reader.Value));
                         }
                     reader.MoveToElement();
                 }

@@ -381,7 +381,7 @@ namespace SpreadsheetDrawingImport
                         OleObject oleObject = new OleObject(this.shapes);
                         CopyOptions copyOption = new CopyOptions(true);
                         oleObject.dvoIq65sW(shape, copyOption);
-                        oleObject.method_24(shape.method_23());
+                        oleObject.SetObjectId(shape.GetObjectId());
                         shape = oleObject;
                         if (!this.IsOwnerChart())
                         {
@@ -1131,10 +1131,10 @@ namespace SpreadsheetDrawingImport
 
         private void ReadObjectHeader(Shape a, byte[] b)
         {
-            a.method_24(BitConverter.ToUInt16(b, 6));
-            if (a.method_23() > a.GetShapeCollection().method_8())
+            a.SetObjectId(BitConverter.ToUInt16(b, 6));
+            if (a.GetObjectId() > a.GetShapeCollection().method_8())
             {
-                a.GetShapeCollection().method_9(a.method_23());
+                a.GetShapeCollection().method_9(a.GetObjectId());
             }
             a.GetObjectRecord().cZc9pZm9E((b[8] & 1) != 0);
             a.GetObjectRecord().E6aBQZX9U((b[8] & 0x10) != 0);

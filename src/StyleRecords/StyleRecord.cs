@@ -219,7 +219,7 @@ namespace StyleRecords
 				int value2 = -1;
 				if (style.IsModified(StyleModifyFlag.FontColor))
 				{
-					value2 = style.mMPl8pnSq(style.Font.GHWAvm0mZ, 32767);
+					value2 = style.mMPl8pnSq(style.Font.StoredColor, 32767);
 				}
 				Array.Copy(BitConverter.GetBytes(value2), 0, base.bzz, num + 80, 4);
 				Array.Copy(BitConverter.GetBytes((short)1), 0, base.bzz, num + 116, 2);

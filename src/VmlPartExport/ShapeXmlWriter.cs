@@ -269,7 +269,7 @@ namespace VmlPartExport
             AddAttribute(fontElement, "size", EnumConverters.IntToText(font.Size * 20));
             string color = "auto";
             // The colour stays "auto" unless the font's colour object reports a set value.
-            if (!font.GHWAvm0mZ.method_2())
+            if (!font.StoredColor.method_2())
                 color = EnumConverters.IntToText(font.kwgCjrq0Q());
             AddAttribute(fontElement, "color", color);
             // The run's text is passed through ms.EnumConverter.fnx before it is added to the
@@ -1241,7 +1241,7 @@ namespace VmlPartExport
         {
             // Shapes placed inside a chart are anchored by converting their chart-relative
             // position into sheet cells. All other shapes use their own anchor string.
-            if (shape.method_30())
+            if (shape.IsInChart())
             {
                 // method_13 is expected to return a ShapeCollection and method_35 a Chart; the
                 // casts throw if they do not.
@@ -1332,7 +1332,7 @@ namespace VmlPartExport
         private string GetStyle(Shape shape)
         {
             string thisid = null;
-            if (shape.method_30())
+            if (shape.IsInChart())
             {
                 Aspose.Cells.Charts.Chart chart = (Aspose.Cells.Charts.Chart)((ShapeCollection)shape.method_13()).method_35();
                 ChartShape chartObject = chart.ChartObject;

@@ -425,7 +425,7 @@ namespace WorkbookSaving
 				{
 					ComboBox comboBox2 = new ComboBox(worksheet.Shapes, worksheet.Validations);
 					worksheet.Shapes.CvoxSeTcn(comboBox2);
-					worksheet.Validations.method_7(comboBox2.method_23());
+					worksheet.Validations.method_7(comboBox2.GetObjectId());
 				}
 				if (worksheet.ExistingPivotTables == null || worksheet.ExistingPivotTables.Count <= 0)
 				{
@@ -438,7 +438,7 @@ namespace WorkbookSaving
 					{
 						ComboBox comboBox3 = new ComboBox(worksheet.Shapes, item2);
 						worksheet.Shapes.CvoxSeTcn(comboBox3);
-						pageFields2.FirstDropDownId = comboBox3.method_23();
+						pageFields2.FirstDropDownId = comboBox3.GetObjectId();
 						ShapeCollection shapes = worksheet.Shapes;
 						shapes.method_9(shapes.method_8() + (pageFields2.Count - 1));
 						ColumnRecord column4 = worksheet.Shapes.GetDrawingContext().method_2();

@@ -163,7 +163,7 @@ namespace WorksheetDrawingExport
 
 					ShapeRecordWriter shapeRecord = new ShapeRecordWriter();
 
-					int obj_id = shape.method_23();
+					int obj_id = shape.GetObjectId();
 
 					// Writes one drop-down per filter column, or per merged span of columns on the
 					// filter row. startCol jumps to endCol, so a merge across columns 2 to 4
@@ -234,7 +234,7 @@ namespace WorksheetDrawingExport
 
 					ShapeRecordWriter shapeRecord = new ShapeRecordWriter();
 
-					shapeRecord.WriteShapeRecord(shape, shape.method_23());
+					shapeRecord.WriteShapeRecord(shape, shape.GetObjectId());
 					shapeRecord.WriteRecordTo(writer);
 				}
 				else if (comboBox.method_69() is PivotTable)
@@ -246,7 +246,7 @@ namespace WorksheetDrawingExport
 
 					ShapeRecordWriter shapeRecord = new ShapeRecordWriter();
 
-					int obj_id = shape.method_23();
+					int obj_id = shape.GetObjectId();
 
 					PivotFieldCollection pfc = pivotTable.PageFields;
 
@@ -296,7 +296,7 @@ namespace WorksheetDrawingExport
 
 			// Only shapes passing method_11, and charts, are followed by their text or chart
 			// records.
-			if (shape.method_11() || shape.MsoDrawingType == MsoDrawingType.Chart)
+			if (shape.HasTextBody() || shape.MsoDrawingType == MsoDrawingType.Chart)
 				WriteShapeByType(shape);
 
 		}

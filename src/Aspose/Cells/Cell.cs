@@ -238,7 +238,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The kind of what the cell holds; a formula cell is of kind 4 whatever it calculated.
         /// </summary>
-        internal CellErrorCode method_20()
+        internal CellErrorCode GetContentKind()
         {
             if (IsFormula)
             {
@@ -249,7 +249,7 @@ namespace Aspose.Cells
 
         internal CellErrorCode GetCellKind()
         {
-            return method_20();
+            return GetContentKind();
         }
 
         /// <summary>
@@ -680,7 +680,7 @@ namespace Aspose.Cells
         /// The index of the cell's text in the workbook's shared string table (which it joins
         /// when missing), as a binary string cell record refers to it.
         /// </summary>
-        internal int method_21()
+        internal int GetSharedStringIndex()
         {
             return GetWorksheets().SharedStrings.GetIndex(this);
         }
@@ -905,7 +905,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The top-left cell of the array or shared formula that this cell's formula refers to.
         /// </summary>
-        internal Cell aiw()
+        internal Cell GetFormulaHeader()
         {
             byte[] data = GetFormulaData();
             if (data == null)
@@ -925,7 +925,7 @@ namespace Aspose.Cells
 
         internal ArrayFormula GetSharedFormula()
         {
-            Cell header = aiw();
+            Cell header = GetFormulaHeader();
             if (header == null || header.arrayFormula == null || header.arrayFormula.IsArray())
             {
                 return null;
@@ -946,7 +946,7 @@ namespace Aspose.Cells
                 {
                     return true;
                 }
-                Cell header = aiw();
+                Cell header = GetFormulaHeader();
                 return header != null && header.IsArrayHeader;
             }
         }
@@ -954,7 +954,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Whether the cell is one of the cells of a shared formula.
         /// </summary>
-        internal bool method_45()
+        internal bool IsInSharedFormula()
         {
             return GetSharedFormula() != null;
         }
@@ -963,14 +963,14 @@ namespace Aspose.Cells
         /// Gives a cell of a shared formula its own copy of the shared tokens, moved to its place,
         /// so that it can be shifted alone.
         /// </summary>
-        internal void ajb()
+        internal void DetachSharedFormula()
         {
             ArrayFormula shared = GetSharedFormula();
             if (shared == null || shared.GetTokens() == null)
             {
                 return;
             }
-            Cell header = aiw();
+            Cell header = GetFormulaHeader();
             byte[] data = (byte[])shared.GetTokens().Clone();
             FormulaTokenRewriting.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - header.Row, 0, this.column, this.column - header.column, 0, data, -1, -1);
             FormulaResult formula = new FormulaResult(GetFormulaResult().WqAouagAc, data, null);
@@ -996,17 +996,17 @@ namespace Aspose.Cells
         /// <summary>
         /// 0 before calculation, 1 while the formula is being calculated, 2 once it is done.
         /// </summary>
-        internal int method_60()
+        internal int GetCalcState()
         {
             return this.calcState;
         }
 
-        internal void method_61(int state)
+        internal void SetCalcState(int state)
         {
             this.calcState = state;
         }
 
-        internal void method_61(FormulaType state)
+        internal void SetCalcState(FormulaType state)
         {
             this.calcState = (int)state;
         }
@@ -1014,12 +1014,12 @@ namespace Aspose.Cells
         /// <summary>
         /// Whether the cell takes part in an iterative calculation of a circular reference.
         /// </summary>
-        internal bool method_62()
+        internal bool IsIterating()
         {
             return this.iterating;
         }
 
-        internal void method_63(bool iterating)
+        internal void SetIterating(bool iterating)
         {
             this.iterating = iterating;
         }

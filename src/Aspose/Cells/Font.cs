@@ -234,9 +234,9 @@ namespace Aspose.Cells
             set
             {
                 if (value)
-                    method_24(ScriptPosition.Superscript);
+                    SetScriptPosition(ScriptPosition.Superscript);
                 else if (script == ScriptPosition.Superscript)
-                    method_24(ScriptPosition.Default);
+                    SetScriptPosition(ScriptPosition.Default);
             }
         }
 
@@ -246,16 +246,16 @@ namespace Aspose.Cells
             set
             {
                 if (value)
-                    method_24(ScriptPosition.Subscript);
+                    SetScriptPosition(ScriptPosition.Subscript);
                 else if (script == ScriptPosition.Subscript)
-                    method_24(ScriptPosition.Default);
+                    SetScriptPosition(ScriptPosition.Default);
             }
         }
 
         /// <summary>
         /// Sets the script position: normal, superscript or subscript.
         /// </summary>
-        internal void method_24(ScriptPosition value)
+        internal void SetScriptPosition(ScriptPosition value)
         {
             script = value;
             AddModifyFlag(StyleModifyFlag.FontScript);
@@ -295,7 +295,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The colour as it is stored.
         /// </summary>
-        internal CellColor GHWAvm0mZ
+        internal CellColor StoredColor
         {
             get { return color; }
             set { color = value; AddModifyFlag(StyleModifyFlag.FontColor); }
@@ -340,12 +340,6 @@ namespace Aspose.Cells
         internal void SetIndex(int value) => index = value;
 
         internal int GetFontIndex() => index;
-
-        /// <summary>
-        /// The font scheme, which keeps fonts of different schemes apart when the font table is
-        /// merged.
-        /// </summary>
-        internal string method_23() => scheme;
 
         #endregion
 
@@ -441,7 +435,7 @@ namespace Aspose.Cells
                 color.SetColor(ColorType.IndexedColor, colorIndex);
             AddModifyFlag(StyleModifyFlag.FontColor);
             Xpqj2LBtv(BitConverter.ToUInt16(data, 6));
-            method_24((ScriptPosition)BitConverter.ToUInt16(data, 8));
+            SetScriptPosition((ScriptPosition)BitConverter.ToUInt16(data, 8));
             switch (data[10])
             {
                 case 1: Underline = FontUnderlineType.Single; break;

@@ -915,9 +915,9 @@ namespace Aspose.Cells
 					for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 					{
 						Cell cellByIndex = rowByIndex.GetCellByIndex(j);
-						if (cellByIndex.method_45())
+						if (cellByIndex.IsInSharedFormula())
 						{
-							cellByIndex.ajb();
+							cellByIndex.DetachSharedFormula();
 						}
 						else if (cellByIndex.IsInArray)
 						{
@@ -945,7 +945,7 @@ namespace Aspose.Cells
 						}
 						// Any cell other than the Value7 kind that would be pushed past row
 						// 1048575 stops the insert, since Excel has no rows past that.
-						if (cellByIndex.method_20() != CellKinds.CellErrorCode.Value7 && rowByIndex.index + count > 1048575)
+						if (cellByIndex.GetContentKind() != CellKinds.CellErrorCode.Value7 && rowByIndex.index + count > 1048575)
 						{
 							throw new CellsException(ExceptionType.InvalidOperator, "Can't insert rows, range conflicts with maximum rows in excel");
 						}
@@ -1075,9 +1075,9 @@ namespace Aspose.Cells
 					for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 					{
 						Cell cellByIndex = rowByIndex.GetCellByIndex(j);
-						if (cellByIndex.method_20() == CellKinds.CellErrorCode.Value4)
+						if (cellByIndex.GetContentKind() == CellKinds.CellErrorCode.Value4)
 						{
-							cellByIndex.ajb();
+							cellByIndex.DetachSharedFormula();
 						}
 					}
 				}
@@ -1118,7 +1118,7 @@ namespace Aspose.Cells
 		}
 
 		/// <summary>
-		/// Runs before a shift so that cells for which method_45 is true have ajb applied before
+		/// Runs before a shift so that cells for which IsInSharedFormula is true have DetachSharedFormula applied before
 		/// references move.
 		/// </summary>
 		internal void PrepareFormulasForShift()
@@ -1128,9 +1128,9 @@ namespace Aspose.Cells
 				for (int i = 0; i < row.GetCellCount(); i++)
 				{
 					Cell cellByIndex = row.GetCellByIndex(i);
-					if (cellByIndex.method_45())
+					if (cellByIndex.IsInSharedFormula())
 					{
-						cellByIndex.ajb();
+						cellByIndex.DetachSharedFormula();
 					}
 				}
 			}
@@ -1345,11 +1345,11 @@ namespace Aspose.Cells
 					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					if (cellByIndex.IsFormula)
 					{
-						cellByIndex.ajb();
+						cellByIndex.DetachSharedFormula();
 					}
 					if (cellByIndex.Column + count > 16383)
 					{
-						if (cellByIndex.method_20() != CellKinds.CellErrorCode.Value7)
+						if (cellByIndex.GetContentKind() != CellKinds.CellErrorCode.Value7)
 						{
 							throw new CellsException(ExceptionType.InvalidOperator, "Can't inert column out of bound!");
 						}
@@ -1575,9 +1575,9 @@ namespace Aspose.Cells
 				for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 				{
 					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
-					if (cellByIndex.method_20() == CellKinds.CellErrorCode.Value4)
+					if (cellByIndex.GetContentKind() == CellKinds.CellErrorCode.Value4)
 					{
-						cellByIndex.ajb();
+						cellByIndex.DetachSharedFormula();
 					}
 				}
 			}
@@ -1981,7 +1981,7 @@ namespace Aspose.Cells
 				for (int j = rowByIndex.OMrgASfB2().Count - 1; j >= 0; j--)
 				{
 					Cell cell = (Cell)rowByIndex.OMrgASfB2()[j];
-					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
+					if (cell.GetContentKind() != CellKinds.CellErrorCode.Value7)
 					{
 						return rowByIndex.index;
 					}
@@ -1998,7 +1998,7 @@ namespace Aspose.Cells
 				for (int j = rowByIndex.OMrgASfB2().Count - 1; j >= 0; j--)
 				{
 					Cell cell = (Cell)rowByIndex.OMrgASfB2()[j];
-					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
+					if (cell.GetContentKind() != CellKinds.CellErrorCode.Value7)
 					{
 						return rowByIndex.index;
 					}
@@ -2040,7 +2040,7 @@ namespace Aspose.Cells
 					{
 						break;
 					}
-					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
+					if (cell.GetContentKind() != CellKinds.CellErrorCode.Value7)
 					{
 						maxColumn = cell.Column;
 						break;
@@ -2063,7 +2063,7 @@ namespace Aspose.Cells
 				for (int j = 0; j < rowByIndex.OMrgASfB2().Count; j++)
 				{
 					Cell cell = (Cell)rowByIndex.OMrgASfB2()[j];
-					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
+					if (cell.GetContentKind() != CellKinds.CellErrorCode.Value7)
 					{
 						if (cell.Column < minColumn)
 						{

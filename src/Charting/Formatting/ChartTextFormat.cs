@@ -669,7 +669,7 @@ namespace Charting.Formatting
                             // When the run colour's flag is true, the body's colour replaces it.
                             if (run.fvd.GetColor() != null && run.fvd.GetColor().method_2())
                             {
-                                run.fvd.SetColor(textBody.GetBodyFont().GHWAvm0mZ);
+                                run.fvd.SetColor(textBody.GetBodyFont().StoredColor);
                             }
 
                             run.fvd.CopyFrom(Format, 1.0);

@@ -154,7 +154,7 @@ namespace Charts.Export
 			// the record.
 			plotOptionsRecord.ReservedLong = this.writer.GetPosition();
 			plotOptionsRecord.Write(this.writer);
-			this.chart.method_59(plotOptionsRecord);
+			this.chart.SetPlotOptionsRecord(plotOptionsRecord);
 			return arrayList;
 		}
 

@@ -1079,7 +1079,7 @@ namespace Excel.ShapeRecords
 				{
 					this.bzz[offset] = (byte)shape.MsoDrawingType;
 				}
-				Array.Copy(BitConverter.GetBytes(shape.method_23()), 0, this.bzz, offset + 2, 2);
+				Array.Copy(BitConverter.GetBytes(shape.GetObjectId()), 0, this.bzz, offset + 2, 2);
 				if (shape.IsLocked)
 				{
 					this.bzz[offset + 4] |= 1;

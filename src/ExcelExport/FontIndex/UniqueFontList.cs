@@ -34,7 +34,7 @@ namespace ExcelExport.FontIndex
                 for(int index = 0; index < list.Fonts.Count; index ++)
                 {
                     Font existing = (Font) list.Fonts[index];
-                    if(font.bbr(existing) && font.method_23() == existing.method_23())
+                    if(font.bbr(existing) && font.GetScheme() == existing.GetScheme())
                     {
                         found = true;
                         if(!list.FontIndexes.Contains(font.GetIndex())) list.FontIndexes.Add(font.GetIndex(), index);

@@ -246,7 +246,7 @@ namespace ExcelExport.Styles
             if (!FeatureFlags.iew(23308)) return;
             // Cell styles pass writeColor false, so their font colour is only written when it is
             // set; default and per-font rules always write it.
-            if (!font.GHWAvm0mZ.method_2() || writeColor)
+            if (!font.StoredColor.method_2() || writeColor)
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(615232) + EnumConverters.ColorToRgbHex(font.Color) + FeatureFlags.IUuZohKNx(615252));
             writer.WriteIndented(FeatureFlags.IUuZohKNx(615258) + EnumConverters.IntToText(font.Size) + FeatureFlags.IUuZohKNx(615284));
             writer.WriteIndented(FeatureFlags.IUuZohKNx(615294) + EnumConverters.IntToText(font.n3Rewaxh4()) + FeatureFlags.IUuZohKNx(615324));

@@ -295,7 +295,7 @@ namespace Spreadsheet.Biff
                     {
                         global::Biff.LabelRecords.CommentRecord commentRecord = new global::Biff.LabelRecords.CommentRecord();
                         commentRecord.hk9Nbaptb(
-                            (ushort)comment.Row, (byte)comment.Column, comment.CommentShape.method_23(),
+                            (ushort)comment.Row, (byte)comment.Column, comment.CommentShape.GetObjectId(),
                             comment.IsVisible, comment.Author);
                         commentRecord.Write(writer);
                     }

@@ -368,7 +368,7 @@ namespace Spreadsheet.Import
 
 			foreach(Shape sp in this.currentSheet.Shapes)
 			{
-				if(sp.method_23()==shapeid)
+				if(sp.GetObjectId()==shapeid)
 				{
 					shape=sp;
 					break;

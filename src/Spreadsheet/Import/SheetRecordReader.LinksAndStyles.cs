@@ -833,7 +833,7 @@ namespace Spreadsheet.Import
 						style.InternalBackgroundColor = ReadPropertyColor(value);
 						break;
 					case 5:
-						style.Font.GHWAvm0mZ = ReadPropertyColor(value);
+						style.Font.StoredColor = ReadPropertyColor(value);
 						break;
 					case 6:
 					case 7:

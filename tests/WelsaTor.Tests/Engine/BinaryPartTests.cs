@@ -226,7 +226,7 @@ namespace WelsaTor.Tests.Engine
             {
                 Cell cell = cells[cells.MaxDataRow + 1, 0];
                 cell.PutValue(text);
-                cell.method_21();
+                cell.GetSharedStringIndex();
             }
 
             byte[] part = WritePart(archive => new WorkbookPartWriting.WorkbookWriter(null, book).Save("xl/sharedStrings.bin", archive));

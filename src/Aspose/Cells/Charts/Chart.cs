@@ -241,7 +241,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The first chart group read gives the chart its type.
         /// </summary>
-        internal void h3cnPAq0I(ChartType groupType)
+        internal void SetTypeFromGroup(ChartType groupType)
         {
             if (!this.typeFromGroups)
             {
@@ -595,17 +595,17 @@ namespace Aspose.Cells.Charts
         /// The option bits of the sheet properties record, bit 1 whether only visible cells are
         /// plotted.
         /// </summary>
-        internal int method_10()
+        internal int GetPlotOptions()
         {
             return this.plotOptions | (this.plotVisibleCells ? 2 : 0);
         }
 
-        internal void method_11(byte options)
+        internal void SetPlotOptions(byte options)
         {
             this.plotOptions = options;
         }
 
-        internal void method_59(PlotOptionsRecords.PlotOptionsRecord record)
+        internal void SetPlotOptionsRecord(PlotOptionsRecords.PlotOptionsRecord record)
         {
             this.plotOptionsRecord = record;
         }

@@ -181,12 +181,12 @@ namespace Aspose.Cells.Charts
                 switch (value)
                 {
                     case ChartMarkerType.None:
-                        Border.method_27(ChartLineFillKinds.LineFillKind.None);
+                        Border.SetFillType(ChartLineFillKinds.LineFillKind.None);
                         Area.Formatting = FormattingType.None;
                         return;
 
                     case ChartMarkerType.Automatic:
-                        Border.method_27(ChartLineFillKinds.LineFillKind.Automatic);
+                        Border.SetFillType(ChartLineFillKinds.LineFillKind.Automatic);
                         Area.Formatting = FormattingType.Automatic;
                         return;
                 }
@@ -236,7 +236,7 @@ namespace Aspose.Cells.Charts
         internal void SetBorderColor(Color value)
         {
             Border.Color = value;
-            Border.method_27(ChartLineFillKinds.LineFillKind.Custom);
+            Border.SetFillType(ChartLineFillKinds.LineFillKind.Custom);
             Invalidate();
 
             UpdateAutomaticMarkerStyle();
@@ -278,16 +278,16 @@ namespace Aspose.Cells.Charts
                 // Every value other than Automatic and None, including Custom, becomes a custom
                 // line fill.
                 default:
-                    Border.method_27(ChartLineFillKinds.LineFillKind.Custom);
+                    Border.SetFillType(ChartLineFillKinds.LineFillKind.Custom);
                     break;
 
                 case FormattingType.Automatic:
-                    Border.method_27(ChartLineFillKinds.LineFillKind.Automatic);
+                    Border.SetFillType(ChartLineFillKinds.LineFillKind.Automatic);
                     Border.mQsr13mbx.SetInvertedFlag(true);
                     break;
 
                 case FormattingType.None:
-                    Border.method_27(ChartLineFillKinds.LineFillKind.None);
+                    Border.SetFillType(ChartLineFillKinds.LineFillKind.None);
                     break;
             }
             Invalidate();

@@ -140,7 +140,7 @@ namespace Aspose.Cells.Drawing
             return this.fillKind;
         }
 
-        internal void method_27(LineFillKind a)
+        internal void SetFillType(LineFillKind a)
         {
             this.fillKind = a;
         }
@@ -153,29 +153,29 @@ namespace Aspose.Cells.Drawing
             return this.hasFillType;
         }
 
-        internal void method_30(bool a)
+        internal void SetHasFillType(bool a)
         {
             this.hasFillType = a;
         }
 
-        internal void nK63bnhWp(LineType a)
+        internal void SetLineType(LineType a)
         {
             this.style = a;
         }
 
-        internal void method_2(MsoLineStyle a)
+        internal void SetCompoundType(MsoLineStyle a)
         {
             this.properties.Set(AlphaChannel.CompoundType, a);
         }
 
-        internal void method_4(MsoLineDashStyle a)
+        internal void SetDashType(MsoLineDashStyle a)
         {
             this.properties.Set(AlphaChannel.DashType, a);
         }
 
         internal void SetDashStyle(MsoLineDashStyle a)
         {
-            this.method_4(a);
+            this.SetDashType(a);
         }
 
         /// <summary>
@@ -187,42 +187,42 @@ namespace Aspose.Cells.Drawing
             return value == null ? MsoLineDashStyle.Solid : (MsoLineDashStyle) value;
         }
 
-        internal void method_6(PartCompression.PartCompressionKind a)
+        internal void SetCapType(PartCompression.PartCompressionKind a)
         {
             this.properties.Set(AlphaChannel.CapType, a);
         }
 
-        internal void method_8(ChartElementKind.ArrowShape a)
+        internal void SetJoinType(ChartElementKind.ArrowShape a)
         {
             this.properties.Set(AlphaChannel.JoinType, a);
         }
 
-        internal void method_10(MsoArrowheadStyle a)
+        internal void SetBeginArrowheadStyle(MsoArrowheadStyle a)
         {
             this.properties.Set(AlphaChannel.BeginArrowheadStyle, a);
         }
 
-        internal void method_12(MsoArrowheadStyle a)
+        internal void SetEndArrowheadStyle(MsoArrowheadStyle a)
         {
             this.properties.Set(AlphaChannel.EndArrowheadStyle, a);
         }
 
-        internal void method_14(MsoArrowheadLength a)
+        internal void SetBeginArrowheadLength(MsoArrowheadLength a)
         {
             this.properties.Set(AlphaChannel.BeginArrowheadLength, a);
         }
 
-        internal void method_16(MsoArrowheadLength a)
+        internal void SetEndArrowheadLength(MsoArrowheadLength a)
         {
             this.properties.Set(AlphaChannel.EndArrowheadLength, a);
         }
 
-        internal void method_18(MsoArrowheadWidth a)
+        internal void SetBeginArrowheadWidth(MsoArrowheadWidth a)
         {
             this.properties.Set(AlphaChannel.BeginArrowheadWidth, a);
         }
 
-        internal void method_20(MsoArrowheadWidth a)
+        internal void SetEndArrowheadWidth(MsoArrowheadWidth a)
         {
             this.properties.Set(AlphaChannel.EndArrowheadWidth, a);
         }

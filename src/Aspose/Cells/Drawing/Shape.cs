@@ -329,12 +329,12 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// The id of the shape's object record.
 		/// </summary>
-		internal ushort method_23()
+		internal ushort GetObjectId()
 		{
 			return (ushort)this.objectId;
 		}
 
-		internal void method_24(int id)
+		internal void SetObjectId(int id)
 		{
 			this.objectId = id;
 		}
@@ -379,7 +379,7 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// Whether the shape carries a text record after its drawing record.
 		/// </summary>
-		internal bool method_11()
+		internal bool HasTextBody()
 		{
 			return this.m_textBody != null;
 		}
@@ -390,7 +390,7 @@ namespace Aspose.Cells.Drawing
 		/// </summary>
 		internal bool HasClientDataRecord()
 		{
-			return this.method_11();
+			return this.HasTextBody();
 		}
 
 		#endregion
@@ -439,7 +439,7 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// Whether the shape lies in a chart (its collection belongs to a chart).
 		/// </summary>
-		internal bool method_30()
+		internal bool IsInChart()
 		{
 			return this.m_shapeCollection != null && this.m_shapeCollection.method_35() is Charts.Chart;
 		}
@@ -659,7 +659,7 @@ namespace Aspose.Cells.Drawing
 			{
 				this.SetGroupBounds(left, top, width, height);
 			}
-			else if (this.method_30())
+			else if (this.IsInChart())
 			{
 				this.Anchor.SetLeft(left);
 				this.Anchor.SetTop(top);
@@ -849,7 +849,7 @@ namespace Aspose.Cells.Drawing
 		/// </summary>
 		private ChartShape GetChartObject()
 		{
-			if (!this.method_30())
+			if (!this.IsInChart())
 			{
 				return null;
 			}

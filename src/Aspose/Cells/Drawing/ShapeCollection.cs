@@ -150,7 +150,7 @@ namespace Aspose.Cells.Drawing
 		internal void CvoxSeTcn(Shape shape)
 		{
 			this.maxObjectId++;
-			shape.method_24(this.maxObjectId);
+			shape.SetObjectId(this.maxObjectId);
 			this.InnerList.Add(shape);
 			this.drawingContext.AttachShape(shape);
 			if (this.owner is Worksheet)
@@ -502,7 +502,7 @@ namespace Aspose.Cells.Drawing
 		{
 			for (int i = this.Count - 1; i >= 0; i--)
 			{
-				if (this[i].method_23() == objectId)
+				if (this[i].GetObjectId() == objectId)
 				{
 					this.RemoveShape(this[i]);
 					break;

@@ -36,7 +36,7 @@ namespace Biff.Records.CellValueId
             int i32DitID = (int)styleIds[cell.GetStyleIndexOrDefault()];
             Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, offset, 4);
             offset += 4;
-            Array.Copy(BitConverter.GetBytes(cell.method_21()), 0, aRHKwoGEL, offset, 4);
+            Array.Copy(BitConverter.GetBytes(cell.GetSharedStringIndex()), 0, aRHKwoGEL, offset, 4);
         }
     }
 }
