@@ -14,7 +14,7 @@ namespace ChartElementKind
 
         private App.CellFormatting.TextKey preset;
 
-        private FontSettings rotation;
+        private SceneRotation rotation;
 
         internal int FieldOfView
         {
@@ -29,7 +29,7 @@ namespace ChartElementKind
         /// <summary>
         /// The rotation, or null when none was set.
         /// </summary>
-        internal FontSettings Rotation
+        internal SceneRotation Rotation
         {
             get { return this.rotation; }
         }
@@ -47,10 +47,10 @@ namespace ChartElementKind
         /// <summary>
         /// The rotation, created on first use.
         /// </summary>
-        internal FontSettings method_2()
+        internal SceneRotation method_2()
         {
             if (this.rotation == null)
-                this.rotation = new FontSettings();
+                this.rotation = new SceneRotation();
             return this.rotation;
         }
 

@@ -5,17 +5,17 @@ namespace ChartElementKind
     /// </summary>
     internal class EffectList
     {
-        private LineFormatSettings presetShadow;
+        private PresetShadowFormat presetShadow;
 
         private Aspose.Cells.Drawing.GlowEffect glow;
 
         private ReflectionEffectFormat outerShadow;
 
-        private PatternFillFormat reflectionGlow;
+        private ReflectionGlowFormat reflectionGlow;
 
-        private SolidFillFormat reflection;
+        private ReflectionFormat reflection;
 
-        private OuterShadowFormat softEdge;
+        private SoftEdgeFormat softEdge;
 
         /// <summary>
         /// The extension value; 0 is none.
@@ -27,10 +27,10 @@ namespace ChartElementKind
             get { return this.qhue0wvCd; }
         }
 
-        internal LineFormatSettings method_1()
+        internal PresetShadowFormat method_1()
         {
             if (this.presetShadow == null)
-                this.presetShadow = new LineFormatSettings();
+                this.presetShadow = new PresetShadowFormat();
             return this.presetShadow;
         }
 
@@ -48,28 +48,28 @@ namespace ChartElementKind
             return this.outerShadow;
         }
 
-        internal PatternFillFormat method_8()
+        internal ReflectionGlowFormat method_8()
         {
             if (this.reflectionGlow == null)
-                this.reflectionGlow = new PatternFillFormat();
+                this.reflectionGlow = new ReflectionGlowFormat();
             return this.reflectionGlow;
         }
 
-        internal SolidFillFormat method_10()
+        internal ReflectionFormat method_10()
         {
             if (this.reflection == null)
-                this.reflection = new SolidFillFormat();
+                this.reflection = new ReflectionFormat();
             return this.reflection;
         }
 
-        internal OuterShadowFormat method_12()
+        internal SoftEdgeFormat method_12()
         {
             if (this.softEdge == null)
-                this.softEdge = new OuterShadowFormat();
+                this.softEdge = new SoftEdgeFormat();
             return this.softEdge;
         }
 
-        internal LineFormatSettings GetPresetShadow()
+        internal PresetShadowFormat GetPresetShadow()
         {
             return this.presetShadow;
         }
@@ -84,17 +84,17 @@ namespace ChartElementKind
             return this.outerShadow;
         }
 
-        internal PatternFillFormat GetReflectionGlow()
+        internal ReflectionGlowFormat GetReflectionGlow()
         {
             return this.reflectionGlow;
         }
 
-        internal SolidFillFormat GetReflection()
+        internal ReflectionFormat GetReflection()
         {
             return this.reflection;
         }
 
-        internal OuterShadowFormat GetSoftEdge()
+        internal SoftEdgeFormat GetSoftEdge()
         {
             return this.softEdge;
         }

@@ -9,12 +9,12 @@ namespace ChartElementKind
 
         private App.CellFormatting.SchemeKind direction;
 
-        private FontSettings rotation;
+        private SceneRotation rotation;
 
         /// <summary>
         /// The rotation, or null when none was set.
         /// </summary>
-        internal FontSettings Rotation
+        internal SceneRotation Rotation
         {
             get { return this.rotation; }
         }
@@ -22,10 +22,10 @@ namespace ChartElementKind
         /// <summary>
         /// The rotation, created on first use.
         /// </summary>
-        internal FontSettings method_0()
+        internal SceneRotation method_0()
         {
             if (this.rotation == null)
-                this.rotation = new FontSettings();
+                this.rotation = new SceneRotation();
             return this.rotation;
         }
 

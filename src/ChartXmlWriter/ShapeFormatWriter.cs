@@ -247,7 +247,7 @@ namespace ChartXmlWriter
 
         private void WriteScene3D(XmlTextWriter writer)
         {
-            ShadowFormat scene = this.shapeProperties.GetShadowFormat();
+            SceneSettings scene = this.shapeProperties.GetShadowFormat();
             // A point with no scene settings copies them from its series, using the same
             // copy-into-self pattern as WriteShape3D.
             if ((scene == null) && (this.shapeProperties.shapePropertyType == ShapePropertyType.POINT))
@@ -258,7 +258,7 @@ namespace ChartXmlWriter
                     Series series = chartDataObject.GetSeries();
                     if (series != null)
                     {
-                        ShadowFormat seriesScene = series.ShapeProperties.GetShadowFormat();
+                        SceneSettings seriesScene = series.ShapeProperties.GetShadowFormat();
                         if (seriesScene != null)
                         {
                             this.shapeProperties.EnsureShadowFormat().CopyFrom(seriesScene);
@@ -283,7 +283,7 @@ namespace ChartXmlWriter
             }
         }
 
-        private void WriteBackdrop(XmlTextWriter writer, CharacterFontSettings backdrop)
+        private void WriteBackdrop(XmlTextWriter writer, BackdropPlane backdrop)
         {
             writer.WriteStartElement("a:lightRig", null);
             // The first three prefixes are empty, so the attribute names become "rev", "lon" and
@@ -295,7 +295,7 @@ namespace ChartXmlWriter
         }
 
         [MarkerAttribute(true)]
-        private void WriteVector(XmlTextWriter writer, AdjustValues values, string name, string prefix)
+        private void WriteVector(XmlTextWriter writer, SceneVector values, string name, string prefix)
         {
             writer.WriteStartElement("a:" + name, null);
             // All three components are always written, including zeros.
@@ -342,7 +342,7 @@ namespace ChartXmlWriter
         }
 
         [MarkerAttribute(true)]
-        private void WriteRotation(XmlTextWriter writer, FontSettings rotation)
+        private void WriteRotation(XmlTextWriter writer, SceneRotation rotation)
         {
             writer.WriteStartElement("a:rot", null);
             // Latitude, longitude and revolution are always written, even when they are zero.
@@ -421,7 +421,7 @@ namespace ChartXmlWriter
         }
 
         [MarkerAttribute(true)]
-        private void WriteSoftEdge(XmlTextWriter writer, OuterShadowFormat effect)
+        private void WriteSoftEdge(XmlTextWriter writer, SoftEdgeFormat effect)
         {
             writer.WriteStartElement("a:softEdge", null);
             if (effect.Radius != 0)
@@ -489,7 +489,7 @@ namespace ChartXmlWriter
         }
 
         [MarkerAttribute(true)]
-        private void WriteReflection(XmlTextWriter writer, SolidFillFormat effect)
+        private void WriteReflection(XmlTextWriter writer, ReflectionFormat effect)
         {
             writer.WriteStartElement("a:reflection", null);
             // BlurRadius is a string here. It is copied as it stands when it is non-empty, with no
@@ -515,7 +515,7 @@ namespace ChartXmlWriter
         }
 
         [MarkerAttribute(true)]
-        private void WriteReflectionGlow(XmlTextWriter writer, PatternFillFormat effect)
+        private void WriteReflectionGlow(XmlTextWriter writer, ReflectionGlowFormat effect)
         {
             writer.WriteStartElement("a:glow", null);
             if (effect.Radius != 0)
@@ -640,7 +640,7 @@ namespace ChartXmlWriter
         }
 
         [MarkerAttribute(true)]
-        private void WritePresetShadow(XmlTextWriter writer, LineFormatSettings shadow)
+        private void WritePresetShadow(XmlTextWriter writer, PresetShadowFormat shadow)
         {
             writer.WriteStartElement("a:prstShdw", null);
             // A preset of 0 is left out, and any other preset is written as its integer.
@@ -1012,20 +1012,20 @@ namespace ChartXmlWriter
             object value = line.GetProperties().Get(AlphaChannel.JoinType);
             if (value != null)
             {
-                ArrowShape join = (ArrowShape) value;
+                LineJoinKind join = (LineJoinKind) value;
                 // Join kinds other than round, miter and bevel write nothing. A miter always uses
                 // the fixed limit 800000.
-                if (join == ArrowShape.Round)
+                if (join == LineJoinKind.Round)
                 {
                     writer.WriteElementString("a:round", null);
                 }
-                else if (join == ArrowShape.Miter)
+                else if (join == LineJoinKind.Miter)
                 {
                     writer.WriteStartElement("a:miter", null);
                     writer.WriteAttributeString("lim", "800000");
                     writer.WriteEndElement();
                 }
-                else if (join == ArrowShape.Bevel)
+                else if (join == LineJoinKind.Bevel)
                 {
                     writer.WriteElementString("a:bevel", null);
                 }

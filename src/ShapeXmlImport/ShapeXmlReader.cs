@@ -170,7 +170,7 @@ namespace ShapeXmlImport
             reader.ReadEndElement();
         }
         [Attributes.MarkerAttribute(true)]
-        private void ReadOuterShadowFormat(XmlTextReader reader, ChartElementKind.OuterShadowFormat shadow)
+        private void ReadOuterShadowFormat(XmlTextReader reader, ChartElementKind.SoftEdgeFormat shadow)
         {
             if (Resources2.FeatureFlags.iew(19616)) return;
             if (reader.HasAttributes)
@@ -227,7 +227,7 @@ namespace ShapeXmlImport
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadSolidFillFormat(XmlTextReader reader, ChartElementKind.SolidFillFormat fill)
+        private void ReadSolidFillFormat(XmlTextReader reader, ChartElementKind.ReflectionFormat fill)
         {
             if (Resources2.FeatureFlags.iew(19620)) return;
             if (reader.HasAttributes)
@@ -252,7 +252,7 @@ namespace ShapeXmlImport
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadPatternFillFormat(XmlTextReader reader, ChartElementKind.PatternFillFormat fill)
+        private void ReadPatternFillFormat(XmlTextReader reader, ChartElementKind.ReflectionGlowFormat fill)
         {
             if (Resources2.FeatureFlags.iew(19624)) return;
             if (reader.HasAttributes)
@@ -345,7 +345,7 @@ namespace ShapeXmlImport
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadLineFormatSettings(XmlTextReader reader, ChartElementKind.LineFormatSettings settings)
+        private void ReadLineFormatSettings(XmlTextReader reader, ChartElementKind.PresetShadowFormat settings)
         {
             if (reader.HasAttributes)
             {
@@ -467,7 +467,7 @@ namespace ShapeXmlImport
                     reader.Skip();
                     return;
                 }
-                ChartElementKind.ShadowFormat shadow = properties.method_3();
+                ChartElementKind.SceneSettings shadow = properties.method_3();
                 reader.Read();
                 while (reader.NodeType != XmlNodeType.EndElement)
                 {
@@ -487,7 +487,7 @@ namespace ShapeXmlImport
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadLightRig(XmlTextReader reader, ChartElementKind.ShadowFormat shadow)
+        private void ReadLightRig(XmlTextReader reader, ChartElementKind.SceneSettings shadow)
         {
             if (Resources2.FeatureFlags.iew(19644)) return;
 
@@ -524,7 +524,7 @@ namespace ShapeXmlImport
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadCameraSettings(XmlTextReader reader, ChartElementKind.ShadowFormat shadow)
+        private void ReadCameraSettings(XmlTextReader reader, ChartElementKind.SceneSettings shadow)
         {
             // Same inverted guard as ReadShapeFormat.
             if (Resources2.FeatureFlags.iew(19648))
@@ -567,7 +567,7 @@ namespace ShapeXmlImport
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadFontSettings(XmlTextReader reader, ChartElementKind.FontSettings settings)
+        private void ReadFontSettings(XmlTextReader reader, ChartElementKind.SceneRotation settings)
         {
             if (reader.HasAttributes)
             {
@@ -589,7 +589,7 @@ namespace ShapeXmlImport
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadCharacterFontSettings(XmlTextReader reader, ChartElementKind.ShadowFormat shadow)
+        private void ReadCharacterFontSettings(XmlTextReader reader, ChartElementKind.SceneSettings shadow)
         {
             // Same inverted guard: the content is read only when the check returns true.
             if (Resources2.FeatureFlags.iew(19652))
@@ -600,7 +600,7 @@ namespace ShapeXmlImport
                     return;
                 }
 
-                ChartElementKind.CharacterFontSettings settings = shadow.method_3();
+                ChartElementKind.BackdropPlane settings = shadow.method_3();
                 reader.Read();
 
                 while (reader.NodeType != XmlNodeType.EndElement)
@@ -622,7 +622,7 @@ namespace ShapeXmlImport
 
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadAdjustValues(XmlTextReader reader, ChartElementKind.AdjustValues values)
+        private void ReadAdjustValues(XmlTextReader reader, ChartElementKind.SceneVector values)
         {
             if (reader.HasAttributes)
             {
@@ -1110,17 +1110,17 @@ namespace ShapeXmlImport
                     {
                         // Each join child sets the join shape, so when several are present the
                         // last one wins.
-                        line.SetJoinType(ChartElementKind.ArrowShape.Round);
+                        line.SetJoinType(ChartElementKind.LineJoinKind.Round);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489686))
                     {
-                        line.SetJoinType(ChartElementKind.ArrowShape.Bevel);
+                        line.SetJoinType(ChartElementKind.LineJoinKind.Bevel);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489700))
                     {
-                        line.SetJoinType(ChartElementKind.ArrowShape.Miter);
+                        line.SetJoinType(ChartElementKind.LineJoinKind.Miter);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489714))

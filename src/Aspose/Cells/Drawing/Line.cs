@@ -192,7 +192,7 @@ namespace Aspose.Cells.Drawing
             this.properties.Set(AlphaChannel.CapType, a);
         }
 
-        internal void SetJoinType(ChartElementKind.ArrowShape a)
+        internal void SetJoinType(ChartElementKind.LineJoinKind a)
         {
             this.properties.Set(AlphaChannel.JoinType, a);
         }

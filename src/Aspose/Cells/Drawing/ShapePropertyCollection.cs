@@ -28,7 +28,7 @@ namespace Aspose.Cells.Drawing
 
         private EffectList effectList;
 
-        private ShadowFormat shadowFormat;
+        private SceneSettings shadowFormat;
 
         private ShapeFormat shapeFormat;
 
@@ -138,19 +138,19 @@ namespace Aspose.Cells.Drawing
             return this.EnsureEffectList();
         }
 
-        internal ShadowFormat GetShadowFormat()
+        internal SceneSettings GetShadowFormat()
         {
             return this.shadowFormat;
         }
 
-        internal ShadowFormat EnsureShadowFormat()
+        internal SceneSettings EnsureShadowFormat()
         {
             if (this.shadowFormat == null)
-                this.shadowFormat = new ShadowFormat();
+                this.shadowFormat = new SceneSettings();
             return this.shadowFormat;
         }
 
-        internal ShadowFormat method_3()
+        internal SceneSettings method_3()
         {
             return this.EnsureShadowFormat();
         }

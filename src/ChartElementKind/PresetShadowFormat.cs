@@ -3,7 +3,7 @@ namespace ChartElementKind
     /// <summary>
     /// A preset shadow effect.
     /// </summary>
-    internal class LineFormatSettings
+    internal class PresetShadowFormat
     {
         /// <summary>
         /// The preset number; 0 is none.
@@ -27,9 +27,9 @@ namespace ChartElementKind
             return this.rotateWithShape;
         }
 
-        internal LineFormatSettings Clone()
+        internal PresetShadowFormat Clone()
         {
-            return (LineFormatSettings) this.MemberwiseClone();
+            return (PresetShadowFormat) this.MemberwiseClone();
         }
     }
 }

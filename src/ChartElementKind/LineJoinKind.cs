@@ -3,7 +3,7 @@ namespace ChartElementKind
     /// <summary>
     /// How the segments of a chart line are joined.
     /// </summary>
-    internal enum ArrowShape
+    internal enum LineJoinKind
     {
         Round,
         Bevel,

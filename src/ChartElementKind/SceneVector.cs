@@ -3,7 +3,7 @@ namespace ChartElementKind
     /// <summary>
     /// A vector of a 3-D scene.
     /// </summary>
-    internal class AdjustValues
+    internal class SceneVector
     {
         internal int dyd;
         internal int xKsuHnYSH;

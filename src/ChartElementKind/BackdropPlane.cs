@@ -3,37 +3,37 @@ namespace ChartElementKind
     /// <summary>
     /// The backdrop plane of a 3-D scene.
     /// </summary>
-    internal class CharacterFontSettings
+    internal class BackdropPlane
     {
-        internal AdjustValues d1AuAgt6C = new AdjustValues();
-        internal AdjustValues RO9oHE9sy = new AdjustValues();
-        internal AdjustValues JqM8uL5dA = new AdjustValues();
+        internal SceneVector d1AuAgt6C = new SceneVector();
+        internal SceneVector RO9oHE9sy = new SceneVector();
+        internal SceneVector JqM8uL5dA = new SceneVector();
 
-        internal AdjustValues Anchor
+        internal SceneVector Anchor
         {
             get { return this.d1AuAgt6C; }
         }
 
-        internal AdjustValues Normal
+        internal SceneVector Normal
         {
             get { return this.RO9oHE9sy; }
         }
 
-        internal AdjustValues Up
+        internal SceneVector Up
         {
             get { return this.JqM8uL5dA; }
         }
 
-        internal CharacterFontSettings Clone()
+        internal BackdropPlane Clone()
         {
-            CharacterFontSettings copy = new CharacterFontSettings();
+            BackdropPlane copy = new BackdropPlane();
             CopyValues(copy.d1AuAgt6C, this.d1AuAgt6C);
             CopyValues(copy.RO9oHE9sy, this.RO9oHE9sy);
             CopyValues(copy.JqM8uL5dA, this.JqM8uL5dA);
             return copy;
         }
 
-        private static void CopyValues(AdjustValues target, AdjustValues source)
+        private static void CopyValues(SceneVector target, SceneVector source)
         {
             target.dyd = source.dyd;
             target.xKsuHnYSH = source.xKsuHnYSH;

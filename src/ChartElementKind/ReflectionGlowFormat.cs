@@ -3,7 +3,7 @@ namespace ChartElementKind
     /// <summary>
     /// A glow effect of a reflection.
     /// </summary>
-    internal class PatternFillFormat
+    internal class ReflectionGlowFormat
     {
         internal int bYofv53GD;
         internal int HhZqAg2R0;
@@ -92,9 +92,9 @@ namespace ChartElementKind
             return this.modifiers;
         }
 
-        internal PatternFillFormat Clone()
+        internal ReflectionGlowFormat Clone()
         {
-            PatternFillFormat copy = (PatternFillFormat) this.MemberwiseClone();
+            ReflectionGlowFormat copy = (ReflectionGlowFormat) this.MemberwiseClone();
             if (this.modifiers != null)
             {
                 copy.modifiers = new App.Collections.KeyValueList();

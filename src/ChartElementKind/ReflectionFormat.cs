@@ -3,7 +3,7 @@ namespace ChartElementKind
     /// <summary>
     /// A reflection effect.
     /// </summary>
-    internal class SolidFillFormat
+    internal class ReflectionFormat
     {
         /// <summary>
         /// The blur radius as it was read, kept as text.
@@ -59,9 +59,9 @@ namespace ChartElementKind
             return this.modifiers;
         }
 
-        internal SolidFillFormat Clone()
+        internal ReflectionFormat Clone()
         {
-            SolidFillFormat copy = (SolidFillFormat) this.MemberwiseClone();
+            ReflectionFormat copy = (ReflectionFormat) this.MemberwiseClone();
             if (this.modifiers != null)
             {
                 copy.modifiers = new App.Collections.KeyValueList();

@@ -3,13 +3,13 @@ namespace ChartElementKind
     /// <summary>
     /// The scene settings of a chart element: its camera, light rig, backdrop and rotation.
     /// </summary>
-    internal class ShadowFormat
+    internal class SceneSettings
     {
         private CameraSettings camera;
 
         private LightRig lightRig;
 
-        private CharacterFontSettings backdrop;
+        private BackdropPlane backdrop;
 
         /// <summary>
         /// The camera, created on first use.
@@ -34,10 +34,10 @@ namespace ChartElementKind
         /// <summary>
         /// The backdrop, created on first use.
         /// </summary>
-        internal CharacterFontSettings method_3()
+        internal BackdropPlane method_3()
         {
             if (this.backdrop == null)
-                this.backdrop = new CharacterFontSettings();
+                this.backdrop = new BackdropPlane();
             return this.backdrop;
         }
 
@@ -57,12 +57,12 @@ namespace ChartElementKind
         /// <summary>
         /// The backdrop, or null when none was set.
         /// </summary>
-        internal CharacterFontSettings GetBackdrop()
+        internal BackdropPlane GetBackdrop()
         {
             return this.backdrop;
         }
 
-        internal void CopyFrom(ShadowFormat a)
+        internal void CopyFrom(SceneSettings a)
         {
             this.camera = a.camera == null ? null : a.camera.Clone();
             this.lightRig = a.lightRig == null ? null : a.lightRig.Clone();

@@ -3,7 +3,7 @@ namespace ChartElementKind
     /// <summary>
     /// A rotation of a 3-D scene: latitude, longitude and revolution.
     /// </summary>
-    internal class FontSettings
+    internal class SceneRotation
     {
         internal int mQXZdG9Z6;
         internal int d1AuAgt6C;
@@ -24,9 +24,9 @@ namespace ChartElementKind
             get { return this.RO9oHE9sy; }
         }
 
-        internal FontSettings Clone()
+        internal SceneRotation Clone()
         {
-            return (FontSettings) this.MemberwiseClone();
+            return (SceneRotation) this.MemberwiseClone();
         }
     }
 }

@@ -3,7 +3,7 @@ namespace ChartElementKind
     /// <summary>
     /// A soft edge effect.
     /// </summary>
-    internal class OuterShadowFormat
+    internal class SoftEdgeFormat
     {
         internal int Y4YZ5blTX;
         internal int SSy8q56Ox = 100000;
@@ -90,9 +90,9 @@ namespace ChartElementKind
             get { return this.esj; }
         }
 
-        internal OuterShadowFormat Clone()
+        internal SoftEdgeFormat Clone()
         {
-            return (OuterShadowFormat) this.MemberwiseClone();
+            return (SoftEdgeFormat) this.MemberwiseClone();
         }
     }
 }
