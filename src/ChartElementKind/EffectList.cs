@@ -9,7 +9,7 @@ namespace ChartElementKind
 
         private Aspose.Cells.Drawing.GlowEffect glow;
 
-        private ReflectionEffectFormat outerShadow;
+        private OuterShadowFormat outerShadow;
 
         private ReflectionGlowFormat reflectionGlow;
 
@@ -41,10 +41,10 @@ namespace ChartElementKind
             return this.glow;
         }
 
-        internal ReflectionEffectFormat method_6()
+        internal OuterShadowFormat method_6()
         {
             if (this.outerShadow == null)
-                this.outerShadow = new ReflectionEffectFormat();
+                this.outerShadow = new OuterShadowFormat();
             return this.outerShadow;
         }
 
@@ -79,7 +79,7 @@ namespace ChartElementKind
             return this.glow;
         }
 
-        internal ReflectionEffectFormat GetOuterShadow()
+        internal OuterShadowFormat GetOuterShadow()
         {
             return this.outerShadow;
         }

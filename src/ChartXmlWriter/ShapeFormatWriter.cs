@@ -580,7 +580,7 @@ namespace ChartXmlWriter
         }
 
         [MarkerAttribute(true)]
-        private void WriteOuterShadow(XmlTextWriter writer, ReflectionEffectFormat effect)
+        private void WriteOuterShadow(XmlTextWriter writer, OuterShadowFormat effect)
         {
             writer.WriteStartElement("a:outerShdw", null);
             if (effect.BlurRadius != 0)

@@ -289,7 +289,7 @@ namespace ShapeXmlImport
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadReflectionEffectFormat(XmlTextReader reader, ChartElementKind.ReflectionEffectFormat effect)
+        private void ReadReflectionEffectFormat(XmlTextReader reader, ChartElementKind.OuterShadowFormat effect)
         {
             if (Resources2.FeatureFlags.iew(19628)) return;
             if (reader.HasAttributes)

@@ -3,7 +3,7 @@ namespace ChartElementKind
     /// <summary>
     /// An outer shadow effect.
     /// </summary>
-    internal class ReflectionEffectFormat
+    internal class OuterShadowFormat
     {
         internal int bYofv53GD;
         internal int PEbFofWO2;
@@ -56,9 +56,9 @@ namespace ChartElementKind
             return this.modifiers;
         }
 
-        internal ReflectionEffectFormat Clone()
+        internal OuterShadowFormat Clone()
         {
-            ReflectionEffectFormat copy = (ReflectionEffectFormat) this.MemberwiseClone();
+            OuterShadowFormat copy = (OuterShadowFormat) this.MemberwiseClone();
             if (this.modifiers != null)
             {
                 copy.modifiers = new App.Collections.KeyValueList();
