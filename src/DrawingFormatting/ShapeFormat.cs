@@ -39,7 +39,7 @@ namespace DrawingFormatting
             if (this.owner is Shape)
             {
                 Shape shape = (Shape) this.owner;
-                return shape.method_26();
+                return shape.GetWorksheet();
             }
             return null;
         }

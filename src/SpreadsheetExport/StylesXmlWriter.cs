@@ -245,7 +245,7 @@ namespace SpreadsheetExport
 
                 // The image reference is numbered the same way as the shape id, sheet index plus
                 // shape offset plus one.
-                int index = shape.method_26().Index + shape.mmCilQjtf() + 1;
+                int index = shape.GetWorksheet().Index + shape.mmCilQjtf() + 1;
                 writer.WriteAttributeString("style", "image", null, "sheet" + index);
 
                 if(!shape.aty)

@@ -394,9 +394,9 @@ namespace SpreadsheetXmlImport
 								// A font name found in the store cache is replaced by the cached
 								// string; otherwise the name is used as it stands.
 								if (store.Cache[xmlReader.Value] != null)
-									font.vncZuHcAG((string) store.Cache[xmlReader.Value]);
+									font.SetName((string) store.Cache[xmlReader.Value]);
 								else
-									font.vncZuHcAG(xmlReader.Value);
+									font.SetName(xmlReader.Value);
 								break;
 							case "bold":
 								font.IsBold = xmlReader.Value.ToLower() == "1";

@@ -1245,9 +1245,9 @@ namespace VmlPartExport
             {
                 // method_13 is expected to return a ShapeCollection and method_35 a Chart; the
                 // casts throw if they do not.
-                Aspose.Cells.Charts.Chart chart = (Aspose.Cells.Charts.Chart)((ShapeCollection)shape.method_13()).method_35();
+                Aspose.Cells.Charts.Chart chart = (Aspose.Cells.Charts.Chart)shape.GetShapeCollection().method_35();
                 ChartShape chartObject = chart.ChartObject;
-                Cells cells = shape.method_26().Cells;
+                Cells cells = shape.GetWorksheet().Cells;
 
                 // Coordinates of a shape inside a chart are stored in 1/4000ths of the chart's
                 // width and height. Adding 0.5 before the int cast rounds to the nearest pixel.
@@ -1334,9 +1334,9 @@ namespace VmlPartExport
             string thisid = null;
             if (shape.IsInChart())
             {
-                Aspose.Cells.Charts.Chart chart = (Aspose.Cells.Charts.Chart)((ShapeCollection)shape.method_13()).method_35();
+                Aspose.Cells.Charts.Chart chart = (Aspose.Cells.Charts.Chart)shape.GetShapeCollection().method_35();
                 ChartShape chartObject = chart.ChartObject;
-                Cells cells = shape.method_26().Cells;
+                Cells cells = shape.GetWorksheet().Cells;
 
                 // These are the same conversions as in GetAnchor.
                 int left = (int)(chartObject.GetLeft() + shape.LeftInShape * chartObject.Width / 4000d + 0.5d);

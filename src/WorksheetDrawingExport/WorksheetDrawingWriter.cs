@@ -69,7 +69,7 @@ namespace WorksheetDrawingExport
 
 					if (shape.IsGroup)
 						WriteGroup((GroupShape)shape, first);
-					else if (shape.method_34())
+					else if (shape.IsControl())
 						WriteControl(shape, first);
 					else
 						WriteShape(shape, first);
@@ -221,7 +221,7 @@ namespace WorksheetDrawingExport
 				}
 				else if (comboBox.method_69() is ValidationCollection)
 				{
-					string activeCell = comboBox.method_26().ActiveCell;
+					string activeCell = comboBox.GetWorksheet().ActiveCell;
 
 					int actRow = 0;
 					int actColumn = 0;

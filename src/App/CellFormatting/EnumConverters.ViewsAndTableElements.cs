@@ -63,7 +63,7 @@ namespace App.CellFormatting
 				// the flag checked below is false, or when it is tied to none of those three
 				// owners.
 				case MsoDrawingType.ComboBox:
-					if (a.method_34())
+					if (a.IsControl())
 					{
 						ComboBox obj = (ComboBox)a;
 						if (obj.method_69() is AutoFilter || obj.method_69() is Validation || obj.method_69() is global::Aspose.Cells.Pivot.PivotTable)

@@ -119,10 +119,6 @@ namespace Aspose.Cells
 
         internal void SetName(string value) => Name = value;
 
-        internal string method_0() => Name;
-
-        internal void vncZuHcAG(string value) => Name = value;
-
         /// <summary>
         /// The Latin typeface, which names the font while it has no name of its own.
         /// </summary>

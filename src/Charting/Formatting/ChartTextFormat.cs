@@ -633,13 +633,13 @@ namespace Charting.Formatting
                         {
                             // A run with no font name takes one looked up from the body's font.
                             // Region 0 uses a lookup by label and tooltip instead of by region.
-                            if (run.fvd.GetFontName() == null && textBody.GetBodyFont().method_0() != null)
+                            if (run.fvd.GetFontName() == null && textBody.GetBodyFont().Name != null)
                             {
                                 Workbook workbook = worksheets.GetWorkbook();
                                 if (workbook.Settings.Region != 0)
                                 {
                                     bool useDefault = true;
-                                    if (textBody.GetBodyFont().method_0().ToLower() == FeatureFlags.IUuZohKNx(659646))
+                                    if (textBody.GetBodyFont().Name.ToLower() == FeatureFlags.IUuZohKNx(659646))
                                     {
                                         useDefault = false;
                                     }
@@ -653,7 +653,7 @@ namespace Charting.Formatting
                                 else
                                 {
                                     bool useDefault2 = true;
-                                    if (textBody.GetBodyFont().method_0().ToLower() == FeatureFlags.IUuZohKNx(659660))
+                                    if (textBody.GetBodyFont().Name.ToLower() == FeatureFlags.IUuZohKNx(659660))
                                     {
                                         useDefault2 = false;
                                     }

@@ -1253,11 +1253,11 @@ namespace Spreadsheet.Xml
                             // read earlier. Unknown names are used as the literal font name.
                             if (parent.Cache[reader.Value] != null)
                             {
-                                f.vncZuHcAG((string)parent.Cache[reader.Value]);
+                                f.SetName((string)parent.Cache[reader.Value]);
                             }
                             else
                             {
-                                f.vncZuHcAG(reader.Value);
+                                f.SetName(reader.Value);
                             }
                         }
                         else if (sAttrName == FeatureFlags.IUuZohKNx(636486))

@@ -371,11 +371,6 @@ namespace Aspose.Cells.Drawing
 			return comboBox != null && comboBox.method_69() != null;
 		}
 
-		internal bool method_34()
-		{
-			return this.IsControl();
-		}
-
 		/// <summary>
 		/// Whether the shape carries a text record after its drawing record.
 		/// </summary>
@@ -405,11 +400,6 @@ namespace Aspose.Cells.Drawing
 			return this.m_shapeCollection;
 		}
 
-		internal object method_13()
-		{
-			return this.m_shapeCollection;
-		}
-
 		internal WorksheetCollection GetWorksheets()
 		{
 			return this.shapes == null ? null : this.shapes.GetWorksheets();
@@ -429,11 +419,6 @@ namespace Aspose.Cells.Drawing
 		internal Worksheet GetWorksheet()
 		{
 			return this.shapes == null ? null : this.shapes.GetWorksheet();
-		}
-
-		internal Worksheet method_26()
-		{
-			return this.GetWorksheet();
 		}
 
 		/// <summary>

@@ -66,11 +66,11 @@ namespace Aspose.Cells.Drawing
 						{
 							if(value >= 0)
 							{
-								base.method_26().Cells.aju(cellArea.StartRow, cellArea.StartColumn, false).PutValue((int)currentValue);
+								base.GetWorksheet().Cells.aju(cellArea.StartRow, cellArea.StartColumn, false).PutValue((int)currentValue);
 							}
 							else
 							{
-								base.method_26().Cells.aju(cellArea.StartRow, cellArea.StartColumn, false).PutValue((string)null);
+								base.GetWorksheet().Cells.aju(cellArea.StartRow, cellArea.StartColumn, false).PutValue((string)null);
 							}
 						}
 					}
