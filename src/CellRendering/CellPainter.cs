@@ -43,9 +43,9 @@ namespace CellRendering
         /// FlushBorders skips entries equal to it by reference, so the edge stays empty even if a
         /// later cell would add a line there.
         /// </summary>
-        private static GraphicsContext suppressedSegment;
+        private static PageGroup suppressedSegment;
         private SheetImageRenderer renderer;
-        public GraphicsContext Output;
+        public PageGroup Output;
         public PageItem Page;
         public int FirstRow;
         public int FirstColumn;
@@ -63,7 +63,7 @@ namespace CellRendering
         public TextAlignmentType VerticalAlignment;
         public TextAlignmentType HorizontalAlignment;
         public float Rotation;
-        public GraphicsContext BorderLayer;
+        public PageGroup BorderLayer;
         public DiagramVisitor FontProvider;
         public string DisplayText;
         public RectangleF TextBounds;
@@ -73,14 +73,14 @@ namespace CellRendering
         public Cells Sheet;
         public bool HasHyperlink;
         public string HyperlinkAddress;
-        public GraphicsContext TextLayer;
-        public GraphicsContext PictureLayer;
+        public PageGroup TextLayer;
+        public PageGroup PictureLayer;
         public MergedCell Cell;
         public ArrayList TextSegments;
         public double[] ScaleFactors;
-        public GraphicsContext ForegroundLayer;
-        public GraphicsContext FillLayer;
-        public GraphicsContext RotatedLayer;
+        public PageGroup ForegroundLayer;
+        public PageGroup FillLayer;
+        public PageGroup RotatedLayer;
         public float TextScale;
         public bool SkipClip;
         /// <summary>
@@ -200,13 +200,13 @@ namespace CellRendering
                     foreground, background,
                     bounds, Cell.method_7().method_51(),
                     Cell.method_7().GetGradientVariant());
-                GraphicsContext context = new GraphicsContext();
+                PageGroup context = new PageGroup();
                 // A rotated cell that has borders is sheared into RotatedLayer with its borders
                 // instead of being clipped to the upright cell rectangle. The early return skips
                 // the clip.
                 if (Rotation != 0 && hasBorders)
                 {
-                    foreach (BoundsWrapper part in gradientParts)
+                    foreach (PagePath part in gradientParts)
                         context.SNpN66QNT(part);
                     RotatedLayer.SNpN66QNT(ApplyShear(context, Left, Top + Height));
                     return;
@@ -217,8 +217,8 @@ namespace CellRendering
                     context.method_4(null);
                 else
                     context.method_4(new ClipRegion(bounds));
-                context.SetClip(new BoundsWrapper(bounds));
-                foreach (BoundsWrapper part in gradientParts)
+                context.SetClip(new PagePath(bounds));
+                foreach (PagePath part in gradientParts)
                     context.SNpN66QNT(part);
                 FillLayer.SNpN66QNT(context);
             }
@@ -250,7 +250,7 @@ namespace CellRendering
         /// place. A Rotation of zero gives infinite shear, so callers only come here when Rotation
         /// is not zero.
         /// </summary>
-        internal GraphicsContext ApplyShear(GraphicsContext context, float x, float y)
+        internal PageGroup ApplyShear(PageGroup context, float x, float y)
         {
             // Creates an identity matrix first, because Shear acts on the existing transform in
             // place.
@@ -259,7 +259,7 @@ namespace CellRendering
             float angle = (float)(-Rotation * 0.017453292519943295);
             float shear = (float)(1 / Math.Tan(angle));
             context.GetTransform().Shear(shear, 0);
-            GraphicsContext shifted = new GraphicsContext();
+            PageGroup shifted = new PageGroup();
             shifted.SetTransform(new Matrix(1f, 0, 0, 1f, -shear * y, 0));
             shifted.SNpN66QNT(context);
             return shifted;
@@ -269,7 +269,7 @@ namespace CellRendering
         {
             if (FeatureFlags.iew(5744))
             {
-                BoundsWrapper fill = null;
+                PagePath fill = null;
                 Color color = Color.FromArgb(255, FillColor);
                 // Pure white (any alpha) and empty colors draw nothing, which keeps white cells
                 // from covering gridlines.
@@ -277,10 +277,10 @@ namespace CellRendering
                     return;
                 // Grows the rectangle by 0.15 in each direction so neighbouring fills overlap and
                 // no hairline seams appear between cells. The clip still limits it to bounds.
-                fill = BoundsWrapper.F1ouPwHoP(new RectangleF(Left, Top, Width + 0.15F, Height + 0.15F));
+                fill = PagePath.F1ouPwHoP(new RectangleF(Left, Top, Width + 0.15F, Height + 0.15F));
                 color = Color.FromArgb(255, FillColor);
                 fill.method_3(GetSolidBrush(color));
-                GraphicsContext context = new GraphicsContext();
+                PageGroup context = new PageGroup();
                 context.SNpN66QNT(fill);
                 if (Rotation != 0 && hasBorders)
                 {
@@ -298,7 +298,7 @@ namespace CellRendering
         internal void FillPattern(RectangleF bounds)
         {
             if (FeatureFlags.iew(5748)) return;
-            BoundsWrapper fill = BoundsWrapper.F1ouPwHoP(bounds);
+            PagePath fill = PagePath.F1ouPwHoP(bounds);
             HatchStyle hatchStyle = HatchMapper.ncvNJrB6V(Cell.method_7().Pattern);
             Color foreground = Color.FromArgb(255, Cell.method_7().ForegroundColor);
             Color background = Color.FromArgb(255, Cell.method_7().BackgroundColor);
@@ -309,7 +309,7 @@ namespace CellRendering
             // A new HatchBrush is created for every call; only solid brushes are cached.
             Brush brush = new HatchBrush(hatchStyle, foreground, background);
             fill.method_3(brush);
-            GraphicsContext context = new GraphicsContext();
+            PageGroup context = new PageGroup();
             context.SNpN66QNT(fill);
             if (Rotation != 0 && hasBorders)
             {
@@ -347,12 +347,12 @@ namespace CellRendering
 
         internal void ResetForegroundLayer()
         {
-            ForegroundLayer = new GraphicsContext();
+            ForegroundLayer = new PageGroup();
         }
 
         internal void ResetFillLayer()
         {
-            FillLayer = new GraphicsContext();
+            FillLayer = new PageGroup();
         }
 
         /// <summary>
@@ -361,8 +361,8 @@ namespace CellRendering
         /// </summary>
         internal void ResetBorderLayer()
         {
-            BorderLayer = new GraphicsContext();
-            RotatedLayer = new GraphicsContext();
+            BorderLayer = new PageGroup();
+            RotatedLayer = new PageGroup();
             BorderSegments = new Hashtable();
         }
 
@@ -642,7 +642,7 @@ namespace CellRendering
         /// the key is still free, so the first owner of an edge wins.
         /// </summary>
         private void DrawBorderLine(
-            GraphicsContext target, int index, ArrayList spec,
+            PageGroup target, int index, ArrayList spec,
             int row, int col, float x, float y, float w, float h,
             bool immediate)
         {
@@ -731,8 +731,8 @@ namespace CellRendering
                 int key = 0;
                 float middleEndA, middleEndB, middleStartA, middleStartB,
                     firstEnd, lineEnd, lineStart, firstStart, secondEnd, secondStart;
-                BoundsWrapper innerLine, outerLine, gapLine;
-                GraphicsContext doubleLine;
+                PagePath innerLine, outerLine, gapLine;
+                PageGroup doubleLine;
                 int edgeColumn, edgeRow;
                 PenDescriptor gapPen;
                 // A double border is two parallel lines lineWidth on each side of the edge, plus a
@@ -750,10 +750,10 @@ namespace CellRendering
                     firstStart = noInset;
                     secondEnd = noInset;
                     secondStart = noInset;
-                    innerLine = new BoundsWrapper();
-                    outerLine = new BoundsWrapper();
-                    gapLine = new BoundsWrapper();
-                    doubleLine = new GraphicsContext();
+                    innerLine = new PagePath();
+                    outerLine = new PagePath();
+                    gapLine = new PagePath();
+                    doubleLine = new PageGroup();
                     strokeOffset = lineWidth;
                     switch (index)
                     {
@@ -775,13 +775,13 @@ namespace CellRendering
                                 row - 1, col, BorderType.LeftBorder) * (float)ScaleFactors[1];
                             middleEndA = BorderMeasure.eus(Sheet, row, col, row, col - 1, BorderType.BottomBorder,
                                 row + Cell.method_25(), col, BorderType.LeftBorder) * (float)ScaleFactors[1];
-                            innerLine = BoundsWrapper.fTCF23FIH(
+                            innerLine = PagePath.fTCF23FIH(
                                 new PointF(x - strokeOffset, y + secondStart),
                                 new PointF(x - strokeOffset, y + h - secondEnd));
-                            outerLine = BoundsWrapper.fTCF23FIH(
+                            outerLine = PagePath.fTCF23FIH(
                                 new PointF(x + strokeOffset, y + firstStart),
                                 new PointF(x + strokeOffset, y + h - firstEnd));
-                            gapLine = BoundsWrapper.fTCF23FIH(
+                            gapLine = PagePath.fTCF23FIH(
                                 new PointF(x, y + middleStartA),
                                 new PointF(x, y + h - middleEndA));
                             break;
@@ -799,13 +799,13 @@ namespace CellRendering
                                 row, col - 1, BorderType.TopBorder) * (float)ScaleFactors[0];
                             middleEndB = BorderMeasure.eus(Sheet, row, col, row - 1, col, BorderType.RightBorder,
                                 row, col + Cell.method_27(), BorderType.TopBorder) * (float)ScaleFactors[0];
-                            innerLine = BoundsWrapper.fTCF23FIH(
+                            innerLine = PagePath.fTCF23FIH(
                                 new PointF(x + firstStart, y + strokeOffset),
                                 new PointF(x + w - firstEnd, y + strokeOffset));
-                            outerLine = BoundsWrapper.fTCF23FIH(
+                            outerLine = PagePath.fTCF23FIH(
                                 new PointF(x + secondStart, y - strokeOffset),
                                 new PointF(x + w - secondEnd, y - strokeOffset));
-                            gapLine = BoundsWrapper.fTCF23FIH(
+                            gapLine = PagePath.fTCF23FIH(
                                 new PointF(x + middleStartB, y),
                                 new PointF(x + w - middleEndB, y));
                             break;
@@ -827,13 +827,13 @@ namespace CellRendering
                                 edgeRow - 1, edgeColumn, BorderType.RightBorder) * (float)ScaleFactors[1];
                             middleEndA = BorderMeasure.eus(Sheet, edgeRow, edgeColumn, edgeRow, edgeColumn + 1, BorderType.BottomBorder,
                                 edgeRow + 1, edgeColumn, BorderType.RightBorder) * (float)ScaleFactors[1];
-                            innerLine = BoundsWrapper.fTCF23FIH(
+                            innerLine = PagePath.fTCF23FIH(
                                 new PointF(x - strokeOffset + w, y + secondStart),
                                 new PointF(x - strokeOffset + w, y + h - secondEnd));
-                            outerLine = BoundsWrapper.fTCF23FIH(
+                            outerLine = PagePath.fTCF23FIH(
                                 new PointF(x + strokeOffset + w, y + firstStart),
                                 new PointF(x + strokeOffset + w, y + h - firstEnd));
-                            gapLine = BoundsWrapper.fTCF23FIH(
+                            gapLine = PagePath.fTCF23FIH(
                                 new PointF(x + w, y + middleStartA),
                                 new PointF(x + w, y + h - middleEndA));
                             break;
@@ -853,13 +853,13 @@ namespace CellRendering
                                 edgeRow, edgeColumn - 1, BorderType.BottomBorder) * (float)ScaleFactors[0];
                             middleEndB = BorderMeasure.eus(Sheet, edgeRow, edgeColumn, edgeRow + 1, edgeColumn, BorderType.RightBorder,
                                 edgeRow, edgeColumn + Cell.method_27(), BorderType.BottomBorder) * (float)ScaleFactors[0];
-                            innerLine = BoundsWrapper.fTCF23FIH(
+                            innerLine = PagePath.fTCF23FIH(
                                 new PointF(x + firstStart, y + h - strokeOffset),
                                 new PointF(x + w - firstEnd, y + h - strokeOffset));
-                            outerLine = BoundsWrapper.fTCF23FIH(
+                            outerLine = PagePath.fTCF23FIH(
                                 new PointF(x + secondStart, y + h + strokeOffset),
                                 new PointF(x + w - secondEnd, y + h + strokeOffset));
-                            gapLine = BoundsWrapper.fTCF23FIH(
+                            gapLine = PagePath.fTCF23FIH(
                                 new PointF(x + middleStartB, y + h),
                                 new PointF(x + w - middleEndB, y + h));
                             break;
@@ -982,7 +982,7 @@ namespace CellRendering
                     // then translated by h / tan(Rotation) so the sheared bottom-left corner meets
                     // (x, y + h). These edges are drawn at once and never entered into
                     // BorderSegments.
-                    GraphicsContext sheared = new GraphicsContext();
+                    PageGroup sheared = new PageGroup();
                     float angle = (float)(-Rotation * 0.017453292519943295);
                     float shear = (float)(1 / Math.Tan(angle));
                     sheared.SetTransform(new Matrix());
@@ -992,7 +992,7 @@ namespace CellRendering
                         index++;
                         DrawBorderLine(sheared, index, spec, row, col, 0, 0, w, h, true);
                     }
-                    GraphicsContext placed = new GraphicsContext();
+                    PageGroup placed = new PageGroup();
                     placed.SNpN66QNT(sheared);
                     placed.SetTransform(new Matrix(1f, 0, 0, 1f,
                         x + h / (float)Math.Tan(Rotation / 180f * Math.PI),
@@ -1098,7 +1098,7 @@ namespace CellRendering
         /// by sin(angle), which matches the sheared geometry. Rotations within float.Epsilon of
         /// zero leave the context without a matrix.
         /// </summary>
-        public void PositionRotatedText(GraphicsContext context)
+        public void PositionRotatedText(PageGroup context)
         {
             if (FeatureFlags.iew(5780))
             {
@@ -1271,7 +1271,7 @@ namespace CellRendering
         /// text is only scaled and rotated about the origin; PositionRotatedText supplies its
         /// offset on the outer context.
         /// </summary>
-        public void ApplyTextTransform(GraphicsContext context)
+        public void ApplyTextTransform(PageGroup context)
         {
             if (FeatureFlags.iew(5784)) return;
             float textRotation = 0;
@@ -1373,7 +1373,7 @@ namespace CellRendering
             }
             textLayout = new CellRunLayout(TextSegments, Cell, RowIndex, ColumnIndex, ScaleFactors, needsReordering);
             textLayout.ZCLR1leuv = FontProvider;
-            TextLayer = new GraphicsContext();
+            TextLayer = new PageGroup();
             textLayout.SNpN66QNT(TextLayer);
             LayoutTextBounds();
             TextLabel hyperlinkLabel;
@@ -1383,7 +1383,7 @@ namespace CellRendering
                 ForegroundLayer.SNpN66QNT(hyperlinkLabel);
                 HasHyperlink = false;
             }
-            GraphicsContext placedText = new GraphicsContext();
+            PageGroup placedText = new PageGroup();
             // Must run after LayoutTextBounds, because both transforms read TextBounds and
             // TextScale.
             ApplyTextTransform(TextLayer);
@@ -1405,8 +1405,8 @@ namespace CellRendering
                 placedText.method_4(new ClipRegion(clipBounds));
             if (Rotation == 0 || Rotation == 90 || Rotation == -90)
             {
-                GraphicsContext bounded = new GraphicsContext();
-                bounded.SetClip(new BoundsWrapper(clipBounds));
+                PageGroup bounded = new PageGroup();
+                bounded.SetClip(new PagePath(clipBounds));
                 bounded.SNpN66QNT(placedText);
                 ForegroundLayer.SNpN66QNT(bounded);
             }
@@ -1416,7 +1416,7 @@ namespace CellRendering
 
         internal void ResetPictureLayer()
         {
-            PictureLayer = new GraphicsContext();
+            PictureLayer = new PageGroup();
             // The pending list is created once and kept across layer resets; FlushPictures
             // replaces it.
             if (pendingImages == null)
@@ -1462,7 +1462,7 @@ namespace CellRendering
             // whole picture layer is added to Output.
             for (int i = 0; i < pendingImages.n4pp8ISvk(); i++)
             {
-                GraphicsContext context = new GraphicsContext();
+                PageGroup context = new PageGroup();
                 IconCellValue icon = (IconCellValue)pendingImages.dto(i);
                 context.SNpN66QNT(icon);
                 context.SetClip(icon.R0xR4lFA3);
@@ -1485,7 +1485,7 @@ namespace CellRendering
                     DrawingObject drawing = (DrawingObject)Cell.PLDxr7y5k[drawingKey];
                     if (drawing != null)
                     {
-                        GraphicsContext context = drawing.Render(bounds, ScaleFactors, Cell.method_17());
+                        PageGroup context = drawing.Render(bounds, ScaleFactors, Cell.method_17());
                         if (context != null)
                         {
                             FillLayer.SNpN66QNT(context);
@@ -1504,7 +1504,7 @@ namespace CellRendering
             Bootstrap.Initialize();
             // A plain GraphicsContext is enough for the sentinel, since it is only compared by
             // reference.
-            suppressedSegment = new GraphicsContext();
+            suppressedSegment = new PageGroup();
             drawingKeys = new[]
             {
                 FeatureFlags.IUuZohKNx(212860),

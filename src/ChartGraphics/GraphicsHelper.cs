@@ -225,7 +225,7 @@ namespace ChartGraphics
         /// <summary>
         /// 绘制文本
         /// </summary>
-        internal static void DrawLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle style, System.Drawing.RectangleF bounds, string text, FormatOptions direction, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment hAlign, ShapeKind.LabelAlignment vAlign)
+        internal static void DrawLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle style, System.Drawing.RectangleF bounds, string text, LabelTextDirection direction, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment hAlign, ShapeKind.LabelAlignment vAlign)
         {
             if (style.GetTextRuns().Count > 0)
             {
@@ -238,22 +238,22 @@ namespace ChartGraphics
                     int angle = 0;
                     switch (direction)
                     {
-                        case FormatOptions.Rotate90:
+                        case LabelTextDirection.Rotate90:
                             {
                                 angle = -90;
                             }
                             break;
-                        case FormatOptions.Rotate270:
+                        case LabelTextDirection.Rotate270:
                             {
                                 angle = 90;
                             }
                             break;
-                        case FormatOptions.Horizontal:
+                        case LabelTextDirection.Horizontal:
                             {
                                 angle = 0;
                             }
                             break;
-                        case FormatOptions.Stacked:
+                        case LabelTextDirection.Stacked:
                             {
                                 angle = 0;
                             }
@@ -279,7 +279,7 @@ namespace ChartGraphics
             System.Drawing.SizeF size;
             // For Rotate270, the layout width is narrowed to the single-line width of the plain
             // text, so the block is as wide as its text before it is turned.
-            if (style.GetTextDirection() == FormatOptions.Rotate270)
+            if (style.GetTextDirection() == LabelTextDirection.Rotate270)
             {
                 size = MeasureText(context, style.GetText(), style.GetFont(), new System.Drawing.SizeF(2147483647, 2147483647));
                 bounds = new System.Drawing.RectangleF(bounds.X, bounds.Y, size.Width, bounds.Height);
@@ -287,12 +287,12 @@ namespace ChartGraphics
             AlignedTextLayout.TextBlockLayout layout = new AlignedTextLayout.TextBlockLayout(bounds, settings, style.GetTextRuns(), style.GetFont());
             ShapeKind.LabelAlignment vertical = style.GetVerticalAlignment();
             ShapeKind.LabelAlignment horizontal = style.GetHorizontalAlignment();
-            if (style.GetTextDirection() == FormatOptions.Rotate270 || style.GetTextDirection() == FormatOptions.Rotate90)
+            if (style.GetTextDirection() == LabelTextDirection.Rotate270 || style.GetTextDirection() == LabelTextDirection.Rotate90)
             {
                 // Rotate270 turns -90 degrees and Rotate90 turns +90, the same senses
                 // DrawPlainText ends up with.
                 float dir = -90;
-                if (style.GetTextDirection() == FormatOptions.Rotate90)
+                if (style.GetTextDirection() == LabelTextDirection.Rotate90)
                 {
                     dir = 90;
                 }
@@ -435,7 +435,7 @@ namespace ChartGraphics
             // The size is measured with no wrap limit. Its Width is therefore the single-line
             // width, which the stacked and rotated layouts below depend on.
             System.Drawing.SizeF size = MeasureText(context, text, font, new System.Drawing.SizeF(2147483647, 2147483647));
-            if (style.GetTextDirection() == FormatOptions.Stacked)
+            if (style.GetTextDirection() == LabelTextDirection.Stacked)
             {
                 // The stacked column is a fixed 12 wide, whatever the font size.
                 float columnWidth = 12;

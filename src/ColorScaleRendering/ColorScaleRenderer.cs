@@ -27,7 +27,7 @@ namespace ColorScaleRendering
 		/// Linear blend from MinColor to MaxColor. E.g. min 0, max 100 and cell 25 give ratio 0.25;
 		/// with red 0 and 200 that makes R = 50.
 		/// </summary>
-		private GraphicsContext RenderTwoColor(RectangleF rect, double[] values, Aspose.Cells.TextAlignmentType alignment)
+		private PageGroup RenderTwoColor(RectangleF rect, double[] values, Aspose.Cells.TextAlignmentType alignment)
 		{
 			double maxValue = (double) EvaluateCfvo(this.TargetCell, this.Scale.MaxCfvo, this.Area, this.Calculator);
 			double minValue = (double) EvaluateCfvo(this.TargetCell, this.Scale.MinCfvo, this.Area, this.Calculator);
@@ -56,8 +56,8 @@ namespace ColorScaleRendering
 				int bValue = (int)(dd3  + this.Scale.MinColor.B);
 				
 				Color c2 = Color.FromArgb(255,rValue,gValue,bValue);
-				GraphicsContext r = new GraphicsContext();
-				BoundsWrapper cl = new BoundsWrapper(rect);
+				PageGroup r = new PageGroup();
+				PagePath cl = new PagePath(rect);
 				cl.SetBrush(new SolidBrush(c2));
 				r.AddShape(cl);
 				return r;
@@ -71,7 +71,7 @@ namespace ColorScaleRendering
 		/// <summary>
 		/// Splits the scale at the midpoint and blends only within the half that holds the cell.
 		/// </summary>
-		private GraphicsContext RenderThreeColor(RectangleF rect, double[] values, Aspose.Cells.TextAlignmentType alignment)
+		private PageGroup RenderThreeColor(RectangleF rect, double[] values, Aspose.Cells.TextAlignmentType alignment)
 		{
 			double maxValue = (double) EvaluateCfvo(this.TargetCell, this.Scale.MaxCfvo, this.Area, this.Calculator);
 			double minValue = (double) EvaluateCfvo(this.TargetCell, this.Scale.MinCfvo, this.Area, this.Calculator);
@@ -114,8 +114,8 @@ namespace ColorScaleRendering
 				int bValue = (int)((maxc.B-minc.B)*ratio  + minc.B);
 
 				Color c2 = Color.FromArgb(255,rValue,gValue,bValue);
-				GraphicsContext r = new GraphicsContext();
-				BoundsWrapper cl = new BoundsWrapper(rect);
+				PageGroup r = new PageGroup();
+				PagePath cl = new PagePath(rect);
 				cl.SetBrush(new SolidBrush(c2));
 				r.AddShape(cl);
 
@@ -132,7 +132,7 @@ namespace ColorScaleRendering
 		/// Every failure yields null, including threshold evaluation, which runs outside the inner
 		/// try blocks.
 		/// </summary>
-		public override GraphicsContext Render(RectangleF rect, double[] values, Aspose.Cells.TextAlignmentType alignment)
+		public override PageGroup Render(RectangleF rect, double[] values, Aspose.Cells.TextAlignmentType alignment)
 		{
 			try 
 			{

@@ -27,7 +27,7 @@ namespace DataBarRendering
 			Area = area;	
 		}
 
-		public override GraphicsContext Render(RectangleF rect, double[] values, Aspose.Cells.TextAlignmentType alignment)
+		public override PageGroup Render(RectangleF rect, double[] values, Aspose.Cells.TextAlignmentType alignment)
 		{
 			try 
 			{
@@ -67,10 +67,10 @@ namespace DataBarRendering
 				int gi = 1; 
 				ArrayList al = GradientBuilder.Build(c1, c2, rct, st, gi);
 
-				GraphicsContext r = new GraphicsContext();
-				r.SetClip(new BoundsWrapper(rct));
+				PageGroup r = new PageGroup();
+				r.SetClip(new PagePath(rct));
 
-				foreach(BoundsWrapper cl in al)
+				foreach(PagePath cl in al)
 					r.AddShape(cl);
 
 				return r;

@@ -31,9 +31,9 @@ namespace FontCatalog
 		internal FontHeaders.FontHeaderTable horizontalHeader;//hhea table
 		internal FontMetrics.FontMetricsTable maxProfile; //maxp table
 		Hashtable nameTable; //name table
-		FontOs2Tables.TextStyle os2Table; //os/2
+		FontOs2Tables.Os2Table os2Table; //os/2
 		CharacterMaps.CharacterMap cmapTable; //cmap
-		Models.Brush2 postTable; //post
+		Models.CharacterMapTable postTable; //post
 		GlyphMergeTables.GlyphMergeTable glyphTable; //Glyf Table
 		FontFileWriting.FontBinaryWriter writer;
 		MemoryStream offsetsData;
@@ -722,7 +722,7 @@ namespace FontCatalog
 		internal void ReadOs2Table()
 		{
 			SeekTable("\x004F\x0053\x002F\x0032");
-			os2Table = new FontOs2Tables.TextStyle(Reader);
+			os2Table = new FontOs2Tables.Os2Table(Reader);
 		}
 
 		/// <summary>
@@ -751,7 +751,7 @@ namespace FontCatalog
 		internal void ReadPostTable()
 		{
 			SeekTable("\x0063\x006D\x0061\x0070");
-			postTable = new Models.Brush2(Reader);
+			postTable = new Models.CharacterMapTable(Reader);
 		}
 
 		/// <summary>

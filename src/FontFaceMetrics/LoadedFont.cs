@@ -2,7 +2,7 @@ namespace FontFaceMetrics
 {
 	internal class LoadedFont
 	{
-		private FontOs2Tables.TextStyle format;
+		private FontOs2Tables.Os2Table format;
 
 		private string fontFamily;
 
@@ -66,7 +66,7 @@ namespace FontFaceMetrics
 
 		private bool isItalic;
 
-		private Models.Brush2 palette;
+		private Models.CharacterMapTable palette;
 
 		private bool isVertical;
 
@@ -238,12 +238,12 @@ namespace FontFaceMetrics
 			weight = value;
 		}
 
-		internal Models.Brush2 Palette()
+		internal Models.CharacterMapTable Palette()
 		{
 			return palette;
 		}
 
-		internal void SetPalette(Models.Brush2 value)
+		internal void SetPalette(Models.CharacterMapTable value)
 		{
 			palette = value;
 		}
@@ -394,12 +394,12 @@ namespace FontFaceMetrics
 			return (float)units / unitsPerPoint;
 		}
 
-		public FontOs2Tables.TextStyle Format()
+		public FontOs2Tables.Os2Table Format()
 		{
 			return format;
 		}
 
-		public void SetFormat(FontOs2Tables.TextStyle value)
+		public void SetFormat(FontOs2Tables.Os2Table value)
 		{
 			format = value;
 		}

@@ -58,7 +58,7 @@ namespace Glyphs
 				return null;
 			}
 			GraphicsPath[] paths = new GraphicsPath[outlines.Length];
-			PathGuideStates.GlyphMetric[] flags;
+			PathGuideStates.GuideState[] flags;
 			double[] values;
 			this.ComputeValues(width, height, out flags, out values);
 			for (int i = 0; i < outlines.Length; i++)
@@ -69,9 +69,9 @@ namespace Glyphs
 			return paths;
 		}
 
-		internal float EvaluateScalar(double[] values, PathGuideStates.GlyphMetric[] flags, long reference)
+		internal float EvaluateScalar(double[] values, PathGuideStates.GuideState[] flags, long reference)
 		{
-			PathGuideStates.GlyphMetric flag = PathGuideStates.GlyphMetric.None;
+			PathGuideStates.GuideState flag = PathGuideStates.GuideState.None;
 			return this.EvaluateValue(values, flags, reference, out flag);
 		}
 
@@ -80,9 +80,9 @@ namespace Glyphs
 		/// -27273042329608 gives index 7. Up to 27273042316900 it is a literal. Above that it is a
 		/// 1-based segment index.
 		/// </summary>
-		internal float EvaluateValue(double[] values, PathGuideStates.GlyphMetric[] flags, long reference, out PathGuideStates.GlyphMetric flag)
+		internal float EvaluateValue(double[] values, PathGuideStates.GuideState[] flags, long reference, out PathGuideStates.GuideState flag)
 		{
-			flag = PathGuideStates.GlyphMetric.None;
+			flag = PathGuideStates.GuideState.None;
 			if (reference < -27273042329600L)
 			{
 				flag = flags[(int)(-27273042329600L - reference - 1L)];
@@ -99,7 +99,7 @@ namespace Glyphs
 		/// Fills eleven built-in entries (0..10), then one entry per template in order. Templates
 		/// are evaluated in repeated passes until a pass resolves nothing or none remain pending.
 		/// </summary>
-		internal void ComputeValues(float width, float height, out PathGuideStates.GlyphMetric[] flags, out double[] values)
+		internal void ComputeValues(float width, float height, out PathGuideStates.GuideState[] flags, out double[] values)
 		{
 			PathBuilder source = this;
 			if (this.mode != PathStyle.RenderMode.Custom)
@@ -108,16 +108,16 @@ namespace Glyphs
 			}
 			ItemTemplate[] items = source.templates;
 			values = new double[items.Length + 11];
-			flags = new PathGuideStates.GlyphMetric[items.Length + 11];
-			flags[7] = PathGuideStates.GlyphMetric.Left;
-			flags[8] = PathGuideStates.GlyphMetric.Top;
-			flags[9] = PathGuideStates.GlyphMetric.Right;
-			flags[10] = PathGuideStates.GlyphMetric.Bottom;
+			flags = new PathGuideStates.GuideState[items.Length + 11];
+			flags[7] = PathGuideStates.GuideState.Left;
+			flags[8] = PathGuideStates.GuideState.Top;
+			flags[9] = PathGuideStates.GuideState.Right;
+			flags[10] = PathGuideStates.GuideState.Bottom;
 			int firstPending = 0;
 			int start = -1;
 			for (int i = 0; i < 11; i++)
 			{
-				flags[i] |= PathGuideStates.GlyphMetric.Evaluated;
+				flags[i] |= PathGuideStates.GuideState.Evaluated;
 			}
 			// Entries 7..10 are the left, top, right and bottom edges: 0, 0, width and height.
 			values[0] = 2.16E+07;
@@ -143,14 +143,14 @@ namespace Glyphs
 				// pass.
 				for (int j = Math.Max(start, 11); j < values.Length; j++)
 				{
-					if ((flags[j] & PathGuideStates.GlyphMetric.Evaluated) != PathGuideStates.GlyphMetric.Evaluated)
+					if ((flags[j] & PathGuideStates.GuideState.Evaluated) != PathGuideStates.GuideState.Evaluated)
 					{
 						ItemTemplate item = items[j - 11];
-						PathGuideStates.GlyphMetric firstFlag;
+						PathGuideStates.GuideState firstFlag;
 						double first = this.ReadValue(values, flags, item.RangeStart, out firstFlag);
-						PathGuideStates.GlyphMetric secondFlag;
+						PathGuideStates.GuideState secondFlag;
 						double second = this.ReadValue(values, flags, item.RangeEnd, out secondFlag);
-						PathGuideStates.GlyphMetric thirdFlag;
+						PathGuideStates.GuideState thirdFlag;
 						double third = this.ReadValue(values, flags, item.Step, out thirdFlag);
 						// Any input not yet evaluated yields NaN, so the rule is deferred to a
 						// later pass.
@@ -213,7 +213,7 @@ namespace Glyphs
 								break;
 							}
 							// Edge flags from the inputs carry through to the result.
-							flags[j] = firstFlag | secondFlag | thirdFlag | PathGuideStates.GlyphMetric.Evaluated;
+							flags[j] = firstFlag | secondFlag | thirdFlag | PathGuideStates.GuideState.Evaluated;
 							resolved++;
 						}
 						else if (j < firstPending)
@@ -261,16 +261,16 @@ namespace Glyphs
 			return array;
 		}
 
-		internal float EvaluateDuration(double[] values, PathGuideStates.GlyphMetric[] flags, long reference)
+		internal float EvaluateDuration(double[] values, PathGuideStates.GuideState[] flags, long reference)
 		{
-			PathGuideStates.GlyphMetric flag;
+			PathGuideStates.GuideState flag;
 			// Divides by 60000, so 5400000 gives 90.
 			return this.EvaluateValue(values, flags, reference, out flag) / 60000f;
 		}
 
-		private double ReadValue(double[] values, PathGuideStates.GlyphMetric[] flags, long reference, out PathGuideStates.GlyphMetric flag)
+		private double ReadValue(double[] values, PathGuideStates.GuideState[] flags, long reference, out PathGuideStates.GuideState flag)
 		{
-			flag = PathGuideStates.GlyphMetric.None;
+			flag = PathGuideStates.GuideState.None;
 			if (reference > 27273042316900L)
 			{
 				return (double)this.segments[(int)(reference - 27273042316900L - 1L)].GetValue();
@@ -282,7 +282,7 @@ namespace Glyphs
 				return (double)reference;
 			}
 			int index = (int)(-27273042329600L - reference - 1L);
-			if ((flags[index] & PathGuideStates.GlyphMetric.Evaluated) == PathGuideStates.GlyphMetric.Evaluated)
+			if ((flags[index] & PathGuideStates.GuideState.Evaluated) == PathGuideStates.GuideState.Evaluated)
 			{
 				flag = flags[index];
 				return values[index];

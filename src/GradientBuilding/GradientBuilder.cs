@@ -25,7 +25,7 @@ namespace GradientBuilding
 			{
 				return parts;
 			}
-			BoundsWrapper part = BoundsWrapper.F1ouPwHoP(bounds);
+			PagePath part = PagePath.F1ouPwHoP(bounds);
 			Brush brush;
 			if (style == GradientStyleType.FromCorner || style == GradientStyleType.FromCenter)
 			{

@@ -12,7 +12,7 @@ namespace InCellDrawings
 	/// </summary>
 	internal abstract class DrawingObject
 	{
-		public abstract GraphicsContext Render(RectangleF rect, double[] values, TextAlignmentType alignment);
+		public abstract PageGroup Render(RectangleF rect, double[] values, TextAlignmentType alignment);
 
 		public abstract bool ShowsValue();
 

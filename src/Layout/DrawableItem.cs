@@ -13,6 +13,6 @@ namespace Layout
 
 		internal float Height;
 
-		public abstract void Draw(ref GraphicsContext context, PointF location);
+		public abstract void Draw(ref PageGroup context, PointF location);
 	}
 }

@@ -8,7 +8,7 @@ namespace Layout
 	/// Mutable layout record on top of GraphicsContext. Every field is public and unguarded, so
 	/// nothing here keeps StartIndex at or below EndIndex or keeps Bounds non-negative.
 	/// </summary>
-	internal class Region : GraphicsContext
+	internal class Region : PageGroup
 	{
 		public int StartIndex;
 

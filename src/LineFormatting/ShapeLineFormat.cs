@@ -97,7 +97,7 @@ namespace LineFormatting
 			}
 		}
 
-		public BorderCorners BeginArrowhead
+		public ArrowheadStyle BeginArrowhead
 		{
 			get
 			{
@@ -109,7 +109,7 @@ namespace LineFormatting
 			}
 		}
 
-		public BadgeInfo BeginArrowheadWidth
+		public ArrowheadSize BeginArrowheadWidth
 		{
 			get
 			{
@@ -133,7 +133,7 @@ namespace LineFormatting
 			}
 		}
 
-		public BorderCorners EndArrowhead
+		public ArrowheadStyle EndArrowhead
 		{
 			get
 			{
@@ -145,7 +145,7 @@ namespace LineFormatting
 			}
 		}
 
-		public BadgeInfo EndArrowheadWidth
+		public ArrowheadSize EndArrowheadWidth
 		{
 			get
 			{
@@ -182,16 +182,16 @@ namespace LineFormatting
 		/// <summary>
 		/// The head at the start of the line (BeginArrowhead).
 		/// </summary>
-		internal BorderCorners GetStartHead() { return this.BeginArrowhead; }
+		internal ArrowheadStyle GetStartHead() { return this.BeginArrowhead; }
 
-		internal void SetStartHead(BorderCorners value) { this.BeginArrowhead = value; }
+		internal void SetStartHead(ArrowheadStyle value) { this.BeginArrowhead = value; }
 
 		/// <summary>
 		/// The head at the end of the line (EndArrowhead).
 		/// </summary>
-		internal BorderCorners GetEndHead() { return this.EndArrowhead; }
+		internal ArrowheadStyle GetEndHead() { return this.EndArrowhead; }
 
-		internal void SetEndHead(BorderCorners value) { this.EndArrowhead = value; }
+		internal void SetEndHead(ArrowheadStyle value) { this.EndArrowhead = value; }
 
 		private ShapeStyle shape;
 
@@ -216,15 +216,15 @@ namespace LineFormatting
 
 		private float weight;
 
-		private BorderCorners beginArrowhead;
+		private ArrowheadStyle beginArrowhead;
 
-		private BadgeInfo beginArrowheadWidth;
+		private ArrowheadSize beginArrowheadWidth;
 
 		private CapLength beginArrowheadLength;
 
-		private BorderCorners endArrowhead;
+		private ArrowheadStyle endArrowhead;
 
-		private BadgeInfo endArrowheadWidth;
+		private ArrowheadSize endArrowheadWidth;
 
 		private CapLength endArrowheadLength;
 	}

@@ -59,7 +59,7 @@ namespace PageElementDrawing
         /// <summary>
         /// Draws the elements of a context under its transform and inside its clip.
         /// </summary>
-        internal virtual void VisitGraphicsContext(PageGroups.GraphicsContext context)
+        internal virtual void VisitGraphicsContext(PageGroups.PageGroup context)
         {
             if (this.graphics == null || !context.GetVisible())
             {
@@ -73,7 +73,7 @@ namespace PageElementDrawing
                 {
                     this.graphics.MultiplyTransform(transform);
                 }
-                PagePaths.BoundsWrapper clip = context.GetClip();
+                PagePaths.PagePath clip = context.GetClip();
                 if (clip != null && clip.GetPath() != null)
                 {
                     this.graphics.SetClip(clip.GetPath(), CombineMode.Intersect);
@@ -92,7 +92,7 @@ namespace PageElementDrawing
         /// <summary>
         /// Fills a path with its brush and outlines it with its pen.
         /// </summary>
-        internal virtual void VisitBoundsWrapper(PagePaths.BoundsWrapper shape)
+        internal virtual void VisitBoundsWrapper(PagePaths.PagePath shape)
         {
             GraphicsPath path = shape.GetPath();
             if (this.graphics == null || path == null)
@@ -201,7 +201,7 @@ namespace PageElementDrawing
             this.graphics = target;
             try
             {
-                PageGroups.GraphicsContext content = page.GetContent();
+                PageGroups.PageGroup content = page.GetContent();
                 if (content != null)
                 {
                     content.Accept(this);

@@ -36,9 +36,9 @@ namespace PageImages
 		/// <summary>
 		/// The rectangle the image takes, as a clip path.
 		/// </summary>
-		internal PagePaths.BoundsWrapper R0xR4lFA3
+		internal PagePaths.PagePath R0xR4lFA3
 		{
-			get { return new PagePaths.BoundsWrapper(new RectangleF(Location, Size)); }
+			get { return new PagePaths.PagePath(new RectangleF(Location, Size)); }
 		}
 
 		public override void Accept(PageElementDrawing.DiagramVisitor visitor)

@@ -33,7 +33,7 @@ namespace PathOutline
 		/// Maps each evaluated coordinate from the program's own scale into the target rectangle;
 		/// sets closed when any Close command is seen.
 		/// </summary>
-		public System.Drawing.Drawing2D.GraphicsPath BuildPath(Glyphs.PathBuilder builder, double[] values, PathGuideStates.GlyphMetric[] metrics, float offsetX, float offsetY, float width, float height, out bool closed)
+		public System.Drawing.Drawing2D.GraphicsPath BuildPath(Glyphs.PathBuilder builder, double[] values, PathGuideStates.GuideState[] metrics, float offsetX, float offsetY, float width, float height, out bool closed)
 		{
 			System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
 			int index = 0;

@@ -26,7 +26,7 @@ namespace PivotItemLines
 		/// <summary>
 		/// The kind of the line: 0 items, 1 to 12 a subtotal function, Grand or Blank.
 		/// </summary>
-		internal PatternKind Kind;
+		internal PivotItemKind Kind;
 
 		/// <summary>
 		/// The end of the field positions that the line fills.
@@ -45,7 +45,7 @@ namespace PivotItemLines
 		internal ItemSpan(int[] path)
 		{
 			this.FirstLabelPosition = path[0];
-			this.Kind = (PatternKind)path[1];
+			this.Kind = (PivotItemKind)path[1];
 			this.EndPosition = path[2];
 			this.flags = path[3];
 			this.ItemIndexes = new int[path.Length - 4];
@@ -98,7 +98,7 @@ namespace PivotItemLines
 		/// </summary>
 		internal bool IsGrandTotal()
 		{
-			return this.Kind == PatternKind.Grand;
+			return this.Kind == PivotItemKind.Grand;
 		}
 
 		/// <summary>

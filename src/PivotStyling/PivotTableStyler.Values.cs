@@ -115,7 +115,7 @@ namespace PivotStyling
 						ItemSpan span = (ItemSpan)conditionalFormats[(int)arrayList[j]];
 						if (outlineOnly)
 						{
-							if (span.Kind != 0 && span.Kind != PatternKinds.PatternKind.Grand && span.Kind != PatternKinds.PatternKind.Blank)
+							if (span.Kind != 0 && span.Kind != PatternKinds.PivotItemKind.Grand && span.Kind != PatternKinds.PivotItemKind.Blank)
 							{
 								arrayList2.Add(arrayList[j]);
 							}
@@ -261,7 +261,7 @@ namespace PivotStyling
 					ItemSpan span = (ItemSpan)conditionalFormats[i];
 					if (mode == 1)
 					{
-						if (span.Kind == 0 || span.Kind == PatternKinds.PatternKind.Grand || span.Kind == PatternKinds.PatternKind.Blank)
+						if (span.Kind == 0 || span.Kind == PatternKinds.PivotItemKind.Grand || span.Kind == PatternKinds.PivotItemKind.Blank)
 						{
 							continue;
 						}
@@ -273,7 +273,7 @@ namespace PivotStyling
 							continue;
 						}
 					}
-					else if (mode == 3 && span.Kind == PatternKinds.PatternKind.Grand)
+					else if (mode == 3 && span.Kind == PatternKinds.PivotItemKind.Grand)
 					{
 						continue;
 					}
@@ -287,7 +287,7 @@ namespace PivotStyling
 					ItemSpan span2 = (ItemSpan)columnFieldRecords[j];
 					if (mode == 1)
 					{
-						if (span2.Kind == 0 || span2.Kind == PatternKinds.PatternKind.Grand || span2.Kind == PatternKinds.PatternKind.Blank)
+						if (span2.Kind == 0 || span2.Kind == PatternKinds.PivotItemKind.Grand || span2.Kind == PatternKinds.PivotItemKind.Blank)
 						{
 							continue;
 						}
@@ -407,7 +407,7 @@ namespace PivotStyling
 			for (int i = 0; i < rowOutputRecords.Count; i++)
 			{
 				ItemSpan span = (ItemSpan)rowOutputRecords[i];
-				if (span.Kind != PatternKinds.PatternKind.Blank)
+				if (span.Kind != PatternKinds.PivotItemKind.Blank)
 				{
 					int field = span.FirstLabelPosition;
 					if (span.HasDataFieldsOnAxis())
@@ -675,7 +675,7 @@ namespace PivotStyling
 			PivotFieldCollection field = pivotTable.ColumnFields;
 			if (rowSpan != null)
 			{
-				if (rowSpan.Kind == PatternKinds.PatternKind.Blank)
+				if (rowSpan.Kind == PatternKinds.PivotItemKind.Blank)
 				{
 					return;
 				}
@@ -849,7 +849,7 @@ namespace PivotStyling
 			ArrayList list = null;
 			if (rowSpan != null)
 			{
-				if (rowSpan.Kind == PatternKinds.PatternKind.Blank)
+				if (rowSpan.Kind == PatternKinds.PivotItemKind.Blank)
 				{
 					return;
 				}
@@ -972,9 +972,9 @@ namespace PivotStyling
 			ArrayList records = new ArrayList();
 			if (source == null)
 				return records;
-			if (span != null && span.Kind == PatternKinds.PatternKind.Blank)
+			if (span != null && span.Kind == PatternKinds.PivotItemKind.Blank)
 				return records;
-			if (span == null || span.Kind == PatternKinds.PatternKind.Grand)
+			if (span == null || span.Kind == PatternKinds.PivotItemKind.Grand)
 			{
 				records.AddRange(source);
 				return records;

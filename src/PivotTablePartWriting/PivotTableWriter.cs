@@ -194,7 +194,7 @@ namespace PivotTablePartWriting
             writer.WriteStartElement("i");
             // A type of 0 writes no t attribute. Any other value is cast to a pattern kind and
             // converted to its name.
-            if (itemData[1] != 0) writer.WriteAttributeString("t", EnumConverters.GetPatternKindName((PatternKinds.PatternKind)itemData[1]));
+            if (itemData[1] != 0) writer.WriteAttributeString("t", EnumConverters.GetPatternKindName((PatternKinds.PivotItemKind)itemData[1]));
             // Bits 1 through 8 of itemData[3] hold the repeat count, which gives a range of 0 to
             // 255. For example, 7 (binary 111) masks to 6, and shifting right by one gives 3. Bit
             // 0 and bits above 8 are ignored here.

@@ -28,7 +28,7 @@ namespace RichTextRendering
             base.Width = size.Width;
         }
 
-        public override void Draw(ref PageGroups.GraphicsContext context, System.Drawing.PointF location)
+        public override void Draw(ref PageGroups.PageGroup context, System.Drawing.PointF location)
         {
             float x = location.X;
             float y = location.Y;
@@ -50,7 +50,7 @@ namespace RichTextRendering
             return size;
         }
 
-        private void DrawRun(ref PageGroups.GraphicsContext context, Items.TextRun textRun, System.Drawing.PointF location)
+        private void DrawRun(ref PageGroups.PageGroup context, Items.TextRun textRun, System.Drawing.PointF location)
         {
             Fonts.FontHandle font = CreateFont(textRun);
             if (textRun.Text.Length > 0)

@@ -48,7 +48,7 @@ namespace SheetImageExport
 
         private SheetImageRenderer renderer;
 
-        private GraphicsContext content;
+        private PageGroup content;
 
         internal PageItem(Worksheet sheet, PageEntry entry, int index, int pageCount, ArrayList pages, ImageOrPrintOptions options, SheetImageRenderer renderer)
         {
@@ -109,7 +109,7 @@ namespace SheetImageExport
         /// <summary>
         /// The elements of the page, built on first use.
         /// </summary>
-        internal GraphicsContext GetContent()
+        internal PageGroup GetContent()
         {
             if (this.content == null)
             {
@@ -118,9 +118,9 @@ namespace SheetImageExport
             return this.content;
         }
 
-        private GraphicsContext BuildContent()
+        private PageGroup BuildContent()
         {
-            GraphicsContext output = new GraphicsContext();
+            PageGroup output = new PageGroup();
             Spreadsheet.Ranges.CellAreaBounds area = this.entry.kJAZvga2x;
             if (area == null || this.sheet == null)
             {
@@ -277,7 +277,7 @@ namespace SheetImageExport
         /// book is recorded with its target cell, so that its destination can be named once the
         /// target's page has been built.
         /// </summary>
-        private void AddLinkArea(GraphicsContext output, int row, int column, RectangleF bounds)
+        private void AddLinkArea(PageGroup output, int row, int column, RectangleF bounds)
         {
             HyperlinkCollection links = this.sheet.Hyperlinks;
             for (int i = 0; i < links.Count; i++)

@@ -2121,7 +2121,7 @@ namespace SpreadsheetMlImport
 						reader.ReadEndElement();
 						if (number != -1)
 						{
-							Biff.Selections.AnchorEntry entry = new Biff.Selections.AnchorEntry(number);
+							Biff.Selections.PaneSelection entry = new Biff.Selections.PaneSelection(number);
 							entries.Add(entry);
 							if (activeRow != -1)
 							{

@@ -56,7 +56,7 @@ namespace Styling4
 
         private LabelAlignment verticalAlignment = LabelAlignment.Center;
 
-        private FormatOptions textDirection = FormatOptions.Horizontal;
+        private LabelTextDirection textDirection = LabelTextDirection.Horizontal;
 
         private TextLayoutFlags.FormatFlags formatFlags;
 
@@ -299,13 +299,13 @@ namespace Styling4
 
         internal LabelAlignment GetLineAlignment() { return this.verticalAlignment; }
 
-        internal FormatOptions GetTextDirection() { return this.textDirection; }
+        internal LabelTextDirection GetTextDirection() { return this.textDirection; }
 
-        internal FormatOptions GetTextFormat() { return this.textDirection; }
+        internal LabelTextDirection GetTextFormat() { return this.textDirection; }
 
-        internal FormatOptions GetTextStyle() { return this.textDirection; }
+        internal LabelTextDirection GetTextStyle() { return this.textDirection; }
 
-        internal FormatOptions GetLabelFormat() { return this.textDirection; }
+        internal LabelTextDirection GetLabelFormat() { return this.textDirection; }
 
         internal TextLayoutFlags.FormatFlags GetTrimming() { return this.formatFlags; }
 

@@ -14,7 +14,7 @@ namespace TextFormatting
 
         private TextLayoutFlags.FormatFlags formatFlags;
 
-        private LabelTextDirections.FormatOptions prefixMode;
+        private LabelTextDirections.LabelTextDirection prefixMode;
 
         [System.Runtime.CompilerServices.SpecialName]
         public StringAlignment GetHorizontalAlignment()
@@ -47,7 +47,7 @@ namespace TextFormatting
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetPrefixMode(LabelTextDirections.FormatOptions mode)
+        public void SetPrefixMode(LabelTextDirections.LabelTextDirection mode)
         {
             this.prefixMode = mode;
         }
@@ -58,7 +58,7 @@ namespace TextFormatting
         /// </summary>
         public TextFormatOptions()
         {
-            this.prefixMode = LabelTextDirections.FormatOptions.Hide;
+            this.prefixMode = LabelTextDirections.LabelTextDirection.Hide;
         }
     }
 }

@@ -79,10 +79,10 @@ namespace TextLayouts
 		/// Draws the lines into the context with the bottom of the text at y = 0 and its left at
 		/// x = 0; lines are aligned with the cell's horizontal alignment.
 		/// </summary>
-		internal void SNpN66QNT(PageGroups.GraphicsContext context)
+		internal void SNpN66QNT(PageGroups.PageGroup context)
 		{
 			EnsureLayout();
-			PageGroups.GraphicsContext text = new PageGroups.GraphicsContext();
+			PageGroups.PageGroup text = new PageGroups.PageGroup();
 			text.SetTransform(new Matrix(PointsPerPixel * (float)scale[0], 0f, 0f, PointsPerPixel * (float)scale[1], 0f, 0f));
 			Aspose.Cells.TextAlignmentType alignment = cell == null ? Aspose.Cells.TextAlignmentType.Left : cell.method_15();
 			float top = -height;
@@ -100,7 +100,7 @@ namespace TextLayouts
 				float baseline = top + line.Ascent;
 				foreach (RichTextRendering.TextRunPainter piece in line.Pieces)
 				{
-					PageGroups.GraphicsContext target = text;
+					PageGroups.PageGroup target = text;
 					piece.Draw(ref target, new PointF(x, baseline));
 					x += piece.Width;
 				}

@@ -14,13 +14,13 @@ using TextLayoutFlags;
         private StringAlignment horizontalAlignment;
         private StringAlignment verticalAlignment;
         private FormatFlags trimming;
-        private FormatOptions flags;
+        private LabelTextDirection flags;
 
         public TextFormatSettings()
         {
             // Flags start at FormatOptions.Default, while both alignments and trimming keep their
             // enum zero value until set.
-            flags = FormatOptions.Default;
+            flags = LabelTextDirection.Default;
         }
 
         public StringAlignment HorizontalAlignment
@@ -40,7 +40,7 @@ using TextLayoutFlags;
             set { trimming = value; }
         }
 
-        public FormatOptions Flags
+        public LabelTextDirection Flags
         {
             set { flags = value; }
         }

@@ -12,7 +12,7 @@ namespace Transforms
         Matrix GetTransform();
 
         [System.Runtime.CompilerServices.SpecialName]
-        BoundsWrapper GetClip();
+        PagePath GetClip();
 
         [System.Runtime.CompilerServices.SpecialName]
         bool GetVisible();

@@ -98,7 +98,7 @@ namespace WorksheetViews
 					Charting.Text.TextEntry split = (Charting.Text.TextEntry)this.Selections[iSplit];
 					// Each entry is added before its areas are filled, keeping the worksheet list
 					// in the same order as Selections.
-					Biff.Selections.AnchorEntry hh = new Biff.Selections.AnchorEntry(WorksheetViewState.ParsePosition(split.Code));
+					Biff.Selections.PaneSelection hh = new Biff.Selections.PaneSelection(WorksheetViewState.ParsePosition(split.Code));
 					
 					hhcoll.Add(hh);
 					
@@ -162,7 +162,7 @@ namespace WorksheetViews
 				sstate.Selections = new System.Collections.ArrayList();
 				for(int iSplit=0; iSplit<worksheet.GetAnchorEntries().Count; iSplit++)
 				{
-					Biff.Selections.AnchorEntry hh = (Biff.Selections.AnchorEntry)worksheet.GetAnchorEntries()[iSplit];
+					Biff.Selections.PaneSelection hh = (Biff.Selections.PaneSelection)worksheet.GetAnchorEntries()[iSplit];
 					Charting.Text.TextEntry split = new Charting.Text.TextEntry();
 					sstate.Selections.Add(split);
 					split.Text = CellsHelper.CellIndexToName(hh.GetActiveRow(),hh.GetActiveColumn());

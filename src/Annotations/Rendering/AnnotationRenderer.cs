@@ -101,17 +101,17 @@ namespace Annotations.Rendering
 		{
 			// Start and end caps are applied separately; a None kind leaves that end of the pen
 			// untouched.
-			if (style.BeginArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (style.BeginArrowhead != ArrowheadStyles.ArrowheadStyle.None)
 			{
 				ApplyLineCap(pen, style.BeginArrowhead, style.BeginArrowheadWidth, style.BeginArrowheadLength, true, style);
 			}
-			if (style.EndArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (style.EndArrowhead != ArrowheadStyles.ArrowheadStyle.None)
 			{
 				ApplyLineCap(pen, style.EndArrowhead, style.EndArrowheadWidth, style.EndArrowheadLength, false, style);
 			}
 		}
 
-		private static void ApplyLineCap(System.Drawing.Pen pen, ArrowheadStyles.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, bool atStart, LineFormatting.ShapeLineFormat style)
+		private static void ApplyLineCap(System.Drawing.Pen pen, ArrowheadStyles.ArrowheadStyle kind, ArrowheadSizes.ArrowheadSize width, ArrowheadLengths.CapLength length, bool atStart, LineFormatting.ShapeLineFormat style)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -120,32 +120,32 @@ namespace Annotations.Rendering
 			// 5 × 3 = 15 pixels.
 			if (style.Weight <= 1f)
 			{
-				if (width == ArrowheadSizes.BadgeInfo.Small)
+				if (width == ArrowheadSizes.ArrowheadSize.Small)
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						num = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						num = 8f;
 						break;
 					}
 				}
-				else if (width == ArrowheadSizes.BadgeInfo.Medium)
+				else if (width == ArrowheadSizes.ArrowheadSize.Medium)
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						num = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						num = 8f;
 						break;
 					}
@@ -154,13 +154,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						num = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						num = 8f;
 						break;
 					}
@@ -169,13 +169,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						num2 = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						num2 = 8f;
 						break;
 					}
@@ -184,13 +184,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						num2 = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						num2 = 10f;
 						break;
 					}
@@ -199,13 +199,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						num2 = 6f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						num2 = 10f;
 						break;
 					}
@@ -213,11 +213,11 @@ namespace Annotations.Rendering
 			}
 			else
 			{
-				if (width == ArrowheadSizes.BadgeInfo.Small)
+				if (width == ArrowheadSizes.ArrowheadSize.Small)
 				{
 					num = 3f;
 				}
-				else if (width == ArrowheadSizes.BadgeInfo.Medium)
+				else if (width == ArrowheadSizes.ArrowheadSize.Medium)
 				{
 					num = 3f;
 				}
@@ -240,7 +240,7 @@ namespace Annotations.Rendering
 			}
 			switch (kind)
 			{
-			case ArrowheadStyles.BorderCorners.Triangle:
+			case ArrowheadStyles.ArrowheadStyle.Triangle:
 			{
 				System.Drawing.Drawing2D.AdjustableArrowCap adjustableArrowCap = new System.Drawing.Drawing2D.AdjustableArrowCap(num, num2);
 				if (atStart)
@@ -253,7 +253,7 @@ namespace Annotations.Rendering
 				}
 				break;
 			}
-			case ArrowheadStyles.BorderCorners.Stealth:
+			case ArrowheadStyles.ArrowheadStyle.Stealth:
 			{
 				System.Drawing.Drawing2D.AdjustableArrowCap adjustableArrowCap = new System.Drawing.Drawing2D.AdjustableArrowCap(num, num2);
 				// A MiddleInset of 0.9 pulls the base of the triangle almost to its tip, giving
@@ -269,7 +269,7 @@ namespace Annotations.Rendering
 				}
 				break;
 			}
-			case ArrowheadStyles.BorderCorners.Diamond:
+			case ArrowheadStyles.ArrowheadStyle.Diamond:
 			{
 				System.Drawing.Drawing2D.GraphicsPath graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
 				// The diamond is centred on the line endpoint. num spans across the line and num2
@@ -293,7 +293,7 @@ namespace Annotations.Rendering
 				}
 				break;
 			}
-			case ArrowheadStyles.BorderCorners.Oval:
+			case ArrowheadStyles.ArrowheadStyle.Oval:
 			{
 				System.Drawing.Drawing2D.GraphicsPath graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
 				System.Drawing.RectangleF rect = new System.Drawing.RectangleF((0f - num) / 2f, (0f - num2) / 2f, num, num2);
@@ -309,7 +309,7 @@ namespace Annotations.Rendering
 				}
 				break;
 			}
-			case ArrowheadStyles.BorderCorners.Arrow:
+			case ArrowheadStyles.ArrowheadStyle.Arrow:
 			{
 				// The half-pixel added to each arrow leg dimension keeps the open V from
 				// collapsing into the line when the round stroke caps are applied.
@@ -341,7 +341,7 @@ namespace Annotations.Rendering
 		/// Rich runs on the shape take priority over the plain text argument. Plain text draws only
 		/// when there are no runs and the text is not empty.
 		/// </summary>
-		internal static void DrawLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, LabelTextDirections.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
+		internal static void DrawLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, LabelTextDirections.LabelTextDirection format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
 		{
 			context.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 			if (shape.GetTextRuns().Count > 0)
@@ -358,16 +358,16 @@ namespace Annotations.Rendering
 					break;
 				// Vertical270 maps to -90 and Vertical maps to 90. DrawPlainLabel later negates
 				// this, so Vertical ends up drawn at -90.
-				case LabelTextDirections.FormatOptions.Vertical270:
+				case LabelTextDirections.LabelTextDirection.Vertical270:
 					num = -90;
 					break;
-				case LabelTextDirections.FormatOptions.Vertical:
+				case LabelTextDirections.LabelTextDirection.Vertical:
 					num = 90;
 					break;
-				case LabelTextDirections.FormatOptions.Horizontal:
+				case LabelTextDirections.LabelTextDirection.Horizontal:
 					num = 0;
 					break;
-				case LabelTextDirections.FormatOptions.Stacked:
+				case LabelTextDirections.LabelTextDirection.Stacked:
 					num = 0;
 					break;
 				}
@@ -384,7 +384,7 @@ namespace Annotations.Rendering
 			options.SetVerticalAlignment(ToStringAlignment(shape.GetVerticalAlignment()));
 			// Vertical rich text is laid out in a box as wide as the unwrapped text, so lines do
 			// not wrap before the box is rotated.
-			if (shape.GetTextDirection() == LabelTextDirections.FormatOptions.Vertical)
+			if (shape.GetTextDirection() == LabelTextDirections.LabelTextDirection.Vertical)
 			{
 				System.Drawing.SizeF sizeF = ChartGraphics.GraphicsHelper.MeasureText(context, shape.GetText(), shape.GetFont(), new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
 				bounds = new System.Drawing.RectangleF(bounds.X, bounds.Y, sizeF.Width, bounds.Height);
@@ -392,12 +392,12 @@ namespace Annotations.Rendering
 			WrappedTextLayout.TextFlowLayout layout = new WrappedTextLayout.TextFlowLayout(bounds, options, shape.GetTextRuns(), shape.GetFont());
 			ShapeKind.LabelAlignment vertical = shape.GetVerticalAlignment();
 			ShapeKind.LabelAlignment horizontal = shape.GetHorizontalAlignment();
-			if (shape.GetTextDirection() == LabelTextDirections.FormatOptions.Vertical || shape.GetTextDirection() == LabelTextDirections.FormatOptions.Vertical270)
+			if (shape.GetTextDirection() == LabelTextDirections.LabelTextDirection.Vertical || shape.GetTextDirection() == LabelTextDirections.LabelTextDirection.Vertical270)
 			{
 				// Here Vertical turns by -90 and Vertical270 by +90, which is the opposite of what
 				// the plain-label switch produces.
 				float x = -90f;
-				if (shape.GetTextDirection() == LabelTextDirections.FormatOptions.Vertical270)
+				if (shape.GetTextDirection() == LabelTextDirections.LabelTextDirection.Vertical270)
 				{
 					x = 90f;
 				}
@@ -537,7 +537,7 @@ namespace Annotations.Rendering
 			System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic);
 			stringFormat.FormatFlags |= System.Drawing.StringFormatFlags.LineLimit;
 			System.Drawing.SizeF sizeF = MeasureText(context, text, font, new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
-			if (shape.GetTextDirection() == LabelTextDirections.FormatOptions.Stacked)
+			if (shape.GetTextDirection() == LabelTextDirections.LabelTextDirection.Stacked)
 			{
 				// Stacked text is drawn in a 12-pixel column. num2 estimates the stacked height as
 				// if each character were followed by a gap. For example, 4 characters of total
@@ -836,17 +836,17 @@ namespace Annotations.Rendering
 			}
 			switch (style.BeginArrowheadWidth)
 			{
-			case ArrowheadSizes.BadgeInfo.Small:
+			case ArrowheadSizes.ArrowheadSize.Small:
 				startWidth = 5f * lineWidth;
 				break;
-			case ArrowheadSizes.BadgeInfo.Medium:
+			case ArrowheadSizes.ArrowheadSize.Medium:
 				startWidth = 4f * lineWidth;
 				break;
-			case ArrowheadSizes.BadgeInfo.Large:
+			case ArrowheadSizes.ArrowheadSize.Large:
 				startWidth = 6f * lineWidth;
 				break;
 			}
-			if (style.BeginArrowhead == ArrowheadStyles.BorderCorners.Arrow)
+			if (style.BeginArrowhead == ArrowheadStyles.ArrowheadStyle.Arrow)
 			{
 				startWidth += 2f * lineWidth;
 				startLength += 2f * lineWidth;
@@ -858,9 +858,9 @@ namespace Annotations.Rendering
 			double num7 = 0.0;
 			switch (style.BeginArrowhead)
 			{
-			case ArrowheadStyles.BorderCorners.Triangle:
-			case ArrowheadStyles.BorderCorners.Stealth:
-			case ArrowheadStyles.BorderCorners.Arrow:
+			case ArrowheadStyles.ArrowheadStyle.Triangle:
+			case ArrowheadStyles.ArrowheadStyle.Stealth:
+			case ArrowheadStyles.ArrowheadStyle.Arrow:
 				num6 = shape.GetWidth() * startLength / num5;
 				num7 = shape.GetHeight() * startLength / num5;
 				break;
@@ -909,9 +909,9 @@ namespace Annotations.Rendering
 			double capWidth = startWidth;
 			// Without a cap, the line width is laid across the start point itself. With a cap, the
 			// cap width is laid across the point set back along the line.
-			System.Drawing.PointF[] array = ((style.BeginArrowhead == ArrowheadStyles.BorderCorners.None) ? GetPerpendicularPoints(num10, num11, num10, num11, lineWidth, num12, num13) : GetPerpendicularPoints(num10, num11, num8, num9, capWidth, num12, num13));
+			System.Drawing.PointF[] array = ((style.BeginArrowhead == ArrowheadStyles.ArrowheadStyle.None) ? GetPerpendicularPoints(num10, num11, num10, num11, lineWidth, num12, num13) : GetPerpendicularPoints(num10, num11, num8, num9, capWidth, num12, num13));
 			arrayList.AddRange(array);
-			if (style.BeginArrowhead == ArrowheadStyles.BorderCorners.Diamond)
+			if (style.BeginArrowhead == ArrowheadStyles.ArrowheadStyle.Diamond)
 			{
 				// Diamond and oval caps extend half their length beyond the endpoint, so a tip
 				// point is added outside the line.
@@ -922,7 +922,7 @@ namespace Annotations.Rendering
 				double tipY = ((shape.PresetType == 1 || shape.PresetType == 4) ? (shape.GetTop() - num7) : (shape.GetBounds().Bottom + num7));
 				arrayList.Add(new System.Drawing.PointF((float)tipX, (float)tipY));
 			}
-			else if (style.BeginArrowhead == ArrowheadStyles.BorderCorners.Oval)
+			else if (style.BeginArrowhead == ArrowheadStyles.ArrowheadStyle.Oval)
 			{
 				double num16 = startLength / 2f;
 				num6 = shape.GetWidth() * num16 / num5;
@@ -947,17 +947,17 @@ namespace Annotations.Rendering
 			}
 			switch (style.EndArrowheadWidth)
 			{
-			case ArrowheadSizes.BadgeInfo.Small:
+			case ArrowheadSizes.ArrowheadSize.Small:
 				endWidth = 3f * lineWidth;
 				break;
-			case ArrowheadSizes.BadgeInfo.Medium:
+			case ArrowheadSizes.ArrowheadSize.Medium:
 				endWidth = 4f * lineWidth;
 				break;
-			case ArrowheadSizes.BadgeInfo.Large:
+			case ArrowheadSizes.ArrowheadSize.Large:
 				endWidth = 6f * lineWidth;
 				break;
 			}
-			if (style.EndArrowhead == ArrowheadStyles.BorderCorners.Arrow)
+			if (style.EndArrowhead == ArrowheadStyles.ArrowheadStyle.Arrow)
 			{
 				endWidth += 2f * lineWidth;
 				endLength += 2f * lineWidth;
@@ -967,9 +967,9 @@ namespace Annotations.Rendering
 			double num19 = 0.0;
 			switch (style.EndArrowhead)
 			{
-			case ArrowheadStyles.BorderCorners.Triangle:
-			case ArrowheadStyles.BorderCorners.Stealth:
-			case ArrowheadStyles.BorderCorners.Arrow:
+			case ArrowheadStyles.ArrowheadStyle.Triangle:
+			case ArrowheadStyles.ArrowheadStyle.Stealth:
+			case ArrowheadStyles.ArrowheadStyle.Arrow:
 				num18 = shape.GetWidth() * endLength / num17;
 				num19 = shape.GetHeight() * endLength / num17;
 				break;
@@ -1017,7 +1017,7 @@ namespace Annotations.Rendering
 			}
 			double innerRadius = endWidth;
 			System.Drawing.PointF[] array2;
-			if (style.EndArrowhead == ArrowheadStyles.BorderCorners.None)
+			if (style.EndArrowhead == ArrowheadStyles.ArrowheadStyle.None)
 			{
 				array2 = GetPerpendicularPoints(num22, num23, num22, num23, lineWidth, num24, num25);
 			}
@@ -1026,7 +1026,7 @@ namespace Annotations.Rendering
 				array2 = GetPerpendicularPoints(num22, num23, num20, num21, innerRadius, num24, num25);
 			}
 			arrayList.AddRange(array2);
-			if (style.EndArrowhead == ArrowheadStyles.BorderCorners.Diamond)
+			if (style.EndArrowhead == ArrowheadStyles.ArrowheadStyle.Diamond)
 			{
 				double num26 = endLength / 2f;
 				num18 = shape.GetWidth() * num26 / num17;
@@ -1035,7 +1035,7 @@ namespace Annotations.Rendering
 				num21 = ((shape.PresetType != 3 && shape.PresetType != 2) ? (shape.GetBounds().Bottom + num19) : (shape.GetTop() - num19));
 				arrayList.Add(new System.Drawing.PointF((float)num20, (float)num21));
 			}
-			else if (style.EndArrowhead == ArrowheadStyles.BorderCorners.Oval)
+			else if (style.EndArrowhead == ArrowheadStyles.ArrowheadStyle.Oval)
 			{
 				double num27 = endLength / 2f;
 				num18 = shape.GetWidth() * num27 / num17;
@@ -1060,15 +1060,15 @@ namespace Annotations.Rendering
 			System.Drawing.RectangleF rectangleF = default(System.Drawing.RectangleF);
 			bool flag = false;
 			bool flag2 = false;
-			ArrowheadStyles.BorderCorners kind = ArrowheadStyles.BorderCorners.None;
+			ArrowheadStyles.ArrowheadStyle kind = ArrowheadStyles.ArrowheadStyle.None;
 			// When both ends have caps, the Footer kind decides which branch runs. flag and flag2
 			// record whether each end is capped.
-			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.ArrowheadStyle.None)
 			{
 				kind = shape.GetLineFormat().BeginArrowhead;
 				flag = true;
 			}
-			if (shape.GetLineFormat().EndArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().EndArrowhead != ArrowheadStyles.ArrowheadStyle.None)
 			{
 				kind = shape.GetLineFormat().EndArrowhead;
 				flag2 = true;
@@ -1120,7 +1120,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case ArrowheadStyles.BorderCorners.Triangle:
+			case ArrowheadStyles.ArrowheadStyle.Triangle:
 				if (shape.GetLineFormat().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
@@ -1163,7 +1163,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case ArrowheadStyles.BorderCorners.Stealth:
+			case ArrowheadStyles.ArrowheadStyle.Stealth:
 				if (shape.GetLineFormat().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
@@ -1192,7 +1192,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case ArrowheadStyles.BorderCorners.Diamond:
+			case ArrowheadStyles.ArrowheadStyle.Diamond:
 				if (shape.GetLineFormat().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
@@ -1225,7 +1225,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case ArrowheadStyles.BorderCorners.Oval:
+			case ArrowheadStyles.ArrowheadStyle.Oval:
 				if (shape.GetLineFormat().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
@@ -1258,7 +1258,7 @@ namespace Annotations.Rendering
 					}
 				}
 				break;
-			case ArrowheadStyles.BorderCorners.Arrow:
+			case ArrowheadStyles.ArrowheadStyle.Arrow:
 				if (shape.GetLineFormat().Weight <= 1f)
 				{
 					if (shape.GetBounds().Height <= shape.GetLineFormat().Weight)
@@ -1311,13 +1311,13 @@ namespace Annotations.Rendering
 			{
 				num6 = (shape.GetWidth() > shape.GetHeight() ? shape.GetWidth() : shape.GetHeight()) * 50000f / 100000f;
 			}
-			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.ArrowheadStyle.None)
 			{
 				// Both calls write to num2 (cap width), so the end cap's width replaces the start
 				// cap's. The start cap's length lands in num and the end cap's length in num3.
 				GetCapSize(shape.GetLineFormat().BeginArrowhead, shape.GetLineFormat().BeginArrowheadWidth, shape.GetLineFormat().BeginArrowheadLength, shape.GetLineFormat(), ref num2, ref num);
 			}
-			if (shape.GetLineFormat().EndArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().EndArrowhead != ArrowheadStyles.ArrowheadStyle.None)
 			{
 				GetCapSize(shape.GetLineFormat().EndArrowhead, shape.GetLineFormat().EndArrowheadWidth, shape.GetLineFormat().EndArrowheadLength, shape.GetLineFormat(), ref num2, ref num3);
 			}
@@ -1347,36 +1347,36 @@ namespace Annotations.Rendering
 		/// With a Large or unknown width and a pen width of 1 or less, the width table writes
 		/// capLength instead of capWidth. The length table below then overwrites capLength.
 		/// </summary>
-		private static void GetCapSize(ArrowheadStyles.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, LineFormatting.ShapeLineFormat style, ref float capWidth, ref float capLength)
+		private static void GetCapSize(ArrowheadStyles.ArrowheadStyle kind, ArrowheadSizes.ArrowheadSize width, ArrowheadLengths.CapLength length, LineFormatting.ShapeLineFormat style, ref float capWidth, ref float capLength)
 		{
 			if (style.Weight <= 1f)
 			{
-				if (width == ArrowheadSizes.BadgeInfo.Small)
+				if (width == ArrowheadSizes.ArrowheadSize.Small)
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						capWidth = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						capWidth = 8f;
 						break;
 					}
 				}
-				else if (width == ArrowheadSizes.BadgeInfo.Medium)
+				else if (width == ArrowheadSizes.ArrowheadSize.Medium)
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						capWidth = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						capWidth = 8f;
 						break;
 					}
@@ -1385,13 +1385,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						capLength = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						capLength = 8f;
 						break;
 					}
@@ -1400,13 +1400,13 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						capLength = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						capLength = 8f;
 						break;
 					}
@@ -1415,15 +1415,15 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
 						capLength = 6f;
 						break;
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						capLength = 4f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						capLength = 10f;
 						break;
 					}
@@ -1432,24 +1432,24 @@ namespace Annotations.Rendering
 				{
 					switch (kind)
 					{
-					case ArrowheadStyles.BorderCorners.Triangle:
-					case ArrowheadStyles.BorderCorners.Stealth:
-					case ArrowheadStyles.BorderCorners.Diamond:
-					case ArrowheadStyles.BorderCorners.Oval:
+					case ArrowheadStyles.ArrowheadStyle.Triangle:
+					case ArrowheadStyles.ArrowheadStyle.Stealth:
+					case ArrowheadStyles.ArrowheadStyle.Diamond:
+					case ArrowheadStyles.ArrowheadStyle.Oval:
 						capLength = 6f;
 						break;
-					case ArrowheadStyles.BorderCorners.Arrow:
+					case ArrowheadStyles.ArrowheadStyle.Arrow:
 						capLength = 10f;
 						break;
 					}
 				}
 				return;
 			}
-			if (width == ArrowheadSizes.BadgeInfo.Small)
+			if (width == ArrowheadSizes.ArrowheadSize.Small)
 			{
 				capWidth = 3f;
 			}
-			else if (width == ArrowheadSizes.BadgeInfo.Medium)
+			else if (width == ArrowheadSizes.ArrowheadSize.Medium)
 			{
 				capWidth = 3f;
 			}
@@ -1556,7 +1556,7 @@ namespace Annotations.Rendering
 			result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num7, num8);
 			result.Inflate(shape.GetLineFormat().Weight, shape.GetLineFormat().Weight);
 			// A capped line gets 4 extra pixels on its shorter axis so the arrowheads fit.
-			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.BorderCorners.None || shape.GetLineFormat().EndArrowhead != ArrowheadStyles.BorderCorners.None)
+			if (shape.GetLineFormat().BeginArrowhead != ArrowheadStyles.ArrowheadStyle.None || shape.GetLineFormat().EndArrowhead != ArrowheadStyles.ArrowheadStyle.None)
 			{
 				if (result.Width < result.Height)
 				{

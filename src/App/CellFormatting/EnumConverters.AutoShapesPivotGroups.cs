@@ -231,46 +231,46 @@ namespace App.CellFormatting
 			return PivotGroupByType.RangeOfValues;
 		}
 
-		internal static string GetPatternKindName(PatternKinds.PatternKind kind)
+		internal static string GetPatternKindName(PatternKinds.PivotItemKind kind)
 		{
 			switch (kind)
 			{
 			default:
 				return "";
-			case (PatternKinds.PatternKind)0:
+			case (PatternKinds.PivotItemKind)0:
 				return Resources2.StringTable.IUuZohKNx(91390);
-			case (PatternKinds.PatternKind)1:
+			case (PatternKinds.PivotItemKind)1:
 				return Resources2.StringTable.IUuZohKNx(91402);
-			case (PatternKinds.PatternKind)2:
+			case (PatternKinds.PivotItemKind)2:
 				return Resources2.StringTable.IUuZohKNx(91420);
-			case (PatternKinds.PatternKind)3:
+			case (PatternKinds.PivotItemKind)3:
 				return Resources2.StringTable.IUuZohKNx(91430);
-			case (PatternKinds.PatternKind)4:
+			case (PatternKinds.PivotItemKind)4:
 				return Resources2.StringTable.IUuZohKNx(91446);
-			case (PatternKinds.PatternKind)5:
+			case (PatternKinds.PivotItemKind)5:
 				return Resources2.StringTable.IUuZohKNx(91460);
-			case (PatternKinds.PatternKind)6:
+			case (PatternKinds.PivotItemKind)6:
 				return Resources2.StringTable.IUuZohKNx(91470);
-			case (PatternKinds.PatternKind)7:
+			case (PatternKinds.PivotItemKind)7:
 				return Resources2.StringTable.IUuZohKNx(91480);
-			case (PatternKinds.PatternKind)8:
+			case (PatternKinds.PivotItemKind)8:
 				return Resources2.StringTable.IUuZohKNx(91490);
-			case (PatternKinds.PatternKind)9:
+			case (PatternKinds.PivotItemKind)9:
 				return Resources2.StringTable.IUuZohKNx(91508);
-			case (PatternKinds.PatternKind)10:
+			case (PatternKinds.PivotItemKind)10:
 				return Resources2.StringTable.IUuZohKNx(91524);
-			case (PatternKinds.PatternKind)11:
+			case (PatternKinds.PivotItemKind)11:
 				return Resources2.StringTable.IUuZohKNx(91542);
-			case (PatternKinds.PatternKind)12:
+			case (PatternKinds.PivotItemKind)12:
 				return Resources2.StringTable.IUuZohKNx(91552);
-			case (PatternKinds.PatternKind)13:
+			case (PatternKinds.PivotItemKind)13:
 				return Resources2.StringTable.IUuZohKNx(91564);
-			case (PatternKinds.PatternKind)14:
+			case (PatternKinds.PivotItemKind)14:
 				return Resources2.StringTable.IUuZohKNx(91578);
 			}
 		}
 
-		internal static PatternKinds.PatternKind ParsePatternKind(string name)
+		internal static PatternKinds.PivotItemKind ParsePatternKind(string name)
 		{
 			string text = name;
 			if (text != null)
@@ -306,41 +306,41 @@ namespace App.CellFormatting
 					switch (value)
 					{
 					case 0:
-						return (PatternKinds.PatternKind)0;
+						return (PatternKinds.PivotItemKind)0;
 					case 1:
-						return (PatternKinds.PatternKind)1;
+						return (PatternKinds.PivotItemKind)1;
 					case 2:
-						return (PatternKinds.PatternKind)5;
+						return (PatternKinds.PivotItemKind)5;
 					case 3:
-						return (PatternKinds.PatternKind)4;
+						return (PatternKinds.PivotItemKind)4;
 					case 4:
-						return (PatternKinds.PatternKind)3;
+						return (PatternKinds.PivotItemKind)3;
 					case 5:
-						return (PatternKinds.PatternKind)13;
+						return (PatternKinds.PivotItemKind)13;
 					case 6:
-						return (PatternKinds.PatternKind)6;
+						return (PatternKinds.PivotItemKind)6;
 					case 7:
-						return (PatternKinds.PatternKind)7;
+						return (PatternKinds.PivotItemKind)7;
 					case 8:
-						return (PatternKinds.PatternKind)8;
+						return (PatternKinds.PivotItemKind)8;
 					case 9:
-						return (PatternKinds.PatternKind)9;
+						return (PatternKinds.PivotItemKind)9;
 					case 10:
-						return (PatternKinds.PatternKind)10;
+						return (PatternKinds.PivotItemKind)10;
 					case 11:
-						return (PatternKinds.PatternKind)2;
+						return (PatternKinds.PivotItemKind)2;
 					case 12:
-						return (PatternKinds.PatternKind)11;
+						return (PatternKinds.PivotItemKind)11;
 					case 13:
-						return (PatternKinds.PatternKind)12;
+						return (PatternKinds.PivotItemKind)12;
 					case 14:
-						return (PatternKinds.PatternKind)14;
+						return (PatternKinds.PivotItemKind)14;
 					}
 				}
 			}
 			// Null and unknown names fall back to kind 1, so a bad stored value reads back
 			// silently rather than raising an error.
-			return (PatternKinds.PatternKind)1;
+			return (PatternKinds.PivotItemKind)1;
 		}
 
 		internal static string GetTextOverflowTypeName(TextOverflowType overflowType)

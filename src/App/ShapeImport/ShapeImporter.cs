@@ -330,10 +330,10 @@ namespace App.ShapeImport
                     if (shape != null && style != null) ApplyStyle(shape, style);
                 }
                 Font font = null;
-                DifferentialFormat textStyle;
+                DrawingTextStyle textStyle;
                 if (attributes[FeatureFlags.IUuZohKNx(558282)] != null)
                 {
-                    textStyle = (DifferentialFormat)store.Names[attributes[FeatureFlags.IUuZohKNx(558312)]];
+                    textStyle = (DrawingTextStyle)store.Names[attributes[FeatureFlags.IUuZohKNx(558312)]];
                     // Without a resolvable text style, or when that style has no font, the first
                     // workbook style's font is used.
                     if (textStyle != null && textStyle.dvy != null) font = textStyle.dvy;
@@ -406,7 +406,7 @@ namespace App.ShapeImport
                 // replace it with their own font.
                 if (styleId != null)
                 {
-                    DifferentialFormat textStyle = (DifferentialFormat)store.Names[styleId];
+                    DrawingTextStyle textStyle = (DrawingTextStyle)store.Names[styleId];
                     if (textStyle != null) font = textStyle.dvy;
                 }
                 while (xmlReader.NodeType != XmlNodeType.EndElement)

@@ -10,7 +10,7 @@ namespace App.ValidationRecords
 			RecordType = 0x98;
 		}
 
-		internal void Serialize(Biff.Selections.AnchorEntry info)
+		internal void Serialize(Biff.Selections.PaneSelection info)
 		{
 			// There are 16 header bytes and 16 bytes per area. The total of 0x14 leaves 4 further
 			// bytes, which stay zero after the areas.

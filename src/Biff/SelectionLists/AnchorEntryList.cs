@@ -39,7 +39,7 @@ namespace Biff.SelectionLists
             int i;
             for(i = 0; i < Count; i++)
             {
-                Biff.Selections.AnchorEntry g = (Biff.Selections.AnchorEntry)this[i];
+                Biff.Selections.PaneSelection g = (Biff.Selections.PaneSelection)this[i];
                 if(g.GetPaneType() == aPane)
                     return Aspose.Cells.CellsHelper.CellIndexToName(g.GetRow(), g.GetColumn());
             }
@@ -64,12 +64,12 @@ namespace Biff.SelectionLists
 
             int aPane = GetPaneType();
 
-            Biff.Selections.AnchorEntry g;
+            Biff.Selections.PaneSelection g;
 
             // On the first selection, a new entry is added for the current pane.
             if(n == 0)
             {
-                g = new Biff.Selections.AnchorEntry(aPane);
+                g = new Biff.Selections.PaneSelection(aPane);
                 g.SelectCell(r, c);
                 Add(g);
                 return;
@@ -81,10 +81,10 @@ namespace Biff.SelectionLists
             // earlier areas. If a non-empty list has no matching entry, nothing is added.
             for(i = 0; i < Count; i++)
             {
-                g = (Biff.Selections.AnchorEntry)this[i];
+                g = (Biff.Selections.PaneSelection)this[i];
                 if(g.GetPaneType() == aPane)
                 {
-                    g = new Biff.Selections.AnchorEntry(aPane);
+                    g = new Biff.Selections.PaneSelection(aPane);
                     g.SelectCell(r, c);
                     this[i] = g;
                     return;

@@ -13,7 +13,7 @@ namespace Biff.SelectionRecords
 			SetRecordId(0x1d); //Selection Record
 		}
 
-		internal void WriteSelection(Biff.Selections.AnchorEntry entry)
+		internal void WriteSelection(Biff.Selections.PaneSelection entry)
 		{
             if(Resources2.FeatureFlags.iew(7172))
             {

@@ -34,10 +34,10 @@ namespace Diagrams.Bars
 			{
 				// The corner settings are saved and cleared so the border is drawn without them,
 				// then put back afterwards. Moving the restore step would leave the style changed.
-				BorderCorners corners = style.GetLineFormat().GetStartHead();
-				BorderCorners otherCorners = style.GetLineFormat().GetEndHead();
-				style.GetLineFormat().SetStartHead(BorderCorners.None);
-				style.GetLineFormat().SetEndHead(BorderCorners.None);
+				ArrowheadStyle corners = style.GetLineFormat().GetStartHead();
+				ArrowheadStyle otherCorners = style.GetLineFormat().GetEndHead();
+				style.GetLineFormat().SetStartHead(ArrowheadStyle.None);
+				style.GetLineFormat().SetEndHead(ArrowheadStyle.None);
 				Pen pen = AnnotationRenderer.CreatePen(style.GetLineFormat());
 				// Borders of 1 or less use a different origin from thicker borders.
 				if (style.GetLineFormat().GetLineWidth() <= 1f)

@@ -34,10 +34,10 @@ namespace Diagrams.Labels
 			{
 				// Corner settings are cleared while the border is drawn and restored afterwards,
 				// so the style is left as it was found.
-				BorderCorners corners = style.GetLineFormat().GetStartHead();
-				BorderCorners otherCorners = style.GetLineFormat().GetEndHead();
-				style.GetLineFormat().SetStartHead(BorderCorners.None);
-				style.GetLineFormat().SetEndHead(BorderCorners.None);
+				ArrowheadStyle corners = style.GetLineFormat().GetStartHead();
+				ArrowheadStyle otherCorners = style.GetLineFormat().GetEndHead();
+				style.GetLineFormat().SetStartHead(ArrowheadStyle.None);
+				style.GetLineFormat().SetEndHead(ArrowheadStyle.None);
 				Pen pen = AnnotationRenderer.CreatePen(style.GetLineFormat());
 				if (style.GetLineFormat().GetLineWidth() <= 1f)
 				{

@@ -339,7 +339,7 @@ namespace Spreadsheet.Biff
             global::Biff.SelectionLists.AnchorEntryList anchors = worksheet.method_34();
             if (anchors != null && anchors.Count > 0)
             {
-                foreach (global::Biff.Selections.AnchorEntry anchor in anchors)
+                foreach (global::Biff.Selections.PaneSelection anchor in anchors)
                 {
                     global::Biff.SelectionRecords.AnchorRecord anchorRecord = new global::Biff.SelectionRecords.AnchorRecord();
                     anchorRecord.WriteSelection(anchor); anchorRecord.Write(writer);

@@ -467,7 +467,7 @@ namespace Spreadsheet.Import
 
 			ReadRecordData(reader);
 
-			global::Biff.Selections.AnchorEntry data = new global::Biff.Selections.AnchorEntry(recordData[0]);
+			global::Biff.Selections.PaneSelection data = new global::Biff.Selections.PaneSelection(recordData[0]);
 
 			data.method_2(recordData[0]);
 			data.SetRow(System.BitConverter.ToUInt16(recordData, 1));

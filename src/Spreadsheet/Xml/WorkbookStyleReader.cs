@@ -17,7 +17,7 @@ using CellFormat = DrawingFillFormats.CellFormat;
 using StyleDefinition = StyleDefinitions.StyleDefinition;
 using ExportedRowSection = ExportedRowSections.ExportedRowSection;
 using ColumnFormat = ColumnWidthUnits.ColumnFormat;
-using DifferentialFormat = DrawingTextStyles.DifferentialFormat;
+using DrawingTextStyle = DrawingTextStyles.DrawingTextStyle;
 using ShapeStyle = DrawingShapeStyles.ShapeStyle;
 using DependencyEdge = StyleDependencies.DependencyEdge;
 
@@ -1039,7 +1039,7 @@ namespace Spreadsheet.Xml
             {
                 CellAlignmentSettings alignment = new CellAlignmentSettings();
 
-                DifferentialFormat f = new DifferentialFormat();
+                DrawingTextStyle f = new DrawingTextStyle();
 
                 f.CnLNKiM8i = alignment;
                 parent.Names.Add(styleName, f);

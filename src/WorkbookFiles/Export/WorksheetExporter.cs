@@ -122,7 +122,7 @@ namespace WorkbookFiles.Export
 			Write(panes);
 			if (sheet.method_34() != null)
 			{
-				foreach (Biff.Selections.AnchorEntry selection in sheet.method_34())
+				foreach (Biff.Selections.PaneSelection selection in sheet.method_34())
 				{
 					App.ValidationRecords.ValidationRecord record = new App.ValidationRecords.ValidationRecord();
 					record.Serialize(selection);

@@ -7,11 +7,11 @@ namespace PageGroups
 	/// <summary>
 	/// A group of page elements drawn under one transform and one clip; groups nest.
 	/// </summary>
-	internal class GraphicsContext : Elements.DiagramElement, Transforms.ITransformSource
+	internal class PageGroup : Elements.DiagramElement, Transforms.ITransformSource
 	{
 		private Matrix transform;
 
-		private BoundsWrapper clip;
+		private PagePath clip;
 
 		private bool visible = true;
 
@@ -27,7 +27,7 @@ namespace PageGroups
 			return transform;
 		}
 
-		public BoundsWrapper GetClip()
+		public PagePath GetClip()
 		{
 			return clip;
 		}
@@ -42,7 +42,7 @@ namespace PageGroups
 			transform = value;
 		}
 
-		internal virtual void SetClip(BoundsWrapper value)
+		internal virtual void SetClip(PagePath value)
 		{
 			clip = value;
 		}

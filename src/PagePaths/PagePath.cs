@@ -7,7 +7,7 @@ namespace PagePaths
 	/// A filled and outlined path of a page, such as a cell's fill rectangle or a border line; it
 	/// also serves as the clip of a graphics context.
 	/// </summary>
-	internal class BoundsWrapper : Elements.DiagramElement
+	internal class PagePath : Elements.DiagramElement
 	{
 		private GraphicsPath path;
 
@@ -15,12 +15,12 @@ namespace PagePaths
 
 		private PenModel.PenDescriptor pen;
 
-		internal BoundsWrapper()
+		internal PagePath()
 		{
 			path = new GraphicsPath();
 		}
 
-		internal BoundsWrapper(RectangleF bounds)
+		internal PagePath(RectangleF bounds)
 		{
 			path = new GraphicsPath();
 			path.AddRectangle(bounds);
@@ -29,17 +29,17 @@ namespace PagePaths
 		/// <summary>
 		/// A rectangle path.
 		/// </summary>
-		internal static BoundsWrapper F1ouPwHoP(RectangleF bounds)
+		internal static PagePath F1ouPwHoP(RectangleF bounds)
 		{
-			return new BoundsWrapper(bounds);
+			return new PagePath(bounds);
 		}
 
 		/// <summary>
 		/// A straight line path from start to end.
 		/// </summary>
-		internal static BoundsWrapper fTCF23FIH(PointF start, PointF end)
+		internal static PagePath fTCF23FIH(PointF start, PointF end)
 		{
-			BoundsWrapper line = new BoundsWrapper();
+			PagePath line = new PagePath();
 			line.path.AddLine(start, end);
 			return line;
 		}

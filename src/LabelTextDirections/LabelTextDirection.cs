@@ -3,7 +3,7 @@ namespace LabelTextDirections
 	/// <summary>
 	/// The direction and rotation that a label's text is drawn in.
 	/// </summary>
-	internal enum FormatOptions
+	internal enum LabelTextDirection
 	{
 		Default,
 		Horizontal,

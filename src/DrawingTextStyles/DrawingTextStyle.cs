@@ -3,7 +3,7 @@ namespace DrawingTextStyles
     /// <summary>
     /// A text style read from drawing XML: its alignment and font.
     /// </summary>
-    internal class DifferentialFormat
+    internal class DrawingTextStyle
     {
         /// <summary>The paragraph alignment of the style.</summary>
         internal CellAlignment.CellAlignmentSettings CnLNKiM8i;

@@ -9,7 +9,7 @@ namespace Models
 	/// The character-to-glyph table of a font file (read where the loader keeps its post table):
 	/// which glyph each character code maps to.
 	/// </summary>
-	internal class Brush2
+	internal class CharacterMapTable
 	{
 		private SortedDictionary<int, int> glyphIds = new SortedDictionary<int, int>();
 
@@ -17,7 +17,7 @@ namespace Models
 		/// Reads the Unicode (or symbol) subtable of format 4, 6 or 12 from the table that starts
 		/// at the reader's position.
 		/// </summary>
-		internal Brush2(FontBinaryReader reader)
+		internal CharacterMapTable(FontBinaryReader reader)
 		{
 			long start = reader.method_0().Position;
 			reader.MmvQll9oe(); // version

@@ -6,7 +6,7 @@ namespace Biff.Selections
     /// Selection for one pane: the active cell, the selected areas, and the index of the area
     /// holding the active cell.
     /// </summary>
-    internal class AnchorEntry
+    internal class PaneSelection
     {
         private byte paneType;
         private int rowIndex;
@@ -15,7 +15,7 @@ namespace Biff.Selections
 
         private ArrayList areas;
 
-        internal AnchorEntry(int  pane)
+        internal PaneSelection(int  pane)
         {
             Runtime3.Bootstrap.Initialize();
             paneType      = (byte)pane;
@@ -147,7 +147,7 @@ namespace Biff.Selections
 
         internal ArrayList method_3() => areas;
 
-        internal void CopyFrom(AnchorEntry other)
+        internal void CopyFrom(PaneSelection other)
         {
             columnIndex  = other.columnIndex ;
             activeAreaIndex = other.activeAreaIndex;

@@ -3,7 +3,7 @@ namespace PatternKinds
 	/// <summary>
 	/// The type of a pivot item, stored by its number; 0 is a plain data item.
 	/// </summary>
-	internal enum PatternKind
+	internal enum PivotItemKind
 	{
 		Grand = 13,
 		Blank = 14

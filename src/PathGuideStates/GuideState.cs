@@ -7,7 +7,7 @@ namespace PathGuideStates
 	/// been evaluated.
 	/// </summary>
 	[Flags]
-	internal enum GlyphMetric
+	internal enum GuideState
 	{
 		None = 0,
 		Left = 1,

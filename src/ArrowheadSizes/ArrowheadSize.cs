@@ -3,7 +3,7 @@ namespace ArrowheadSizes
 	/// <summary>
 	/// The size of an arrowhead.
 	/// </summary>
-	internal enum BadgeInfo
+	internal enum ArrowheadSize
 	{
 		Small,
 		Medium,

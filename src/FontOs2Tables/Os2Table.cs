@@ -5,7 +5,7 @@ namespace FontOs2Tables
 	/// <summary>
 	/// The OS/2 table of a font file.
 	/// </summary>
-	internal class TextStyle
+	internal class Os2Table
 	{
 		/// <summary>
 		/// The average character width.
@@ -43,7 +43,7 @@ namespace FontOs2Tables
 
 		internal ushort e3BIrrHoe;
 
-		internal TextStyle(FontBinaryReader reader)
+		internal Os2Table(FontBinaryReader reader)
 		{
 			reader.MmvQll9oe(); // version
 			n8gG0HUrl = reader.ReadInt16();

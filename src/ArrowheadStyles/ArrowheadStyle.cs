@@ -3,7 +3,7 @@ namespace ArrowheadStyles
 	/// <summary>
 	/// The style of an arrowhead at the end of a line.
 	/// </summary>
-	internal enum BorderCorners
+	internal enum ArrowheadStyle
 	{
 		None,
 		Triangle,
