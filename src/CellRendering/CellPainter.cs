@@ -1502,7 +1502,7 @@ namespace CellRendering
         static CellPainter()
         {
             Bootstrap.Initialize();
-            // A plain GraphicsContext is enough for the sentinel, since it is only compared by
+            // A plain PageGroup is enough for the sentinel, since it is only compared by
             // reference.
             suppressedSegment = new PageGroup();
             drawingKeys = new[]

@@ -5,7 +5,7 @@ using PageGroups;
 namespace Layout
 {
 	/// <summary>
-	/// Mutable layout record on top of GraphicsContext. Every field is public and unguarded, so
+	/// Mutable layout record on top of PageGroup. Every field is public and unguarded, so
 	/// nothing here keeps StartIndex at or below EndIndex or keeps Bounds non-negative.
 	/// </summary>
 	internal class Region : PageGroup
