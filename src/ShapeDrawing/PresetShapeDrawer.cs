@@ -74,7 +74,7 @@ namespace ShapeDrawing
                 case AutoShapeType.LineCalloutWithBorderAndAccentBar3: g = new Symbols.Three.ThreeStrokeSymbol(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.LineCalloutWithBorderAndAccentBar4: g = new Symbols.Four.FourStrokeSymbol(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.DownRibbon:
-                    g = new ConditionalTabRenderer(c, x, y, s);
+                    g = new DownRibbonRenderer(c, x, y, s);
                     using (Matrix turn = new Matrix())
                     {
                         // The ribbon is drawn turned by the rotation that it sets on its style.
@@ -82,7 +82,7 @@ namespace ShapeDrawing
                         c.MultiplyTransform(turn);
                     }
                     g.Render(); return true;
-                case AutoShapeType.UpRibbon: new TabBorderRenderer(c, x, y, s).Render(); return true;
+                case AutoShapeType.UpRibbon: new UpRibbonRenderer(c, x, y, s).Render(); return true;
                 case AutoShapeType.Chevron: g = new ShapeGeometry.Arrows.ChevronShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.StripedRightArrow: new Gauges.Bars.ArcBarShape(c, x, y, s).Render(); return true;
                 case AutoShapeType.HomePlate: g = new Shapes.HomePlate.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -120,7 +120,7 @@ namespace ShapeDrawing
                 case AutoShapeType.Frame: g = new Shapes.Frame.FrameShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.HalfFrame: g = new Shapes.Corners.CornerBracketShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.L_Shape: g = new OneSnipCorner.CornerCutShape(c, x, y, s); path = g.GetOutlinePath(box); break;
-                case AutoShapeType.DiagonalStripe: g = new App.Shapes.DiagonalStripe.WedgeShape(c, x, y, s); path = g.BuildCornerPath(box); break;
+                case AutoShapeType.DiagonalStripe: g = new App.Shapes.DiagonalStripe.DiagonalStripeShape(c, x, y, s); path = g.BuildCornerPath(box); break;
                 case AutoShapeType.Arc: new Shapes.Arcs.PieArcShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Plaque: g = new Shapes.Plaque.PlaqueShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Pie: g = new Gauges.PieShapes.PieSegment(c, x, y, s); path = g.BuildPath(box); break;
@@ -155,7 +155,7 @@ namespace ShapeDrawing
                 case AutoShapeType.FlowChartPredefinedProcess: new DividedRectangles.DividedRectangleRenderer(c, x, y, s).DrawContent(); return true;
                 case AutoShapeType.FlowChartInternalStorage: new App.Shapes.FlowchartInternalStorage.InternalStorageShape(c, x, y, s).Paint(); return true;
                 case AutoShapeType.FlowChartDocument: g = new App.Shapes.WaveDocument.WaveDocumentShape(c, x, y, s); path = g.BuildPath(box); break;
-                case AutoShapeType.FlowChartMultidocument: new BoxedBarRenderers.BoxedBarRenderer(c, x, y, s).DrawContent(); return true;
+                case AutoShapeType.FlowChartMultidocument: new MultidocumentRenderers.MultidocumentRenderer(c, x, y, s).DrawContent(); return true;
                 case AutoShapeType.FlowChartTerminator: g = new Shapes.Stadium.StadiumShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartDisplay: g = new Shapes.Bulge.BulgeShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartManualInput: g = new App.Shapes.FlowchartManualInput.ManualInputShape(c, x, y, s); path = g.BuildPath(box); break;

@@ -9,7 +9,7 @@ namespace App.Shapes.FixedGeometry
 	/// Prohibition sign (a circle with a diagonal bar) drawn by the shape program in 21600x21600
 	/// units. The adjustment is the ring thickness, with a default of 2700.
 	/// </summary>
-	internal class FixedGeometryShape : EngineCore.ShapeBase
+	internal class NoSmokingShape : EngineCore.ShapeBase
 	{
 		private static readonly System.Drawing.Point[] vertices;
 
@@ -23,7 +23,7 @@ namespace App.Shapes.FixedGeometry
 
 		private static readonly App.Geometry.Points.PointPair[] textRectangles;
 
-		internal FixedGeometryShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
+		internal NoSmokingShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
 		{
 			this.adjustValues = new int[]{2700};
 		}
@@ -52,7 +52,7 @@ namespace App.Shapes.FixedGeometry
 				{
 					adjustValues = new int[]{2700};
 				}
-				App.Geometry.ShapeProgram tmpHandler = new App.Geometry.ShapeProgram(FixedGeometryShape.vertices, FixedGeometryShape.segments, FixedGeometryShape.guides, adjustValues, FixedGeometryShape.textRectangles, 21600, 21600, int.MinValue, int.MinValue, FixedGeometryShape.connectionSites);
+				App.Geometry.ShapeProgram tmpHandler = new App.Geometry.ShapeProgram(NoSmokingShape.vertices, NoSmokingShape.segments, NoSmokingShape.guides, adjustValues, NoSmokingShape.textRectangles, 21600, 21600, int.MinValue, int.MinValue, NoSmokingShape.connectionSites);
 				// Filling a transparent fill with white changes the shared fill for later draws as
 				// well.
 				if (RenderContext.GetFill().IsTransparent())
@@ -69,7 +69,7 @@ namespace App.Shapes.FixedGeometry
 				this.DrawText();
 		}
 
-		static FixedGeometryShape()
+		static NoSmokingShape()
 		{
 			// Values near int.MinValue index guide results by their offset from it. The first two
 			// points set the outer circle across the full 0..21600 box.

@@ -10,12 +10,12 @@ using Runtime3;
 /// <summary>
 /// Draws a ribbon as five separate outlines: a centre band, two folded ends and two curls.
 /// </summary>
-internal class TabBorderRenderer : ShapeBase
+internal class UpRibbonRenderer : ShapeBase
 {
     private float tabHalfWidth;
     private float tabHeight;
 
-    internal TabBorderRenderer(RenderContext context, float offsetX, float offsetY, ShapeStyle style) : base(context, offsetX, offsetY, style)
+    internal UpRibbonRenderer(RenderContext context, float offsetX, float offsetY, ShapeStyle style) : base(context, offsetX, offsetY, style)
     {
         Bootstrap.Initialize();
     }

@@ -17,7 +17,7 @@ namespace App.Shapes.BracePair
 	/// Renders the brace-pair preset from a fixed path program on a 21600 by 21600 coordinate
 	/// space, then lays its label inside the braces.
 	/// </summary>
-	internal class ScrollShape : ShapeBase
+	internal class BracePairShape : ShapeBase
 	{
 		private static readonly Point[] vertices;
 		private static readonly ushort[] segments;
@@ -25,7 +25,7 @@ namespace App.Shapes.BracePair
 		private static readonly GeometryGuide[] formulas;
 		private int[] adjustValues;
 		private static readonly PointPair[] textRects;
-		internal ScrollShape(RenderContext canvas, float x, float y, ShapeStyle style)
+		internal BracePairShape(RenderContext canvas, float x, float y, ShapeStyle style)
 			: base(canvas, x, y, style)
 		{
 			// Default adjust value used until Draw reads the shape's own adjustment.
@@ -112,7 +112,7 @@ namespace App.Shapes.BracePair
 			GraphicsHelper.DrawLabel(this.Canvas, this.RenderContext, rectangleF, this.RenderContext.GetText(), this.RenderContext.GetTextDirection(), this.RenderContext.GetFont(), this.RenderContext.GetTextColor(), this.RenderContext.GetHorizontalAlignment(), this.RenderContext.GetVerticalAlignment());
 		}
 
-		static ScrollShape()
+		static BracePairShape()
 		{
 			// Values near int.MinValue in this table are guide references, not coordinates. Plain
 			// values from 0 to 21600 are literal positions. The second half repeats the first half

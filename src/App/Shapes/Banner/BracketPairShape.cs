@@ -17,7 +17,7 @@ namespace App.Shapes.Banner
 	/// Renders the bracket-pair preset on a 21600 by 21600 coordinate space and draws the label
 	/// through the base class.
 	/// </summary>
-	internal class BannerShape : ShapeBase
+	internal class BracketPairShape : ShapeBase
 	{
 		private static readonly Point[] vertices;
 		private static readonly ushort[] segments;
@@ -26,7 +26,7 @@ namespace App.Shapes.Banner
 		private int[] adjustValues;
 		private static readonly PointPair[] textRects;
 
-		internal BannerShape(RenderContext canvas, float x, float y, ShapeStyle style)
+		internal BracketPairShape(RenderContext canvas, float x, float y, ShapeStyle style)
 			: base(canvas, x, y, style)
 		{
 			// The constructor default is 3600, and Draw falls back to 3600 when there is no
@@ -68,7 +68,7 @@ namespace App.Shapes.Banner
 			base.DrawText();
 		}
 
-		static BannerShape()
+		static BracketPairShape()
 		{
 			// Entries near int.MinValue reference guides, and the others are literal positions.
 			// Points 9 to 16 repeat points 1 to 8 so the outline path is separate from the fill

@@ -11,12 +11,12 @@ using Runtime3;
 /// Same geometry as the ribbon above. The only difference is the rotation chosen from the
 /// horizontal flip when the shape is built.
 /// </summary>
-internal class ConditionalTabRenderer : ShapeBase
+internal class DownRibbonRenderer : ShapeBase
 {
     private float tabHalfWidth;
     private float tabHeight;
 
-    internal ConditionalTabRenderer(RenderContext context, float offsetX, float offsetY, ShapeStyle style) : base(context, offsetX, offsetY, style)
+    internal DownRibbonRenderer(RenderContext context, float offsetX, float offsetY, ShapeStyle style) : base(context, offsetX, offsetY, style)
     {
         Bootstrap.Initialize();
         // Without a horizontal flip the shape is turned 180 degrees. A flipped shape keeps

@@ -11,9 +11,9 @@ namespace FourWayArrows
     /// Four-way arrow outline whose proportions come from up to four adjustments, each in units of
     /// 1/21600 of the bounding rectangle.
     /// </summary>
-    class ScrollShape : ShapeBase
+    class FourWayArrowShape : ShapeBase
     {
-        internal ScrollShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
+        internal FourWayArrowShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
             : base(a, b, c, e)
         {
         }

@@ -17,9 +17,9 @@ namespace App.Shapes.DiagonalStripe
     /// A quadrilateral with one corner cut off, or a triangle when the cut is zero or less.
     /// PresetType 1 to 4 chooses which corner is cut.
     /// </summary>
-    internal class WedgeShape : EngineCore.ShapeBase
+    internal class DiagonalStripeShape : EngineCore.ShapeBase
     {
-        internal WedgeShape(RenderContext context, float x, float y, ShapeStyle style)
+        internal DiagonalStripeShape(RenderContext context, float x, float y, ShapeStyle style)
             : base(context, x, y, style)
         {
             Bootstrap.Initialize();

@@ -5,16 +5,16 @@ using EngineCore;
 using ShapeKind;
 using Styling4;
 
-namespace BoxedBarRenderers {
+namespace MultidocumentRenderers {
     /// <summary>
     /// Stacked-documents symbol: a wavy-bottom front sheet plus two stepped sheets behind, each
     /// shifted right and up by one offset.
     /// </summary>
-    internal class BoxedBarRenderer : ShapeBase {
+    internal class MultidocumentRenderer : ShapeBase {
         private float offsetX;
         private float offsetY;
 
-        internal BoxedBarRenderer(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        internal MultidocumentRenderer(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
         }
 
         internal override void DrawContent() {
