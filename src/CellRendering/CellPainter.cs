@@ -372,7 +372,7 @@ namespace CellRendering
             // Gridlines are drawn first with immediate = true, so every edge they mark carries the
             // sentinel. The deferred segments below then add only the edges gridlines did not
             // reach.
-            if (Sheet.qBuFoPck9().PrintGridlines)
+            if (Sheet.GetPageSetup().PrintGridlines)
                 DrawGridlines(left, top);
             // Rotated borders are added before the deferred segments, so upright edges paint over
             // them.

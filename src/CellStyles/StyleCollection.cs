@@ -461,7 +461,7 @@ namespace CellStyles
             {
                 Style item = (Style)this.InnerList[index];
                 if (item.O2WNIQFKr() != null && item.O2WNIQFKr() != "")
-                    this.worksheets.auu().AddUniqueStyle(item);
+                    this.worksheets.GetNamedStyles().AddUniqueStyle(item);
             }
         }
     }

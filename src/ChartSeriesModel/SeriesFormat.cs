@@ -33,7 +33,7 @@ namespace ChartSeriesModel
 				if (a.line != null)
 				{
 					this.EnsureLine();
-					this.line.bsi(a.line);
+					this.line.CopyFrom(a.line);
 				}
 				if (a.marker != null)
 				{
@@ -92,7 +92,7 @@ namespace ChartSeriesModel
 						Line parentLine = chart3DType.method_3().PeekLine();
 						if (parentLine != null)
 						{
-							this.line.bsi(parentLine);
+							this.line.CopyFrom(parentLine);
 						}
 					}
 				}

@@ -443,7 +443,7 @@ namespace ChartXmlReading
                     {
                         textFormat2.ApplyChartFormat(chart, false);
 
-                        label.method_14(EnumConverters.CreateFontIndex(textFormat2.Format, worksheets));
+                        label.SetFontIndex(EnumConverters.CreateFontIndex(textFormat2.Format, worksheets));
                     }
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(699068) && !reader.IsEmptyElement)

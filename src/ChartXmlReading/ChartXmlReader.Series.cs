@@ -468,7 +468,7 @@ namespace ChartXmlReading
             if (dataLabels == null)
                 ThrowInvalidData(FeatureFlags.IUuZohKNx(695904));
             else if (!hasNumberFormat && hasTextProperties)
-                dataLabels.method_55(true);
+                dataLabels.SetHasNumberFormat(true);
         }
 
         private void ReadSeriesDataLabels(
@@ -515,7 +515,7 @@ namespace ChartXmlReading
                     {
                         string attribute = this.ReadValueAttribute(reader);
                         if (attribute != null)
-                            dataLabels.FQwoFtvfl(EnumConverters.ParseLabelPosition(attribute));
+                            dataLabels.SetPosition(EnumConverters.ParseLabelPosition(attribute));
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(696060))
                     {
@@ -536,7 +536,7 @@ namespace ChartXmlReading
                         if (attribute != null)
                         {
                             bool flag = attribute != FeatureFlags.IUuZohKNx(696130);
-                            dataLabels.aUx2ePxH8(DataLabelField.CategoryName, flag);
+                            dataLabels.SetFieldVisible(DataLabelField.CategoryName, flag);
                         }
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(696136))
@@ -551,7 +551,7 @@ namespace ChartXmlReading
                         if (attribute != null)
                         {
                             bool flag = attribute != FeatureFlags.IUuZohKNx(696200);
-                            dataLabels.aUx2ePxH8(DataLabelField.SeriesName, flag);
+                            dataLabels.SetFieldVisible(DataLabelField.SeriesName, flag);
                         }
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(696206))
@@ -560,7 +560,7 @@ namespace ChartXmlReading
                         if (attribute != null)
                         {
                             bool flag = attribute != FeatureFlags.IUuZohKNx(696232);
-                            dataLabels.aUx2ePxH8(DataLabelField.Percentage, flag);
+                            dataLabels.SetFieldVisible(DataLabelField.Percentage, flag);
                         }
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(696238))
@@ -569,7 +569,7 @@ namespace ChartXmlReading
                         if (attribute != null)
                         {
                             bool flag = attribute != FeatureFlags.IUuZohKNx(696264);
-                            dataLabels.aUx2ePxH8(DataLabelField.LegendKey, flag);
+                            dataLabels.SetFieldVisible(DataLabelField.LegendKey, flag);
                         }
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(696270))

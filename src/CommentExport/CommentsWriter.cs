@@ -96,7 +96,7 @@ namespace CommentExport
 				{
 					FontSetting fs = (FontSetting)comment.GetTextBody().GetFontSettingList()[j];
 					
-					Font curFont = fs.PCYZn4Wtw();
+					Font curFont = fs.Font;
 					// A run with no font of its own falls back to the comment's font.
 					if( curFont == null)
 						curFont = xlFont;

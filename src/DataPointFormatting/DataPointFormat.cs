@@ -322,7 +322,7 @@ namespace DataPointFormatting
                 case FillKind.Floor:
                     ApplyAreaColor(onRule: false);
                     break;
-                // Down bars use cye with 0.25 or 0.05. Up bars use 0.85 or 0.95 and ldu6532wl for
+                // Down bars use cye with 0.25 or 0.05. Up bars use 0.85 or 0.95 and Tint for
                 // the indexed slots, so the two bar kinds get contrasting shades from the same
                 // style.
                 case FillKind.DownBars:
@@ -437,7 +437,7 @@ namespace DataPointFormatting
                     {
                         int num6 = chartArea.GetStyle() - 2;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252928) + num6);
-                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Tint(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.GetStyle() == 9)
@@ -454,7 +454,7 @@ namespace DataPointFormatting
                     {
                         int num7 = chartArea.GetStyle() - 10;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252944) + num7);
-                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Tint(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.GetStyle() == 17)
@@ -471,7 +471,7 @@ namespace DataPointFormatting
                     {
                         int num8 = chartArea.GetStyle() - 18;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252960) + num8);
-                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Tint(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.GetStyle() == 25)
@@ -488,7 +488,7 @@ namespace DataPointFormatting
                     {
                         int num9 = chartArea.GetStyle() - 26;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252976) + num9);
-                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Tint(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.GetStyle() == 33)
@@ -505,7 +505,7 @@ namespace DataPointFormatting
                     {
                         int num10 = chartArea.GetStyle() - 34;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252992) + num10);
-                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Tint(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.GetStyle() == 41)
@@ -522,7 +522,7 @@ namespace DataPointFormatting
                     {
                         int num11 = chartArea.GetStyle() - 42;
                         foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253008) + num11);
-                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Tint(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     break;

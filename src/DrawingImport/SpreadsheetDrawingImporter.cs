@@ -583,7 +583,7 @@ namespace DrawingImport
 				oleObject.method_81(packageData);
 				if (!oleObject.method_85())
 				{
-					oleObject.dvoIq65sW(System.IO.Path.GetFileName(packagePartName), true, true);
+					oleObject.SetSourcePath(System.IO.Path.GetFileName(packagePartName), true, true);
 				}
 				this.registry.Workbook.ati.C5vRwEIiY.Add(System.IO.Path.GetFileName(packagePartName));
 			}
@@ -696,7 +696,7 @@ namespace DrawingImport
 				// stays as it is.
 				if (left >= 0 && top >= 0)
 				{
-					shape.bD4pqMyT4(left, top, width, height);
+					shape.SetBounds(left, top, width, height);
 					return;
 				}
 				if (width > 0)

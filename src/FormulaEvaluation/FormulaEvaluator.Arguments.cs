@@ -809,7 +809,7 @@ namespace FormulaEvaluation
                     var range = (Range)value;
                     // The range's area bounds drive a normal evaluation of that block. A returned
                     // range therefore yields cell values, as a built-in reference result would.
-                    var na = range.CTA6OEGO5();
+                    var na = range.GetCellArea();
                     // The in-array flag comes from the calling cell. When b is null it is false,
                     // so evaluation does not fail at this step.
                     value = EvaluateCore(a, range.Worksheet, b, na.StartRow, na.EndRow, na.StartColumn, na.EndColumn, b != null && b.IsInArray, true);

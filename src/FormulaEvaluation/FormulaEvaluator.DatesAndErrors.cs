@@ -55,7 +55,7 @@ namespace FormulaEvaluation
 	                    {
 	                        sheetName = sheetName.Substring(1, sheetName.Length - 2);
 	                    }
-	                    int sheetIndex = this.tXQulkerJN.Worksheets.aRHKwoGEL(sheetName);
+	                    int sheetIndex = this.tXQulkerJN.Worksheets.IndexOfSheet(sheetName);
 	                    if (sheetIndex == -1)
 	                    {
 	                        return ErrorValues2.ErrorValue.const_6;
@@ -170,14 +170,14 @@ namespace FormulaEvaluation
 	                            Name name = this.tXQulkerJN.Worksheets.Names[nameIndex];
 	                            // Only names that resolve to an area are handled; any other name
 	                            // falls through to const_6.
-	                            if (name.azg())
+	                            if (name.IsReference())
 	                            {
 	                                int externIndex = 0;
 	                                int firstRow = 0;
 	                                int lastRow = 0;
 	                                int firstColumn = 0;
 	                                int lastColumn = 0;
-	                                int[] area = name.azh(0, 0, false);
+	                                int[] area = name.GetArea(0, 0, false);
 	                                externIndex = area[0];
 	                                firstRow = area[1];
 	                                firstColumn = area[2];
@@ -296,7 +296,7 @@ namespace FormulaEvaluation
 	                {
 	                    return new ReferenceModels.RangeReference
 	                    {
-	                        sWWc4RHLu = range.CTA6OEGO5(),
+	                        sWWc4RHLu = range.GetCellArea(),
 	                        cnsZcMBPg = range.Worksheet.Index
 	                    };
 	                }
@@ -343,7 +343,7 @@ namespace FormulaEvaluation
 	                        case 5:
 	                            return new ReferenceModels.RangeReference
 	                            {
-	                                sWWc4RHLu = range.CTA6OEGO5(),
+	                                sWWc4RHLu = range.GetCellArea(),
 	                                cnsZcMBPg = range.Worksheet.Index
 	                            };
 	                        case 6:
@@ -353,7 +353,7 @@ namespace FormulaEvaluation
 	                            {
 	                                return new ReferenceModels.RangeReference
 	                                {
-	                                    sWWc4RHLu = range.CTA6OEGO5(),
+	                                    sWWc4RHLu = range.GetCellArea(),
 	                                    cnsZcMBPg = range.Worksheet.Index
 	                                };
 	                            }

@@ -170,7 +170,7 @@ namespace FormulaEvaluation
                         // one-based, hence the minus one.
                         ushort index = BitConverter.ToUInt16(argData.OperandData, 1);
                         Name name = tXQulkerJN.Worksheets.Names[index - 1];
-                        int[] indexs = name.azh(0, 0, false);
+                        int[] indexs = name.GetArea(0, 0, false);
                         if (indexs != null)
                             return true;
                         return false;

@@ -972,7 +972,7 @@ namespace HtmlImport
 				cellArea.EndColumn = this.currentColumn;
 				cellArea.StartRow = this.currentRow;
 				cellArea.EndRow = this.currentRow;
-				name.SHJIextc9(this.currentWorksheet.Index, cellArea);
+				name.SetArea(this.currentWorksheet.Index, cellArea);
 			}
 		}
 

@@ -179,16 +179,16 @@ namespace LabelRecords
             Resources2.FeatureFlags.iew(21680) && 
             font != null && 
             !ColorChannelTests.ColorUtil.O2ONKxWjY(font.Color) && 
-            font.kwgCjrq0Q() >= 0 && 
-            font.kwgCjrq0Q() != 0x7FFF && 
-            font.kwgCjrq0Q() != 0x7FF7)
+            font.GetColorIndex() >= 0 && 
+            font.GetColorIndex() != 0x7FFF && 
+            font.GetColorIndex() != 0x7FF7)
             {
                 bzz[24] &= unchecked((byte)~(1 << 0));
                 // Packs the colour as 0x00BBGGRR. For R=0x11, G=0x22, B=0x33 the value is
                 // 0x00332211, and on a little endian host bytes 4 to 7 hold 11 22 33 00.
                 int color = (font.Color.B << 16) | (font.Color.G << 8) | font.Color.R;
                 System.Array.Copy((System.Array)System.BitConverter.GetBytes(color), 0, (System.Array)bzz, 4, 4);
-                System.Array.Copy((System.Array)System.BitConverter.GetBytes((ushort)font.kwgCjrq0Q()), 0, (System.Array)bzz, 26, 2);
+                System.Array.Copy((System.Array)System.BitConverter.GetBytes((ushort)font.GetColorIndex()), 0, (System.Array)bzz, 26, 2);
             }
         }
         /// <summary>

@@ -2194,7 +2194,7 @@ namespace LegacyFormulaEvaluation
 					// A Range returned by the handler is resolved into values by evaluating its
 					// area on the range's own worksheet, which may differ from the cell's sheet.
 					Range range = (Range)result;
-					CellArea cellArea = range.CTA6OEGO5();
+					CellArea cellArea = range.GetCellArea();
 					// Array context is taken from the calling cell and is false when there is no
 					// cell. The final true argument is fixed for this call.
 					result = EvaluateFunction(node, range.Worksheet, cell, cellArea.StartRow, cellArea.EndRow, cellArea.StartColumn, cellArea.EndColumn, cell != null && cell.IsInArray, true);

@@ -240,7 +240,7 @@ namespace LegacyFormulaEvaluation {
 					// It is 1-based, hence the index - 1 below.
 					ushort index = BitConverter.ToUInt16(node.GetTokenData(), 1);
 					Name name = Workbook.Worksheets.Names[index - 1];
-					if (name.azh(0, 0, false) != null) {
+					if (name.GetArea(0, 0, false) != null) {
 						return true;
 					}
 					return false;

@@ -337,7 +337,7 @@ internal class NumberParser : ICustomParser
     // parentheses.
     if (negative || parenthesized)
       number = -number;
-    this.result.lRiZSsanM(CellValueType.IsNumeric, (object) number);
+    this.result.SetValue(CellValueType.IsNumeric, (object) number);
     return (object) number;
   }
 

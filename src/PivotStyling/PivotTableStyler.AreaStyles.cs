@@ -549,7 +549,7 @@ namespace PivotStyling
 							// The copy and the modify flag go together. Without the flag, the
 							// copied border would not count as set for later checks.
 							styles[row - 1, column].Borders[Aspose.Cells.BorderType.BottomBorder].CopyFrom(styles[row, column].Borders[Aspose.Cells.BorderType.TopBorder]);
-							styles[row - 1, column].jm06sQLHl(Aspose.Cells.StyleModifyFlag.BottomBorder);
+							styles[row - 1, column].SetModifyFlag(Aspose.Cells.StyleModifyFlag.BottomBorder);
 						}
 
 						// This runs after the first check, so a border copied upward just above
@@ -558,7 +558,7 @@ namespace PivotStyling
 						if (styles[row - 1, column].IsModified(Aspose.Cells.StyleModifyFlag.BottomBorder) && ((int)weights[row - 1, column][Aspose.Cells.BorderType.BottomBorder] > (int)weights[row, column][Aspose.Cells.BorderType.TopBorder]))
 						{
 							styles[row, column].Borders[Aspose.Cells.BorderType.TopBorder].CopyFrom(styles[row - 1, column].Borders[Aspose.Cells.BorderType.BottomBorder]);
-							styles[row, column].jm06sQLHl(Aspose.Cells.StyleModifyFlag.TopBorder);
+							styles[row, column].SetModifyFlag(Aspose.Cells.StyleModifyFlag.TopBorder);
 						}
 					}
 				}
@@ -572,13 +572,13 @@ namespace PivotStyling
 						if (styles[row, column].IsModified(Aspose.Cells.StyleModifyFlag.LeftBorder) && ((int)weights[row, column][Aspose.Cells.BorderType.LeftBorder] > (int)weights[row, column - 1][Aspose.Cells.BorderType.RightBorder]))
 						{
 							styles[row, column - 1].Borders[Aspose.Cells.BorderType.RightBorder].CopyFrom(styles[row, column].Borders[Aspose.Cells.BorderType.LeftBorder]);
-							styles[row, column - 1].jm06sQLHl(Aspose.Cells.StyleModifyFlag.RightBorder);
+							styles[row, column - 1].SetModifyFlag(Aspose.Cells.StyleModifyFlag.RightBorder);
 						}
 
 						if (styles[row, column - 1].IsModified(Aspose.Cells.StyleModifyFlag.RightBorder) && ((int)weights[row, column - 1][Aspose.Cells.BorderType.RightBorder] > (int)weights[row, column][Aspose.Cells.BorderType.LeftBorder]))
 						{
 							styles[row, column].Borders[Aspose.Cells.BorderType.LeftBorder].CopyFrom(styles[row, column - 1].Borders[Aspose.Cells.BorderType.RightBorder]);
-							styles[row, column].jm06sQLHl(Aspose.Cells.StyleModifyFlag.LeftBorder);
+							styles[row, column].SetModifyFlag(Aspose.Cells.StyleModifyFlag.LeftBorder);
 						}
 					}
 				}

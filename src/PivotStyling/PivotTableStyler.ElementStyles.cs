@@ -967,7 +967,7 @@ namespace PivotStyling
         {
             if (rule == null || rule.DifferentialFormatIndex < 0)
                 return;
-            CellStyles.StyleCollection styles = pivotTable.Parent.ParentSheet.GetWorksheets().method_56();
+            CellStyles.StyleCollection styles = pivotTable.Parent.ParentSheet.GetWorksheets().GetDifferentialStyles();
             if (styles == null || rule.DifferentialFormatIndex >= styles.Count)
                 return;
             Style style = styles[rule.DifferentialFormatIndex];

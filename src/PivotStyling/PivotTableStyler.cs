@@ -213,7 +213,7 @@ namespace PivotStyling
 		{
 			PivotFormatRule rule = new PivotFormatRule(pivotTable.FormatRuleList);
 			pivotTable.FormatRuleList.dxHNOSgKe(rule);
-			rule.DifferentialFormatIndex = pivotTable.Parent.ParentSheet.GetWorksheets().method_56().Add(A_0);
+			rule.DifferentialFormatIndex = pivotTable.Parent.ParentSheet.GetWorksheets().GetDifferentialStyles().Add(A_0);
 			CellFormatOptions options = (rule.AreaOptions = new CellFormatOptions());
 			options.SetDataOnly(false);
 			options.SetLabelOnly(false);

@@ -46,12 +46,12 @@ namespace PivotTableBorders
 			if (style.IsModified(StyleModifyFlag.ForegroundColor))
 			{
 				cellStyle.InternalForegroundColor.CopyFrom(style.InternalForegroundColor);
-				cellStyle.jm06sQLHl(StyleModifyFlag.ForegroundColor);
+				cellStyle.SetModifyFlag(StyleModifyFlag.ForegroundColor);
 			}
 			if (style.IsModified(StyleModifyFlag.BackgroundColor))
 			{
 				cellStyle.InternalBackgroundColor.CopyFrom(style.InternalBackgroundColor);
-				cellStyle.jm06sQLHl(StyleModifyFlag.BackgroundColor);
+				cellStyle.SetModifyFlag(StyleModifyFlag.BackgroundColor);
 			}
 			if (style.GetBordersIfSet() == null)
 				return;
@@ -235,7 +235,7 @@ namespace PivotTableBorders
 			if (border.LineStyle == CellBorderType.None)
 				return;
 			cellStyle.Borders[to].CopyFrom(border);
-			cellStyle.jm06sQLHl(flag);
+			cellStyle.SetModifyFlag(flag);
 			if (tag != null)
 				tag[to] = elementType;
 		}

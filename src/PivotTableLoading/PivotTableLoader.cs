@@ -308,9 +308,9 @@ namespace PivotTableLoading
 					dataCellArea.EndColumn-dataCellArea.StartColumn+1,sheet.Cells);
 
 				if(NumericTextParsing.NumericText.KYbv85kHv(sheet.Name))
-					sheetName = Resources2.FeatureFlags.IUuZohKNx(93114) + sheet.Name +Resources2.FeatureFlags.IUuZohKNx(93120)+ data.method_1();
+					sheetName = Resources2.FeatureFlags.IUuZohKNx(93114) + sheet.Name +Resources2.FeatureFlags.IUuZohKNx(93120)+ data.GetAddress();
 				else
-					sheetName = sheet.Name +Resources2.FeatureFlags.IUuZohKNx(93128)+ data.method_1();
+					sheetName = sheet.Name +Resources2.FeatureFlags.IUuZohKNx(93128)+ data.GetAddress();
 
 				rangeRecord=new SheetRangeRecord(pivotTable, sheet, sheetName);
 				rangeRecord.Area = data;
@@ -377,7 +377,7 @@ namespace PivotTableLoading
 			if( isWorksheetNull && definedName.GetRange()!=null)
 				sheet = definedName.GetRange().Worksheet ;
 
-			namedRange = definedName.Sk0CBA9Q3() ;
+			namedRange = definedName.GetRange() ;
 			if( namedRange == null )
 			{
 				DefinedNameEntry  warning=new DefinedNameEntry();
@@ -500,9 +500,9 @@ namespace PivotTableLoading
 					dataCellArea.EndColumn-dataCellArea.StartColumn+1,ws.Cells);
 
 				if(NumericTextParsing.NumericText.KYbv85kHv(ws.Name))
-					sheetName = Resources2.FeatureFlags.IUuZohKNx(93154) + ws.Name +Resources2.FeatureFlags.IUuZohKNx(93160)+ data.method_1();
+					sheetName = Resources2.FeatureFlags.IUuZohKNx(93154) + ws.Name +Resources2.FeatureFlags.IUuZohKNx(93160)+ data.GetAddress();
 				else
-					sheetName = ws.Name +Resources2.FeatureFlags.IUuZohKNx(93168)+ data.method_1();
+					sheetName = ws.Name +Resources2.FeatureFlags.IUuZohKNx(93168)+ data.GetAddress();
 
 				rangeRecord=new SheetRangeRecord(pivotTable, ws, sheetName);
 				rangeRecord.Area = data;
@@ -551,14 +551,14 @@ namespace PivotTableLoading
 				if(defaultWorkbook && definedName.GetRange() !=null)
 					sheet = definedName.GetRange().Worksheet;
 
-				namedRange = definedName.Sk0CBA9Q3();
+				namedRange = definedName.GetRange();
 				if(namedRange == null ) 
 				{
 					pivotTable.SheetName = rangeName ;
 					return ;
 				}
 				else
-					range = namedRange.method_1();
+					range = namedRange.GetAddress();
 
 				if(!isWorksheetNull) 
 				{

@@ -952,7 +952,7 @@ namespace PivotTableRecords
         {
             CompoundFiles.CompoundFileHolder holder = sheetReader.RootStorage;
 
-            CacheStorage storage = holder.method_9().p4VVhnjv7(PQgEpWNGkbkY4GTM1Z9N.FeatureFlags.IUuZohKNx(382790));
+            CacheStorage storage = holder.method_9().GetStorage(PQgEpWNGkbkY4GTM1Z9N.FeatureFlags.IUuZohKNx(382790));
             if (storage == null)
             {
                 return;

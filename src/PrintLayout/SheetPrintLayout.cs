@@ -700,7 +700,7 @@ namespace PrintLayout
 		{
 			this.RenderOptions = options;
 			this.defaultStyle = this.workbook.DefaultStyle;
-			this.RenderSheet(worksheet.gZv2cEvkH());
+			this.RenderSheet(worksheet.Index);
 		}
 
 		Rectangle GetPrintRectangle(CellArea area, bool useArea)
@@ -1119,7 +1119,7 @@ namespace PrintLayout
 			}
 			entry.L1efJIcMA = bounds;
 			RenderedPages.Add(entry);
-			this.workbook.oXmQ0gCXV();
+			this.workbook.CheckInterrupt();
 		}
 
 		bool IsInRange(int value, int first, int last)

@@ -54,7 +54,7 @@ namespace ShapeXmlImport
             // the caller passed in.
             if (Resources2.FeatureFlags.iew(19608)) return;
             Area area = new Area(chart, data);
-            Line line = shapeProperties.GlhUeYyxB();
+            Line line = shapeProperties.GetLine();
             if (line != null)
                 line.SetFillType(ChartLineFillKinds.LineFillKind.Automatic);
             reader.Read();
@@ -104,7 +104,7 @@ namespace ShapeXmlImport
                     && !reader.IsEmptyElement)
                     ReadTextureFill(reader, area.FillFormat);
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(487886))
-                    ReadLine(reader, shapeProperties.D5v1ZxH2N());
+                    ReadLine(reader, shapeProperties.GetLine());
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(487894))
                     ReadShadowFormat(reader, shapeProperties);
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(487912))
@@ -120,7 +120,7 @@ namespace ShapeXmlImport
             // None set above, but not a fill that leaves the formatting untouched.
             if (area.Formatting != FormattingType.Automatic)
             {
-                Area target = shapeProperties.kxOHUMc9P();
+                Area target = shapeProperties.GetArea();
                 if (target != null)
                     target.CopyFrom(area);
             }
@@ -139,7 +139,7 @@ namespace ShapeXmlImport
                 reader.Skip();
                 return;
             }
-            ChartElementKind.EffectList effects = properties.method_5();
+            ChartElementKind.EffectList effects = properties.EnsureEffectList();
             reader.Read();
             while (reader.NodeType != XmlNodeType.EndElement)
             {
@@ -370,7 +370,7 @@ namespace ShapeXmlImport
             // guards in other methods. Otherwise the reader is not moved.
             if (Resources2.FeatureFlags.iew(19632))
             {
-                DrawingFormatting.ShapeFormat format = properties.method_1();
+                DrawingFormatting.ShapeFormat format = properties.EnsureShapeFormat();
                 if (reader.HasAttributes)
                 {
                     while (reader.MoveToNextAttribute())
@@ -467,7 +467,7 @@ namespace ShapeXmlImport
                     reader.Skip();
                     return;
                 }
-                ChartElementKind.SceneSettings shadow = properties.method_3();
+                ChartElementKind.SceneSettings shadow = properties.EnsureShadowFormat();
                 reader.Read();
                 while (reader.NodeType != XmlNodeType.EndElement)
                 {

@@ -303,8 +303,8 @@ namespace SheetExport
                 if (k == k1) { m.ReservedValue = k1; }
                 else
                 {
-                    Style ks = Context.Workbook.Worksheets.auw(k);
-                    Style ks1 = Context.Workbook.Worksheets.auw(k1);
+                    Style ks = Context.Workbook.Worksheets.GetStyleAt(k);
+                    Style ks1 = Context.Workbook.Worksheets.GetStyleAt(k1);
                     if (ks.HasBorders())
                     {
                         if (ks1.HasBorders())

@@ -271,7 +271,7 @@ namespace SheetXmlImport
                 {
                     if (isCustomWidth)
                         m_Worksheet.Cells.SetColumnWidthPixel(k, 
-                            (int)(column_width * m_BookLoader.Workbook.Worksheets.method_72()));
+                            (int)(column_width * m_BookLoader.Workbook.Worksheets.GetMaxDigitWidth()));
                 }
 
                 // Columns with no style attribute get style 15 as their default.

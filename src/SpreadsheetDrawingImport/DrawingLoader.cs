@@ -259,7 +259,7 @@ namespace SpreadsheetDrawingImport
                     if ((this.filterRange != null) && (this.hasFilterRange && (this.groupStack.Count == 0)))
                     {
                         PlacementOptions placement = shape.GetAnchorData().GetChildPlacement();
-                        if (((placement.GetColumnIndex() == this.filterRange.CTA6OEGO5().StartRow) && (placement.GetRowIndex() == (this.filterRange.CTA6OEGO5().StartRow + 1))) && ((((placement.GetHeight() - placement.GetWidth()) >= 1) && (placement.GetHeight() <= (this.filterRange.CTA6OEGO5().EndColumn + 1))) && (placement.GetWidth() >= this.filterRange.CTA6OEGO5().StartColumn)))
+                        if (((placement.GetColumnIndex() == this.filterRange.GetCellArea().StartRow) && (placement.GetRowIndex() == (this.filterRange.GetCellArea().StartRow + 1))) && ((((placement.GetHeight() - placement.GetWidth()) >= 1) && (placement.GetHeight() <= (this.filterRange.GetCellArea().EndColumn + 1))) && (placement.GetWidth() >= this.filterRange.GetCellArea().StartColumn)))
                         {
                             return null;
                         }
@@ -336,7 +336,7 @@ namespace SpreadsheetDrawingImport
                 }
                 case MsoDrawingType.Chart:
                 {
-                    Chart chart = new Chart(this.worksheets[this.worksheet.gZv2cEvkH()], this.shapes);
+                    Chart chart = new Chart(this.worksheets[this.worksheet.Index], this.shapes);
                     if (!this.IsOwnerChart())
                     {
                         this.worksheet.Charts.QM0wZBEgM(chart);
@@ -380,7 +380,7 @@ namespace SpreadsheetDrawingImport
                     {
                         OleObject oleObject = new OleObject(this.shapes);
                         CopyOptions copyOption = new CopyOptions(true);
-                        oleObject.dvoIq65sW(shape, copyOption);
+                        oleObject.CopyBaseFrom(shape, copyOption);
                         oleObject.SetObjectId(shape.GetObjectId());
                         shape = oleObject;
                         if (!this.IsOwnerChart())
@@ -712,7 +712,7 @@ namespace SpreadsheetDrawingImport
                                         string path;
                                         target.SplitTarget(out progId, out path);
                                         a.ProgID = progId;
-                                        a.dvoIq65sW(path, true, false);
+                                        a.SetSourcePath(path, true, false);
                                         a.method_90(linkIndex);
                                     }
                                     LinkedExternalName cell = (LinkedExternalName) target.Names()[nameIndex - 1];

@@ -259,7 +259,7 @@ namespace SpreadsheetExport
                 // Line weight is truncated to an int before unit conversion.
                 writer.WriteAttributeString("style", "lineweight", null, XmlValueConverter.PointsToText(shape.GetParentSheet().GetDpi(), (int)line.Weight));
                 writer.WriteAttributeString("style", "linecolor", null, XmlValueConverter.ColorToHex(line.ForeColor));
-                writer.WriteAttributeString("style", "linestyle", null, XmlValueConverter.DashStyleToText(line.method_2()));
+                writer.WriteAttributeString("style", "linestyle", null, XmlValueConverter.DashStyleToText(line.DashStyle));
 
             }
 
@@ -472,7 +472,7 @@ namespace SpreadsheetExport
             writer.WriteStartElement("font_type");
             // Cell-style fonts always get their name. Standalone fonts get it only when the name
             // is non-empty and the source font carries the FontName modify flag.
-            if (alwaysWriteName || !XmlValueConverter.IsBlank(fontInfo.GetFontName()) && fontInfo.SourceFont.qAxiW0pMW(StyleModifyFlag.FontName))
+            if (alwaysWriteName || !XmlValueConverter.IsBlank(fontInfo.GetFontName()) && fontInfo.SourceFont.IsModified(StyleModifyFlag.FontName))
             {
                 writer.WriteAttributeString("style", "fontname", null, fontInfo.GetFontName());
                 writer.WriteAttributeString("style", "ascii_font", null, fontInfo.GetFontName());

@@ -97,7 +97,7 @@ namespace SpreadsheetImport
 		private void AddStyle (byte[] value)
 		{
             Aspose.Cells.Style style = new Aspose.Cells.Style(worksheets);
-			style.dvoIq65sW (value); 
+			style.Read (value); 
 			worksheets.GetStyles ().Add (style);
 		}
 
@@ -235,12 +235,12 @@ namespace SpreadsheetImport
 					}
 				}
 				rdr.SeekFromCurrent (2); 
-				int nWindow1Record = ((worksheets.method_72 () * 8 + worksheets.method_73 ()) / 8 + 1) * 8; 
-				double defaultCharNum = (double)(nWindow1Record - worksheets.method_73 ()) / (double)worksheets.method_72 (); 
+				int nWindow1Record = ((worksheets.GetMaxDigitWidth () * 8 + worksheets.GetCellPadding ()) / 8 + 1) * 8; 
+				double defaultCharNum = (double)(nWindow1Record - worksheets.GetCellPadding ()) / (double)worksheets.GetMaxDigitWidth (); 
 				for (int i = 0; i < worksheets.Count; i++)
 				{
 					Aspose.Cells.Cells cls = worksheets[i].Cells;
-					cls.wS0Ku9AWC (defaultCharNum); 
+					cls.SetStandardWidth (defaultCharNum); 
 				}
 				WorkbookStateHost.WorkbookImportState.qWOZlsBCN ();
 			}
@@ -515,7 +515,7 @@ namespace SpreadsheetImport
 				{
 					for (int i = 0; i < styleRecords.Count; i++) AddStyleName((byte[]) styleRecords[i]); 
 				}
-                worksheets.ca0VR5tqv();
+                worksheets.RefreshStyles();
 				xfRecords = null; 
 				do 
 				{
@@ -597,7 +597,7 @@ namespace SpreadsheetImport
 			if (styleName != null && styleName != "")
 			{
 				Aspose.Cells.Style style = worksheets.GetStyles ().StyleAt (xfIndex);
-				worksheets.auu ().AddUniqueStyle (style);
+				worksheets.GetNamedStyles ().AddUniqueStyle (style);
 				style.BnoZQKGn4 (styleName);
 			}
 		}
@@ -628,7 +628,7 @@ namespace SpreadsheetImport
 		private void AddFont(byte[] value) 
 		{
             Aspose.Cells.Font font = new Aspose.Cells.Font(worksheets, null, false);
-			font.Bq1GIAFQ1 (value); 
+			font.Read (value); 
 			if (worksheets.GetFonts ().Count > 3)
 				font.SetIndex (worksheets.GetFonts ().Count + 1);
 			else font.SetIndex (worksheets.GetFonts ().Count);
@@ -671,7 +671,7 @@ namespace SpreadsheetImport
 		{
 			if (Resources2.FeatureFlags.iew (25924)) return;
 			Aspose.Cells.Name name = new Aspose.Cells.Name (worksheets);
-			name.bjsOixt0J (recordData);
+			name.Read (recordData);
 			worksheets.Names.TViknTksF (name, false);
 			string text = name.Text;
 			if (text != null)
@@ -679,7 +679,7 @@ namespace SpreadsheetImport
 				string first, second;
 				if (text == Resources2.FeatureFlags.IUuZohKNx (749724))
 				{
-					if (name.SheetIndex > 0 && !name.yjHc20JTn ())
+					if (name.SheetIndex > 0 && !name.IsExternalLink ())
 					{
 						CellCalculation.Calculator.bbv9SD819 (name, true, out first, out second);
 						worksheets[name.SheetIndex - 1].PageSetup.PrintArea = first;
@@ -688,7 +688,7 @@ namespace SpreadsheetImport
 				}
 				else if (text == Resources2.FeatureFlags.IUuZohKNx (749748))
 				{
-					if (name.SheetIndex > 0 && !name.yjHc20JTn ())
+					if (name.SheetIndex > 0 && !name.IsExternalLink ())
 					{
 						CellCalculation.Calculator.bbv9SD819 (name, false, out first, out second);
 						worksheets[name.SheetIndex - 1].PageSetup.PrintTitleRows = first;
@@ -1006,7 +1006,7 @@ namespace SpreadsheetImport
 					d /= 100; 
 				Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c + i, false, false, false);	
 				cell.SetStyleIndex (xfindex); 
-				cell.lCG8vbAyI (d); 
+				cell.SetLoadedValue (d); 
 			}
 		}
 
@@ -1210,7 +1210,7 @@ namespace SpreadsheetImport
 					    wd = (chars - 5) / 7.0; 
 					else 
 						wd = chars / 12.0; 
-					cells.wS0Ku9AWC (wd); 
+					cells.SetStandardWidth (wd); 
 				}
 				recordType = rdr.ReadUInt16 (lengthBuffer); 
 				if (recordType == 0x0200)
@@ -1324,7 +1324,7 @@ namespace SpreadsheetImport
 		{
 			if (Resources2.FeatureFlags.iew (25988)) return;
 			Streams.MemoryReader rdr = new Streams.MemoryReader (reader);
-            worksheets.auv();
+            worksheets.BeginLoad();
             ReadWorkbookGlobals (rdr);
 			if (loadOption != null && loadOption.OnlyCreateWorksheet) return; 
 	
@@ -1344,7 +1344,7 @@ namespace SpreadsheetImport
 			for (int i = 0; i < worksheets.Count; i++)
 				worksheets.GetExternSheets().FindOrAddEntry((ushort)shInd, (ushort)i, (ushort)i); 
 
-			worksheets.ExternalLinks.fxs (worksheets.GetExternalLinks ()); 
+			worksheets.ExternalLinks.LoadTargets (worksheets.GetExternalLinks ()); 
 			ReadSheets (rdr);
             worksheets.SharedStrings.ClearAfterLoad();
 		}

@@ -239,7 +239,7 @@ namespace SpreadsheetReading
 							Aspose.Cells.Name name = worksheets.Names[nameIndex];
 							if (hasPrefix) name.aENNXZB04(upperName);
 							name.RefersTo = Resources2.FeatureFlags.IUuZohKNx(570062) + formula;
-							name.kOm1K1CHu(hidden);
+							name.SetHidden(hidden);
 						}
 				}
 

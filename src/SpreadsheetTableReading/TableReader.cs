@@ -103,7 +103,7 @@ namespace SpreadsheetTableReading
                     {
                         if (a.LocalName == FeatureFlags.IUuZohKNx(553812))
                         {
-                            table.p0eaCUUoA(a.Value);
+                            table.SetComment(a.Value);
                         }
                         else
                         {

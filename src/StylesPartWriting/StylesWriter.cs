@@ -337,7 +337,7 @@ namespace StylesPartWriting
 		{
 			if (FeatureFlags.iew(18848))
 			{
-				CellStyles.StyleCollection styles = workbook.Worksheets.method_56();
+				CellStyles.StyleCollection styles = workbook.Worksheets.GetDifferentialStyles();
 				int count = styles.Count;
 
 				// No styles means no 505/506 pair.

@@ -48,10 +48,10 @@ namespace TableRecordWriting
 			lr.O2WNIQFKr(stream);
 
 			// The auto filter is written only when it exists and its count is above zero.
-			if (listObject.Q10yfVT0l() != null)
+			if (listObject.AutoFilter != null)
 			{
-				if (listObject.Q10yfVT0l().sCRmfENIp() > 0)
-					AutoFilterWriter.XMjKJ1ysn(listObject.Q10yfVT0l(), stream);
+				if (listObject.AutoFilter.GetCount() > 0)
+					AutoFilterWriter.XMjKJ1ysn(listObject.AutoFilter, stream);
 			}
 
 			// Columns come before the style info, and both come before end record 344.

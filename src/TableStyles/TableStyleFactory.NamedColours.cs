@@ -118,7 +118,7 @@ namespace TableStyles
             k.GfdTZA9gU(0, ColorType.Theme, 1, 0.499984740745262);
             // Only the header row (slot 0 here) and the whole table (slot 8 below) make an
             // mwjY4uMHN call. Both pass no line style and theme 0 at tint 0.
-            k.mwjY4uMHN(0, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(0, CellBorderType.None, ColorType.Theme, 0, 0);
 
             k = new Aspose.Cells.Style(worksheets);
             kz[9] = k;
@@ -131,7 +131,7 @@ namespace TableStyles
             k.GfdTZA9gU(1, ColorType.Theme, 0, -0.1499984740745262);
 
             k.GfdTZA9gU(2, ColorType.Theme, 0, -0.1499984740745262);
-            k.mwjY4uMHN(8, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(8, CellBorderType.None, ColorType.Theme, 0, 0);
 
             // The name passed here is the only text that differs between methods apart from the
             // theme index. Keep it in step with the comment above the styles.
@@ -249,7 +249,7 @@ namespace TableStyles
             k.Font.IsBold = true;
 
             k.GfdTZA9gU(0, ColorType.Theme, 4, -0.249977111117893);
-            k.mwjY4uMHN(0, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(0, CellBorderType.None, ColorType.Theme, 0, 0);
 
             k = new Aspose.Cells.Style(worksheets);
             kz[9] = k;
@@ -262,7 +262,7 @@ namespace TableStyles
             k.GfdTZA9gU(1, ColorType.Theme, 4, 0.7999816888943144);
 
             k.GfdTZA9gU(2, ColorType.Theme, 4, 0.7999816888943144);
-            k.mwjY4uMHN(8, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(8, CellBorderType.None, ColorType.Theme, 0, 0);
 
             TableStyle table = new TableStyle(worksheets.TableStyles, "PivotStyleLight18");
 
@@ -373,7 +373,7 @@ namespace TableStyles
             k.Font.IsBold = true;
 
             k.GfdTZA9gU(0, ColorType.Theme, 5, -0.249977111117893);
-            k.mwjY4uMHN(0, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(0, CellBorderType.None, ColorType.Theme, 0, 0);
 
             k = new Aspose.Cells.Style(worksheets);
             kz[9] = k;
@@ -384,7 +384,7 @@ namespace TableStyles
             k.GfdTZA9gU(1, ColorType.Theme, 5, 0.7999816888943144);
 
             k.GfdTZA9gU(2, ColorType.Theme, 5, 0.7999816888943144);
-            k.mwjY4uMHN(8, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(8, CellBorderType.None, ColorType.Theme, 0, 0);
 
             TableStyle table = new TableStyle(worksheets.TableStyles, "PivotStyleLight19");
 
@@ -495,7 +495,7 @@ namespace TableStyles
             k.Font.IsBold = true;
 
             k.GfdTZA9gU(0, ColorType.Theme, 6, -0.249977111117893);
-            k.mwjY4uMHN(0, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(0, CellBorderType.None, ColorType.Theme, 0, 0);
 
             k = new Aspose.Cells.Style(worksheets);
             kz[9] = k;
@@ -506,7 +506,7 @@ namespace TableStyles
             k.GfdTZA9gU(1, ColorType.Theme, 6, 0.7999816888943144);
 
             k.GfdTZA9gU(2, ColorType.Theme, 6, 0.7999816888943144);
-            k.mwjY4uMHN(8, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(8, CellBorderType.None, ColorType.Theme, 0, 0);
 
             TableStyle table = new TableStyle(worksheets.TableStyles, "PivotStyleLight20");
 
@@ -617,7 +617,7 @@ namespace TableStyles
             k.Font.IsBold = true;
 
             k.GfdTZA9gU(0, ColorType.Theme, 7, -0.249977111117893);
-            k.mwjY4uMHN(0, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(0, CellBorderType.None, ColorType.Theme, 0, 0);
 
             k = new Aspose.Cells.Style(worksheets);
             kz[9] = k;
@@ -628,7 +628,7 @@ namespace TableStyles
             k.GfdTZA9gU(1, ColorType.Theme, 7, 0.7999816888943144);
 
             k.GfdTZA9gU(2, ColorType.Theme, 7, 0.7999816888943144);
-            k.mwjY4uMHN(8, CellBorderType.None, ColorType.Theme, 0, 0);
+            k.SetThemeBorder(8, CellBorderType.None, ColorType.Theme, 0, 0);
 
             TableStyle table = new TableStyle(worksheets.TableStyles, "PivotStyleLight21");
 

@@ -227,7 +227,7 @@ namespace VmlPartExport
                 for (int i = 0; i < num; i++)
                 {
                     FontSetting fontSetting = (FontSetting)result.GetFontSettingList()[i];
-                    Font font = fontSetting.PCYZn4Wtw();
+                    Font font = fontSetting.Font;
                     // A run without its own font falls back to the default font of the text body.
                     if (font == null) font = defaultFont;
                     // Leading text before the first run is written only when the first run does
@@ -270,7 +270,7 @@ namespace VmlPartExport
             string color = "auto";
             // The colour stays "auto" unless the font's colour object reports a set value.
             if (!font.StoredColor.method_2())
-                color = EnumConverters.IntToText(font.kwgCjrq0Q());
+                color = EnumConverters.IntToText(font.GetColorIndex());
             AddAttribute(fontElement, "color", color);
             // The run's text is passed through ms.EnumConverter.fnx before it is added to the
             // element.
@@ -445,11 +445,11 @@ namespace VmlPartExport
                     break;
             }
             // The displayed range element is written only when method_0 returns a value.
-            if (shape.method_0() != null)
+            if (shape.LinkedCell != null)
             {
                 XmlElement displayedRange = AddElement(controlElement,
                     "DisplayedRange", FeatureFlags.IUuZohKNx(433276), excelNamespace);
-                XmlDocumentLoader.SetInnerText(displayedRange, shape.method_0());
+                XmlDocumentLoader.SetInnerText(displayedRange, shape.LinkedCell);
             }
             // Group boxes have no text alignment element. For other types, a null text body writes
             // nothing here.
@@ -1096,11 +1096,11 @@ namespace VmlPartExport
                 "CellLink", FeatureFlags.IUuZohKNx(436442), excelNamespace);
             XmlDocumentLoader.SetInnerText(cellLinkElement, GetAnchor(shape));
             // The displayed range element is written only when method_0 returns a value.
-            if (shape.method_0() != null)
+            if (shape.LinkedCell != null)
             {
                 XmlElement displayedRangeElement = AddElement(xclientDataElement,
                     "DisplayedRange", FeatureFlags.IUuZohKNx(436464), excelNamespace);
-                XmlDocumentLoader.SetInnerText(displayedRangeElement, shape.method_0());
+                XmlDocumentLoader.SetInnerText(displayedRangeElement, shape.LinkedCell);
             }
             // The CF element holding "Bitmap" is written only when the picture has an image
             // reference.
@@ -1210,11 +1210,11 @@ namespace VmlPartExport
             XmlElement cellLinkElement = AddElement(xclientDataElement,
                 "CellLink", FeatureFlags.IUuZohKNx(437380), excelNamespace);
             XmlDocumentLoader.SetInnerText(cellLinkElement, GetAnchor(shape));
-            if (shape.method_0() != null)
+            if (shape.LinkedCell != null)
             {
                 XmlElement displayedRangeElement = AddElement(xclientDataElement,
                     "DisplayedRange", FeatureFlags.IUuZohKNx(437402), excelNamespace);
-                XmlDocumentLoader.SetInnerText(displayedRangeElement, shape.method_0());
+                XmlDocumentLoader.SetInnerText(displayedRangeElement, shape.LinkedCell);
             }
             XmlElement fmlaGroupElement = AddElement(xclientDataElement,
                 "FmlaGroup", FeatureFlags.IUuZohKNx(437430), excelNamespace);

@@ -149,7 +149,7 @@ namespace WorkbookExport
 		    // throws.
 		    for( int i = 0 ; i < Model.SheetHandlers.Count ; i++ )
 		    {
-				this.sourceWorkbook.oXmQ0gCXV();
+				this.sourceWorkbook.CheckInterrupt();
 		        ExportedSheetWriting.SheetWriter sheetWriter = new ExportedSheetWriting.SheetWriter( (SheetExport.SheetLayoutBuilder)Model.SheetHandlers[i] );
 		        sheetWriter.fue( writer );
 		    }
@@ -170,7 +170,7 @@ namespace WorkbookExport
 		        Aspose.Cells.Name name = names[i];
 		        writer.WriteStartElement( Resources2.FeatureFlags.IUuZohKNx(185138) );
 		        string nm = name.Text;
-		        byte nameType = name.method_25();
+		        byte nameType = name.GetBuiltInCode();
 		        // For types 6, 7 and 13 the displayed text is replaced by a fixed prefix plus the
 		        // sheet index, so those names are written in that form rather than with their own
 		        // text.

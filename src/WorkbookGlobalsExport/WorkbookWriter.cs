@@ -509,7 +509,7 @@ namespace WorkbookGlobalsExport
 			TableStyleCollection styles = this.workbook.Worksheets.o0TOLHUTc();
 			if ((styles != null) && (styles.Count != 0))
 			{
-				CellStyles.StyleCollection namedStyles = this.workbook.Worksheets.method_56();
+				CellStyles.StyleCollection namedStyles = this.workbook.Worksheets.GetDifferentialStyles();
 				int count = namedStyles.Count;
 				if (count == 0)
 				{

@@ -654,7 +654,7 @@ namespace WorkbookReaders
                         // The stored formula is the name's text with a fixed leading string placed
                         // before it.
                         definedName.qmYh75wiK = FeatureFlags.GetString(568386) + text;
-                        definedName.kOm1K1CHu(hidden);
+                        definedName.SetHidden(hidden);
                         // The extras object is created only when help or hint text exists. Names
                         // without either keep no extras.
                         if (help != null || hint != null)

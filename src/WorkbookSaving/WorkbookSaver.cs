@@ -142,7 +142,7 @@ namespace WorkbookSaving
 					if (pivotTables.Count > 0)
 					{
 						CacheStorage pivotStorage = worksheets.GetCompoundFile().method_9()
-							.p4VVhnjv7(IUuZohKNx(220430));
+							.GetStorage(IUuZohKNx(220430));
 						if (pivotStorage == null)
 						{
 							pivotStorage = new CacheStorage(new Guid(IUuZohKNx(220454)));
@@ -265,7 +265,7 @@ namespace WorkbookSaving
 									}
 									// Mail messages lacking the expected inner storage are wrapped
 									// in an outer storage with the same class id.
-									if (oleObject.FileType == OleFileType.MapiMessage && embeddedStorage.p4VVhnjv7(IUuZohKNx(220802)) == null)
+									if (oleObject.FileType == OleFileType.MapiMessage && embeddedStorage.GetStorage(IUuZohKNx(220802)) == null)
 									{
 										CacheStorage messageStorage = new CacheStorage(oleObject.method_99());
 										messageStorage.cdk(IUuZohKNx(220828), embeddedStorage);
@@ -308,7 +308,7 @@ namespace WorkbookSaving
 				worksheet.IsSelected = true;
 				for (int i = 0; i < sheetCount; i++)
 				{
-					options.FfMNBpVy3.Workbook.oXmQ0gCXV();
+					options.FfMNBpVy3.Workbook.CheckInterrupt();
 					// The current position is written back into the sheet's placeholder, then
 					// writing resumes where it stopped.
 					long num = writer.GetPosition();
@@ -472,7 +472,7 @@ namespace WorkbookSaving
 				PivotCacheCollection pivotTables = worksheets.DQ4AxeTm1();
 				if (pivotTables.Count > 0)
 				{
-					CacheStorage pivotStorage = worksheets.GetCompoundFile().method_9().p4VVhnjv7(IUuZohKNx(220994));
+					CacheStorage pivotStorage = worksheets.GetCompoundFile().method_9().GetStorage(IUuZohKNx(220994));
 					foreach (PivotTableData item in pivotTables)
 					{
 						string key = KeyFormatter.KoTKlWS43(item.SourceIndex);
@@ -534,7 +534,7 @@ namespace WorkbookSaving
 			// The position is restored after encryption so the stream reads from where it was
 			// before.
 			stream.Position = position;
-			CacheStorage storage = holder.method_9().p4VVhnjv7(IUuZohKNx(221028));
+			CacheStorage storage = holder.method_9().GetStorage(IUuZohKNx(221028));
 			if (storage == null)
 			{
 				return;
@@ -555,7 +555,7 @@ namespace WorkbookSaving
 			long position = stream.Position;
 			cipher.diEZUyIOd(stream, info);
 			stream.Position = position;
-			CacheStorage storage = holder.method_9().p4VVhnjv7(IUuZohKNx(221052));
+			CacheStorage storage = holder.method_9().GetStorage(IUuZohKNx(221052));
 			if (storage == null)
 			{
 				return;
@@ -574,7 +574,7 @@ namespace WorkbookSaving
 			long position = stream.Position;
 			cipher.i2PuxPf0v(stream, data);
 			stream.Position = position;
-			CacheStorage storage = holder.method_9().p4VVhnjv7(IUuZohKNx(221076));
+			CacheStorage storage = holder.method_9().GetStorage(IUuZohKNx(221076));
 			if (storage == null)
 			{
 				return;

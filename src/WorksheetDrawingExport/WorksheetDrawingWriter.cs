@@ -46,7 +46,7 @@ namespace WorksheetDrawingExport
 			this.groupStack = new ArrayList();
 
 			if (sheet.Charts.Count != 0)
-				this.chartWriter = new ChartSubstreamWriter(sheets, sheet.gZv2cEvkH(), sheet.Charts, stream);
+				this.chartWriter = new ChartSubstreamWriter(sheets, sheet.Index, sheet.Charts, stream);
 
 		}
 

@@ -680,7 +680,7 @@ namespace XlsbPivotTables
 		{
 			data	= loader.ReadRecordBytes(reader);
 			Name name	= workbook.Worksheets.Names.SF9q1prHW(FeatureFlags.IUuZohKNx(135420), worksheet.Index);
-			if (name != null) autoFilter.nswuDYCLt(name);
+			if (name != null) autoFilter.SetRangeFromName(name);
 			int n1 = System.BitConverter.ToInt32(data, 0);
 			System.BitConverter.ToInt32(data, 4);
 			int n2 = System.BitConverter.ToInt32(data, 8);

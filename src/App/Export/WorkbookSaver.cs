@@ -1479,7 +1479,7 @@ namespace App.Export
 			// The evaluation sheet is added before the packager is built, so it is counted among
 			// the sheet parts.
 			AddEvaluationSheet(workbook.Worksheets);
-			workbook.Worksheets.AIqQOnRO8();
+			workbook.Worksheets.RefreshNames();
 			if(workbook.ati != null && workbook.ati.Package != null)
 			{
 				workbook.ati.Package.eeq();

@@ -91,7 +91,7 @@ using PivotXmlEnums;
 			internal string GetName()
 			{
 				if (Area != null && Area.Name == null && Sheet != null)
-					return EnumParser.jGoCwBfHi(Area.CTA6OEGO5(), Sheet.Name);
+					return EnumParser.jGoCwBfHi(Area.GetCellArea(), Sheet.Name);
 				return Reference;
 			}
 

@@ -120,11 +120,6 @@ namespace Aspose.Cells
 			this.SetArea(value);
 		}
 
-		internal void nswuDYCLt(Name name)
-		{
-			this.SetRangeFromName(name);
-		}
-
 		/// <summary>
 		/// The row of the drop-downs.
 		/// </summary>
@@ -139,11 +134,6 @@ namespace Aspose.Cells
 		internal int GetCount()
 		{
 			return this.hasRange ? this.area.EndColumn - this.area.StartColumn + 1 : 0;
-		}
-
-		internal int sCRmfENIp()
-		{
-			return this.GetCount();
 		}
 
 		/// <summary>

@@ -83,11 +83,6 @@ namespace Aspose.Cells
             return index == -1 ? null : entries[index] as CacheStorage;
         }
 
-        internal CacheStorage p4VVhnjv7(string name)
-        {
-            return GetStorage(name);
-        }
-
         internal CacheStorage GetChildStorage(string name)
         {
             return GetStorage(name);

@@ -644,11 +644,6 @@ namespace Aspose.Cells
             this.content = Normalize(value);
         }
 
-        internal void lCG8vbAyI(double value)
-        {
-            SetLoadedValue(value);
-        }
-
         internal void ClearValue()
         {
             SetPlainValue(null);
@@ -1143,21 +1138,6 @@ namespace Aspose.Cells
         {
             CopyContent(cell, true);
             CopyStyle(cell);
-        }
-
-        internal void MxaoiY6NW(Cell source)
-        {
-            Copy(source);
-        }
-
-        internal void BpN0ZYODf(Cell source)
-        {
-            Copy(source);
-        }
-
-        internal void DEq1unbZr(Cell source)
-        {
-            Copy(source);
         }
 
         internal void aiy(Cell source, CopyOptions options)

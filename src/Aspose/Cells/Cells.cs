@@ -99,11 +99,6 @@ namespace Aspose.Cells
             return this.sheet.PageSetup;
         }
 
-        internal PageSetup qBuFoPck9()
-        {
-            return GetPageSetup();
-        }
-
         internal HorizontalPageBreakCollection RbOwrQjRt()
         {
             return this.sheet.HorizontalPageBreaks;
@@ -743,11 +738,6 @@ namespace Aspose.Cells
         public void SetStandardWidth(double width)
         {
             this.columns.SetStandardWidthInCharacters(width);
-        }
-
-        internal void wS0Ku9AWC(double width)
-        {
-            SetStandardWidth(width);
         }
 
         internal void ApplyStandardWidth(double width)

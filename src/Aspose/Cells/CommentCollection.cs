@@ -256,10 +256,10 @@ namespace Aspose.Cells
 				for (int i = 0; i < Count; i++)
 				{
 					Comment c1 = this[i];
-					if (c1.Row >= destination.CTA6OEGO5().StartRow &&
-							c1.Row <= destination.CTA6OEGO5().EndRow &&
-							c1.Column >= destination.CTA6OEGO5().StartColumn &&
-							c1.Column <= destination.CTA6OEGO5().EndColumn)
+					if (c1.Row >= destination.GetCellArea().StartRow &&
+							c1.Row <= destination.GetCellArea().EndRow &&
+							c1.Column >= destination.GetCellArea().StartColumn &&
+							c1.Column <= destination.GetCellArea().EndColumn)
 					{
 						this.GetWorksheet().Shapes.Remove(c1.CommentShape);
 
@@ -273,10 +273,10 @@ namespace Aspose.Cells
 				for (int i = 0; i < source.Worksheet.Comments.Count; i++)
 				{
 					Comment comment = source.Worksheet.Comments[i];
-					if (comment.Row >= source.CTA6OEGO5().StartRow && comment.Row <= source.CTA6OEGO5().EndRow && comment.Column >= source.CTA6OEGO5().StartColumn && comment.Column <= source.CTA6OEGO5().EndColumn)
+					if (comment.Row >= source.GetCellArea().StartRow && comment.Row <= source.GetCellArea().EndRow && comment.Column >= source.GetCellArea().StartColumn && comment.Column <= source.GetCellArea().EndColumn)
 					{
-						int rowDiff = comment.Row - source.CTA6OEGO5().StartRow;
-						int columnDiff = comment.Column - source.CTA6OEGO5().StartColumn;
+						int rowDiff = comment.Row - source.GetCellArea().StartRow;
+						int columnDiff = comment.Column - source.GetCellArea().StartColumn;
 
 						// When transposing, the row and column offsets inside the range are
 						// swapped. A note at offset (1, 3) lands at (3, 1).
@@ -290,7 +290,7 @@ namespace Aspose.Cells
 
 						// Add returns the existing index if a note is already there, so its
 						// content is overwritten instead of duplicated.
-						int index = this.Add(destination.CTA6OEGO5().StartRow + rowDiff, destination.CTA6OEGO5().StartColumn + columnDiff);
+						int index = this.Add(destination.GetCellArea().StartRow + rowDiff, destination.GetCellArea().StartColumn + columnDiff);
 						Comment c2 = this[index];
 						c2.AOL92bmbO(comment);
 					}

@@ -41,11 +41,6 @@ namespace Aspose.Cells
             }
         }
 
-        internal void fxs(LinkTargetCollection links)
-        {
-            LoadTargets(links);
-        }
-
         /// <summary>
         /// Completes the links once every sheet is read: the workbook gets its own link entry
         /// when it has none, and each sheet an entry of the extern sheet table under it, so that

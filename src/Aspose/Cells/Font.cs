@@ -76,8 +76,6 @@ namespace Aspose.Cells
 
         internal bool HasModifyFlag(StyleModifyFlag flag) => IsModified(flag);
 
-        internal bool qAxiW0pMW(StyleModifyFlag flag) => IsModified(flag);
-
         internal bool IsStyleModified(StyleModifyFlag flag) => IsModified(flag);
 
         /// <summary>
@@ -325,8 +323,6 @@ namespace Aspose.Cells
             return color.FindOrAddPaletteIndex(worksheets, 0x7FFF, out found);
         }
 
-        internal int kwgCjrq0Q() => GetColorIndex();
-
         #endregion
 
         #region Index in the workbook's font table
@@ -395,8 +391,6 @@ namespace Aspose.Cells
 
         internal bool IsSameFont(Font font) => IsSameAs(font);
 
-        internal bool bbr(Font font) => IsSameAs(font);
-
         /// <summary>
         /// Takes the settings of the font of the workbook's style at the given index.
         /// </summary>
@@ -410,8 +404,6 @@ namespace Aspose.Cells
         #endregion
 
         #region Font record
-
-        internal void Bq1GIAFQ1(byte[] data) => Read(data);
 
         /// <summary>
         /// Reads the font record of the binary workbook: height, italic and strikeout bits,

@@ -48,8 +48,6 @@ namespace Aspose.Cells
 			}
 		}
 
-		internal Font PCYZn4Wtw() => Font;
-
 		/// <summary>
 		/// The run's font, or null while nothing has asked for one.
 		/// </summary>

@@ -65,11 +65,6 @@ namespace Aspose.Cells
 			this.conditions.Add(condition);
 		}
 
-		internal void cfl(FormatCondition condition)
-		{
-			this.AddCondition(condition);
-		}
-
 		internal void RemoveCondition(int index)
 		{
 			this.conditions.RemoveAt(index);
@@ -254,11 +249,6 @@ namespace Aspose.Cells
 				condition.Copy(source[i], options);
 				this.conditions.Add(condition);
 			}
-		}
-
-		internal void tt3OEvVyC(FormatConditionCollection source, CopyOptions options)
-		{
-			this.Copy(source, options);
 		}
 
 		/// <summary>

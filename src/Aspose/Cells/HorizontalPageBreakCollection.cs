@@ -40,11 +40,6 @@ namespace Aspose.Cells
 			return index;
 		}
 
-		internal int hk9Nbaptb(int row, int startColumn, int endColumn)
-		{
-			return Add(row, startColumn, endColumn);
-		}
-
 		/// <summary>
 		/// The index of the break above the row, or -1.
 		/// </summary>

@@ -184,29 +184,14 @@ namespace Aspose.Cells
 			}
 		}
 
-		internal void kOm1K1CHu(bool hidden)
-		{
-			this.SetHidden(hidden);
-		}
-
 		internal bool IsFunction()
 		{
 			return (this.options & 0x02) != 0;
 		}
 
-		internal bool method_21()
-		{
-			return this.IsFunction();
-		}
-
 		internal bool IsBuiltIn()
 		{
 			return (this.options & 0x20) != 0;
-		}
-
-		internal bool method_20()
-		{
-			return this.IsBuiltIn();
 		}
 
 		/// <summary>
@@ -215,11 +200,6 @@ namespace Aspose.Cells
 		internal int GetKind()
 		{
 			return this.IsBuiltIn() ? 0 : 1;
-		}
-
-		internal int EsCe0gMiq()
-		{
-			return this.GetKind();
 		}
 
 		internal NameVisibility.Kind GetVisibility()
@@ -234,11 +214,6 @@ namespace Aspose.Cells
 		internal byte GetBuiltInCode()
 		{
 			return this.IsBuiltIn() ? this.builtInCode : (byte)0xFF;
-		}
-
-		internal byte method_25()
-		{
-			return this.GetBuiltInCode();
 		}
 
 		/// <summary>
@@ -542,11 +517,6 @@ namespace Aspose.Cells
 			return new int[] { BitConverter.ToUInt16(data, position + 1), firstRow, firstColumn, lastRow, lastColumn };
 		}
 
-		internal int[] azh(int row, int column, bool absoluteOnly)
-		{
-			return this.GetArea(row, column, absoluteOnly);
-		}
-
 		internal int[] GetReferenceArea(int row, int column, bool absoluteOnly)
 		{
 			return this.GetArea(row, column, absoluteOnly);
@@ -558,11 +528,6 @@ namespace Aspose.Cells
 		internal bool IsReference()
 		{
 			return this.GetArea(0, 0, false) != null;
-		}
-
-		internal bool azg()
-		{
-			return this.IsReference();
 		}
 
 		/// <summary>
@@ -577,11 +542,6 @@ namespace Aspose.Cells
 			}
 			Protocol.Headers.PacketHeader entry = this.worksheets.GetExternSheets().GetEntry(area[0]);
 			return entry != null && entry.Flags != this.worksheets.GetSelfLinkIndex();
-		}
-
-		internal bool yjHc20JTn()
-		{
-			return this.IsExternalLink();
 		}
 
 		/// <summary>
@@ -632,11 +592,6 @@ namespace Aspose.Cells
 			return this.GetRange();
 		}
 
-		internal Range Sk0CBA9Q3()
-		{
-			return this.GetRange();
-		}
-
 		/// <summary>
 		/// Every area of this workbook that the name's formula refers to.
 		/// </summary>
@@ -666,11 +621,6 @@ namespace Aspose.Cells
 			data[0] = 15;
 			this.WriteAreaToken(data, 4, sheetIndex, area);
 			this.method_3(data);
-		}
-
-		internal void SHJIextc9(int sheetIndex, CellArea area)
-		{
-			this.SetArea(sheetIndex, area);
 		}
 
 		/// <summary>
@@ -854,11 +804,6 @@ namespace Aspose.Cells
 			this.description = ReadRecordText(record, ref position, descriptionLength);
 			this.helpTopic = ReadRecordText(record, ref position, helpLength);
 			this.statusText = ReadRecordText(record, ref position, statusLength);
-		}
-
-		internal void bjsOixt0J(byte[] record)
-		{
-			this.Read(record);
 		}
 
 		/// <summary>

@@ -46,7 +46,7 @@ namespace Aspose.Cells
 		internal OoxmlSaveOptions(SaveFormat saveFormat, SaveOptions source)
 		{
 			m_SaveFormat = saveFormat;
-			diEZUyIOd(source);
+			CopySettings(source);
 		}
 
 		internal OoxmlSaveOptions(SaveOptions source)
@@ -54,7 +54,7 @@ namespace Aspose.Cells
 			// Keeps the save format of source, unlike the constructor above, which takes it from
 			// its own argument.
 			m_SaveFormat = source.SaveFormat;
-			diEZUyIOd(source);
+			CopySettings(source);
 		}
 	}
 }

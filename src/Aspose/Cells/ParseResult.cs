@@ -33,8 +33,6 @@ namespace Aspose.Cells
 			this.value = value;
 		}
 
-		internal void lRiZSsanM(CellValueType type, object value) => SetValue(type, value);
-
 		internal object GetValue() => value;
 
 		internal CellValueType GetValueType() => valueType;

@@ -100,11 +100,6 @@ namespace Aspose.Cells
 			return new CellIteration.CellAreaEnumerator(this.cells, this.GetCellArea());
 		}
 
-		internal CellArea CTA6OEGO5()
-		{
-			return this.GetCellArea();
-		}
-
 		/// <summary>
 		/// The A1 address of the range, such as "B2:D5", or "B2" for one cell.
 		/// </summary>
@@ -116,11 +111,6 @@ namespace Aspose.Cells
 				return first;
 			}
 			return first + ":" + CellsHelper.CellIndexToName(this.firstRow + this.rowCount - 1, this.firstColumn + this.columnCount - 1);
-		}
-
-		internal string method_1()
-		{
-			return this.GetAddress();
 		}
 
 		/// <summary>

@@ -1204,7 +1204,7 @@ namespace Aspose.Cells
 							{
 								Cell cellByIndex = rowByIndex.GetCellByIndex(k);
 								Cell cell = row.A9AL3P4xs(cellByIndex.Column, false, true);
-								cell.MxaoiY6NW(cellByIndex);
+								cell.Copy(cellByIndex);
 							}
 						}
 						else
@@ -1234,7 +1234,7 @@ namespace Aspose.Cells
 						{
 							Cell cellByIndex2 = rowByIndex3.GetCellByIndex(k);
 							Cell cell2 = row2.A9AL3P4xs(cellByIndex2.Column, false, true);
-							cell2.MxaoiY6NW(cellByIndex2);
+							cell2.Copy(cellByIndex2);
 						}
 					}
 					else
@@ -1288,7 +1288,7 @@ namespace Aspose.Cells
 							if (cellOrNull != null)
 							{
 								Cell cell2 = GetCell(cellOrNull.Row, destinationColumn + j, false, false, true);
-								cell2.DEq1unbZr(cellOrNull);
+								cell2.Copy(cellOrNull);
 							}
 							else if (row.HasStyle())
 							{
@@ -1318,7 +1318,7 @@ namespace Aspose.Cells
 									break;
 								}
 								Cell cell5 = GetCell(cell4.Row, destinationColumn + cell4.Column - sourceColumn, false, false, true);
-								cell5.DEq1unbZr(cell4);
+								cell5.Copy(cell4);
 							}
 						}
 					}
@@ -1446,7 +1446,7 @@ namespace Aspose.Cells
 										last = k;
 										cellByIndex2.r8KrOFpty(area, count, sheet, true);
 										Cell cell2 = targetRow.DEq1unbZr(cellByIndex2.Column);
-										cell2.BpN0ZYODf(cellByIndex2);
+										cell2.Copy(cellByIndex2);
 									}
 									else
 									{
@@ -1471,7 +1471,7 @@ namespace Aspose.Cells
 									else
 									{
 										cellOrNull.r8KrOFpty(area, count, sheet, true);
-										cell3.BpN0ZYODf(cellOrNull);
+										cell3.Copy(cellOrNull);
 									}
 								}
 								row.RemoveCells(area.StartColumn, area.EndColumn);

@@ -33,10 +33,5 @@ namespace Aspose.Cells
 		{
 			clearData = source.clearData;
 		}
-
-		internal void diEZUyIOd(SaveOptions source)
-		{
-			CopySettings(source);
-		}
 	}
 }

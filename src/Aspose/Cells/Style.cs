@@ -521,8 +521,6 @@ namespace Aspose.Cells
 
 		internal void mwjY4uMHN(int index, string lineStyle, ColorType type, int value, double tint) => SetThemeBorder(index, lineStyle, type, value, tint);
 
-		internal void mwjY4uMHN(int index, CellBorderType lineStyle, ColorType type, int value, double tint) => SetThemeBorder(index, lineStyle, type, value, tint);
-
 		internal void ApplyBorder(int index, string lineStyle, ColorType type, int value, double tint) => SetThemeBorder(index, lineStyle, type, value, tint);
 
 		internal void SetBorder(int index, string lineStyle, ColorType type, int value, double tint) => SetThemeBorder(index, lineStyle, type, value, tint);
@@ -670,8 +668,6 @@ namespace Aspose.Cells
 			else
 				modified |= Bit(flag);
 		}
-
-		internal void jm06sQLHl(StyleModifyFlag flag) => SetModifyFlag(flag);
 
 		/// <summary>
 		/// Whether a setting, or any setting of a group (Font, Borders, Diagonal, AlignmentSettings,
@@ -825,8 +821,6 @@ namespace Aspose.Cells
 		#endregion
 
 		#region Extended format record
-
-		internal void dvoIq65sW(byte[] data) => Read(data);
 
 		/// <summary>
 		/// Reads the 20-byte extended format record of the binary workbook into this style: font

@@ -39,10 +39,5 @@ namespace Aspose.Cells
 			InnerList.Insert(index, new VerticalPageBreak(startRow, endRow, column));
 			return index;
 		}
-
-		internal int b1dN3ndks(int startRow, int endRow, int column)
-		{
-			return Add(startRow, endRow, column);
-		}
 	}
 }

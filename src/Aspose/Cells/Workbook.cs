@@ -881,11 +881,6 @@ namespace Aspose.Cells
         {
         }
 
-        internal void oXmQ0gCXV()
-        {
-            CheckInterrupt();
-        }
-
         internal void PrepareForExport()
         {
             CheckInterrupt();

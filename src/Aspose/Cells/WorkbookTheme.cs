@@ -163,11 +163,6 @@ namespace Aspose.Cells
             return (string)table.Values[IndexOf(script)];
         }
 
-        internal string wHdZDarrJ(CountryCode region, bool useDefault)
-        {
-            return GetRegionFontName(region, useDefault);
-        }
-
         /// <summary>
         /// The typeface for a run with an East Asian name (label) and a complex script name
         /// (tooltip): the first of them given, else the latin typeface of the major (useDefault)

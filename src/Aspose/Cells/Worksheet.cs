@@ -198,11 +198,6 @@ namespace Aspose.Cells
 			return Index;
 		}
 
-		internal int gZv2cEvkH()
-		{
-			return Index;
-		}
-
 		public Workbook Workbook
 		{
 			get { return this.worksheets.GetWorkbook(); }

@@ -339,22 +339,12 @@ namespace Aspose.Cells
 			return GetMaxDigitWidth();
 		}
 
-		internal int method_72()
-		{
-			return GetMaxDigitWidth();
-		}
-
 		/// <summary>
 		/// The pixels a column adds to its characters: two margins of two pixels and a grid line.
 		/// </summary>
 		internal int GetCellPadding()
 		{
 			return 5;
-		}
-
-		internal int method_73()
-		{
-			return GetCellPadding();
 		}
 
 		/// <summary>
@@ -379,11 +369,6 @@ namespace Aspose.Cells
 		{
 			Worksheet sheet = this[sheetName];
 			return sheet == null ? -1 : sheet.Index;
-		}
-
-		internal int aRHKwoGEL(string sheetName)
-		{
-			return IndexOfSheet(sheetName);
 		}
 
 		/// <summary>
@@ -493,11 +478,6 @@ namespace Aspose.Cells
 			return index >= 0 && index < this.styles.Count ? this.styles[index] : null;
 		}
 
-		internal Style auw(int index)
-		{
-			return GetStyleAt(index);
-		}
-
 		/// <summary>
 		/// The index of the default cell style in the style list.
 		/// </summary>
@@ -545,11 +525,6 @@ namespace Aspose.Cells
 			return this.namedStyles;
 		}
 
-		internal CellStyles.StyleCollection auu()
-		{
-			return GetNamedStyles();
-		}
-
 		internal void AddNamedStyle(Style style)
 		{
 			GetNamedStyles().Add(style);
@@ -565,11 +540,6 @@ namespace Aspose.Cells
 				this.differentialStyles = new CellStyles.StyleCollection(this);
 			}
 			return this.differentialStyles;
-		}
-
-		internal CellStyles.StyleCollection method_56()
-		{
-			return GetDifferentialStyles();
 		}
 
 		/// <summary>
@@ -591,11 +561,6 @@ namespace Aspose.Cells
 		internal void RefreshStyles()
 		{
 			this.defaultFont = null;
-		}
-
-		internal void ca0VR5tqv()
-		{
-			RefreshStyles();
 		}
 
 		internal void PrepareStyles()
@@ -932,11 +897,6 @@ namespace Aspose.Cells
 			this.links = null;
 			this.selfLinkIndex = -1;
 			this.externSheets.Clear();
-		}
-
-		internal void auv()
-		{
-			BeginLoad();
 		}
 
 		// ----- document properties and parts -----
@@ -1375,14 +1335,6 @@ namespace Aspose.Cells
 				this.globalRecords = new Biff.WorkbookGlobalRecords();
 			}
 			return this.globalRecords;
-		}
-
-		/// <summary>
-		/// Prepares the workbook's parts for a package save: the built-in names are rebuilt.
-		/// </summary>
-		internal void AIqQOnRO8()
-		{
-			RefreshNames();
 		}
 
 		// ----- listeners and smart markers -----

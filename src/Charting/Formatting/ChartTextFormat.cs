@@ -208,7 +208,7 @@ namespace Charting.Formatting
                             runFormat.ApplyAllToFont(font);
                         }
 
-                        title.Hl9NQ2uRp(run.U9EZTWeIx);
+                        title.SetTextInternal(run.U9EZTWeIx);
                     }
                     else
                     {
@@ -252,7 +252,7 @@ namespace Charting.Formatting
                             }
                         }
 
-                        title.Hl9NQ2uRp(stringBuilder.ToString());
+                        title.SetTextInternal(stringBuilder.ToString());
                     }
                 }
 
@@ -300,7 +300,7 @@ namespace Charting.Formatting
                 }
                 else
                 {
-                    title.method_14(EnumConverters.CreateFontIndex(Format, worksheets));
+                    title.SetFontIndex(EnumConverters.CreateFontIndex(Format, worksheets));
                 }
 
                 if (Rotation != -1)
@@ -334,7 +334,7 @@ namespace Charting.Formatting
                             runFormat.ApplyToFont(title.Font);
                         }
 
-                        title.Hl9NQ2uRp(run.U9EZTWeIx);
+                        title.SetTextInternal(run.U9EZTWeIx);
                     }
                     else
                     {
@@ -368,7 +368,7 @@ namespace Charting.Formatting
                             }
                         }
 
-                        title.Hl9NQ2uRp(stringBuilder.ToString());
+                        title.SetTextInternal(stringBuilder.ToString());
                     }
                 }
 
@@ -411,7 +411,7 @@ namespace Charting.Formatting
                             TextRun run = (TextRun)Runs[0];
                             if (run.U9EZTWeIx != null)
                             {
-                                dataLabels.ESlZ3cOQn(run.U9EZTWeIx);
+                                dataLabels.SetText(run.U9EZTWeIx);
                                 // Explicit text turns off automatic label text.
                                 dataLabels.IsAutoText = false;
                                 FontState runFormat = run.fvd;
@@ -423,7 +423,7 @@ namespace Charting.Formatting
                                     }
                                     else
                                     {
-                                        dataLabels.method_14(EnumConverters.CreateFontIndex(runFormat, worksheets));
+                                        dataLabels.SetFontIndex(EnumConverters.CreateFontIndex(runFormat, worksheets));
                                     }
                                 }
                             }
@@ -460,7 +460,7 @@ namespace Charting.Formatting
                                 dataLabels.IsAutoText = false;
                             }
 
-                            dataLabels.ESlZ3cOQn(stringBuilder.ToString());
+                            dataLabels.SetText(stringBuilder.ToString());
                         }
                     }
 
@@ -495,7 +495,7 @@ namespace Charting.Formatting
                 }
                 else
                 {
-                    dataLabels.method_14(EnumConverters.CreateFontIndex(Format, worksheets));
+                    dataLabels.SetFontIndex(EnumConverters.CreateFontIndex(Format, worksheets));
                 }
             }
             else if (Runs.Count == 1)
@@ -503,7 +503,7 @@ namespace Charting.Formatting
                 TextRun run3 = (TextRun)Runs[0];
                 if (run3.U9EZTWeIx != null)
                 {
-                    dataLabels.ESlZ3cOQn(run3.U9EZTWeIx);
+                    dataLabels.SetText(run3.U9EZTWeIx);
                     FontState runFormat2 = run3.fvd;
                     if (run3.fvd == null)
                     {
@@ -518,7 +518,7 @@ namespace Charting.Formatting
                         }
                         else
                         {
-                            dataLabels.method_14(EnumConverters.CreateFontIndex(runFormat2, worksheets));
+                            dataLabels.SetFontIndex(EnumConverters.CreateFontIndex(runFormat2, worksheets));
                         }
                     }
                 }
@@ -531,7 +531,7 @@ namespace Charting.Formatting
                 }
                 else
                 {
-                    dataLabels.method_14(EnumConverters.CreateFontIndex(Format, worksheets));
+                    dataLabels.SetFontIndex(EnumConverters.CreateFontIndex(Format, worksheets));
                 }
 
                 dataLabels.method_40(new ArrayList());
@@ -562,7 +562,7 @@ namespace Charting.Formatting
                     }
                 }
 
-                dataLabels.ESlZ3cOQn(stringBuilder2.ToString());
+                dataLabels.SetText(stringBuilder2.ToString());
             }
 
             dataLabels.TextDirection = TextDirection;
@@ -644,7 +644,7 @@ namespace Charting.Formatting
                                         useDefault = false;
                                     }
 
-                                    string fontName = workbook.YQiVKI6EV.ouu8e7pcq.wHdZDarrJ(workbook.Settings.Region, useDefault);
+                                    string fontName = workbook.YQiVKI6EV.ouu8e7pcq.GetRegionFontName(workbook.Settings.Region, useDefault);
                                     if (fontName != null)
                                     {
                                         run.fvd.SetFontName(fontName);
@@ -751,7 +751,7 @@ namespace Charting.Formatting
                     }
                     else
                     {
-                        label.method_14(EnumConverters.CreateFontIndex(Format, worksheets));
+                        label.SetFontIndex(EnumConverters.CreateFontIndex(Format, worksheets));
                     }
                 }
                 else
@@ -774,7 +774,7 @@ namespace Charting.Formatting
                             }
                             else
                             {
-                                label.method_14(EnumConverters.CreateFontIndex(runFormat, worksheets));
+                                label.SetFontIndex(EnumConverters.CreateFontIndex(runFormat, worksheets));
                             }
                         }
                     }

@@ -538,7 +538,7 @@ namespace Charts.Export
 					this.WriteDataFormat(chartPoint.rT3byXA1M, seriesIndex, seriesIndex, chartPoint.method_2().DataFormatFlag);
 					this.writer.WriteInt32(4147);
 					App.Charts.Bar3DShapes.Bar3DShapeRecord bar3DShapeRecord = new App.Charts.Bar3DShapes.Bar3DShapeRecord();
-					bar3DShapeRecord.SetShapeForType(series.aR4Cf6hUn());
+					bar3DShapeRecord.SetShapeForType(series.Type);
 					bar3DShapeRecord.Write(this.writer);
 					LineRecord lineRecord = new LineRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 					lineRecord.SetAxisLine(chartPoint.Border, false);

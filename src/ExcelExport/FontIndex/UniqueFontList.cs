@@ -20,7 +20,7 @@ namespace ExcelExport.FontIndex
         }
 
         /// <summary>
-        /// Two fonts count as the same when bbr matches and their method_23 values are equal. The
+        /// Two fonts count as the same when IsSameAs matches and their GetScheme values are equal. The
         /// first key seen keeps its index and later duplicates are skipped. The search is linear,
         /// so the cost grows with the square of the font count.
         /// </summary>
@@ -34,7 +34,7 @@ namespace ExcelExport.FontIndex
                 for(int index = 0; index < list.Fonts.Count; index ++)
                 {
                     Font existing = (Font) list.Fonts[index];
-                    if(font.bbr(existing) && font.GetScheme() == existing.GetScheme())
+                    if(font.IsSameAs(existing) && font.GetScheme() == existing.GetScheme())
                     {
                         found = true;
                         if(!list.FontIndexes.Contains(font.GetIndex())) list.FontIndexes.Add(font.GetIndex(), index);

@@ -262,14 +262,14 @@ namespace Pivot.Cache
 					RawChunks.Add(source.RawChunks[i]);
 				if (Workbook.TCkpZArQK.GetCompoundFile() == null)
 					Workbook.TCkpZArQK.SetCompoundFile(new CompoundFileHolder(WorksheetCollection.auk));
-				CacheStorage prop = Workbook.TCkpZArQK.GetCompoundFile().method_9().p4VVhnjv7(Resources2.FeatureFlags.IUuZohKNx(100438));
+				CacheStorage prop = Workbook.TCkpZArQK.GetCompoundFile().method_9().GetStorage(Resources2.FeatureFlags.IUuZohKNx(100438));
 				if (prop == null)
 				{
 					prop = new CacheStorage(new System.Guid(Resources2.FeatureFlags.IUuZohKNx(100462)));
 					Workbook.TCkpZArQK.GetCompoundFile().method_9().cdk(Resources2.FeatureFlags.IUuZohKNx(100538), prop);
 				}
 				String index = KeyFormatter.KoTKlWS43(SourceIndex);
-				System.IO.MemoryStream s = source.Workbook.TCkpZArQK.GetCompoundFile().method_9().p4VVhnjv7(Resources2.FeatureFlags.IUuZohKNx(100562)).GetStream(KeyFormatter.KoTKlWS43(source.SourceIndex));
+				System.IO.MemoryStream s = source.Workbook.TCkpZArQK.GetCompoundFile().method_9().GetStorage(Resources2.FeatureFlags.IUuZohKNx(100562)).GetStream(KeyFormatter.KoTKlWS43(source.SourceIndex));
 				// Saves the source's stream under this cache's own SourceIndex key, so the copy
 				// points at its own entry.
 				if (s != null)
@@ -457,7 +457,7 @@ namespace Pivot.Cache
                 sheet = Sheet;
             if (obj is Name)
             {
-                range.Area = ((Name)obj).Sk0CBA9Q3();
+                range.Area = ((Name)obj).GetRange();
                 if (range.Area == null)
                     throw new System.ArgumentException(Resources2.FeatureFlags.IUuZohKNx(100820));
                 sheet = range.Area.Worksheet;
@@ -490,7 +490,7 @@ namespace Pivot.Cache
                     throw new System.ArgumentException(Resources2.FeatureFlags.IUuZohKNx(100886));
                 sheet = range.Area.Worksheet;
                 if (objects.Length <= 2)
-                    range.Area.M5VupUCZG(((ListObject)obj).aFB3km1t2());
+                    range.Area.M5VupUCZG(((ListObject)obj).GetStructuredName());
                 else
                     range.Area.M5VupUCZG(name);
             }
@@ -515,7 +515,7 @@ namespace Pivot.Cache
 				{
 					SheetRangeRecord range = SourceAreas[i];
                     Range r = range.Area;
-                    CellArea area = r.CTA6OEGO5();
+                    CellArea area = r.GetCellArea();
 					// If the area is named after a defined name, the area is re-read from that
 					// name and the method returns without adjusting any later source areas.
 					for (int ii = 0; ii < owner.GetWorksheets().Names.Count; ii++)
@@ -523,7 +523,7 @@ namespace Pivot.Cache
 						Name name = owner.GetWorksheets().Names[ii];
                         if (r.Name == name.Text)
 						{
-                            range.Area = name.Sk0CBA9Q3();
+                            range.Area = name.GetRange();
 							return;
 						}
 					}
@@ -549,7 +549,7 @@ namespace Pivot.Cache
 				{
 					SheetRangeRecord range = SourceAreas[i];
                     Range r = range.Area;
-                    CellArea area = r.CTA6OEGO5();
+                    CellArea area = r.GetCellArea();
 					//if owner is tabble worksheet.
 					if (owner.ListObjects != null && owner.ListObjects.Count > 0)
 					{
@@ -560,7 +560,7 @@ namespace Pivot.Cache
 						Name name = owner.GetWorksheets().Names[ii];
                         if (r.Name == name.Text)
 						{
-                            range.Area = name.Sk0CBA9Q3();
+                            range.Area = name.GetRange();
 							return;
 						}
 					}

@@ -103,7 +103,7 @@ namespace Spreadsheet.Biff
             if (worksheet.Workbook.Settings.RecalculateBeforeSave) writer.WriteInt16FromInt(1);
             else writer.WriteInt16FromInt(0);
             Cells sheetCells = worksheet.Cells;
-            PageSetup pageSetup = sheetCells.qBuFoPck9();
+            PageSetup pageSetup = sheetCells.GetPageSetup();
             writer.WriteInt16FromInt(42);
             writer.WriteInt16FromInt(2);
             if (pageSetup.PrintHeadings) writer.WriteInt16FromInt(1);
@@ -280,10 +280,10 @@ namespace Spreadsheet.Biff
                     worksheets, worksheet, worksheet.GetShapeContainer(), writer);
                 drawingWriter.WriteShapes();
             }
-            if (worksheet.Cells.qBuFoPck9().GetHeaderFooterPictures() != null && worksheet.Cells.qBuFoPck9().GetHeaderFooterPictures().Count != 0)
+            if (worksheet.Cells.GetPageSetup().GetHeaderFooterPictures() != null && worksheet.Cells.GetPageSetup().GetHeaderFooterPictures().Count != 0)
             {
                 ObjectDataRecords.ObjectDataRecord objectData = new ObjectDataRecords.ObjectDataRecord();
-                objectData.InitializeShapes(cells.qBuFoPck9().GetHeaderFooterPictures());
+                objectData.InitializeShapes(cells.GetPageSetup().GetHeaderFooterPictures());
                 objectData.WriteShapeRecord(writer);
             }
             CommentCollection comments = worksheet.Comments;
@@ -621,7 +621,7 @@ namespace Spreadsheet.Biff
                             int length = rangeCount - start;
                             if (length > maxRanges) length = maxRanges;
                             FormatConditionCollection part = new FormatConditionCollection(formattings);
-                            part.tt3OEvVyC(conditions, null);
+                            part.Copy(conditions, null);
                             // Each copy keeps only its own slice: first the tail past the slice is
                             // trimmed, then the head before start is removed.
                             if (start + length < rangeCount) part.RmDlWmivR.RemoveRange(start + length, rangeCount - (start + length));

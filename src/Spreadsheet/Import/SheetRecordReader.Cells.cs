@@ -25,7 +25,7 @@ namespace Spreadsheet.Import
                 int endColumn = BitConverter.ToUInt16(recordData, 6 * i + 6);
                 if (endColumn < startColumn) { int tmp = startColumn; startColumn = endColumn; endColumn = tmp; }
                 HorizontalPageBreakCollection rhpbc = cells.RbOwrQjRt();
-                rhpbc.hk9Nbaptb(row, startColumn, endColumn);
+                rhpbc.Add(row, startColumn, endColumn);
             }
         }
         private void ReadVerticalPageBreaks(MemoryReader reader)
@@ -41,7 +41,7 @@ namespace Spreadsheet.Import
                     int endRow = BitConverter.ToUInt16(recordData, 6 * i + 6);
                     if (endRow < startRow) { int tmp = startRow; startRow = endRow; endRow = tmp; }
                     VerticalPageBreakCollection rvpbc = cells.Dl2ahC4dX();
-                    rvpbc.b1dN3ndks(startRow, endRow, column);
+                    rvpbc.Add(startRow, endRow, column);
                 }
             }
         }
@@ -609,7 +609,7 @@ namespace Spreadsheet.Import
             double d = BitConverter.ToDouble(recordData, 6);
             Cell cell = GetCell(row, column);
             cell.SetStyleIndex(formatIndex);
-            cell.lCG8vbAyI(d);
+            cell.SetLoadedValue(d);
         }
         private void ReadRkNumberCell(MemoryReader reader)
         {
@@ -636,7 +636,7 @@ namespace Spreadsheet.Import
                 }
                 Cell cell = GetCell(row, column);
                 cell.SetStyleIndex(formatIndex);
-                cell.lCG8vbAyI(num2);
+                cell.SetLoadedValue(num2);
             }
         }
         private void ReadRkNumberRow(MemoryReader reader)
@@ -668,7 +668,7 @@ namespace Spreadsheet.Import
                     }
                     Cell cell = GetCell(row, firstColumn + i);
                     cell.SetStyleIndex(formatIndex);
-                    cell.lCG8vbAyI(num4);
+                    cell.SetLoadedValue(num4);
                 }
             }
         }

@@ -647,7 +647,7 @@ namespace Spreadsheet.Import
 				}
 
 				FormatCondition fcnd = new FormatCondition(fcond);
-				fcond.cfl(fcnd);            
+				fcond.AddCondition(fcnd);            
 				ReadFormatCondition(reader, fcnd);
 			}
 		}

@@ -82,7 +82,7 @@ namespace Spreadsheet.Import
                listObject.method_16(BitConverter.ToUInt32(recordData, offset + 28));
                if ((listObject.method_15() & 2u) != 0u)
                {
-                  listObject.Q10yfVT0l().Range = listObject.GetAreaReference();
+                  listObject.AutoFilter.Range = listObject.GetAreaReference();
                }
                listObject.method_29(BitConverter.ToInt32(recordData, offset + 32));
                listObject.method_30(BitConverter.ToInt32(recordData, offset + 36));
@@ -105,7 +105,7 @@ namespace Spreadsheet.Import
                for (int columnIndex = 0; columnIndex < columnCount; columnIndex++)
                {
                   ListColumn column = new ListColumn(listObject.ListColumns);
-                  listObject.ListColumns.dwq(column);
+                  listObject.ListColumns.Add(column);
                   column.SetIndex(columnIndex);
                   column.FieldId = BitConverter.ToInt32(recordData, offset);
                   column.DataType = BitConverter.ToInt32(recordData, offset + 4);

@@ -211,8 +211,8 @@ namespace Spreadsheet.Import
                         case 0x0A:
                         {
                             reader.SeekFromCurrent(2);
-                            int width = ((this.worksheets.method_72() * 8 + this.worksheets.method_73()) / 8 + 1) * 8;
-                            double columnWidth = (double)(width - this.worksheets.method_73()) / (double)this.worksheets.method_72();
+                            int width = ((this.worksheets.GetMaxDigitWidth() * 8 + this.worksheets.GetCellPadding()) / 8 + 1) * 8;
+                            double columnWidth = (double)(width - this.worksheets.GetCellPadding()) / (double)this.worksheets.GetMaxDigitWidth();
                             for (int index = 0; index < this.worksheets.Count; index++)
                             {
                                 Cells sheetCells = this.worksheets[index].Cells;

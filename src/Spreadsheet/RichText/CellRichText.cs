@@ -202,7 +202,7 @@ namespace Spreadsheet.RichText
                 // Each run is rebuilt against the target workbook's worksheets, so the copy does
                 // not share font objects with the source workbook.
                 Aspose.Cells.FontSetting fs2 = new Aspose.Cells.FontSetting(fs1.StartIndex, fs1.Length, targetCell.GetCells().GetWorksheets(), false);
-                fs2.Font.CopyFrom(fs1.PCYZn4Wtw());
+                fs2.Font.CopyFrom(fs1.Font);
 
                 this.runs.Add(fs2);
             }

@@ -102,7 +102,7 @@ namespace Spreadsheet.XlsbTableImport
             string displayName = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
             if (displayName != null && displayName.Length > 0)
                 table.DisplayName = displayName;
-            table.p0eaCUUoA(RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset));
+            table.SetComment(RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset));
         }
 
         private void ReadTableColumns()

@@ -139,7 +139,7 @@ namespace WorkbookFiles.Import
 				xlName.method_13((byte)(byteVal[4]));
 				xlName.SheetIndex = BitConverter.ToInt32(byteVal,5) + 1;
 				int posIndex = 9;
-				if(xlName.EsCe0gMiq() == 0)
+				if(xlName.GetKind() == 0)
 					xlName.aENNXZB04(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
 				else
 					xlName.M5VupUCZG(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
@@ -155,7 +155,7 @@ namespace WorkbookFiles.Import
 				Array.Copy(byteVal,posIndex,xlName.method_2(),0,tCount + 8 + tExtraCount);
 				posIndex += tCount + 8 + tExtraCount;
 				xlName.Comment = RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex);
-				if(xlName.method_21() && !xlName.method_20())
+				if(xlName.IsFunction() && !xlName.IsBuiltIn())
 				{
 					xlName.method_5(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
 					xlName.method_7(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
@@ -163,12 +163,12 @@ namespace WorkbookFiles.Import
 					xlName.method_11(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
 				}
 				Sheets.Names.TViknTksF(xlName, false);
-				if(xlName.EsCe0gMiq() == 0)
+				if(xlName.GetKind() == 0)
 				{
 					string tText = xlName.Text;
 					if(tText == Resources2.FeatureFlags.IUuZohKNx(412318))
 					{
-						if(xlName.SheetIndex > 0 && !xlName.yjHc20JTn())
+						if(xlName.SheetIndex > 0 && !xlName.IsExternalLink())
 						{
 							PageSetup pageStyle = Sheets[xlName.SheetIndex-1].PageSetup;
 							string tPrintArea;
@@ -183,7 +183,7 @@ namespace WorkbookFiles.Import
 					}
 					else if(tText == Resources2.FeatureFlags.IUuZohKNx(412342))
 					{
-						if(xlName.SheetIndex > 0 && !xlName.yjHc20JTn())
+						if(xlName.SheetIndex > 0 && !xlName.IsExternalLink())
 						{
 							PageSetup pageStyle = Sheets[xlName.SheetIndex-1].PageSetup;
 							string tHRows;

@@ -53,7 +53,7 @@ namespace App.Charts.Placement
     internal bool IsSameAs(ChartPlacement a, Aspose.Cells.Font b)
     {
       // A placement with no font index never matches, so an unset font is never treated as shared.
-      return this.FontIndex != -1 && (int) this.Width == (int) a.Width && (int) this.Height == (int) a.Height && (int) this.Style == (int) a.Style && this.Font().bbr(b);
+      return this.FontIndex != -1 && (int) this.Width == (int) a.Width && (int) this.Height == (int) a.Height && (int) this.Style == (int) a.Style && this.Font().IsSameAs(b);
     }
 
     internal Aspose.Cells.Font Font()

@@ -188,11 +188,6 @@ namespace Aspose.Cells.Charts
             this.font = null;
         }
 
-        internal void method_14(int index)
-        {
-            this.SetFontIndex(index);
-        }
-
         public bool Shadow
         {
             get { return this.shadow; }

@@ -65,11 +65,6 @@ namespace Aspose.Cells.Charts
             return ColorShader.Shade(color, (float)(1d - Clamp(fraction)));
         }
 
-        internal Color ldu6532wl(Color color, double fraction)
-        {
-            return this.Tint(color, fraction);
-        }
-
         /// <summary>
         /// The series colours of the chart style (1 to 48), count of them. The styles come in bands
         /// of eight: the first of a band is grey, the second takes the six accents in turn (darker,

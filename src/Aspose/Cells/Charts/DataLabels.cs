@@ -152,11 +152,6 @@ namespace Aspose.Cells.Charts
             this.SetFieldVisible(field, visible);
         }
 
-        internal void aUx2ePxH8(DataLabelField field, bool visible)
-        {
-            this.SetFieldVisible(field, visible);
-        }
-
         internal void mqLys8gh2(bool visible)
         {
             this.SetFieldVisible(DataLabelField.Value, visible);
@@ -216,11 +211,6 @@ namespace Aspose.Cells.Charts
         {
             this.position = value;
             this.isDefaultPosition = false;
-        }
-
-        internal void FQwoFtvfl(LabelPositionType value)
-        {
-            this.SetPosition(value);
         }
 
         /// <summary>
@@ -325,11 +315,6 @@ namespace Aspose.Cells.Charts
             this.hasNumberFormat = value;
         }
 
-        internal void method_55(bool value)
-        {
-            this.SetHasNumberFormat(value);
-        }
-
         internal bool HasNumberFormat()
         {
             return this.hasNumberFormat;
@@ -349,11 +334,6 @@ namespace Aspose.Cells.Charts
             this.text = value;
             if (value != null)
                 this.isAutoText = false;
-        }
-
-        internal void ESlZ3cOQn(string value)
-        {
-            this.SetText(value);
         }
 
         internal string GetText()

@@ -68,7 +68,7 @@ namespace Aspose.Cells.Charts
             if (marker._border != null)
             {
                 _border = new Line(_seriesFormat.GetChart(), this);
-                _border.bsi(marker._border);
+                _border.CopyFrom(marker._border);
             }
 
             if (marker._area != null)
@@ -80,7 +80,7 @@ namespace Aspose.Cells.Charts
             if (marker._shapeProperties == null)
                 return;
             _shapeProperties = new ShapePropertyCollection(_seriesFormat.GetChart(), this, ChartElementKind.ShapeOwnerKind.Marker);
-            _shapeProperties.RO9oHE9sy(marker._shapeProperties);
+            _shapeProperties.CopyProperties(marker._shapeProperties);
         }
 
         internal void btq(ChartType chartType)

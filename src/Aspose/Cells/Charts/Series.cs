@@ -292,11 +292,6 @@ namespace Aspose.Cells.Charts
             }
         }
 
-        internal ChartType aR4Cf6hUn()
-        {
-            return this.Type;
-        }
-
         internal Model.ChartGroup GetChartGroup()
         {
             return this.chartGroup;

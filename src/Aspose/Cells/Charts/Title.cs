@@ -53,11 +53,6 @@ namespace Aspose.Cells.Charts
             this.text = value;
         }
 
-        internal void Hl9NQ2uRp(string value)
-        {
-            this.SetTextInternal(value);
-        }
-
         /// <summary>
         /// The text taken from the linked source cell.
         /// </summary>

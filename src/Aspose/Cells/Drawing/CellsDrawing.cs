@@ -19,7 +19,7 @@ namespace Aspose.Cells.Drawing
 
 		internal void CopyTo(CellsDrawing source, CopyOptions options)
 		{
-			dvoIq65sW(source, options);
+			CopyBaseFrom(source, options);
 		}
 	}
 }

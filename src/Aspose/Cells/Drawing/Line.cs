@@ -244,10 +244,5 @@ namespace Aspose.Cells.Drawing
             this.mQsr13mbx = new App.Styling.CellColor(false);
             this.mQsr13mbx.CopyFrom(a.mQsr13mbx);
         }
-
-        internal void bsi(Line a)
-        {
-            this.CopyFrom(a);
-        }
     }
 }

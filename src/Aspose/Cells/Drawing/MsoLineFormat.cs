@@ -93,14 +93,6 @@ namespace Aspose.Cells.Drawing
 			set { this.GetProperties().SetValue(462, ObjectDataKind.Integer, DashValues[(int)value]); }
 		}
 
-		/// <summary>
-		/// The dash style as the line style of a drawing style reads and writes it.
-		/// </summary>
-		internal MsoLineDashStyle method_2()
-		{
-			return this.DashStyle;
-		}
-
 		internal void method_3(MsoLineDashStyle value)
 		{
 			this.DashStyle = value;

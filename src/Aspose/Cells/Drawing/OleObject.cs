@@ -204,11 +204,6 @@ namespace Aspose.Cells.Drawing
 			}
 		}
 
-		internal void dvoIq65sW(string path, bool linked, bool isPart)
-		{
-			SetSourcePath(path, linked, isPart);
-		}
-
 		public string SourceFullName => sourcePath;
 
 		/// <summary>

@@ -670,11 +670,6 @@ namespace Aspose.Cells.Drawing
 			}
 		}
 
-		internal void bD4pqMyT4(short left, short top, short width, short height)
-		{
-			this.SetBounds(left, top, width, height);
-		}
-
 		/// <summary>
 		/// Places a shape inside its group, in 1/4000 of the group's width and height.
 		/// </summary>
@@ -1445,14 +1440,6 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
-		/// The range the shape shows, as text.
-		/// </summary>
-		internal string method_0()
-		{
-			return this.LinkedCell;
-		}
-
-		/// <summary>
 		/// The formula text kept with the shape (without a leading '=').
 		/// </summary>
 		internal string method_65()
@@ -1566,11 +1553,6 @@ namespace Aspose.Cells.Drawing
 				this.FormatPicture.LeftCrop = source.formatPicture.LeftCrop;
 				this.FormatPicture.RightCrop = source.formatPicture.RightCrop;
 			}
-		}
-
-		internal void dvoIq65sW(Shape source, CopyOptions options)
-		{
-			this.CopyBaseFrom(source, options);
 		}
 
 		#endregion

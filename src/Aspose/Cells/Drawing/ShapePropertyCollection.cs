@@ -82,11 +82,6 @@ namespace Aspose.Cells.Drawing
             return null;
         }
 
-        internal Area kxOHUMc9P()
-        {
-            return this.GetArea();
-        }
-
         /// <summary>
         /// The owner's line or border, or null when the owner has none.
         /// </summary>
@@ -111,16 +106,6 @@ namespace Aspose.Cells.Drawing
             return null;
         }
 
-        internal Line D5v1ZxH2N()
-        {
-            return this.GetLine();
-        }
-
-        internal Line GlhUeYyxB()
-        {
-            return this.GetLine();
-        }
-
         internal EffectList GetEffectList()
         {
             return this.effectList;
@@ -131,11 +116,6 @@ namespace Aspose.Cells.Drawing
             if (this.effectList == null)
                 this.effectList = new EffectList();
             return this.effectList;
-        }
-
-        internal EffectList method_5()
-        {
-            return this.EnsureEffectList();
         }
 
         internal SceneSettings GetShadowFormat()
@@ -150,11 +130,6 @@ namespace Aspose.Cells.Drawing
             return this.shadowFormat;
         }
 
-        internal SceneSettings method_3()
-        {
-            return this.EnsureShadowFormat();
-        }
-
         internal ShapeFormat GetShapeFormat()
         {
             return this.shapeFormat;
@@ -165,11 +140,6 @@ namespace Aspose.Cells.Drawing
             if (this.shapeFormat == null)
                 this.shapeFormat = new ShapeFormat(this);
             return this.shapeFormat;
-        }
-
-        internal ShapeFormat method_1()
-        {
-            return this.EnsureShapeFormat();
         }
 
         /// <summary>
@@ -222,11 +192,6 @@ namespace Aspose.Cells.Drawing
             else
                 this.EnsureShapeFormat().CopyFrom(source.shapeFormat);
             this.isRead = source.isRead;
-        }
-
-        internal void RO9oHE9sy(ShapePropertyCollection source)
-        {
-            this.CopyProperties(source);
         }
     }
 }

@@ -184,7 +184,7 @@ namespace Aspose.Cells.Drawing
 			incrementalChange = source.incrementalChange;
 			currentValue = source.currentValue;
 			shadow = source.shadow;
-			this.dvoIq65sW(source, options);
+			this.CopyBaseFrom(source, options);
 		}
 	}
 }

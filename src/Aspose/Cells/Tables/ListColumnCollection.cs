@@ -84,16 +84,6 @@ namespace Aspose.Cells.Tables
 			base.InnerList.Add(listColumn);
 		}
 
-		internal void dwq(ListColumn listColumn)
-		{
-			Add(listColumn);
-		}
-
-		internal int BDDuI4NBA(string name)
-		{
-			return IndexOfName(name);
-		}
-
 		internal ListObject GetParentTable()
 		{
 			return parentTable;

@@ -156,11 +156,6 @@ namespace Aspose.Cells.Tables
 			return displayName;
 		}
 
-		internal string aFB3km1t2()
-		{
-			return GetStructuredName();
-		}
-
 		internal string GetComment()
 		{
 			return comment;
@@ -169,11 +164,6 @@ namespace Aspose.Cells.Tables
 		internal void SetComment(string text)
 		{
 			comment = text;
-		}
-
-		internal void p0eaCUUoA(string text)
-		{
-			SetComment(text);
 		}
 
 		internal SourceKind GetSourceKind()
@@ -378,11 +368,6 @@ namespace Aspose.Cells.Tables
 		internal AutoFilter GetAutoFilter()
 		{
 			return autoFilter;
-		}
-
-		internal AutoFilter Q10yfVT0l()
-		{
-			return AutoFilter;
 		}
 
 		/// <summary>
