@@ -25,7 +25,7 @@ namespace ChartRenderModels
         internal Axis2 categoryAxis, valueAxis, secondaryCategoryAxis, secondaryValueAxis, seriesAxis;
         internal ChartSeriesList series;
         internal AxisExtent plotArea;
-        internal Charting.AreaBounds.AxisMetrics plotMetrics;
+        internal Charting.AreaBounds.ChartAreaMetrics plotMetrics;
         internal BarFill chartAreaFrame, plotAreaFrame, backWall, sideWall, floor;
         internal AxisItemsHost legend;
         internal Charting.DataTables.ChartDataTableHost dataTable;
@@ -184,10 +184,10 @@ namespace ChartRenderModels
         /// <summary>
         /// The metrics of the bars and of the depth of the plot area. Made on first use.
         /// </summary>
-        internal Charting.AreaBounds.AxisMetrics method_13()
+        internal Charting.AreaBounds.ChartAreaMetrics method_13()
         {
             if (plotMetrics == null)
-                plotMetrics = new Charting.AreaBounds.AxisMetrics(this);
+                plotMetrics = new Charting.AreaBounds.ChartAreaMetrics(this);
             return plotMetrics;
         }
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Axis = CategoryLabelLists.Axis;
+using CategoryLabelList = CategoryLabelLists.CategoryLabelList;
 using ChartModel = ChartRenderModels.ChartModel;
 using AxisGroup = SeriesAxisGroups.AxisGroup;
 using ChartType2 = ChartEnums.ChartType2;
@@ -15,8 +15,8 @@ namespace ChartSeriesLists {
     {
         private ChartModel chart;
 
-        private Axis labels;
-        private Axis headers;
+        private CategoryLabelList labels;
+        private CategoryLabelList headers;
         private ArrayList primaryGroups;
         private ArrayList secondaryGroups;
         internal bool isStacked;
@@ -28,7 +28,7 @@ namespace ChartSeriesLists {
         internal ChartSeriesList(ChartModel owner)
         {
             allSeries = new System.Collections.ArrayList();
-            chart = owner; labels = new Axis(null); headers = new Axis(null); primaryGroups = new ArrayList(); secondaryGroups = new ArrayList();
+            chart = owner; labels = new CategoryLabelList(null); headers = new CategoryLabelList(null); primaryGroups = new ArrayList(); secondaryGroups = new ArrayList();
         }
 
         public DataPointList GetLabels() => labels;

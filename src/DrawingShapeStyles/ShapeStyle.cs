@@ -7,7 +7,7 @@ namespace DrawingShapeStyles
     {
         // The settings of the shape (text wrap, insets, line and fill) and the alignment of its
         // text.
-        internal ShapeProperties.PageSetupOptions HpuNTjLia;
+        internal ShapeProperties.TextBodySettings HpuNTjLia;
 
         internal CellAlignment.CellAlignmentSettings fdb;
     }

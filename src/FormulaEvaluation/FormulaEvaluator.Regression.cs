@@ -673,7 +673,7 @@ namespace FormulaEvaluation
 				case 1:
 				case 2:
 				case 3:
-					return ModeSelector.Compute(firstValues, secondValues, tails, mode);
+					return TTestCalculator.Compute(firstValues, secondValues, tails, mode);
 				default:
 					return ErrorValue.Num;
 				}

@@ -772,7 +772,7 @@ namespace LegacyFormulaEvaluation
 				case 1:
 				case 2:
 				case 3:
-					return TTestFunctions.ModeSelector.TTest(array, array2, num, num2);
+					return TTestFunctions.TTestCalculator.TTest(array, array2, num, num2);
 				}
 			}
 			}

@@ -70,7 +70,7 @@ namespace SheetImageExport
             {
                 return;
             }
-            this.GetDocument().GetLinks().Items.Add(new BookmarkItem(this.pageIndex, label.Bounds, label.Text));
+            this.GetDocument().GetLinks().Items.Add(new PdfLink(this.pageIndex, label.Bounds, label.Text));
         }
 
         private static byte[] ToJpeg(Bitmap bitmap)

@@ -130,7 +130,7 @@ namespace SheetImageExport
             }
             // The links of each page.
             ArrayList[] annotations = new ArrayList[this.pages.Count];
-            foreach (BookmarkItem item in this.document.Items)
+            foreach (PdfLink item in this.document.Items)
             {
                 if (item.PageIndex < 0 || item.PageIndex >= this.pages.Count)
                 {

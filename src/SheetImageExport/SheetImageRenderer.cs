@@ -850,7 +850,7 @@ namespace SheetImageExport
                         float x = float.Parse(parts[1]);
                         float y = float.Parse(parts[2]);
                         TextLabel label = (TextLabel)m_hLinkKey_Label[key];
-                        foreach (BookmarkItem item in pdfRenderer.GetDocument().GetLinks().Items)
+                        foreach (PdfLink item in pdfRenderer.GetDocument().GetLinks().Items)
                         {
                             // Each link that used the label's old text as its destination name is
                             // renamed to the position string. The named destination is then

@@ -12,7 +12,7 @@ namespace Trees
         {
             this.parent = parent;
             this.value = value;
-            labels = new Axis(this);
+            labels = new CategoryLabelList(this);
             enabled = true;
             name = "";
             SetVisible(false);
@@ -24,7 +24,7 @@ namespace Trees
         private object value;
         private bool enabled;
         private string name;
-        private Axis labels;
+        private CategoryLabelList labels;
         private DataPoint parent;
         private bool visible;
         private bool locked;

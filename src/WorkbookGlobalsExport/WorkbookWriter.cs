@@ -291,7 +291,7 @@ namespace WorkbookGlobalsExport
 				Style namedStyle = this.sheets.GetStyles().StyleAt(nameIndex);
 				if ((namedStyle.Name != null) && (namedStyle.Name != ""))
 				{
-					StringRecordWriter styleName = new StringRecordWriter();
+					StyleRecordWriter styleName = new StyleRecordWriter();
 					string name = namedStyle.Name;
 					bool isBuiltIn = false;
 					if (name != null)

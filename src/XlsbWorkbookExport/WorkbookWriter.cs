@@ -211,7 +211,7 @@ namespace XlsbWorkbookExport
             for (int i = 0; i < a.Count; i++)
             {
                 LinkedExternalName ch = (LinkedExternalName)a[i];
-                CommentWriter chap = new CommentWriter(ch);
+                ExternalNameWriter chap = new ExternalNameWriter(ch);
                 chap.O2WNIQFKr(stream);
             }
         }

@@ -504,7 +504,7 @@ namespace App.ShapeImport
         private void ApplyStyle(Shape shape, ShapeStyle style)
         {
             if (FeatureFlags.iew(22040)) return;
-            ShapeProperties.PageSetupOptions options = style.HpuNTjLia;
+            ShapeProperties.TextBodySettings options = style.HpuNTjLia;
             if (options.CnLNKiM8i != null) shape.IsTextWrapped = XmlValueConverter.ParseYesNo(options.CnLNKiM8i);
             // Only this exact value turns the flag off; any other value leaves it unchanged.
             if (options.dve != null && options.dve == FeatureFlags.IUuZohKNx(558470)) shape.aty = false;

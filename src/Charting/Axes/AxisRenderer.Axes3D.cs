@@ -102,7 +102,7 @@ namespace Charting.Axes
             }
             ChartArea chartArea = b.GetChart();
             ChartType2 type = chartArea.Type;
-            AxisMetrics metrics = chartArea.method_13();
+            ChartAreaMetrics metrics = chartArea.method_13();
             PointF pointF = PlotLayout.GetAnchorPoint(chartArea);
             // The axis line runs upward from the anchor point by the plot height given by cxn.
             b.GetLineFormat().T9psCURnb(pointF.X, pointF.Y, pointF.X, pointF.Y - metrics.GetBoxHeight());

@@ -371,7 +371,7 @@ namespace Charting.Axes
             if (Resources2.FeatureFlags.iew(10576))
             {
                 ChartRenderModels.ChartModel area = axis.GetChart();
-                Charting.AreaBounds.AxisMetrics metrics = area.method_13();
+                Charting.AreaBounds.ChartAreaMetrics metrics = area.method_13();
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 PlotAreaLayout.PlotLayout.GetAnchorPoint(area);
                 double crossDistance;
@@ -491,7 +491,7 @@ namespace Charting.Axes
             if (Resources2.FeatureFlags.iew(10580))
             {
                 ChartRenderModels.ChartModel area = axis.GetChart();
-                Charting.AreaBounds.AxisMetrics metrics = area.method_13();
+                Charting.AreaBounds.ChartAreaMetrics metrics = area.method_13();
                 if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None
     || !axis.GetLineFormat().ZHq0kgJmR()) return;
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
@@ -621,7 +621,7 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10584)) return;
             ChartRenderModels.ChartModel area = axis.GetChart();
-            Charting.AreaBounds.AxisMetrics metrics = area.method_13();
+            Charting.AreaBounds.ChartAreaMetrics metrics = area.method_13();
             if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None)
                 return;
             if (!(axis.GetLineFormat().ZHq0kgJmR())) return;

@@ -9,7 +9,7 @@ using WorkbookData;
 using FeatureFlags = Resources2.FeatureFlags;
 using MarkerAttribute = Attributes.MarkerAttribute;
 using CellAlignmentSettings = CellAlignment.CellAlignmentSettings;
-using PageSetupOptions = ShapeProperties.PageSetupOptions;
+using TextBodySettings = ShapeProperties.TextBodySettings;
 using XmlValueConverter = XmlValues.XmlValueConverter;
 using XmlReaderHelper = XmlReaderNavigation.XmlReaderHelper;
 using ShapeConverter = DrawingAttributeConversion.ShapeConverter;
@@ -1081,7 +1081,7 @@ namespace Spreadsheet.Xml
         {
             if (FeatureFlags.iew(23816))
             {
-                PageSetupOptions properties = new PageSetupOptions();
+                TextBodySettings properties = new TextBodySettings();
                 CellAlignmentSettings aligns = new CellAlignmentSettings();
                 ShapeStyle fb = new ShapeStyle();
                 fb.HpuNTjLia = properties;
@@ -1122,7 +1122,7 @@ namespace Spreadsheet.Xml
         }
 
         [MarkerAttribute(true)]
-        private void ReadGraphicProperties(PageSetupOptions n)
+        private void ReadGraphicProperties(TextBodySettings n)
         {
             if (FeatureFlags.iew(23820)) return;
             string sAttrName;

@@ -6,12 +6,12 @@ namespace XlsbWorkbookExport
     /// <summary>
     /// Writes a defined name of a link target.
     /// </summary>
-    internal class CommentWriter : BinaryPartRecords.RecordBase
+    internal class ExternalNameWriter : BinaryPartRecords.RecordBase
     {
         /// <summary>
         /// The record of a name of a link target: the name, as the reader takes it back.
         /// </summary>
-        internal CommentWriter(NameModels.LinkedExternalName name)
+        internal ExternalNameWriter(NameModels.LinkedExternalName name)
         {
             RecordType = 361;
             string text = name.GetName() ?? "";

@@ -7,7 +7,7 @@ namespace Charting.AreaBounds {
     /// <summary>
     /// Holds the position, size, border and fill of a chart area.
     /// </summary>
-    internal class AxisMetrics : System.IDisposable, Regions.IRegion {
+    internal class ChartAreaMetrics : System.IDisposable, Regions.IRegion {
         #region Fields (9) 
 
         private ChartRenderModels.ChartModel chartArea;
@@ -23,7 +23,7 @@ namespace Charting.AreaBounds {
 
         #region Constructors (1) 
 
-        internal AxisMetrics(ChartRenderModels.ChartModel area) {
+        internal ChartAreaMetrics(ChartRenderModels.ChartModel area) {
             chartArea = area;
             border = new
                 HighLowLineSet(area);
@@ -145,7 +145,7 @@ namespace Charting.AreaBounds {
             return GetLeft() + GetWidth() / 2;
         }
 
-        ~AxisMetrics() {
+        ~ChartAreaMetrics() {
             // False keeps the finalizer from touching areaFormat, which may already be finalized.
             Dispose(false);
         }

@@ -8,13 +8,13 @@ namespace CategoryLabelLists
     /// The label list of a category value or of a series collection: each added label is a new
     /// category value under the list's owner.
     /// </summary>
-    internal class Axis : DataPointList
+    internal class CategoryLabelList : DataPointList
     {
         private IAxisValue owner;
 
         private ArrayList labels = new ArrayList();
 
-        internal Axis(IAxisValue owner)
+        internal CategoryLabelList(IAxisValue owner)
         {
             this.owner = owner;
         }

@@ -9,7 +9,7 @@ namespace SheetImageExport
     /// A link is an area of a page that leads to a named destination of the document or, where
     /// the document names none of that name, to the address itself.
     /// </remarks>
-    internal class BookmarkItem
+    internal class PdfLink
     {
         private int pageIndex;
 
@@ -21,7 +21,7 @@ namespace SheetImageExport
         /// A link over the area of the page (in points from its top left corner) to the
         /// destination.
         /// </summary>
-        internal BookmarkItem(int pageIndex, RectangleF bounds, string destinationName)
+        internal PdfLink(int pageIndex, RectangleF bounds, string destinationName)
         {
             this.pageIndex = pageIndex;
             this.bounds = bounds;

@@ -7,9 +7,9 @@ namespace StringRecords
     /// Writes a style record. Built-in styles use a fixed 4-byte body; named styles carry their
     /// name instead.
     /// </summary>
-    class StringRecordWriter : BiffRecord
+    class StyleRecordWriter : BiffRecord
     {
-        internal StringRecordWriter()
+        internal StyleRecordWriter()
         {
             SetRecordType(659);
             this.SetLength(4);

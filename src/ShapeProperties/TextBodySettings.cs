@@ -7,7 +7,7 @@ namespace ShapeProperties
     /// The values are kept as the style's attributes give them; the shape importer converts
     /// them when it applies the style.
     /// </remarks>
-    internal class PageSetupOptions
+    internal class TextBodySettings
     {
         /// <summary>Whether the text wraps.</summary>
         internal string CnLNKiM8i;

@@ -6,7 +6,7 @@ namespace TTestFunctions
     /// <summary>
     /// Computes the t-tests of formulas.
     /// </summary>
-    internal static class ModeSelector
+    internal static class TTestCalculator
     {
         /// <summary>
         /// The probability of Student's t-test that two samples have one mean, one-tailed or

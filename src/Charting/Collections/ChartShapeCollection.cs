@@ -5,7 +5,7 @@ namespace Charting.Collections {
     /// Holds the shapes of a chart and draws them.
     /// </summary>
     [System.Reflection.DefaultMember("Item")]
-    internal class DataPointCollection : System.Collections.CollectionBase {
+    internal class ChartShapeCollection : System.Collections.CollectionBase {
         #region Fields (1) 
 
         private object owner;
@@ -14,7 +14,7 @@ namespace Charting.Collections {
 
         #region Constructors (1) 
 
-        internal DataPointCollection(object parent) {
+        internal ChartShapeCollection(object parent) {
             owner = parent;
         }
         #endregion Constructors 
