@@ -198,7 +198,7 @@ namespace CellRendering
                     background = Color.White;
                 ArrayList gradientParts = GradientBuilder.Build(
                     foreground, background,
-                    bounds, Cell.method_7().method_51(),
+                    bounds, Cell.method_7().GetGradientStyle(),
                     Cell.method_7().GetGradientVariant());
                 PageGroup context = new PageGroup();
                 // A rotated cell that has borders is sheared into RotatedLayer with its borders

@@ -88,7 +88,7 @@ namespace CellStyleRecords
             if (a.IsGradient)
             {
                 GradientFill fill = new GradientFill(null, null);
-                fill.lYOSYE11G(GradientColorType.TwoColors, a.InternalForegroundColor, 0.0, a.InternalBackgroundColor, a.method_51(), a.GetGradientVariant());
+                fill.lYOSYE11G(GradientColorType.TwoColors, a.InternalForegroundColor, 0.0, a.InternalBackgroundColor, a.GetGradientStyle(), a.GetGradientVariant());
                 this.AddValue(StyleExtensionProperties.ExtensionPropertyType.GradientFill, fill);
             }
             else if (a.IsModified(StyleModifyFlag.CellShading))

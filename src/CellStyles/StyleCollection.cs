@@ -81,7 +81,7 @@ namespace CellStyles
             int index = 0;
             if (!Resources2.FeatureFlags.iew(3328))
             {
-                savedFlag = style.method_10();
+                savedFlag = style.IsCellStyle();
                 style.SetIsCellFormat(true);
                 // The search starts just after the parent, because children are always appended
                 // after the parent they point to.
@@ -101,7 +101,7 @@ namespace CellStyles
             // without touching the list.
             Style copy = new Style(this.worksheets);
             copy.Copy(style);
-            copy.method_13(parentIndex);
+            copy.SetParentIndex(parentIndex);
             this.InnerList.Add(copy);
             // Restores the flag saved before the search, so the caller's style leaves this method
             // with the flag it came in with. When the feature flag check skips that block,
@@ -162,7 +162,7 @@ namespace CellStyles
                             Style childCopy = new Style(this.worksheets);
                             childCopy.Copy(style);
                             childCopy.SetIsCellFormat(true);
-                            childCopy.method_13(this.InnerList.Count - 1);
+                            childCopy.SetParentIndex(this.InnerList.Count - 1);
                             this.InnerList.Add(childCopy);
                             return this.InnerList.Count - 1;
                         }
@@ -174,7 +174,7 @@ namespace CellStyles
                         }
                         Style copy = new Style(this.worksheets);
                         copy.Copy(style);
-                        copy.method_13(parentIndex);
+                        copy.SetParentIndex(parentIndex);
                         this.InnerList.Add(copy);
                         return this.InnerList.Count - 1;
                     }
@@ -233,8 +233,8 @@ namespace CellStyles
                 Style namedCopy = new Style(this.worksheets);
                 namedCopy.Copy(style);
                 namedCopy.SetIsCellFormat(true);
-                namedCopy.method_16(0);
-                namedCopy.method_13(this.InnerList.Count - 1);
+                namedCopy.SetAppliedGroups(0);
+                namedCopy.SetParentIndex(this.InnerList.Count - 1);
                 this.InnerList.Add(namedCopy);
                 return this.InnerList.Count - 1;
             }
@@ -242,7 +242,7 @@ namespace CellStyles
             // reused; the byte saved here is passed to the comparison before the style is changed.
             int namedIndex = index;
             style.SetIsCellFormat(true);
-            byte savedValue = style.method_15();
+            byte savedValue = style.GetAppliedGroups();
             for (index = namedIndex + 1; index < this.InnerList.Count; ++index)
             {
                 Style item = (Style)this.InnerList[index];
@@ -255,13 +255,13 @@ namespace CellStyles
             Style variant = new Style(this.worksheets);
             variant.Copy(style);
             variant.SetIsCellFormat(true);
-            variant.method_16(0);
-            variant.method_13(namedIndex);
+            variant.SetAppliedGroups(0);
+            variant.SetParentIndex(namedIndex);
             this.InnerList.Add(variant);
             // Puts the caller's style back as it was, flag false and byte restored, since it now
             // sits in the list as the named entry.
             style.SetIsCellFormat(false);
-            style.method_16(savedValue);
+            style.SetAppliedGroups(savedValue);
             return this.InnerList.Count - 1;
         }
 
@@ -386,7 +386,7 @@ namespace CellStyles
             style.BnoZQKGn4(Resources2.FeatureFlags.IUuZohKNx(115922));
             style.Font.SetIndex(0);
             style.Number = 0;
-            style.method_16(252);
+            style.SetAppliedGroups(252);
             this.InnerList.Add(style);
             // Entries 1 and 2 use font 1, and entries 3 and 4 use font 2.
             for (int index = 0; index < 2; ++index)
@@ -395,7 +395,7 @@ namespace CellStyles
                 style.SetIsCellFormat(false);
                 style.Font.SetIndex(1);
                 style.Number = 0;
-                style.method_16(8);
+                style.SetAppliedGroups(8);
                 this.InnerList.Add(style);
             }
             for (int index = 0; index < 2; ++index)
@@ -404,7 +404,7 @@ namespace CellStyles
                 style.SetIsCellFormat(false);
                 style.Font.SetIndex(2);
                 style.Number = 0;
-                style.method_16(8);
+                style.SetAppliedGroups(8);
                 this.InnerList.Add(style);
             }
             // Sixteen more entries fill indexes 5 through 20. Loop index 10, at list index 15, is
@@ -424,33 +424,33 @@ namespace CellStyles
                     case 11:
                         style.Number = 9;
                         style.BnoZQKGn4(Resources2.FeatureFlags.IUuZohKNx(115938));
-                        style.method_16(4);
+                        style.SetAppliedGroups(4);
                         break;
                     case 12:
                         style.Number = 44;
                         style.BnoZQKGn4(Resources2.FeatureFlags.IUuZohKNx(115956));
-                        style.method_16(4);
+                        style.SetAppliedGroups(4);
                         break;
                     case 13:
                         style.Number = 42;
                         style.BnoZQKGn4(Resources2.FeatureFlags.IUuZohKNx(115976));
-                        style.method_16(4);
+                        style.SetAppliedGroups(4);
                         break;
                     case 14:
                         style.Number = 43;
                         style.BnoZQKGn4(Resources2.FeatureFlags.IUuZohKNx(116004));
-                        style.method_16(4);
+                        style.SetAppliedGroups(4);
                         break;
                     case 15:
                         style.Number = 41;
                         style.BnoZQKGn4(Resources2.FeatureFlags.IUuZohKNx(116018));
-                        style.method_16(4);
+                        style.SetAppliedGroups(4);
                         break;
                     case 10:
-                        style.method_16(0);
+                        style.SetAppliedGroups(0);
                         break;
                     default:
-                        style.method_16(8);
+                        style.SetAppliedGroups(8);
                         break;
                 }
                 this.InnerList.Add(style);

@@ -154,10 +154,10 @@ namespace ChartSeriesRecords
             if (ChartCollection.IsBubbleType(chartType))
             {
                 categoryCount = 0;
-                if (series.method_20() != null)
+                if (series.GetBubbleSizeData() != null)
                 {
-                    categoryCount = (ushort) series.method_20().GetValueCount();
-                    if (series.method_20().GetSourceType() == CellValueKind.ValueSourceType.Literal)
+                    categoryCount = (ushort) series.GetBubbleSizeData().GetValueCount();
+                    if (series.GetBubbleSizeData().GetSourceType() == CellValueKind.ValueSourceType.Literal)
                     {
                         this.bzz[8] = 3;
                     }

@@ -324,7 +324,7 @@ namespace ChartXmlReading
 			// A group with no series leaves series3 null, so no leader-line value is set.
 			if (series3 != null)
 			{
-				series3.HasLeaderLines = series3.method_35();
+				series3.HasLeaderLines = series3.ShowsLeaderLines();
 			}
 		}
 

@@ -584,7 +584,7 @@ namespace ChartXmlReading
                     {
                         string attribute = this.ReadValueAttribute(reader);
                         if (attribute == FeatureFlags.IUuZohKNx(696326))
-                            series.method_36(true);
+                            series.SetShowsLeaderLines(true);
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(696332))
                         ReadShapeProperties(reader, series.GetChartGroup().method_31());

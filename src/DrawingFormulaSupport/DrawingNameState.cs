@@ -75,7 +75,7 @@ namespace DrawingFormulaSupport
 				nameIndex = worksheets.Names.ho7Z6qjDO(sheetIndex, nameText);
 				Name name = worksheets.Names[nameIndex];
 				name.XTfsiZBaA((NameVisibility.ReferenceMode)1);
-				name.method_22(true);
+				name.SetReferred(true);
 			}
 			else
 			{

@@ -1708,11 +1708,11 @@ namespace DrawingImport
 					}
 					else if (localName.Equals(FeatureFlags.IUuZohKNx(423652)))
 					{
-						shape.method_1(text);
+						shape.SetMacroName(text);
 					}
 					else if (localName.Equals(FeatureFlags.IUuZohKNx(423674)))
 					{
-						shape.method_66(text);
+						shape.SetFormula(text);
 					}
 				}
 			}

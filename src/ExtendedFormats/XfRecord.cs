@@ -92,17 +92,17 @@ namespace ExtendedFormats
         internal CellStyleRecords.StyleRecordList BuildStyleRecords(Style a, int b)
         {
             CellStyleRecords.StyleRecordList records = new CellStyleRecords.StyleRecordList();
-            if (a.method_10())
+            if (a.IsCellStyle())
             {
-                this.bzz[9] = a.method_15();
+                this.bzz[9] = a.GetAppliedGroups();
             }
             else
             {
                 // The bits are stored inverted and masked with 0xfc, which clears the two low
                 // bits.
-                this.bzz[9] = (byte) (~a.method_15() & 0xfc);
+                this.bzz[9] = (byte) (~a.GetAppliedGroups() & 0xfc);
             }
-            if (a.method_10())
+            if (a.IsCellStyle())
             {
                 this.bzz[4] = 1;
                 this.bzz[5] = 0;
@@ -136,7 +136,7 @@ namespace ExtendedFormats
                 this.bzz[0x12] = (byte) (this.bzz[0x12] & 0x80);
                 this.bzz[0x12] = (byte) (this.bzz[0x12] | ((byte) patternIndex));
                 GradientFill fill = new GradientFill(null, null);
-                fill.lYOSYE11G(GradientColorType.TwoColors, a.InternalForegroundColor, 0.0, a.InternalBackgroundColor, a.method_51(), a.GetGradientVariant());
+                fill.lYOSYE11G(GradientColorType.TwoColors, a.InternalForegroundColor, 0.0, a.InternalBackgroundColor, a.GetGradientStyle(), a.GetGradientVariant());
                 records.AddValue(StyleExtensionProperties.ExtensionPropertyType.GradientFill, fill);
             }
             else

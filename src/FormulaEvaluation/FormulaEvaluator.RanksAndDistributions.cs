@@ -579,7 +579,7 @@ namespace FormulaEvaluation
                 }
 
                 // Under this workbook setting, text operands take part in the comparison as 0.
-                if (cell != null && cell.GetCells().GetWorksheet().method_25() == true)
+                if (cell != null && cell.GetCells().GetWorksheet().IsTransitionEvaluation() == true)
                 {
                     if (ret1 != null)
                         if (ret1 is string) ret1 = (double)0;

@@ -1181,7 +1181,7 @@ namespace FormulaEvaluation
             }
 
             //may be both are single values
-            if (cell != null && cell.GetCells().GetWorksheet().method_25())
+            if (cell != null && cell.GetCells().GetWorksheet().IsTransitionEvaluation())
             {
                 //checks for empty string
                 if (left != null && left is string && ((string)left).Trim() == string.Empty)

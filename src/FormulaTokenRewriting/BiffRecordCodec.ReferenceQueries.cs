@@ -170,7 +170,7 @@ namespace FormulaTokenRewriting
 					if (!isExternal)
 					{
 						Name definedName = worksheets.Names[BitConverter.ToUInt16(formula, position + 1) - 1];
-						byte[] nameFormula = definedName.method_2();
+						byte[] nameFormula = definedName.GetFormulaData();
 						if (nameFormula != null)
 						{
 							CollectReferredAreas(nameFormula, -1, -1, baseRow, baseColumn, worksheets, cells, areas, isExternal, externalPath, sheetName);

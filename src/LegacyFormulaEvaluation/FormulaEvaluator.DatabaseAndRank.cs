@@ -653,7 +653,7 @@ namespace LegacyFormulaEvaluation
                         break;
                 }
                 // When this cell setting is on, text operands compare as 0 instead of as strings.
-                if (cell != null && cell.GetCells().GetWorksheet().method_25())
+                if (cell != null && cell.GetCells().GetWorksheet().IsTransitionEvaluation())
                 {
                     if (left != null && left is string)
                     {

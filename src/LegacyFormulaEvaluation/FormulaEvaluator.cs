@@ -652,7 +652,7 @@ namespace LegacyFormulaEvaluation
 			}
 			// Under this sheet setting, blank or whitespace-only strings compare as zero, but only
 			// in the scalar case and only when a target cell exists.
-			if (cell != null && cell.GetCells().GetWorksheet().method_25())
+			if (cell != null && cell.GetCells().GetWorksheet().IsTransitionEvaluation())
 			{
 				if (left != null && left is string && ((string)left).Trim() == "")
 				{

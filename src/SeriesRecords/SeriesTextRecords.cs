@@ -255,7 +255,7 @@ namespace SeriesRecords
             WriteSeriesValueRecord(2, series.method_18(), index, rq, 0);
             if (Aspose.Cells.Charts.ChartCollection.IsBubbleType(series.Type))
             {
-                WriteSeriesValueRecord(3, series.method_20(), index, rq, 0);
+                WriteSeriesValueRecord(3, series.GetBubbleSizeData(), index, rq, 0);
             }
             else
             {

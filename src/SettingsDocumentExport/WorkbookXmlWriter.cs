@@ -126,7 +126,7 @@ namespace SettingsDocumentExport
 				// The split mode starts at 1, for a plain split, and becomes 2 when method_13
 				// reports frozen panes. All three branches below emit this same value.
 				short splitMode = 1;
-				if (sheet.method_13()) splitMode = 2;
+				if (sheet.IsPanesFrozen()) splitMode = 2;
 				// There are three branches. A zero method_4 covers a split along one axis only, a
 				// zero method_6 covers the other axis, and the final branch covers both. Each
 				// branch writes only the pane codes from method_0 that can occur in its layout.
@@ -138,7 +138,7 @@ namespace SettingsDocumentExport
 					// which rounds to the nearest whole unit. For example, 300 gives 300 * 4 / 60
 					// = 20, plus 0.5 is 20.5, and truncation leaves 20. A value of 307 gives
 					// 20.97, which rounds to 20 as well.
-					if (sheet.method_13()) WriteSetting(Resources2.FeatureFlags.GetString(641650), Resources2.FeatureFlags.GetString(641700), XmlValues.XmlValueConverter.FormatInt32(panes.cez())); else WriteSetting(Resources2.FeatureFlags.GetString(641710), Resources2.FeatureFlags.GetString(641760), XmlValues.XmlValueConverter.FormatInt32((int)(panes.method_6() * 4 / 60f + 0.5)));
+					if (sheet.IsPanesFrozen()) WriteSetting(Resources2.FeatureFlags.GetString(641650), Resources2.FeatureFlags.GetString(641700), XmlValues.XmlValueConverter.FormatInt32(panes.cez())); else WriteSetting(Resources2.FeatureFlags.GetString(641710), Resources2.FeatureFlags.GetString(641760), XmlValues.XmlValueConverter.FormatInt32((int)(panes.method_6() * 4 / 60f + 0.5)));
 					WriteSetting(Resources2.FeatureFlags.GetString(641770), Resources2.FeatureFlags.GetString(641816), Resources2.FeatureFlags.GetString(641826));
 					switch (panes.method_0())
 					{
@@ -158,7 +158,7 @@ namespace SettingsDocumentExport
 					// This applies the same rounding conversion as the width branch, but to the
 					// other split dimension, method_4. It is used only when the sheet is not
 					// frozen; frozen sheets write the raw cez or nCWgOF89p value instead.
-					if (sheet.method_13()) WriteSetting(Resources2.FeatureFlags.GetString(642124), Resources2.FeatureFlags.GetString(642170), XmlValues.XmlValueConverter.FormatInt32(panes.nCWgOF89p())); else WriteSetting(Resources2.FeatureFlags.GetString(642180), Resources2.FeatureFlags.GetString(642226), XmlValues.XmlValueConverter.FormatInt32((int)(panes.method_4() * 4 / 60f + 0.5)));
+					if (sheet.IsPanesFrozen()) WriteSetting(Resources2.FeatureFlags.GetString(642124), Resources2.FeatureFlags.GetString(642170), XmlValues.XmlValueConverter.FormatInt32(panes.nCWgOF89p())); else WriteSetting(Resources2.FeatureFlags.GetString(642180), Resources2.FeatureFlags.GetString(642226), XmlValues.XmlValueConverter.FormatInt32((int)(panes.method_4() * 4 / 60f + 0.5)));
 					switch (panes.method_0())
 					{
 						case 2:
@@ -173,7 +173,7 @@ namespace SettingsDocumentExport
 				{
 					WriteSetting(Resources2.FeatureFlags.GetString(642348), Resources2.FeatureFlags.GetString(642390), XmlValues.XmlValueConverter.FormatInt16(splitMode));
 					WriteSetting(Resources2.FeatureFlags.GetString(642404), Resources2.FeatureFlags.GetString(642442), XmlValues.XmlValueConverter.FormatInt16(splitMode));
-					if (sheet.method_13())
+					if (sheet.IsPanesFrozen())
 					{
 						WriteSetting(Resources2.FeatureFlags.GetString(642456), Resources2.FeatureFlags.GetString(642506), XmlValues.XmlValueConverter.FormatInt32(panes.cez()));
 						WriteSetting(Resources2.FeatureFlags.GetString(642516), Resources2.FeatureFlags.GetString(642562), XmlValues.XmlValueConverter.FormatInt32(panes.nCWgOF89p()));
@@ -201,7 +201,7 @@ namespace SettingsDocumentExport
 				}
 				WriteSetting(Resources2.FeatureFlags.GetString(642912), Resources2.FeatureFlags.GetString(642940), XmlValues.XmlValueConverter.FormatInt32(sheet.FirstVisibleColumn));
 				WriteSetting(Resources2.FeatureFlags.GetString(642950), Resources2.FeatureFlags.GetString(642976), XmlValues.XmlValueConverter.FormatInt32(sheet.FirstVisibleRow));
-				if (sheet.method_13())
+				if (sheet.IsPanesFrozen())
 				{
 					// On a frozen sheet, the second pane's first column and row are derived from
 					// the first visible cell plus the split size. For example, first column 5 with

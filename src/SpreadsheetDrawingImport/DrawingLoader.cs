@@ -808,10 +808,10 @@ namespace SpreadsheetDrawingImport
                                 continue;
                             }
                             int num3 = BitConverter.ToUInt16(buffer, 6);
-                            a.method_66(this.worksheets.method_4().ji294XGCB(12, num3, buffer, 0, 0, false));
-                            if ((a.method_65() != null) && a.method_65().StartsWith(FeatureFlags.IUuZohKNx(0x8c7a6)))
+                            a.SetFormula(this.worksheets.method_4().ji294XGCB(12, num3, buffer, 0, 0, false));
+                            if ((a.GetFormula() != null) && a.GetFormula().StartsWith(FeatureFlags.IUuZohKNx(0x8c7a6)))
                             {
-                                a.method_66(a.method_65().Substring(1));
+                                a.SetFormula(a.GetFormula().Substring(1));
                             }
                             continue;
                         }
@@ -843,7 +843,7 @@ namespace SpreadsheetDrawingImport
                             int count = buffer[4];
                             byte[] sourceArray = new byte[count];
                             Array.Copy(buffer, 10, sourceArray, 0, count);
-                            a.method_59(sourceArray);
+                            a.SetLinkedCellFormula(sourceArray);
                             continue;
                         }
                         default:
@@ -910,7 +910,7 @@ namespace SpreadsheetDrawingImport
                             int count = buffer[4];
                             byte[] sourceArray = new byte[count];
                             Array.Copy(buffer, 10, sourceArray, 0, count);
-                            a.method_59(sourceArray);
+                            a.SetLinkedCellFormula(sourceArray);
                             continue;
                         }
                     }
@@ -954,7 +954,7 @@ namespace SpreadsheetDrawingImport
                             num2 = BitConverter.ToUInt16(buffer, 4);
                             byte[] array = new byte[num2];
                             Array.Copy(buffer, 10, array, 0, num2);
-                            a.method_59(array);
+                            a.SetLinkedCellFormula(array);
                             continue;
                         }
                         case 0x13:
@@ -1059,7 +1059,7 @@ namespace SpreadsheetDrawingImport
                             num2 = BitConverter.ToUInt16(buffer, 4);
                             byte[] sourceArray = new byte[num2];
                             Array.Copy(buffer, 10, sourceArray, 0, num2);
-                            a.method_59(sourceArray);
+                            a.SetLinkedCellFormula(sourceArray);
                             continue;
                         }
                         case 0x13:
@@ -1677,7 +1677,7 @@ namespace SpreadsheetDrawingImport
                 count = BitConverter.ToUInt16(this.recordData, 0x12);
                 byte[] destinationArray = new byte[count];
                 Array.Copy(this.recordData, 0x18, destinationArray, 0, count);
-                a.method_59(destinationArray);
+                a.SetLinkedCellFormula(destinationArray);
             }
             if (num != 0)
             {

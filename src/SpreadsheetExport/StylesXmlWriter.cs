@@ -382,7 +382,7 @@ namespace SpreadsheetExport
             {
                 // Protection flags are written only for unnamed styles or where method_27 holds.
                 // The four combinations of hidden and locked each produce one distinct attribute.
-                if (style.Name == null || style.method_27())
+                if (style.Name == null || style.HasProtectionSettings())
                     if (style.IsFormulaHidden)
                         if (style.IsLocked)
                             writer.WriteAttributeString("style", "cell_lock", null, "true");

@@ -132,7 +132,7 @@ namespace SpreadsheetImport
 						else if (recordData [5] == 0x02) worksheets [n].Type = Aspose.Cells.SheetType.Chart; 
 						else worksheets[n].Type = Aspose.Cells.SheetType.Other;
 					}
-					worksheets[n].method_27 (recordData [4]);
+					worksheets[n].SetVisibilityFlags (recordData [4]);
 				}
 				catch
 				{
@@ -1019,7 +1019,7 @@ namespace SpreadsheetImport
 			int isf = BitConverter.ToInt32 (recordData, 6); 
 			Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c, false, false, false);
 			cell.SetStyleIndex (xfindex); 
-			cells.method_2().SetCellString (cell, isf); 
+			cells.GetSharedStrings().SetCellString (cell, isf); 
 		}
 
 		private void SkipDrawing (Streams.MemoryReader rdr)
@@ -1178,8 +1178,8 @@ namespace SpreadsheetImport
 				t |= 0x000f0000;			
 			if (h <= 0) t |= 0x000000020; 
 			row.method_9 ((int)t); 
-			if (row.GetOutlineLevel () > cells.method_29 ()) 
-				cells.method_30 (row.GetOutlineLevel ()); 			
+			if (row.GetOutlineLevel () > cells.GetMaxRowOutlineLevel ()) 
+				cells.SetMaxRowOutlineLevel (row.GetOutlineLevel ()); 			
 		}
 
 		private void ReadDefaultRowHeight (Streams.MemoryReader rdr)
@@ -1190,7 +1190,7 @@ namespace SpreadsheetImport
 			ushort nv = rdr.ReadUInt16(lengthBuffer);
 			if (nv != 0x0080)
 			{
-				cells.method_24 (i); 
+				cells.SetDefaultRowHeightOptions (i); 
 				cells.aZAkIWX4D = rh; 
 			}
 			rdr.SeekFromCurrent (-2);
@@ -1232,8 +1232,8 @@ namespace SpreadsheetImport
 				}
 				Aspose.Cells.Column col = cells.Columns[j]; 
 				col.LoadColumnRecord (recordData);
-				if (col.GetOutlineLevel() > cells.method_27())
-					cells.method_28 (col.GetOutlineLevel()); 
+				if (col.GetOutlineLevel() > cells.GetMaxColumnOutlineLevel())
+					cells.SetMaxColumnOutlineLevel (col.GetOutlineLevel()); 
 			}
 			return; 
 		}
@@ -1242,12 +1242,12 @@ namespace SpreadsheetImport
 		{
 			if (Resources2.FeatureFlags.iew (25980)) return;
 			ReadRecord (rdr);
-			currentSheet.method_10 ((ushort)(BitConverter.ToUInt16 (recordData, 0) & 0x03ff)); 
+			currentSheet.SetWindowFlags ((ushort)(BitConverter.ToUInt16 (recordData, 0) & 0x03ff)); 
 			if ((recordData[1] & 0x08) != 0)
 				currentSheet.ViewType = Aspose.Cells.ViewType.PageBreakPreview; 
 			currentSheet.FirstVisibleRow = BitConverter.ToUInt16 (recordData, 2); 
 			currentSheet.FirstVisibleColumn = ((int) recordData [4]) & 0x00ff; 
-			currentSheet.method_45 ((byte) recordData[6]); 
+			currentSheet.SetGridlineColorIndex ((byte) recordData[6]); 
 			if (recordLength > 10)
 			{
 				int zoom = BitConverter.ToUInt16 (recordData, 10); 

@@ -433,7 +433,7 @@ namespace StyleRecords
 			}
 			// This check uses method_27, not the Locked flag that Prepare used to reserve these 2
 			// bytes; if the two disagree the body will not match its size.
-			if (style.method_27())
+			if (style.HasProtectionSettings())
 			{
 				if (style.IsModified(StyleModifyFlag.Locked))
 				{

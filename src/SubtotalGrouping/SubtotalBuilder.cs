@@ -164,7 +164,7 @@ namespace SubtotalGrouping
 							}
 						}
 					}
-					this.cells.method_30((byte) maxLevel);
+					this.cells.SetMaxRowOutlineLevel((byte) maxLevel);
 				}
 			}
 			else

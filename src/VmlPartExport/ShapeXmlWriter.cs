@@ -1219,7 +1219,7 @@ namespace VmlPartExport
             XmlElement fmlaGroupElement = AddElement(xclientDataElement,
                 "FmlaGroup", FeatureFlags.IUuZohKNx(437430), excelNamespace);
             // The text of FmlaGroup comes from method_65.
-            XmlDocumentLoader.SetInnerText(fmlaGroupElement, shape.method_65());
+            XmlDocumentLoader.SetInnerText(fmlaGroupElement, shape.GetFormula());
             if (frame.bwy != null)
             {
                 XmlElement imageTypeElement = AddElement(xclientDataElement,
@@ -1755,10 +1755,10 @@ namespace VmlPartExport
             // written a second time.
             updatedShapes.Add(format);
             // The name element is updated only when method_65 returns a non-empty value.
-            if (nameElement != null && format.method_65() != null
-                && format.method_65().Length > 0)
+            if (nameElement != null && format.GetFormula() != null
+                && format.GetFormula().Length > 0)
             {
-                XmlDocumentLoader.SetInnerText(nameElement, format.method_65());
+                XmlDocumentLoader.SetInnerText(nameElement, format.GetFormula());
             }
             // A refreshed shape stays in the document, so false is returned here.
             return false;

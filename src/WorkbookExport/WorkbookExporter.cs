@@ -187,7 +187,7 @@ namespace WorkbookExport
 		        int index = name.SheetIndex - 1;
 		        if( index < 0 )
 		        {
-		            index = name.method_24();
+		            index = name.GetAreaSheetIndex();
 		            if( index < 0 || index >= this.sourceWorkbook.Worksheets.Count )
 		                index = 0;
 		        }

@@ -408,7 +408,7 @@ namespace WorkbookGlobalsExport
 				sheetOffsets[sheetIndex] = (int) (writer.GetPosition() + 4L);
 				Worksheet worksheet = this.sheets[sheetIndex];
 				string sheetName = worksheet.Name;
-				short sheetFlags = worksheet.method_26();
+				short sheetFlags = worksheet.GetVisibilityState();
 				// The sheet type is added onto the visibility flags, for example 0 for a
 				// worksheet and 0x200 for a chart.
 				if (worksheet.Type == SheetType.Worksheet)

@@ -216,7 +216,7 @@ namespace WorkbookPartXmlWriting
                 writer.WriteStartElement(FeatureFlags.GetString(567888));
                 writer.WriteAttributeString(FeatureFlags.GetString(567902), part.Sheet.Name);
                 writer.WriteAttributeString(FeatureFlags.GetString(567914), EnumConverters.FormatInt(part.SheetIndex));
-                switch (part.Sheet.method_26())
+                switch (part.Sheet.GetVisibilityState())
                 {
                     case 1:
                         writer.WriteAttributeString(FeatureFlags.GetString(567952), FeatureFlags.GetString(567990));

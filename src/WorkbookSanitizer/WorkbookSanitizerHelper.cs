@@ -50,7 +50,7 @@ namespace WorkbookSanitizer
 					for(int i = 0; i < workbook.Worksheets.Count; i++)
 					{
 						Worksheet worksheet = workbook.Worksheets[i];
-						worksheet.method_20().Clear();
+						worksheet.GetCustomViewRecords().Clear();
 					}
 				}
 			}

@@ -112,7 +112,7 @@ namespace WorksheetRecordImport {
             // type 142 closes the block.
             reader.Skip(1L);
             AnchorEntryList anchors = new AnchorEntryList(sheet);
-            sheet.method_35(anchors);
+            sheet.SetAnchorEntries(anchors);
             while (true) {
                 recordType = reader.ReadPackedInt();
                 switch (recordType) {

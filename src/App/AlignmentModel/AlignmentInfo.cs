@@ -84,10 +84,10 @@ namespace App.AlignmentModel
                 bool hasAlignment;
                 // When the style has no alignment of its own, a named style index in range is
                 // checked instead.
-                if (!(hasAlignment = style.method_21()) && style.GetParentIndex() > 0 && style.GetParentIndex() < style.GetWorksheets().GetStyles().Count)
+                if (!(hasAlignment = style.HasAlignmentSettings()) && style.GetParentIndex() > 0 && style.GetParentIndex() < style.GetWorksheets().GetStyles().Count)
                 {
                     Aspose.Cells.Style namedStyle = style.GetWorksheets().GetStyles().StyleAt(style.GetParentIndex());
-                    hasAlignment = namedStyle.method_21();
+                    hasAlignment = namedStyle.HasAlignmentSettings();
                 }
                 if (!hasAlignment)
                 {

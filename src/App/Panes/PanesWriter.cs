@@ -27,7 +27,7 @@ namespace App.Panes
             Array.Copy(BitConverter.GetBytes(panes.cez()), 0, aRHKwoGEL, 20, 4);
             aRHKwoGEL[24] = panes.method_0();
             // Only bit 0 of the last byte is used; bytes 25 to 27 stay zero.
-            if (worksheet.method_13()) aRHKwoGEL[28] |= 1;
+            if (worksheet.IsPanesFrozen()) aRHKwoGEL[28] |= 1;
         }
     }
 }

@@ -33,10 +33,10 @@ namespace App.ProtectionModel
         /// </summary>
         internal static ProtectionInfo FromStyle(Aspose.Cells.Style style)
         {
-            if (!style.method_27())
+            if (!style.HasProtectionSettings())
             {
                 Aspose.Cells.Style parent = style.ParentStyle;
-                if (parent == null || !parent.method_27()) return null;
+                if (parent == null || !parent.HasProtectionSettings()) return null;
             }
             ProtectionInfo info = new ProtectionInfo();
             info.IsLocked = style.IsLocked;

@@ -117,7 +117,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The workbook's shared strings, which cells that store a string index read from.
         /// </summary>
-        internal SharedStringTables.SharedStringList method_2()
+        internal SharedStringTables.SharedStringList GetSharedStrings()
         {
             return GetWorksheets().SharedStrings;
         }
@@ -517,44 +517,24 @@ namespace Aspose.Cells
 
         // ----- outline levels -----
 
-        internal byte method_27()
+        internal byte GetMaxColumnOutlineLevel()
         {
             return this.maxColumnOutlineLevel;
         }
 
-        internal void method_28(byte level)
+        internal void SetMaxColumnOutlineLevel(byte level)
         {
             this.maxColumnOutlineLevel = level;
         }
 
-        internal byte method_29()
+        internal byte GetMaxRowOutlineLevel()
         {
             return this.maxRowOutlineLevel;
         }
 
-        internal void method_30(byte level)
-        {
-            this.maxRowOutlineLevel = level;
-        }
-
-        internal byte GetMaxColumnOutlineLevel()
-        {
-            return method_27();
-        }
-
-        internal void SetMaxColumnOutlineLevel(byte level)
-        {
-            method_28(level);
-        }
-
-        internal byte GetMaxRowOutlineLevel()
-        {
-            return method_29();
-        }
-
         internal void SetMaxRowOutlineLevel(byte level)
         {
-            method_30(level);
+            this.maxRowOutlineLevel = level;
         }
 
         // ----- row heights -----
@@ -582,12 +562,12 @@ namespace Aspose.Cells
             set { this.defaultRowHeight = value; }
         }
 
-        internal byte method_23()
+        internal byte GetDefaultRowHeightOptions()
         {
             return this.defaultRowHeightOptions;
         }
 
-        internal void method_24(byte options)
+        internal void SetDefaultRowHeightOptions(byte options)
         {
             this.defaultRowHeightOptions = options;
         }
@@ -748,7 +728,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Whether the standard column width was set rather than left at its default.
         /// </summary>
-        internal bool method_9()
+        internal bool IsStandardWidthSet()
         {
             return this.columns.method_9();
         }

@@ -52,7 +52,7 @@ namespace Aspose.Cells
                 first = second;
                 second = swap;
             }
-            switch ((GradientStyleType)style.method_51())
+            switch ((GradientStyleType)style.GetGradientStyle())
             {
                 case GradientStyleType.Horizontal:
                     gradient.Degree = 90;

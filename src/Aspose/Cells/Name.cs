@@ -143,7 +143,7 @@ namespace Aspose.Cells
 			return this.options;
 		}
 
-		internal void method_1(ushort flags)
+		internal void SetOptions(ushort flags)
 		{
 			this.options = flags;
 			if ((flags & 0x20) == 0)
@@ -162,7 +162,7 @@ namespace Aspose.Cells
 			return this.keyboardShortcut;
 		}
 
-		internal void method_13(byte shortcut)
+		internal void SetKeyboardShortcut(byte shortcut)
 		{
 			this.keyboardShortcut = shortcut;
 		}
@@ -225,7 +225,7 @@ namespace Aspose.Cells
 			get { return this.isReferred; }
 		}
 
-		internal void method_22(bool referred)
+		internal void SetReferred(bool referred)
 		{
 			this.isReferred = referred;
 		}
@@ -248,7 +248,7 @@ namespace Aspose.Cells
 			return this.menuText;
 		}
 
-		internal void method_5(string value)
+		internal void SetMenuText(string value)
 		{
 			this.menuText = value;
 		}
@@ -258,7 +258,7 @@ namespace Aspose.Cells
 			return this.description;
 		}
 
-		internal void method_7(string value)
+		internal void SetDescription(string value)
 		{
 			this.description = value;
 		}
@@ -268,7 +268,7 @@ namespace Aspose.Cells
 			return this.helpTopic;
 		}
 
-		internal void method_9(string value)
+		internal void SetHelpTopic(string value)
 		{
 			this.helpTopic = value;
 		}
@@ -278,7 +278,7 @@ namespace Aspose.Cells
 			return this.statusText;
 		}
 
-		internal void method_11(string value)
+		internal void SetStatusText(string value)
 		{
 			this.statusText = value;
 		}
@@ -372,12 +372,7 @@ namespace Aspose.Cells
 			return this.formulaData;
 		}
 
-		internal byte[] method_2()
-		{
-			return this.formulaData;
-		}
-
-		internal void method_3(byte[] data)
+		internal void SetFormulaData(byte[] data)
 		{
 			this.formulaData = data;
 			this.refersTo = null;
@@ -547,7 +542,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The index of the sheet of this workbook that the name's area lies on; -1 when none.
 		/// </summary>
-		internal int method_24()
+		internal int GetAreaSheetIndex()
 		{
 			int[] area = this.GetArea(0, 0, false);
 			return area == null ? -1 : this.GetLocalSheet(area[0]);
@@ -620,7 +615,7 @@ namespace Aspose.Cells
 			byte[] data = new byte[4 + 15 + 4];
 			data[0] = 15;
 			this.WriteAreaToken(data, 4, sheetIndex, area);
-			this.method_3(data);
+			this.SetFormulaData(data);
 		}
 
 		/// <summary>
@@ -655,7 +650,7 @@ namespace Aspose.Cells
 					data[position++] = 0x10;
 				}
 			}
-			this.method_3(data);
+			this.SetFormulaData(data);
 		}
 
 		private void WriteAreaToken(byte[] data, int position, int sheetIndex, CellArea area)
@@ -799,7 +794,7 @@ namespace Aspose.Cells
 			Array.Copy(BitConverter.GetBytes(tokenLength), 0, data, 0, 4);
 			Array.Copy(record, position, data, 4, Math.Min(tokenLength, record.Length - position));
 			position += tokenLength;
-			this.method_3(data);
+			this.SetFormulaData(data);
 			this.menuText = ReadRecordText(record, ref position, menuLength);
 			this.description = ReadRecordText(record, ref position, descriptionLength);
 			this.helpTopic = ReadRecordText(record, ref position, helpLength);

@@ -207,7 +207,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether any alignment setting is set on this style.
 		/// </summary>
-		internal bool method_21() => IsModified(StyleModifyFlag.AlignmentSettings);
+		internal bool HasAlignmentSettings() => IsModified(StyleModifyFlag.AlignmentSettings);
 
 		#endregion
 
@@ -228,7 +228,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the protection of this style is set.
 		/// </summary>
-		internal bool method_27() => IsModified(StyleModifyFlag.Locked) || IsModified(StyleModifyFlag.HideFormula);
+		internal bool HasProtectionSettings() => IsModified(StyleModifyFlag.Locked) || IsModified(StyleModifyFlag.HideFormula);
 
 		/// <summary>
 		/// Whether text typed in the cell keeps its leading apostrophe.
@@ -330,7 +330,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The shading style of a two-colour gradient fill.
 		/// </summary>
-		internal GradientStyleType method_51() => gradientStyle;
+		internal GradientStyleType GetGradientStyle() => gradientStyle;
 
 		/// <summary>
 		/// The variant of the gradient's shading style.
@@ -571,8 +571,6 @@ namespace Aspose.Cells
 		/// <summary>
 		/// True for a cell format, false for the format of a named style.
 		/// </summary>
-		internal bool method_10() => isCellFormat;
-
 		internal bool IsCellStyle() => isCellFormat;
 
 		internal void SetIsCellStyle(bool value) => isCellFormat = value;
@@ -581,7 +579,7 @@ namespace Aspose.Cells
 
 		internal void SetIsNamedStyle(bool value) => isCellFormat = !value;
 
-		internal void method_13(int value) => parentIndex = value;
+		internal void SetParentIndex(int value) => parentIndex = value;
 
 		/// <summary>
 		/// The index of the parent style in the workbook's style table.
@@ -590,16 +588,14 @@ namespace Aspose.Cells
 
 		internal int GetParentStyleIndex() => parentIndex;
 
-		internal void SetParentIndex(int value) => parentIndex = value;
-
 		/// <summary>
 		/// The attribute groups that this format applies itself rather than taking them from its
 		/// parent: 0x04 number format, 0x08 font, 0x10 alignment, 0x20 borders, 0x40 fill and 0x80
 		/// protection.
 		/// </summary>
-		internal byte method_15() => appliedGroups;
+		internal byte GetAppliedGroups() => appliedGroups;
 
-		internal void method_16(byte value) => appliedGroups = value;
+		internal void SetAppliedGroups(byte value) => appliedGroups = value;
 
 		private void SetApplied(byte group, bool value)
 		{

@@ -582,7 +582,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The visibility as a sheet entry stores it: 0 visible, 1 hidden, 2 very hidden.
 		/// </summary>
-		internal short method_26()
+		internal short GetVisibilityState()
 		{
 			if (this.isVisible)
 			{
@@ -591,7 +591,7 @@ namespace Aspose.Cells
 			return (short)(this.isVeryHidden ? 2 : 1);
 		}
 
-		internal void method_27(byte state)
+		internal void SetVisibilityFlags(byte state)
 		{
 			this.visibilityFlags = state;
 			EQMQ03lHS((state & 3) == 0, (state & 3) == 2);
@@ -605,7 +605,7 @@ namespace Aspose.Cells
 		/// outline symbols 0x80, selected 0x200; the flags that the sheet does not model are
 		/// kept as read.
 		/// </summary>
-		internal ushort method_9()
+		internal ushort GetWindowFlags()
 		{
 			int flags = this.windowFlags & ~(0x2 | 0x4 | 0x8 | 0x10 | 0x40 | 0x200);
 			if (this.isGridlinesVisible) flags |= 0x2;
@@ -617,7 +617,7 @@ namespace Aspose.Cells
 			return (ushort)flags;
 		}
 
-		internal void method_10(ushort flags)
+		internal void SetWindowFlags(ushort flags)
 		{
 			this.windowFlags = flags;
 			this.isGridlinesVisible = (flags & 0x2) != 0;
@@ -631,16 +631,6 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the panes are frozen (rather than split).
 		/// </summary>
-		internal bool method_13()
-		{
-			return this.isPanesFrozen;
-		}
-
-		internal void method_14(bool frozen)
-		{
-			this.isPanesFrozen = frozen;
-		}
-
 		internal bool IsPanesFrozen()
 		{
 			return this.isPanesFrozen;
@@ -654,7 +644,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The panes of the window (split position, first visible cells, active pane).
 		/// </summary>
-		internal PaneCollection method_1()
+		internal PaneCollection GetPanes()
 		{
 			if (this.panes == null)
 			{
@@ -665,27 +655,12 @@ namespace Aspose.Cells
 
 		internal PaneCollection GetPaneCollection()
 		{
-			return method_1();
-		}
-
-		internal PaneCollection GetPanes()
-		{
-			return method_1();
+			return GetPanes();
 		}
 
 		/// <summary>
 		/// The selections of the window's panes, or null while none was read or set.
 		/// </summary>
-		internal global::Biff.SelectionLists.AnchorEntryList method_34()
-		{
-			return this.anchorEntries;
-		}
-
-		internal void method_35(global::Biff.SelectionLists.AnchorEntryList entries)
-		{
-			this.anchorEntries = entries;
-		}
-
 		internal global::Biff.SelectionLists.AnchorEntryList GetAnchorEntries()
 		{
 			return this.anchorEntries;
@@ -736,7 +711,7 @@ namespace Aspose.Cells
 			return this.gridlineColorIndex;
 		}
 
-		internal void method_45(byte index)
+		internal void SetGridlineColorIndex(byte index)
 		{
 			this.gridlineColorIndex = index == 0x40 ? -1 : index;
 		}
@@ -792,7 +767,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The palette index of the tab colour (64 for none).
 		/// </summary>
-		internal int method_41()
+		internal int GetTabColorIndex()
 		{
 			if (this.tabColor.IsAutomatic())
 			{
@@ -854,7 +829,7 @@ namespace Aspose.Cells
 		/// Whether formulas are evaluated with the rules of the older spreadsheet programs (text
 		/// counts as 0).
 		/// </summary>
-		internal bool method_25()
+		internal bool IsTransitionEvaluation()
 		{
 			return this.transitionEvaluation;
 		}
@@ -1147,11 +1122,6 @@ namespace Aspose.Cells
 			this.sortRecord = record;
 		}
 
-		internal DrawingRecords.BinaryDataRecord method_32()
-		{
-			return this.sortRecord;
-		}
-
 		/// <summary>
 		/// The background picture: the picture records as read (a list), or the picture data.
 		/// </summary>
@@ -1181,7 +1151,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The records of the sheet's custom views, each whole.
 		/// </summary>
-		internal System.Collections.ArrayList method_20()
+		internal System.Collections.ArrayList GetCustomViewRecords()
 		{
 			return this.customViewRecords;
 		}
@@ -1194,12 +1164,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The scenario records of the sheet, each whole, or null.
 		/// </summary>
-		internal System.Collections.ArrayList method_30()
+		internal System.Collections.ArrayList GetScenarioRecords()
 		{
 			return this.scenarioRecords;
 		}
 
-		internal void method_31(System.Collections.ArrayList records)
+		internal void SetScenarioRecords(System.Collections.ArrayList records)
 		{
 			this.scenarioRecords = records;
 		}
@@ -1215,11 +1185,6 @@ namespace Aspose.Cells
 		internal void SetUnparsedRecords(System.Collections.ArrayList records)
 		{
 			this.unparsedRecords = records;
-		}
-
-		internal System.Collections.ArrayList method_50()
-		{
-			return this.unparsedRecords;
 		}
 
 		/// <summary>

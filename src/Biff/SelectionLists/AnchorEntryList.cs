@@ -22,7 +22,7 @@ namespace Biff.SelectionLists
             // Pane type 3 is used when the sheet has no panes.
             int n = 3;
 
-			if(worksheet.GetPanes() != null) n = worksheet.method_1().method_0();
+			if(worksheet.GetPanes() != null) n = worksheet.GetPanes().method_0();
 
             return (byte)n;
         }

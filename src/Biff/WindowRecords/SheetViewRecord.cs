@@ -36,7 +36,7 @@ namespace Biff.WindowRecords
 		{
 			if(Resources2.FeatureFlags.iew(7148))
 			{
-				System.Array.Copy(System.BitConverter.GetBytes(sheet.method_9()), 0, bzz, 0, 2);
+				System.Array.Copy(System.BitConverter.GetBytes(sheet.GetWindowFlags()), 0, bzz, 0, 2);
 
 				// Bit 0x08 of byte 1 is set after the two-byte copy above, so that copy does not
 				// clear it.

@@ -283,7 +283,7 @@ namespace Charts.Export
 			this.WriteSeriesFormat(series);
 			this.writer.WriteInt32(4147);
 			new SeriesRecords.SeriesTextRecords().WriteSeriesRecords(this.chart, series, this.worksheets, this.sheetIndex, this.writer);
-			this.WriteSeriesBody(series, seriesIndex, series.method_0(), series.Type);
+			this.WriteSeriesBody(series, seriesIndex, series.GetFormatIndex(), series.Type);
 		}
 
 		private void WriteSeriesFormat(Series series)
@@ -349,7 +349,7 @@ namespace Charts.Export
 		/// </summary>
 		internal void WriteSeriesBody(Series series, int seriesIndex, int formatIndex, ChartType chartType)
 		{
-			this.WriteDataFormat(0xFFFF, seriesIndex, formatIndex, series.bte() != null && series.method_7().DataFormatFlag);
+			this.WriteDataFormat(0xFFFF, seriesIndex, formatIndex, series.bte() != null && series.GetSeriesFormat().DataFormatFlag);
 			this.writer.WriteInt32(4147);
 			App.Charts.Bar3DShapes.Bar3DShapeRecord bar3DShapeRecord = new App.Charts.Bar3DShapes.Bar3DShapeRecord();
 			if (ChartCollection.IsVolumetricType(series.Type))
@@ -359,7 +359,7 @@ namespace Charts.Export
 			bar3DShapeRecord.Write(this.writer);
 			// flag2 forces line, fill and marker records to be written from the defaults when the
 			// series has no explicit value of its own.
-			bool flag = series.bte() != null && !series.method_7().IsDirty();
+			bool flag = series.bte() != null && !series.GetSeriesFormat().IsDirty();
 			bool flag2 = flag;
 			flag2 = (flag2 || !(series.tw5tRgp93() == null));
 			if (series.GetChartGroup().method_3() != null && !series.GetChartGroup().method_3().IsDirty() && !flag2)
@@ -470,7 +470,7 @@ namespace Charts.Export
 			// A fixed record with a length of 2 that carries one 16-bit value from the series.
 			this.writer.WriteInt16FromInt(4165);
 			this.writer.WriteInt16FromInt(2);
-			this.writer.WriteInt16((short)series.method_25());
+			this.writer.WriteInt16((short)series.GetChartGroupIndex());
 			if (this.chart.LrNM03UYB() != null && this.chart.LrNM03UYB().axgZmM4Bx() != null && this.chart.Legend.LegendEntries.Count != 0)
 			{
 				LegendEntryCollection legendEntries = this.chart.Legend.LegendEntries;

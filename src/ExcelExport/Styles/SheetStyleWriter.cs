@@ -115,12 +115,12 @@ namespace ExcelExport.Styles
         private void WriteCellStyle(HtmlWriter writer, Style style, int index)
         {
             if (!FeatureFlags.iew(23296)) return;
-            if (!style.method_10())
+            if (!style.IsCellStyle())
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(614340) + EnumConverters.IntToText(index));
             else
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(614356) + EnumConverters.IntToText(index));
             writer.WriteIndented(FeatureFlags.IUuZohKNx(614364));
-            if (style.method_10())
+            if (style.IsCellStyle())
             {
                 string parent = FeatureFlags.IUuZohKNx(614372);
                 // The parent reference is only built for a positive method_12 value; otherwise a
@@ -130,7 +130,7 @@ namespace ExcelExport.Styles
             }
             // For the styles where method_10 is true, a general number format is written even with
             // no format set; for the others it is left out.
-            this.WriteNumberFormat(writer, style, style.method_10());
+            this.WriteNumberFormat(writer, style, style.IsCellStyle());
             this.WriteAlignment(writer, style);
             this.WriteBackground(writer, style);
             // Font and borders are only written when the style carries its own font or border
@@ -140,7 +140,7 @@ namespace ExcelExport.Styles
             this.WriteProtection(writer, style);
             // The style name is only written for styles where method_10 is false, and only when it
             // is non-empty.
-            if (!style.method_10())
+            if (!style.IsCellStyle())
             {
                 string name = style.Name;
                 if (name != null && name.Length > 0) writer.WriteIndented(FeatureFlags.IUuZohKNx(614482) + name + FeatureFlags.IUuZohKNx(614518));

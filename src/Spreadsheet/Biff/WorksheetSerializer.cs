@@ -118,18 +118,18 @@ namespace Spreadsheet.Biff
             // The outline settings record is emitted only when a row or column outline level is
             // present. With level n the reserved size is 17 + 12n; for example level 2 gives 41.
             // The stored count is n + 1.
-            if ((sheetCells.method_27() > 0) || (sheetCells.method_29() > 0))
+            if ((sheetCells.GetMaxColumnOutlineLevel() > 0) || (sheetCells.GetMaxRowOutlineLevel() > 0))
             {
                 OutlineSettingsRecords.OutlineSettingsRecord outline = new OutlineSettingsRecords.OutlineSettingsRecord();
-                if (sheetCells.method_27() > 0)
+                if (sheetCells.GetMaxColumnOutlineLevel() > 0)
                 {
-                    outline.SetColumnButtonHeight((ushort)(17 + (sheetCells.method_27() * 12)));
-                    outline.SetColumnLevels((byte)(sheetCells.method_27() + 1));
+                    outline.SetColumnButtonHeight((ushort)(17 + (sheetCells.GetMaxColumnOutlineLevel() * 12)));
+                    outline.SetColumnLevels((byte)(sheetCells.GetMaxColumnOutlineLevel() + 1));
                 }
-                if (sheetCells.method_29() > 0)
+                if (sheetCells.GetMaxRowOutlineLevel() > 0)
                 {
-                    outline.SetRowButtonWidth((ushort)(17 + (sheetCells.method_29() * 12)));
-                    outline.SetRowLevels((byte)(sheetCells.method_29() + 1));
+                    outline.SetRowButtonWidth((ushort)(17 + (sheetCells.GetMaxRowOutlineLevel() * 12)));
+                    outline.SetRowLevels((byte)(sheetCells.GetMaxRowOutlineLevel() + 1));
                 }
 
                 outline.Write(writer);
@@ -258,12 +258,12 @@ namespace Spreadsheet.Biff
             // When method_9 returns true the default width goes out later through
             // ColumnDefaultsRecord in WriteColumnVisibility instead, so exactly one of the two
             // paths writes it.
-            if (!sheetCells.method_9()) WriteDefaultColumnWidth(writer, (uint)bofPosition);
+            if (!sheetCells.IsStandardWidthSet()) WriteDefaultColumnWidth(writer, (uint)bofPosition);
             WriteColumnInfos(writer);
             WriteAutoFilter(writer);
-            if (worksheet.method_32() != null)
+            if (worksheet.GetSortRecord() != null)
             {
-                worksheet.method_32().Write(writer);
+                worksheet.GetSortRecord().Write(writer);
             }
         }
         /// <summary>
@@ -331,12 +331,12 @@ namespace Spreadsheet.Biff
                 global::Biff.PaneRecords.PanesRecord panesRecord = new global::Biff.PaneRecords.PanesRecord();
                 // method_13 selects which of the two ways the panes record is filled from the same
                 // pane data.
-                if (worksheet.method_13()) panesRecord.WritePane(worksheet.GetPanes());
+                if (worksheet.IsPanesFrozen()) panesRecord.WritePane(worksheet.GetPanes());
                 else panesRecord.WriteSplitPane(worksheet.GetPanes());
                 panesRecord.Write(writer);
             }
 
-            global::Biff.SelectionLists.AnchorEntryList anchors = worksheet.method_34();
+            global::Biff.SelectionLists.AnchorEntryList anchors = worksheet.GetAnchorEntries();
             if (anchors != null && anchors.Count > 0)
             {
                 foreach (global::Biff.Selections.PaneSelection anchor in anchors)
@@ -374,9 +374,9 @@ namespace Spreadsheet.Biff
                     }
                 }
             }
-            if (worksheet.method_30() != null)
+            if (worksheet.GetScenarioRecords() != null)
             {
-                ArrayList blocks = worksheet.method_30();
+                ArrayList blocks = worksheet.GetScenarioRecords();
                 if (blocks.Count > 0)
                 {
                     foreach (byte[] block in blocks) writer.WriteAllBytes(block);
@@ -388,9 +388,9 @@ namespace Spreadsheet.Biff
                 stringRecord.WriteString(worksheet.IxhH1MT2o());
                 stringRecord.Write(writer);
             }
-            if (worksheet.method_50() != null)
+            if (worksheet.GetUnparsedRecords() != null)
             {
-                foreach (byte[] block in worksheet.method_50())
+                foreach (byte[] block in worksheet.GetUnparsedRecords())
                     writer.WriteAllBytes(block);
             }
             if (worksheet.wS0Ku9AWC() != null)
@@ -449,7 +449,7 @@ namespace Spreadsheet.Biff
             }
             if (!worksheet.Fb6NJxSMhk.IsAutomatic())
             {
-                int colorId = worksheet.method_41();
+                int colorId = worksheet.GetTabColorIndex();
                 // A tab colour record is skipped for colour index 64 unless the colour is a theme
                 // colour.
                 if (colorId != 64 || worksheet.Fb6NJxSMhk.Kind() == ColorType.Theme)
@@ -507,7 +507,7 @@ namespace Spreadsheet.Biff
         private void WriteSelection(BiffStreams.LittleEndianWriter writer)
         {
             Selection.SelectionRecord selection = new Selection.SelectionRecord();
-            if (cells.method_0() >= 0) selection.WriteEntry(cells.method_23(), (ushort)cells.method_0());
+            if (cells.method_0() >= 0) selection.WriteEntry(cells.GetDefaultRowHeightOptions(), (ushort)cells.method_0());
             selection.Write(writer);
         }
         /// <summary>
@@ -559,7 +559,7 @@ namespace Spreadsheet.Biff
                 visibility.UnhideColumn((byte)column.Index);
             }
             visibility.Write(writer);
-            if (cells.method_9())
+            if (cells.IsStandardWidthSet())
             {
                 StandardWidthRecords.ColumnDefaultsRecord defaults = new StandardWidthRecords.ColumnDefaultsRecord(cells.Columns.GetStandardWidthInCharacters(), worksheets.method_71());
                 defaults.Write(writer);

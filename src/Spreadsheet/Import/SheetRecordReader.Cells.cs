@@ -466,7 +466,7 @@ namespace Spreadsheet.Import
             ushort nextRecordId = reader.ReadUInt16(headerBuffer);
             if (nextRecordId != 0x80)
             {
-                cells.method_24(property);
+                cells.SetDefaultRowHeightOptions(property);
                 cells.aZAkIWX4D = value;
             }
             reader.SeekFromCurrent(-2);
@@ -537,9 +537,9 @@ namespace Spreadsheet.Import
                 l |= 0x20;
             }
             row.method_9((int)l);
-            if (row.GetOutlineLevel() > cells.method_29())
+            if (row.GetOutlineLevel() > cells.GetMaxRowOutlineLevel())
             {
-                cells.method_30(row.GetOutlineLevel());
+                cells.SetMaxRowOutlineLevel(row.GetOutlineLevel());
             }
         }
         private void ReadColumnInfo(MemoryReader reader, ushort[] columnFormats)
@@ -568,9 +568,9 @@ namespace Spreadsheet.Import
                         }
                         Column column = cells.Columns[i];
                         column.LoadColumnRecord(recordData);
-                        if (column.GetOutlineLevel() > cells.method_27())
+                        if (column.GetOutlineLevel() > cells.GetMaxColumnOutlineLevel())
                         {
-                            cells.method_28(column.GetOutlineLevel());
+                            cells.SetMaxColumnOutlineLevel(column.GetOutlineLevel());
                         }
                         columnFormats[i] = (ushort)column.GetStyleIndex();
                     }
@@ -681,7 +681,7 @@ namespace Spreadsheet.Import
             int noteIndex = BitConverter.ToInt32(recordData, 6);
             Cell cell = GetCell(row, column);
             cell.SetStyleIndex(formatIndex);
-            cells.method_2().SetCellString(cell, noteIndex);
+            cells.GetSharedStrings().SetCellString(cell, noteIndex);
         }
         private void ReadHyperlink(MemoryReader reader)
         {

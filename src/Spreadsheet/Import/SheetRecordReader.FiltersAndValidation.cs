@@ -462,8 +462,8 @@ namespace Spreadsheet.Import
 		private void ReadDataValidation(MemoryReader reader)
 		{
 			
-			if(currentSheet.method_34() == null )
-				currentSheet.method_35( new global::Biff.SelectionLists.AnchorEntryList( currentSheet ));
+			if(currentSheet.GetAnchorEntries() == null )
+				currentSheet.SetAnchorEntries( new global::Biff.SelectionLists.AnchorEntryList( currentSheet ));
 
 			ReadRecordData(reader);
 
@@ -486,7 +486,7 @@ namespace Spreadsheet.Import
 				data.method_3().Add(cell);
 			}
 
-			currentSheet.method_34().Add(data);
+			currentSheet.GetAnchorEntries().Add(data);
 		}
 
 		private void ReadContinuedRecords(MemoryReader reader)
@@ -494,8 +494,8 @@ namespace Spreadsheet.Import
 		
 			reader.SeekFromCurrent(-2);
 
-			if(currentSheet.method_30() == null)
-				currentSheet.method_31(new ArrayList());
+			if(currentSheet.GetScenarioRecords() == null)
+				currentSheet.SetScenarioRecords(new ArrayList());
 			while((recordId = reader.ReadUInt16(headerBuffer)) != 442)
 			{
 				if(recordId== 0x0A || recordId == 0xEF)
@@ -510,7 +510,7 @@ namespace Spreadsheet.Import
 				recordData = new byte[recordLength + 4];
 				
 				reader.ReadBytes(recordData);
-				currentSheet.method_30().Add(recordData);
+				currentSheet.GetScenarioRecords().Add(recordData);
 			}
 			reader.SeekFromCurrent(-2);
 		}
@@ -519,7 +519,7 @@ namespace Spreadsheet.Import
 		{
 			
 			ReadRecordData(reader);
-			currentSheet.method_10((ushort)(System.BitConverter.ToUInt16(recordData, 0) & 0x3FF));
+			currentSheet.SetWindowFlags((ushort)(System.BitConverter.ToUInt16(recordData, 0) & 0x3FF));
 			
 			if((recordData[1] & 0x08)!=0 )
 			{
@@ -528,7 +528,7 @@ namespace Spreadsheet.Import
 
 			currentSheet.FirstVisibleRow = System.BitConverter.ToUInt16(recordData, 2);
 			currentSheet.FirstVisibleColumn = recordData[4] & (0xFF);
-			currentSheet.method_45(recordData[6]);
+			currentSheet.SetGridlineColorIndex(recordData[6]);
 
 			if(recordLength > 10)
 			{
@@ -551,14 +551,14 @@ namespace Spreadsheet.Import
 
 			AppendRecordData(reader,0x1AA);
 
-			currentSheet.method_20().Add(recordData);
+			currentSheet.GetCustomViewRecords().Add(recordData);
 			for(; ;)
 			{
 				recordId = reader.ReadUInt16(headerBuffer);
 
 				AppendRecordData(reader,recordId);
 
-				currentSheet.method_20().Add(recordData);
+				currentSheet.GetCustomViewRecords().Add(recordData);
 				ushort ccs = recordId;
 				if(ccs==0x1AB)
 					break;

@@ -727,7 +727,7 @@ namespace Spreadsheet.Import
                     }
                     int sheetIndex = this.worksheets.UvYqbERAE(name);
                     this.sheetIndexMap.Add(BitConverter.ToInt32(this.recordData, 0), sheetIndex);
-                    this.worksheets[sheetIndex].method_27(this.recordData[4]);
+                    this.worksheets[sheetIndex].SetVisibilityFlags(this.recordData[4]);
                     switch (this.recordData[5])
                     {
                         case 0:

@@ -764,7 +764,7 @@ namespace Spreadsheet.Xml
                     if (isNormal)
                     {
                         style.Name = styleName;
-                        style.method_16(0);
+                        style.SetAppliedGroups(0);
                         style.SetIsCellFormat(false);
                     }
                 }
@@ -782,14 +782,14 @@ namespace Spreadsheet.Xml
 
                         style.Copy(referStyle);
 
-                        style.method_16(0);
+                        style.SetAppliedGroups(0);
 
                         // Outside normal mode, the new style keeps a link to its parent index via
                         // method_13; in normal mode it is a standalone copy.
                         if (!isNormal)
                         {
                             style.SetIsCellFormat(true);
-                            style.method_13(styleXf);
+                            style.SetParentIndex(styleXf);
 
                         }
                     }

@@ -120,9 +120,9 @@ namespace WorkbookFiles.Export
 			App.Panes.PanesWriter panes = new App.Panes.PanesWriter();
 			panes.WritePanes(sheet);
 			Write(panes);
-			if (sheet.method_34() != null)
+			if (sheet.GetAnchorEntries() != null)
 			{
-				foreach (Biff.Selections.PaneSelection selection in sheet.method_34())
+				foreach (Biff.Selections.PaneSelection selection in sheet.GetAnchorEntries())
 				{
 					App.ValidationRecords.ValidationRecord record = new App.ValidationRecords.ValidationRecord();
 					record.Serialize(selection);

@@ -135,8 +135,8 @@ namespace WorkbookFiles.Import
 			{
 				byteVal = loader.ReadRecordBytes(reader);
 				Name xlName = new Aspose.Cells.Name(Sheets);
-				xlName.method_1((ushort)BitConverter.ToInt32(byteVal,0));
-				xlName.method_13((byte)(byteVal[4]));
+				xlName.SetOptions((ushort)BitConverter.ToInt32(byteVal,0));
+				xlName.SetKeyboardShortcut((byte)(byteVal[4]));
 				xlName.SheetIndex = BitConverter.ToInt32(byteVal,5) + 1;
 				int posIndex = 9;
 				if(xlName.GetKind() == 0)
@@ -151,16 +151,16 @@ namespace WorkbookFiles.Import
 				int tExtraCount = BitConverter.ToInt32(byteVal, posIndex + 4 + tCount);
 				if(tExtraCount < 0 || tExtraCount > byteVal.Length - posIndex - 8 - tCount)
 					throw new Aspose.Cells.CellsException(ExceptionType.InvalidData, "Invalid name record.");
-				xlName.method_3(new byte[tCount + 8 + tExtraCount]);
-				Array.Copy(byteVal,posIndex,xlName.method_2(),0,tCount + 8 + tExtraCount);
+				xlName.SetFormulaData(new byte[tCount + 8 + tExtraCount]);
+				Array.Copy(byteVal,posIndex,xlName.GetFormulaData(),0,tCount + 8 + tExtraCount);
 				posIndex += tCount + 8 + tExtraCount;
 				xlName.Comment = RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex);
 				if(xlName.IsFunction() && !xlName.IsBuiltIn())
 				{
-					xlName.method_5(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
-					xlName.method_7(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
-					xlName.method_9(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
-					xlName.method_11(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
+					xlName.SetMenuText(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
+					xlName.SetDescription(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
+					xlName.SetHelpTopic(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
+					xlName.SetStatusText(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
 				}
 				Sheets.Names.TViknTksF(xlName, false);
 				if(xlName.GetKind() == 0)

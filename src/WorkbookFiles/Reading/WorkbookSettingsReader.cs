@@ -297,8 +297,8 @@ namespace WorkbookFiles.Reading
             // A mode value of 1 in either direction is treated as a movable split; any other
             // nonzero mode is treated as frozen panes.
             bool isSplit = splitModeX == 1 || splitModeY == 1;
-            sheet.method_14(!isSplit);
-            Aspose.Cells.PaneCollection panes = sheet.method_1();
+            sheet.SetPanesFrozen(!isSplit);
+            Aspose.Cells.PaneCollection panes = sheet.GetPanes();
 
             if (splitModeX == 0)
             {
@@ -377,7 +377,7 @@ namespace WorkbookFiles.Reading
                 }
             }
 
-            sheet.method_34().method_2(Aspose.Cells.CellsHelper.CellIndexToName(cursorRow, cursorColumn));
+            sheet.GetAnchorEntries().method_2(Aspose.Cells.CellsHelper.CellIndexToName(cursorRow, cursorColumn));
         }
 
         private void ReadItem()

@@ -1203,7 +1203,7 @@ namespace Aspose.Cells.Charts
             bool hasEmpty = false;
             ArrayList values = series.GetValueSource().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
             ArrayList categories = series.GetCategoryData() == null ? new ArrayList() : series.GetCategoryData().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
-            ArrayList bubbles = series.BubbleSizes == null ? new ArrayList() : ((SeriesValueSource)series.method_20()).GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
+            ArrayList bubbles = series.BubbleSizes == null ? new ArrayList() : ((SeriesValueSource)series.GetBubbleSizeData()).GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
             SeriesDataPoints.DataPointCollection points = target.GetPoints();
             for (int i = 0; i < values.Count; i++)
             {

@@ -119,7 +119,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The format number written with the series' data format.
         /// </summary>
-        internal int method_0()
+        internal int GetFormatIndex()
         {
             return this.formatIndex;
         }
@@ -239,7 +239,7 @@ namespace Aspose.Cells.Charts
             return this.GetCategoryData();
         }
 
-        internal CellValueSource method_20()
+        internal CellValueSource GetBubbleSizeData()
         {
             if (this.bubbleSource == null)
                 this.bubbleSource = this.MakeSource(this.bubbleSizes);
@@ -305,7 +305,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The index of the series' chart group in the chart.
         /// </summary>
-        internal int method_25()
+        internal int GetChartGroupIndex()
         {
             Chart chart = this.GetChart();
             if (chart == null || this.chartGroup == null)
@@ -322,7 +322,7 @@ namespace Aspose.Cells.Charts
             return this.format;
         }
 
-        internal SeriesFormat method_7()
+        internal SeriesFormat GetSeriesFormat()
         {
             if (this.format == null)
                 this.format = new SeriesFormat(this);
@@ -331,22 +331,22 @@ namespace Aspose.Cells.Charts
 
         public Area Area
         {
-            get { return this.method_7().GetArea(); }
+            get { return this.GetSeriesFormat().GetArea(); }
         }
 
         public Line Border
         {
-            get { return this.method_7().GetLine(); }
+            get { return this.GetSeriesFormat().GetLine(); }
         }
 
         public Marker Marker
         {
-            get { return this.method_7().GetMarker(); }
+            get { return this.GetSeriesFormat().GetMarker(); }
         }
 
         internal Marker GetMarker()
         {
-            return this.method_7().GetMarker();
+            return this.GetSeriesFormat().GetMarker();
         }
 
         /// <summary>
@@ -369,14 +369,14 @@ namespace Aspose.Cells.Charts
 
         public Bar3DShapeType Bar3DShapeType
         {
-            get { return this.method_7().GetBarShape(); }
-            set { this.method_7().SetBarShape(value); }
+            get { return this.GetSeriesFormat().GetBarShape(); }
+            set { this.GetSeriesFormat().SetBarShape(value); }
         }
 
         public bool Smooth
         {
             get { return this.format != null && this.format.IsSmooth(); }
-            set { this.method_7().SetSmooth(value); }
+            set { this.GetSeriesFormat().SetSmooth(value); }
         }
 
         public bool Shadow
@@ -418,12 +418,12 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// Whether the labels of the series asked for leader lines.
         /// </summary>
-        internal bool method_35()
+        internal bool ShowsLeaderLines()
         {
             return this.showLeaderLines;
         }
 
-        internal void method_36(bool value)
+        internal void SetShowsLeaderLines(bool value)
         {
             this.showLeaderLines = value;
         }

@@ -1421,7 +1421,7 @@ namespace Aspose.Cells.Drawing
 			return new MsoFillFormatHelper(this.record.OptionTable());
 		}
 
-		internal void method_59(byte[] value)
+		internal void SetLinkedCellFormula(byte[] value)
 		{
 			this.m_linkedCell = value;
 		}
@@ -1442,12 +1442,12 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// The formula text kept with the shape (without a leading '=').
 		/// </summary>
-		internal string method_65()
+		internal string GetFormula()
 		{
 			return this.formula;
 		}
 
-		internal void method_66(string value)
+		internal void SetFormula(string value)
 		{
 			this.formula = value;
 		}
@@ -1457,7 +1457,7 @@ namespace Aspose.Cells.Drawing
 			return this.macroName;
 		}
 
-		internal void method_1(string value)
+		internal void SetMacroName(string value)
 		{
 			this.macroName = value;
 		}
