@@ -2,7 +2,7 @@ namespace ArrowShapes {
     /// <summary>
     /// Outline is an 8-point block arrow with a notched tail.
     /// </summary>
-    internal partial class ArrowShape : EngineCore.ShapeBase {
+    internal partial class AccentBorderCallout2Shape : EngineCore.ShapeBase {
         internal override System.Drawing.Drawing2D.GraphicsPath GetGeometryPath(System.Drawing.RectangleF bounds) {
             float left, top, width, height, shaftHeight, headLength, shaftInset;
             System.Drawing.Drawing2D.GraphicsPath path;

@@ -18,7 +18,7 @@ namespace TextPathShapes
 	/// Draws a frame with one pointer line, scaled from a 21600 by 21600 coordinate space to the
 	/// shape's bounds.
 	/// </summary>
-	internal class TextPathShape : ShapeBase
+	internal class BorderCallout90Shape : ShapeBase
 	{
 		private static readonly Point[] Vertices;
 		private static readonly ushort[] Segments;
@@ -26,7 +26,7 @@ namespace TextPathShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal TextPathShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal BorderCallout90Shape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Starting pointer positions; Render keeps them unless the shape carries adjustments.
 			this.adjustValues = new int[]
@@ -85,7 +85,7 @@ namespace TextPathShapes
 					adjust4
 				};
 			}
-			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(TextPathShape.Vertices, TextPathShape.Segments, TextPathShape.Guides, this.adjustValues, TextPathShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, TextPathShape.ConnectionSites);
+			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(BorderCallout90Shape.Vertices, BorderCallout90Shape.Segments, BorderCallout90Shape.Guides, this.adjustValues, BorderCallout90Shape.TextRectangles, 21600, 21600, -2147483648, -2147483648, BorderCallout90Shape.ConnectionSites);
 			// An unfilled callout gets a white background so that what lies behind it does not
 			// show through the frame.
 			if (this.RenderContext.GetFill().IsColorless())
@@ -97,9 +97,9 @@ namespace TextPathShapes
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.DrawStyleText();
 		}
-		static TextPathShape()
+		static BorderCallout90Shape()
 		{
-			TextPathShape.Vertices = new Point[]
+			BorderCallout90Shape.Vertices = new Point[]
 			{
 				new Point(0, 0),
 				new Point(21600, 0),
@@ -111,7 +111,7 @@ namespace TextPathShapes
 			};
 			// These segment codes draw the closed frame first, then the open pointer line.
 			// Vertices and Segments must be changed together.
-			TextPathShape.Segments = new ushort[]
+			BorderCallout90Shape.Segments = new ushort[]
 			{
 				4,
 				24576,
@@ -120,7 +120,7 @@ namespace TextPathShapes
 				43520,
 				32768
 			};
-			TextPathShape.ConnectionSites = new Point[]
+			BorderCallout90Shape.ConnectionSites = new Point[]
 			{
 				new Point(10800, 0),
 				new Point(0, 10800),
@@ -128,7 +128,7 @@ namespace TextPathShapes
 				new Point(21600, 10800),
 				new Point(-2147483648, -2147483647)
 			};
-			TextPathShape.Guides = new GeometryGuide[]
+			BorderCallout90Shape.Guides = new GeometryGuide[]
 			{
 				new GeometryGuide(8192, 327, 0, 0),
 				new GeometryGuide(8192, 328, 0, 0),
@@ -139,7 +139,7 @@ namespace TextPathShapes
 				new GeometryGuide(8192, 333, 0, 0),
 				new GeometryGuide(8192, 334, 0, 0)
 			};
-			TextPathShape.TextRectangles = new PointPair[]
+			BorderCallout90Shape.TextRectangles = new PointPair[]
 			{
 				new PointPair(0, 0, 21600, 21600)
 			};

@@ -18,7 +18,7 @@ namespace StarShapes
 	/// Draws a callout with one pointer line. Its frame path has a different end code, given by the
 	/// third segment code.
 	/// </summary>
-	internal class StarShape : ShapeBase
+	internal class Callout90Shape : ShapeBase
 	{
 		private static readonly Point[] Vertices;
 		private static readonly ushort[] Segments;
@@ -26,7 +26,7 @@ namespace StarShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal StarShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal Callout90Shape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Two pointer ends, each an x and a y, in 21600 units. A negative x puts the pointer
 			// left of the frame.
@@ -85,7 +85,7 @@ namespace StarShapes
 					adjust4
 				};
 			}
-			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(StarShape.Vertices, StarShape.Segments, StarShape.Guides, this.adjustValues, StarShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, StarShape.ConnectionSites);
+			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(Callout90Shape.Vertices, Callout90Shape.Segments, Callout90Shape.Guides, this.adjustValues, Callout90Shape.TextRectangles, 21600, 21600, -2147483648, -2147483648, Callout90Shape.ConnectionSites);
 			// An unfilled callout gets a white fill.
 			if (this.RenderContext.GetFill().IsColorless())
 			{
@@ -96,9 +96,9 @@ namespace StarShapes
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.DrawStyleText();
 		}
-		static StarShape()
+		static Callout90Shape()
 		{
-			StarShape.Vertices = new Point[]
+			Callout90Shape.Vertices = new Point[]
 			{
 				new Point(0, 0),
 				new Point(21600, 0),
@@ -110,7 +110,7 @@ namespace StarShapes
 			};
 			// The third code, 32784, differs from the other callouts' 32768. It controls how the
 			// frame is drawn, so keep it apart from the pointer's codes.
-			StarShape.Segments = new ushort[]
+			Callout90Shape.Segments = new ushort[]
 			{
 				4,
 				24576,
@@ -119,7 +119,7 @@ namespace StarShapes
 				43520,
 				32768
 			};
-			StarShape.ConnectionSites = new Point[]
+			Callout90Shape.ConnectionSites = new Point[]
 			{
 				new Point(10800, 0),
 				new Point(0, 10800),
@@ -127,7 +127,7 @@ namespace StarShapes
 				new Point(21600, 10800),
 				new Point(-2147483648, -2147483647)
 			};
-			StarShape.Guides = new GeometryGuide[]
+			Callout90Shape.Guides = new GeometryGuide[]
 			{
 				new GeometryGuide(8192, 327, 0, 0),
 				new GeometryGuide(8192, 328, 0, 0),
@@ -138,7 +138,7 @@ namespace StarShapes
 				new GeometryGuide(8192, 333, 0, 0),
 				new GeometryGuide(8192, 334, 0, 0)
 			};
-			StarShape.TextRectangles = new PointPair[]
+			Callout90Shape.TextRectangles = new PointPair[]
 			{
 				new PointPair(0, 0, 21600, 21600)
 			};

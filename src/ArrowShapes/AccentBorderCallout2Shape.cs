@@ -18,7 +18,7 @@ namespace ArrowShapes
 	/// Draws an accent-bar callout whose pointer has two legs, which is why it has six adjust
 	/// values.
 	/// </summary>
-	internal partial class ArrowShape : ShapeBase
+	internal partial class AccentBorderCallout2Shape : ShapeBase
 	{
 		private static readonly Point[] Vertices;
 		private static readonly ushort[] Segments;
@@ -26,7 +26,7 @@ namespace ArrowShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal ArrowShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal AccentBorderCallout2Shape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Three points, each an x and a y: the pointer's start, its bend and its end.
 			this.adjustValues = new int[]
@@ -101,7 +101,7 @@ namespace ArrowShapes
 					adjust6
 				};
 			}
-			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(ArrowShape.Vertices, ArrowShape.Segments, ArrowShape.Guides, this.adjustValues, ArrowShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, ArrowShape.ConnectionSites);
+			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(AccentBorderCallout2Shape.Vertices, AccentBorderCallout2Shape.Segments, AccentBorderCallout2Shape.Guides, this.adjustValues, AccentBorderCallout2Shape.TextRectangles, 21600, 21600, -2147483648, -2147483648, AccentBorderCallout2Shape.ConnectionSites);
 			// An unfilled shape gets a white background.
 			if (this.RenderContext.GetFill().IsColorless())
 			{
@@ -112,9 +112,9 @@ namespace ArrowShapes
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.DrawStyleText();
 		}
-		static ArrowShape()
+		static AccentBorderCallout2Shape()
 		{
-			ArrowShape.Vertices = new Point[]
+			AccentBorderCallout2Shape.Vertices = new Point[]
 			{
 				new Point(0, 0),
 				new Point(21600, 0),
@@ -129,7 +129,7 @@ namespace ArrowShapes
 			};
 			// A count of 2 here draws a pointer line through three vertices. Adding a leg means
 			// adding a vertex, a pair of adjust values and a higher count.
-			ArrowShape.Segments = new ushort[]
+			AccentBorderCallout2Shape.Segments = new ushort[]
 			{
 				4,
 				24576,
@@ -141,7 +141,7 @@ namespace ArrowShapes
 				43520,
 				32803
 			};
-			ArrowShape.ConnectionSites = new Point[]
+			AccentBorderCallout2Shape.ConnectionSites = new Point[]
 			{
 				new Point(10800, 0),
 				new Point(0, 10800),
@@ -149,7 +149,7 @@ namespace ArrowShapes
 				new Point(21600, 10800),
 				new Point(-2147483648, -2147483647)
 			};
-			ArrowShape.Guides = new GeometryGuide[]
+			AccentBorderCallout2Shape.Guides = new GeometryGuide[]
 			{
 				new GeometryGuide(8192, 327, 0, 0),
 				new GeometryGuide(8192, 328, 0, 0),
@@ -160,7 +160,7 @@ namespace ArrowShapes
 				new GeometryGuide(8192, 333, 0, 0),
 				new GeometryGuide(8192, 334, 0, 0)
 			};
-			ArrowShape.TextRectangles = new PointPair[]
+			AccentBorderCallout2Shape.TextRectangles = new PointPair[]
 			{
 				new PointPair(0, 0, 21600, 21600)
 			};

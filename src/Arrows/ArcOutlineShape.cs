@@ -5,13 +5,13 @@ namespace Arrows {
     /// Arc shape drawn from a fixed path program on a 21600 by 21600 coordinate grid, with two
     /// angle adjustments.
     /// </summary>
-    internal class ArrowShape : EngineCore.ShapeBase {
+    internal class ArcOutlineShape : EngineCore.ShapeBase {
         private static readonly Point[] pathPoints;
         private static readonly ushort[] pathCommands;
         private static readonly Point[] connectionPoints;
         private static readonly App.Geometry.Guides.GeometryGuide[] guides;
         private int[] adjustValues;
-        internal ArrowShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) {
+        internal ArcOutlineShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) {
             // Starting adjustments, replaced on every DrawShape call by the values read from the
             // context.
             adjustValues = new int[] {
@@ -73,7 +73,7 @@ namespace Arrows {
             renderer.SetTransform(Context.GetTransform());
             renderer.Render(Surface, Context, bounds);
         }
-        static ArrowShape() {
+        static ArcOutlineShape() {
             pathPoints = new Point[] {
                 new Point(0, 0),
                 new Point(21600, 21600),

@@ -18,7 +18,7 @@ namespace WedgeShapes
 	/// Draws an accent-bar callout whose pointer has three legs, so it takes eight adjust values
 	/// from ids 327 to 334.
 	/// </summary>
-	internal class WedgeShape : ShapeBase
+	internal class AccentBorderCallout3Shape : ShapeBase
 	{
 		private static readonly Point[] Vertices;
 		private static readonly ushort[] Segments;
@@ -26,7 +26,7 @@ namespace WedgeShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal WedgeShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal AccentBorderCallout3Shape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Four points, each an x and a y. The default places the accent bar and pointer to the
 			// right of the frame, past 21600.
@@ -116,7 +116,7 @@ namespace WedgeShapes
 					adjust8
 				};
 			}
-			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(WedgeShape.Vertices, WedgeShape.Segments, WedgeShape.Guides, this.adjustValues, WedgeShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, WedgeShape.ConnectionSites);
+			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(AccentBorderCallout3Shape.Vertices, AccentBorderCallout3Shape.Segments, AccentBorderCallout3Shape.Guides, this.adjustValues, AccentBorderCallout3Shape.TextRectangles, 21600, 21600, -2147483648, -2147483648, AccentBorderCallout3Shape.ConnectionSites);
 			// An unfilled shape is painted white behind the frame.
 			if (this.RenderContext.GetFill().IsColorless())
 			{
@@ -127,9 +127,9 @@ namespace WedgeShapes
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.DrawStyleText();
 		}
-		static WedgeShape()
+		static AccentBorderCallout3Shape()
 		{
-			WedgeShape.Vertices = new Point[]
+			AccentBorderCallout3Shape.Vertices = new Point[]
 			{
 				new Point(0, 0),
 				new Point(21600, 0),
@@ -145,7 +145,7 @@ namespace WedgeShapes
 			};
 			// The count of 3 draws three pointer legs across four vertices. It must match the
 			// number of adjusted pointer points.
-			WedgeShape.Segments = new ushort[]
+			AccentBorderCallout3Shape.Segments = new ushort[]
 			{
 				4,
 				24576,
@@ -157,7 +157,7 @@ namespace WedgeShapes
 				43520,
 				32803
 			};
-			WedgeShape.ConnectionSites = new Point[]
+			AccentBorderCallout3Shape.ConnectionSites = new Point[]
 			{
 				new Point(10800, 0),
 				new Point(0, 10800),
@@ -165,7 +165,7 @@ namespace WedgeShapes
 				new Point(21600, 10800),
 				new Point(-2147483648, -2147483647)
 			};
-			WedgeShape.Guides = new GeometryGuide[]
+			AccentBorderCallout3Shape.Guides = new GeometryGuide[]
 			{
 				new GeometryGuide(8192, 327, 0, 0),
 				new GeometryGuide(8192, 328, 0, 0),
@@ -176,7 +176,7 @@ namespace WedgeShapes
 				new GeometryGuide(8192, 333, 0, 0),
 				new GeometryGuide(8192, 334, 0, 0)
 			};
-			WedgeShape.TextRectangles = new PointPair[]
+			AccentBorderCallout3Shape.TextRectangles = new PointPair[]
 			{
 				new PointPair(0, 0, 21600, 21600)
 			};
