@@ -19,9 +19,9 @@ namespace ShapeGeometry.BorderCalloutStraightLeader
 	/// Draws a bordered callout with a single straight leader line. It has the fewest vertices and
 	/// only four adjustments.
 	/// </summary>
-	internal class CompactFrameShape : ShapeBase
+	internal class BorderCallout1Shape : ShapeBase
 	{
-		static CompactFrameShape()
+		static BorderCallout1Shape()
 		{
 			// The two vertices after the closed rectangle are the leader's ends. The count of 1 in
 			// the segments array covers that single segment.
@@ -39,7 +39,7 @@ namespace ShapeGeometry.BorderCalloutStraightLeader
 		private int[] adjustValues;
 		private static readonly PointPair[] textRects;
 
-		internal CompactFrameShape(RenderContext context,float scaleX,float scaleY,ShapeStyle style):base(context,scaleX,scaleY,style)
+		internal BorderCallout1Shape(RenderContext context,float scaleX,float scaleY,ShapeStyle style):base(context,scaleX,scaleY,style)
 		{
 			// These four defaults must match the locals in Render.
 			adjustValues=new int[4]{-8280,24300,-1800,4050};

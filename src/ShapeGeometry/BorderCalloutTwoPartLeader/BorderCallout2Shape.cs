@@ -13,20 +13,20 @@ using EngineCore;
 using ShapeTypes;
 using Styling4;
 
-namespace ShapeGeometry.AccentCalloutTwoPartLeader
+namespace ShapeGeometry.BorderCalloutTwoPartLeader
 {
 	/// <summary>
-	/// Draws an accent callout with a two-part leader line on a 21600 x 21600 coordinate space that
-	/// the renderer scales to the shape's bounds.
+	/// Draws a bordered callout with a two-part leader line. Its defaults and adjustment reading
+	/// match the two-part accent callout.
 	/// </summary>
-	internal class FrameShape : ShapeBase
+	internal class BorderCallout2Shape : ShapeBase
 	{
-		static FrameShape()
+		static BorderCallout2Shape()
 		{
-			// The first five vertices close the frame rectangle; the entries after them are used
-			// as given by the shared path tables and must stay in step with the segments array.
-			vertices=new Point[]{new Point(0,0),new Point(21600,0),new Point(21600,21600),new Point(0,21600),new Point(0,0),new Point(int.MinValue,-2147483647),new Point(-2147483646,-2147483645),new Point(-2147483644,-2147483643),new Point(-2147483644,0),new Point(-2147483644,21600)};
-			segments=new ushort[]{4,24576,32784,2,43520,32768,1,43520,32803};
+			// The three vertices after the rectangle chain the two leader segments. They must
+			// agree with the count of 2 in the segments array.
+			vertices=new Point[]{new Point(0,0),new Point(21600,0),new Point(21600,21600),new Point(0,21600),new Point(0,0),new Point(int.MinValue,-2147483647),new Point(-2147483646,-2147483645),new Point(-2147483644,-2147483643)};
+			segments=new ushort[]{4,24576,32768,2,43520,32768};
 			connectionSites=new Point[]{new Point(10800,0),new Point(0,10800),new Point(10800,21600),new Point(21600,10800),new Point(int.MinValue,-2147483647)};
 			guides=new GeometryGuide[]{new GeometryGuide(8192,327,0,0),new GeometryGuide(8192,328,0,0),new GeometryGuide(8192,329,0,0),new GeometryGuide(8192,330,0,0),new GeometryGuide(8192,331,0,0),new GeometryGuide(8192,332,0,0),new GeometryGuide(8192,333,0,0),new GeometryGuide(8192,334,0,0)};
 			textRects=new PointPair[1]{new PointPair(0,0,21600,21600)};
@@ -39,16 +39,16 @@ namespace ShapeGeometry.AccentCalloutTwoPartLeader
 		private int[] adjustValues;
 		private static readonly PointPair[] textRects;
 
-		internal FrameShape(RenderContext context,float scaleX,float scaleY,ShapeStyle style):base(context,scaleX,scaleY,style)
+		internal BorderCallout2Shape(RenderContext context,float scaleX,float scaleY,ShapeStyle style):base(context,scaleX,scaleY,style)
 		{
-			// These defaults must match the locals in Render. They are used when the shape stores
-			// no adjustments.
+			// These defaults must match the locals in Render. For example, the default of 24300
+			// lies beyond the 21600 edge, which puts that point outside the frame.
 			adjustValues=new int[6]{-10080,24300,-3600,4050,-1800,4050};
 		}
 
 		internal override void Render()
 		{
-			// The casts truncate toward zero, so a left of 10.7 draws from 10.
+			// Fractional bounds are truncated toward zero by these casts.
 			int left=(int)RenderContext.GetLeft();
 			int top=(int)RenderContext.GetTop();
 			int width=(int)RenderContext.GetWidth();
@@ -57,9 +57,8 @@ namespace ShapeGeometry.AccentCalloutTwoPartLeader
 			Canvas.ResetState();
 			Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			ArrayList adjustments=RenderContext.ShapeAdjustments.Items;
-			// Each local keeps its default unless an adjustment with the matching id is found. Ids
-			// outside 327 to 332 are ignored. If an id appears more than once, the last value
-			// wins.
+			// A local keeps its default unless an id from 327 to 332 is present. If an id is
+			// repeated, the last value wins.
 			int adjust1=-10080;
 			int adjust2=24300;
 			int adjust3=-3600;
@@ -72,8 +71,8 @@ namespace ShapeGeometry.AccentCalloutTwoPartLeader
 				{
 					if(item.GetId()==327)
 					{
-						// Convert.ToInt32 rounds fractional values to the nearest even integer and
-						// throws on values it cannot convert.
+						// Convert.ToInt32 uses banker's rounding, so 2.5 becomes 2. It throws on
+						// values it cannot convert.
 						adjust1=Convert.ToInt32(item.GetValue());
 					}
 					if(item.GetId()==328)
@@ -97,20 +96,19 @@ namespace ShapeGeometry.AccentCalloutTwoPartLeader
 						adjust6=Convert.ToInt32(item.GetValue());
 					}
 				}
-				// This field is replaced only when adjustments exist. Otherwise the values from
-				// the previous render stay in place.
+				// Runs only when adjustments exist. Otherwise this field keeps whatever the last
+				// render left in it.
 				adjustValues=new int[6]{adjust1,adjust2,adjust3,adjust4,adjust5,adjust6};
 			}
 			ShapeProgram program=new ShapeProgram(vertices,segments,guides,adjustValues,textRects,21600,21600,int.MinValue,int.MinValue,connectionSites);
-			// This sets white on the context's own fill object, so the change remains after this
-			// render. It must run before GetBrush so the brush picks up the colour.
+			// The white fill is written back into the context and persists. It has to come before
+			// GetBrush.
 			if(RenderContext.GetFill().IsEmpty())
 			{
 				RenderContext.GetFill().SetColor(Color.White);
 			}
-			// At 21600 units per side, a 200-pixel-wide shape maps x = 10800 to 100 pixels from
-			// its left edge.
-			ShapeRenderer renderer=new ShapeRenderer(ShapeTypes.ShapeKind.AccentCallout2,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
+			// This must stay BorderCallout2 to match this class's vertex and segment tables.
+			ShapeRenderer renderer=new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout2,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
 			renderer.SetEffects(RenderContext.GetEffects());
 			renderer.Draw(Canvas,RenderContext,bounds);
 			base.FinishRender();

@@ -5,9 +5,9 @@ namespace Drawing.FrameShapes
     /// triangular head ending at the bottom centre. Orientations 2 and 3 mirror it vertically so
     /// the head points up.
     /// </summary>
-    internal class FrameGeometry : EngineCore.ShapeBase
+    internal class DownArrowCalloutOutline : EngineCore.ShapeBase
     {
-        internal FrameGeometry(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) { }
+        internal DownArrowCalloutOutline(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) { }
         /// <summary>
         /// The rect argument is not used; size comes from the render context bounds and position
         /// from OffsetX and OffsetY.

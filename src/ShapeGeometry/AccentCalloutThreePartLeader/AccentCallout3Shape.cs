@@ -19,9 +19,9 @@ namespace ShapeGeometry.AccentCalloutThreePartLeader
 	/// Draws an accent callout with a three-part leader line, using the same 21600-unit space as
 	/// the other callouts.
 	/// </summary>
-	internal class ExtendedFrameShape : ShapeBase
+	internal class AccentCallout3Shape : ShapeBase
 	{
-		static ExtendedFrameShape()
+		static AccentCallout3Shape()
 		{
 			// This table has one more vertex than the two-part callout, and the count of 3 in the
 			// segments array depends on it.
@@ -39,7 +39,7 @@ namespace ShapeGeometry.AccentCalloutThreePartLeader
 		private int[] adjustValues;
 		private static readonly PointPair[] textRects;
 
-		internal ExtendedFrameShape(RenderContext context,float scaleX,float scaleY,ShapeStyle style):base(context,scaleX,scaleY,style)
+		internal AccentCallout3Shape(RenderContext context,float scaleX,float scaleY,ShapeStyle style):base(context,scaleX,scaleY,style)
 		{
 			// These eight defaults must match the locals in Render. Their order follows adjustment
 			// ids 327 to 334.
