@@ -601,13 +601,13 @@ namespace ChartPartWriting
             if (axis.MajorGridLines.IsVisible)
             {
                 Start(FeatureFlags.IUuZohKNx(698310));
-                ShapeFormatWriter.WriteShapeProperties(writer, entry, axis.method_31());
+                ShapeFormatWriter.WriteShapeProperties(writer, entry, axis.GetMajorGridLineProperties());
                 writer.WriteEndElement();
             }
             if (axis.MinorGridLines.IsVisible)
             {
                 Start(FeatureFlags.IUuZohKNx(698342));
-                ShapeFormatWriter.WriteShapeProperties(writer, entry, axis.method_32());
+                ShapeFormatWriter.WriteShapeProperties(writer, entry, axis.GetMinorGridLineProperties());
                 writer.WriteEndElement();
             }
             Title title = axis.GetTitleOrNull();

@@ -288,7 +288,7 @@ namespace ChartSubstreamWriting
             }
             DisplayUnitLabel label = axis.DisplayUnitLabel;
             DisplayUnitRecords.DisplayUnitRecord units = new DisplayUnitRecords.DisplayUnitRecord();
-            units.WriteDisplayUnitOptions(!label.method_17(), axis.DisplayUnit);
+            units.WriteDisplayUnitOptions(!label.IsAutoPlaced(), axis.DisplayUnit);
             units.Write(writer);
             WriteObjectBoundary(16, true);
             App.Charts.Writers.ChartRecordWriter wrapper = new App.Charts.Writers.ChartRecordWriter();

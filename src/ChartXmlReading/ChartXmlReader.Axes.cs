@@ -121,7 +121,7 @@ namespace ChartXmlReading
 
                     // When the shape properties reader returns false, the gridline is given no
                     // line fill; when it returns true, the line is left as the reader set it.
-                    if (ReadShapeProperties(reader, axis.method_31()))
+                    if (ReadShapeProperties(reader, axis.GetMajorGridLineProperties()))
                     {
                         continue;
                     }
@@ -137,7 +137,7 @@ namespace ChartXmlReading
 
                     // Same rule as the major gridlines: a false result leaves the minor gridline
                     // with no line fill.
-                    if (ReadShapeProperties(reader, axis.method_32()))
+                    if (ReadShapeProperties(reader, axis.GetMinorGridLineProperties()))
                     {
                         continue;
                     }

@@ -552,11 +552,11 @@ namespace ChartXmlReading
 								}
 								// MaxValue and MinValue are scaled only when method_6 or method_3,
 								// respectively, returns false.
-								if (!axis.method_6())
+								if (!axis.IsAutoMax())
 								{
 									axis.MaxValue = 100.0 * (double)axis.MaxValue;
 								}
-								if (!axis.method_3())
+								if (!axis.IsAutoMin())
 								{
 									axis.MinValue = 100.0 * (double)axis.MinValue;
 								}

@@ -32,7 +32,7 @@ namespace LabelRecords
                 this.WriteTextLayout(dataLabels);
                 // A trendline owner ends the method here, so none of the show flags or the
                 // position below are written for it.
-                object accessingObject = dataLabels.method_60();
+                object accessingObject = dataLabels.GetParent();
                 if (accessingObject is Aspose.Cells.Charts.Trendline)
                 {
                     // Plain assignment, not OR: it drops every other bit byte 25 held from the
@@ -84,7 +84,7 @@ namespace LabelRecords
                 // When this holds, the masks below cut combinations back. With percentage on, byte
                 // 25 keeps only bits 4, 1 and 0 and the value bit in byte 24 is removed, so
                 // percentage wins over value, category and bubble size.
-                if (dataLabels.method_62())
+                if (dataLabels.ShowsSeveralFields())
                 {
                     if (dataLabels.ShowPercentage)
                     {
@@ -302,9 +302,9 @@ namespace LabelRecords
                                      1 << 0);
             // An explicit frame rectangle takes priority over X, Y, Width and Height; both write
             // four 32 bit values at offsets 8, 12, 16 and 20.
-            if (title.method_32() != null)
+            if (title.GetFrameFormat() != null)
             {
-                ChartTitleFormatting.FrameFormat rect = title.method_32();
+                ChartTitleFormatting.FrameFormat rect = title.GetFrameFormat();
                 System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.X), 0, (System.Array)this.bzz, 8, 4);
                 System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.Y), 0, (System.Array)this.bzz, 12, 4);
                 System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.Width), 0, (System.Array)this.bzz, 16, 4);
@@ -386,7 +386,7 @@ namespace LabelRecords
             }
             bzz[28] = (byte)(1 << 5 | 1 << 4);
             // Bits 3 and 1 are added unless both of these checks are true.
-            if (!title.method_17() || !title.OcVin2ErS())
+            if (!title.IsAutoPlaced() || !title.OcVin2ErS())
             {
                 bzz[28] |= (byte)(1 << 3 | 1 << 1);
             }
@@ -471,7 +471,7 @@ namespace LabelRecords
                     bzz[30] = (byte)(90 - label.RotationAngle);
                 }
                 bzz[28] = (byte)(1 << 5 | 1 << 4);
-                if (!label.method_17() || !label.OcVin2ErS())
+                if (!label.IsAutoPlaced() || !label.OcVin2ErS())
                 {
                     bzz[28] |= (byte)(1 << 3 | 1 << 1);
                 }

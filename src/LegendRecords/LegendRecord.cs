@@ -54,15 +54,15 @@ namespace LegendRecords
 				num = 323;
 			}
 			Array.Copy(BitConverter.GetBytes(num), 0, this.bzz, 12, 4);
-			if (!a.method_17())
+			if (!a.IsAutoPlaced())
 			{
 				this.bzz[18] = 2;
 				this.bzz[16] = 7;
-				if (a.method_18())
+				if (a.IsAutoLeft())
 				{
 					this.bzz[18] |= 4;
 				}
-				if (a.method_20())
+				if (a.IsAutoTop())
 				{
 					this.bzz[18] |= 8;
 				}

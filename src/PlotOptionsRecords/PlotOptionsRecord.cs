@@ -29,7 +29,7 @@ namespace PlotOptionsRecords
             }
             bzz = new byte[4];
             int options = chart.GetPlotOptions();
-            if (!chart.PlotArea.method_17() || !chart.PlotArea.OcVin2ErS())
+            if (!chart.PlotArea.IsAutoPlaced() || !chart.PlotArea.OcVin2ErS())
             {
                 options |= 1 << 3;
                 options |= 1 << 4;

@@ -109,7 +109,7 @@ namespace SpreadsheetTableReading
                         {
                             if (a.LocalName == FeatureFlags.IUuZohKNx(553830))
                             {
-                                table.method_18(EnumConverters.IsTruthyFlag(a.Value));
+                                table.SetHasInsertRow(EnumConverters.IsTruthyFlag(a.Value));
                             }
                             else
                             {
@@ -133,7 +133,7 @@ namespace SpreadsheetTableReading
                                         {
                                             if (a.LocalName == FeatureFlags.IUuZohKNx(553948))
                                             {
-                                                table.method_26(EnumConverters.IsTruthyFlag(a.Value));
+                                                table.SetPublished(EnumConverters.IsTruthyFlag(a.Value));
                                             }
                                             else
                                             {
@@ -178,13 +178,13 @@ namespace SpreadsheetTableReading
                                                                     {
                                                                         if (a.LocalName == FeatureFlags.IUuZohKNx(554180))
                                                                         {
-                                                                            table.method_34(EnumConverters.ParseInvariantInt(a.Value));
+                                                                            table.SetConnectionId(EnumConverters.ParseInvariantInt(a.Value));
                                                                         }
                                                                         else
                                                                         {
                                                                             if (a.LocalName == FeatureFlags.IUuZohKNx(554208))
                                                                             {
-                                                                                table.method_14(EnumConverters.ParseSourceKind(a.Value));
+                                                                                table.SetSourceKind(EnumConverters.ParseSourceKind(a.Value));
                                                                             }
                                                                         }
                                                                     }
@@ -208,14 +208,14 @@ namespace SpreadsheetTableReading
                 // count is 0 and true for any other value, e.g. 1 or 2.
                 if (text != null)
                 {
-                    table.method_52(EnumConverters.ParseInvariantInt(text));
-                    if (table.method_51() == 0)
+                    table.SetTotalsRowCount(EnumConverters.ParseInvariantInt(text));
+                    if (table.GetTotalsRowCount() == 0)
                     {
-                        table.method_20(false);
+                        table.SetHasTotalsRow(false);
                     }
                     else
                     {
-                        table.method_20(true);
+                        table.SetHasTotalsRow(true);
                     }
                 }
             }
@@ -438,7 +438,7 @@ namespace SpreadsheetTableReading
                                     }
                                     else
                                     {
-                                        b.method_17(a.Value);
+                                        b.SetTotalsRowLabel(a.Value);
                                     }
                                 }
                                 else
@@ -448,12 +448,12 @@ namespace SpreadsheetTableReading
                             }
                             else
                             {
-                                b.method_22(EnumConverters.ParseInvariantInt(a.Value));
+                                b.SetQueryTableFieldId(EnumConverters.ParseInvariantInt(a.Value));
                             }
                         }
                         else
                         {
-                            b.method_15(a.Value);
+                            b.SetUniqueName(a.Value);
                         }
                     }
                     else

@@ -55,7 +55,7 @@ namespace TableFeatureRecords
 			// The SharePoint list name and entry id are not written, so their flags are cleared;
 			// the insert row, totals row, single cell, published and autofilter flags are taken
 			// from the table.
-			uint flags = table.method_15() & ~(0x2u | 0x8u | 0x40u | 0x200u | 0x4000u | 0x100000u | 0x1000000u);
+			uint flags = table.GetFlags() & ~(0x2u | 0x8u | 0x40u | 0x200u | 0x4000u | 0x100000u | 0x1000000u);
 			if (table.GetAutoFilter() != null)
 			{
 				flags |= 0x2u;
@@ -68,7 +68,7 @@ namespace TableFeatureRecords
 			{
 				flags |= 0x40u;
 			}
-			if (table.method_21())
+			if (table.IsSingleCell())
 			{
 				flags |= 0x200u;
 			}
@@ -77,9 +77,9 @@ namespace TableFeatureRecords
 				flags |= 0x1000000u;
 			}
 			Array.Copy(BitConverter.GetBytes(flags), 0, bzz, 63, 4);
-			if (table.method_35() != null)
+			if (table.GetHashParameter() != null)
 			{
-				Array.Copy(table.method_35(), 0, bzz, 83, Math.Min(16, table.method_35().Length));
+				Array.Copy(table.GetHashParameter(), 0, bzz, 83, Math.Min(16, table.GetHashParameter().Length));
 			}
 			int offset = 99;
 			ContinueRecord.PutString(bzz, ref offset, table.GetName());
@@ -94,7 +94,7 @@ namespace TableFeatureRecords
 		private static int GetColumnSize(ListObject table, ListColumn column)
 		{
 			int size = 36 + ContinueRecord.GetStringSize(column.Name);
-			if (!table.method_21())
+			if (!table.IsSingleCell())
 			{
 				size += ContinueRecord.GetStringSize(column.Name);
 			}
@@ -139,7 +139,7 @@ namespace TableFeatureRecords
 			Array.Copy(BitConverter.GetBytes(-1), 0, bzz, offset + 32, 4);
 			offset += 36;
 			ContinueRecord.PutString(bzz, ref offset, column.Name);
-			if (!table.method_21())
+			if (!table.IsSingleCell())
 			{
 				ContinueRecord.PutString(bzz, ref offset, column.Name);
 			}

@@ -32,7 +32,7 @@ namespace TableHeaderWriting
 			Array.Copy(BitConverter.GetBytes(listObject.GetId()), 0, data, 20, 4);
 			Array.Copy(BitConverter.GetBytes(listObject.GetHeaderRowCount()), 0, data, 24, 4);
 			Array.Copy(BitConverter.GetBytes(listObject.GetTotalsRowCount()), 0, data, 28, 4);
-			data[32] = (byte)((listObject.HasTotalsRow() ? 1 : 0) | (listObject.method_21() ? 2 : 0) | (listObject.HasInsertRow() ? 8 : 0) | (listObject.IsPublished() ? 0x10 : 0));
+			data[32] = (byte)((listObject.HasTotalsRow() ? 1 : 0) | (listObject.IsSingleCell() ? 2 : 0) | (listObject.HasInsertRow() ? 8 : 0) | (listObject.IsPublished() ? 0x10 : 0));
 			for (int i = 0; i < 6; i++)
 			{
 				Array.Copy(BitConverter.GetBytes(listObject.DxfIds[i]), 0, data, 36 + i * 4, 4);

@@ -58,12 +58,12 @@ namespace Aspose.Cells
 		/// Whether the comment is tied to its cell (made for a cell, or its NOTE record was read);
 		/// only such comments get a NOTE record when the sheet is written.
 		/// </summary>
-		internal bool method_0()
+		internal bool IsBound()
 		{
 			return isBound;
 		}
 
-		internal void method_1(bool value)
+		internal void SetBound(bool value)
 		{
 			isBound = value;
 		}

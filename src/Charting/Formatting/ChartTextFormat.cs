@@ -214,7 +214,7 @@ namespace Charting.Formatting
                     {
                         // Per-run settings are reset first, so settings from earlier calls do not
                         // pile up.
-                        title.method_40(new ArrayList());
+                        title.SetTextRuns(new ArrayList());
                         StringBuilder stringBuilder = new StringBuilder();
                         int start = 0;
                         for (int i = 0; i < Runs.Count; i++)
@@ -248,7 +248,7 @@ namespace Charting.Formatting
                                 fontSetting.SetFont(font2);
                                 start += length;
                                 stringBuilder.Append(run2.U9EZTWeIx);
-                                title.method_39().Add(fontSetting);
+                                title.GetOrCreateTextRuns().Add(fontSetting);
                             }
                         }
 
@@ -338,7 +338,7 @@ namespace Charting.Formatting
                     }
                     else
                     {
-                        title.method_40(new ArrayList());
+                        title.SetTextRuns(new ArrayList());
                         StringBuilder stringBuilder = new StringBuilder();
                         int start = 0;
                         for (int i = 0; i < Runs.Count; i++)
@@ -364,7 +364,7 @@ namespace Charting.Formatting
 
                                 start += length;
                                 stringBuilder.Append(run2.U9EZTWeIx);
-                                title.method_39().Add(fontSetting);
+                                title.GetOrCreateTextRuns().Add(fontSetting);
                             }
                         }
 
@@ -402,7 +402,7 @@ namespace Charting.Formatting
             // follows.
             if (Format == null)
             {
-                if (dataLabels.method_60() != null && dataLabels.method_60() is ChartPoint)
+                if (dataLabels.GetParent() != null && dataLabels.GetParent() is ChartPoint)
                 {
                     if (Runs != null)
                     {
@@ -430,7 +430,7 @@ namespace Charting.Formatting
                         }
                         else
                         {
-                            dataLabels.method_40(new ArrayList());
+                            dataLabels.SetTextRuns(new ArrayList());
                             StringBuilder stringBuilder = new StringBuilder();
                             int start = 0;
                             for (int i = 0; i < Runs.Count; i++)
@@ -449,7 +449,7 @@ namespace Charting.Formatting
 
                                     start += length;
                                     stringBuilder.Append(run2.U9EZTWeIx);
-                                    dataLabels.method_39().Add(fontSetting);
+                                    dataLabels.GetOrCreateTextRuns().Add(fontSetting);
                                 }
                             }
 
@@ -534,7 +534,7 @@ namespace Charting.Formatting
                     dataLabels.SetFontIndex(EnumConverters.CreateFontIndex(Format, worksheets));
                 }
 
-                dataLabels.method_40(new ArrayList());
+                dataLabels.SetTextRuns(new ArrayList());
                 StringBuilder stringBuilder2 = new StringBuilder();
                 int start2 = 0;
                 for (int j = 0; j < Runs.Count; j++)
@@ -558,7 +558,7 @@ namespace Charting.Formatting
 
                         start2 += length2;
                         stringBuilder2.Append(run4.U9EZTWeIx);
-                        dataLabels.method_39().Add(fontSetting2);
+                        dataLabels.GetOrCreateTextRuns().Add(fontSetting2);
                     }
                 }
 

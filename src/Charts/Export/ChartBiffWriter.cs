@@ -310,14 +310,14 @@ namespace Charts.Export
 						ChartPoint chartPoint = series.Points.ubjKdYGxn(pointIndex);
 						if (chartPoint.ITr9XCOyT() != null)
 						{
-							if (chartPoint.ITr9XCOyT().method_65() || chartPoint.ITr9XCOyT().IsDeleted)
+							if (chartPoint.ITr9XCOyT().HasOwnSettings() || chartPoint.ITr9XCOyT().IsDeleted)
 							{
 								this.WriteDataLabels(chartPoint.ITr9XCOyT(), seriesIndex, chartPoint.rT3byXA1M);
 							}
 						}
 					}
 				}
-				if (series.tw5tRgp93() != null && series.tw5tRgp93().method_65())
+				if (series.tw5tRgp93() != null && series.tw5tRgp93().HasOwnSettings())
 				{
 					this.WriteDataLabels(series.tw5tRgp93(), seriesIndex, 0xFFFF);
 				}
@@ -435,7 +435,7 @@ namespace Charts.Export
 				}
 				markerFormatRecord.Write(this.writer);
 			}
-			if (series.tw5tRgp93() != null && series.tw5tRgp93().method_64())
+			if (series.tw5tRgp93() != null && series.tw5tRgp93().ShowsAnyField())
 			{
 				DataLabelRecords.DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelRecords.DataLabelFlagsRecord();
 				dataLabelFlagsRecord.WriteFlags(series.tw5tRgp93(), this.worksheets.GetFileFormat());
@@ -553,7 +553,7 @@ namespace Charts.Export
 					MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.GetFileFormat(), this.worksheets.GetPalette());
 					markerFormatRecord.WriteMarker(chartPoint.Marker, seriesIndex);
 					markerFormatRecord.Write(this.writer);
-					if (chartPoint.ITr9XCOyT() != null && chartPoint.ITr9XCOyT().method_64())
+					if (chartPoint.ITr9XCOyT() != null && chartPoint.ITr9XCOyT().ShowsAnyField())
 					{
 						DataLabelRecords.DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelRecords.DataLabelFlagsRecord();
 						dataLabelFlagsRecord.WriteFlags(chartPoint.ITr9XCOyT(), this.worksheets.GetFileFormat());
@@ -692,9 +692,9 @@ namespace Charts.Export
 			dataLabelFlagsRecord.Write(this.writer);
 			// Text runs are passed on only when there are runs and non-empty text. Otherwise the
 			// plain font index is written.
-			if (dataLabels.method_39() != null && dataLabels.method_39().Count > 0 && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI().Length > 0)
+			if (dataLabels.GetOrCreateTextRuns() != null && dataLabels.GetOrCreateTextRuns().Count > 0 && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI().Length > 0)
 			{
-				this.WriteFontIndex(dataLabels.mmRuuLtZg(), dataLabels.method_13(), dataLabels.VnQNNmMZI().Length, dataLabels.method_39());
+				this.WriteFontIndex(dataLabels.mmRuuLtZg(), dataLabels.method_13(), dataLabels.VnQNNmMZI().Length, dataLabels.GetOrCreateTextRuns());
 			}
 			else
 			{
@@ -704,18 +704,18 @@ namespace Charts.Export
 			seriesTextRecords.WriteDataLabelRecord(dataLabels, this.worksheets, this.worksheets.GetFileFormat(), dataLabels.niHEUkpOf);
 			seriesTextRecords.Write(this.writer);
 			// An empty or null text string writes no name record.
-			if (!dataLabels.method_61() && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI() != "")
+			if (!dataLabels.HasLinkedSource() && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI() != "")
 			{
 				new ChartNameRecords.NameRecord(this.worksheets.GetFileFormat(), dataLabels.VnQNNmMZI()).Write(this.writer);
 			}
-			if (!dataLabels.UoQhKRVb4() && dataLabels.method_43())
+			if (!dataLabels.UoQhKRVb4() && dataLabels.HasOwnFormat())
 			{
 				this.WriteFrame(dataLabels);
 			}
 			PlotRecords.FrameRecord frameRecord = new PlotRecords.FrameRecord();
 			frameRecord.WriteCoordinates(4, seriesIndex, pointIndex);
 			frameRecord.Write(this.writer);
-			bool flag = dataLabels.method_63();
+			bool flag = dataLabels.HasSeparator();
 			bool flag2 = dataLabels.t9fI369Eu != null;
 			if (flag || flag2)
 			{
@@ -732,7 +732,7 @@ namespace Charts.Export
 			if (flag2)
 			{
 				int checksum = 0;
-				if (!dataLabels.method_17())
+				if (!dataLabels.IsAutoPlaced())
 				{
 					// For example, X = 3 and Y = 5 give 3 ^ 5 = 6, then 6 ^ 1 = 7. The value is
 					// stored into bytes 12..15 of the raw block, so that block must be at least 16

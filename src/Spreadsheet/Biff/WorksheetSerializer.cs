@@ -291,7 +291,7 @@ namespace Spreadsheet.Biff
             {
                 // Only comments for which method_0 is true get a record. Row and column are
                 // narrowed to 16 and 8 bits, so values beyond those ranges wrap.
-                foreach (Comment comment in comments) if (comment.method_0())
+                foreach (Comment comment in comments) if (comment.IsBound())
                     {
                         global::Biff.LabelRecords.CommentRecord commentRecord = new global::Biff.LabelRecords.CommentRecord();
                         commentRecord.hk9Nbaptb(

@@ -381,7 +381,7 @@ namespace Spreadsheet.Import
 					Comment comment=((CommentShape)shape).method_69();
 					comment.KajZ6me8u(System.BitConverter.ToUInt16(recordData, 0));
 					comment.I6OuiW0yj(recordData[2]);
-					comment.method_1(true);
+					comment.SetBound(true);
 
 					int count=System.BitConverter.ToUInt16(recordData, 8);
 

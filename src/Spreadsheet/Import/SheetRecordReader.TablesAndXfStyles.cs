@@ -48,59 +48,59 @@ namespace Spreadsheet.Import
             {
                case 0:
                {
-                  listObject.method_14(SourceKind.Worksheet);
+                  listObject.SetSourceKind(SourceKind.Worksheet);
                   break;
                }
                case 1:
                {
-                  listObject.method_14(SourceKind.SharePoint);
+                  listObject.SetSourceKind(SourceKind.SharePoint);
                   break;
                }
                case 2:
                {
-                  listObject.method_14(SourceKind.Xml);
+                  listObject.SetSourceKind(SourceKind.Xml);
                   break;
                }
                case 3:
                {
-                  listObject.method_14(SourceKind.QueryTable);
+                  listObject.SetSourceKind(SourceKind.QueryTable);
                   break;
                }
                default:
                {
-                  listObject.method_14(SourceKind.Worksheet);
+                  listObject.SetSourceKind(SourceKind.Worksheet);
                   break;
                }
             }
-            if (listObject.method_13() != SourceKind.Worksheet)
+            if (listObject.GetSourceKind() != SourceKind.Worksheet)
             {
                listObject.ces = recordData;
             }
             else
             {
                listObject.SetId(BitConverter.ToInt32(recordData, offset + 4));
-               listObject.method_16(BitConverter.ToUInt32(recordData, offset + 28));
-               if ((listObject.method_15() & 2u) != 0u)
+               listObject.SetFlags(BitConverter.ToUInt32(recordData, offset + 28));
+               if ((listObject.GetFlags() & 2u) != 0u)
                {
                   listObject.AutoFilter.Range = listObject.GetAreaReference();
                }
-               listObject.method_29(BitConverter.ToInt32(recordData, offset + 32));
-               listObject.method_30(BitConverter.ToInt32(recordData, offset + 36));
-               listObject.method_31(BitConverter.ToInt32(recordData, offset + 40));
-               listObject.method_32(BitConverter.ToInt32(recordData, offset + 44));
-               listObject.method_36(new byte[16]);
-               Array.Copy(recordData, offset + 48, listObject.method_35(), 0, 16);
+               listObject.SetStreamCachePosition(BitConverter.ToInt32(recordData, offset + 32));
+               listObject.SetStreamCacheSize(BitConverter.ToInt32(recordData, offset + 36));
+               listObject.SetStreamCacheLength(BitConverter.ToInt32(recordData, offset + 40));
+               listObject.SetListEditMode(BitConverter.ToInt32(recordData, offset + 44));
+               listObject.SetHashParameter(new byte[16]);
+               Array.Copy(recordData, offset + 48, listObject.GetHashParameter(), 0, 16);
                offset += 64;
                listObject.UFMl8KZNp(ReadBiffString(recordData, ref offset));
                int columnCount = BitConverter.ToUInt16(recordData, offset);
                offset += 2;
                if (listObject.method_23())
                {
-                  listObject.method_27(ReadBiffString(recordData, ref offset));
+                  listObject.SetSharePointName(ReadBiffString(recordData, ref offset));
                }
                if (listObject.method_24())
                {
-                  listObject.method_28(ReadBiffString(recordData, ref offset));
+                  listObject.SetEntryId(ReadBiffString(recordData, ref offset));
                }
                for (int columnIndex = 0; columnIndex < columnCount; columnIndex++)
                {
@@ -119,17 +119,17 @@ namespace Spreadsheet.Import
                   Convert.ToInt32(BitConverter.ToInt32(recordData, offset + 32));
                   offset += 36;
                   column.RVdZsGCj1(ReadBiffString(recordData, ref offset));
-                  if (!listObject.method_21())
+                  if (!listObject.IsSingleCell())
                   {
                      column.SetCaption(ReadBiffString(recordData, ref offset));
                   }
                   if (firstStyleLength > 0)
                   {
-                     offset = ReadStyleBlock(offset, column.method_20(), firstStyleLength);
+                     offset = ReadStyleBlock(offset, column.GetTotalsStyle(), firstStyleLength);
                   }
                   if (secondStyleLength > 0)
                   {
-                     offset = ReadStyleBlock(offset, column.method_19(), secondStyleLength);
+                     offset = ReadStyleBlock(offset, column.GetInsertRowStyle(), secondStyleLength);
                   }
                   if ((columnFlags & 1u) != 0u)
                   {
@@ -157,7 +157,7 @@ namespace Spreadsheet.Import
                   }
                   if ((columnFlags & 1024u) != 0u)
                   {
-                     column.method_17(ReadBiffString(recordData, ref offset));
+                     column.SetTotalsRowLabel(ReadBiffString(recordData, ref offset));
                   }
                   if (recordData[12] == 1)
                   {

@@ -72,29 +72,29 @@ namespace Spreadsheet.XlsbTableImport
             table.AOL92bmbO(area.EndColumn);
             worksheet.ListObjects.nCWgOF89p(table);
             int sourceType = BitConverter.ToInt32(recordData, 16);
-            table.method_14(BinaryRecordEnumConversion.EnumConverter.SF9q1prHW(sourceType));
+            table.SetSourceKind(BinaryRecordEnumConversion.EnumConverter.SF9q1prHW(sourceType));
             int tableId = BitConverter.ToInt32(recordData, 20);
             table.SetId(tableId);
             int headerRowCount = BitConverter.ToInt32(recordData, 24);
             if (headerRowCount != 0)
                 table.SetHeaderRowCount(headerRowCount);
             byte flags = recordData[32];
-            table.method_20((flags & 1) == 0 ? false : true);
-            table.method_22((flags & 2) == 0 ? false : true);
-            table.method_18((flags & 8) == 0 ? false : true);
-            table.method_26((flags & 0x10) == 0 ? false : true);
+            table.SetHasTotalsRow((flags & 1) == 0 ? false : true);
+            table.SetSingleCell((flags & 2) == 0 ? false : true);
+            table.SetHasInsertRow((flags & 8) == 0 ? false : true);
+            table.SetPublished((flags & 0x10) == 0 ? false : true);
             int totalsRowCount = BitConverter.ToInt32(recordData, 28);
             if (totalsRowCount != 0)
-                table.method_52(totalsRowCount);
+                table.SetTotalsRowCount(totalsRowCount);
             else
-                table.method_20(false);
+                table.SetHasTotalsRow(false);
             table.CvENJEtau6[0] = BitConverter.ToInt32(recordData, 36);
             table.CvENJEtau6[1] = BitConverter.ToInt32(recordData, 40);
             table.CvENJEtau6[2] = BitConverter.ToInt32(recordData, 44);
             table.CvENJEtau6[3] = BitConverter.ToInt32(recordData, 48);
             table.CvENJEtau6[4] = BitConverter.ToInt32(recordData, 52);
             table.CvENJEtau6[5] = BitConverter.ToInt32(recordData, 56);
-            table.method_34(BitConverter.ToInt32(recordData, 60));
+            table.SetConnectionId(BitConverter.ToInt32(recordData, 60));
             int offset = 64;
             string name = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
             if (name != null && name.Length > 0)
@@ -144,12 +144,12 @@ namespace Spreadsheet.XlsbTableImport
             column.NuKp7841G[0] = BitConverter.ToInt32(recordData, 8);
             column.NuKp7841G[1] = BitConverter.ToInt32(recordData, 12);
             column.NuKp7841G[2] = BitConverter.ToInt32(recordData, 16);
-            column.method_22(BitConverter.ToInt32(recordData, 20));
+            column.SetQueryTableFieldId(BitConverter.ToInt32(recordData, 20));
             string caption = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
             column.SetCaption(caption);
             column.RVdZsGCj1(caption);
             string totalsLabel = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
-            column.method_17(totalsLabel);
+            column.SetTotalsRowLabel(totalsLabel);
             while ((recordType = reader.ReadPackedInt()) != 348)
             {
                 switch (recordType)

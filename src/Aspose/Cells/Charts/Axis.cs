@@ -245,14 +245,14 @@ namespace Aspose.Cells.Charts
             return this.axisLineProperties;
         }
 
-        internal ShapePropertyCollection method_31()
+        internal ShapePropertyCollection GetMajorGridLineProperties()
         {
             if (this.majorGridLineProperties == null)
                 this.majorGridLineProperties = new ShapePropertyCollection(this.chart, this.MajorGridLines, ChartElementKind.ShapeOwnerKind.Line);
             return this.majorGridLineProperties;
         }
 
-        internal ShapePropertyCollection method_32()
+        internal ShapePropertyCollection GetMinorGridLineProperties()
         {
             if (this.minorGridLineProperties == null)
                 this.minorGridLineProperties = new ShapePropertyCollection(this.chart, this.MinorGridLines, ChartElementKind.ShapeOwnerKind.Line);
@@ -394,8 +394,6 @@ namespace Aspose.Cells.Charts
             if (this.isAutoMinorUnit)
                 this.minorUnit = minorUnit;
         }
-        internal bool method_3() { return this.isAutoMin; }
-        internal bool method_6() { return this.isAutoMax; }
 
         public TimeUnit BaseUnitScale
         {

@@ -1022,7 +1022,7 @@ namespace Aspose.Cells.Charts
             CopyLine(target.GetBorder(), frame.GetBorderOrNull());
             target.AutoX = frame.IsAutoLeft();
             target.AutoY = frame.IsAutoTop();
-            target.AutoLayout = frame.method_17() && frame.IsAutoSize();
+            target.AutoLayout = frame.IsAutoPlaced() && frame.IsAutoSize();
             target.X = frame.GetX();
             target.Y = frame.GetY();
             target.Width = frame.GetWidth();

@@ -269,19 +269,9 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The frame is placed automatically: neither its left nor its top was given.
         /// </summary>
-        internal bool method_17()
+        internal bool IsAutoPlaced()
         {
             return this.isAutoLeft && this.isAutoTop;
-        }
-
-        internal bool method_18()
-        {
-            return this.isAutoLeft;
-        }
-
-        internal bool method_20()
-        {
-            return this.isAutoTop;
         }
 
         /// <summary>
@@ -323,7 +313,7 @@ namespace Aspose.Cells.Charts
             this.frameFormat = format;
         }
 
-        internal ChartTitleFormatting.FrameFormat method_32()
+        internal ChartTitleFormatting.FrameFormat GetFrameFormat()
         {
             return this.frameFormat;
         }
@@ -367,14 +357,14 @@ namespace Aspose.Cells.Charts
             set { this.text = value; }
         }
 
-        internal ArrayList method_39()
+        internal ArrayList GetOrCreateTextRuns()
         {
             if (this.textRuns == null)
                 this.textRuns = new ArrayList();
             return this.textRuns;
         }
 
-        internal void method_40(ArrayList runs)
+        internal void SetTextRuns(ArrayList runs)
         {
             this.textRuns = runs;
         }

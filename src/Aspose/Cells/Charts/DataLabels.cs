@@ -63,11 +63,6 @@ namespace Aspose.Cells.Charts
             return this.parent;
         }
 
-        internal object method_60()
-        {
-            return this.parent;
-        }
-
         /// <summary>
         /// The type of the series the labels belong to, or the chart's type.
         /// </summary>
@@ -173,7 +168,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The labels show at least one field.
         /// </summary>
-        internal bool method_64()
+        internal bool ShowsAnyField()
         {
             return this.showValue || this.showCategoryName || this.showSeriesName || this.showPercentage || this.showBubbleSize;
         }
@@ -182,7 +177,7 @@ namespace Aspose.Cells.Charts
         /// More than one of value, percentage, category name and bubble size is shown, which the
         /// plain label record cannot hold.
         /// </summary>
-        internal bool method_62()
+        internal bool ShowsSeveralFields()
         {
             int count = 0;
             if (this.showValue) count++;
@@ -195,9 +190,9 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The labels carry settings of their own that must be written as a label record.
         /// </summary>
-        internal bool method_65()
+        internal bool HasOwnSettings()
         {
-            return this.method_64() || !this.isDefaultPosition || this.GetFontIndex() != -1 || this.bsp() != null
+            return this.ShowsAnyField() || !this.isDefaultPosition || this.GetFontIndex() != -1 || this.bsp() != null
                 || !this.IsAutomaticFormat() || this.text != null || this.hasNumberFormat;
         }
 
@@ -239,7 +234,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// A separator was given, so a separator record follows the labels.
         /// </summary>
-        internal bool method_63()
+        internal bool HasSeparator()
         {
             return this.hasSeparator;
         }
@@ -349,7 +344,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The text comes from a linked source, so it is not written as plain label text.
         /// </summary>
-        internal bool method_61()
+        internal bool HasLinkedSource()
         {
             return this.LinkedSource != null;
         }
@@ -374,7 +369,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The frame has a format of its own (fill, border or shadow) to be written.
         /// </summary>
-        internal bool method_43()
+        internal bool HasOwnFormat()
         {
             return !this.IsAutomaticFormat() || this.Shadow;
         }

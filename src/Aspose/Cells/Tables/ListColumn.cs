@@ -85,7 +85,7 @@ namespace Aspose.Cells.Tables
 			return uniqueName;
 		}
 
-		internal void method_15(string value)
+		internal void SetUniqueName(string value)
 		{
 			uniqueName = value;
 		}
@@ -106,7 +106,7 @@ namespace Aspose.Cells.Tables
 			return totalsRowLabel;
 		}
 
-		internal void method_17(string value)
+		internal void SetTotalsRowLabel(string value)
 		{
 			totalsRowLabel = value;
 		}
@@ -116,7 +116,7 @@ namespace Aspose.Cells.Tables
 			return queryTableFieldId;
 		}
 
-		internal void method_22(int value)
+		internal void SetQueryTableFieldId(int value)
 		{
 			queryTableFieldId = value;
 		}
@@ -154,7 +154,7 @@ namespace Aspose.Cells.Tables
 		}
 
 		// The formatting of the totals cell and of the insert row, read from the column's record.
-		internal Style method_20()
+		internal Style GetTotalsStyle()
 		{
 			if (totalsStyle == null)
 			{
@@ -163,7 +163,7 @@ namespace Aspose.Cells.Tables
 			return totalsStyle;
 		}
 
-		internal Style method_19()
+		internal Style GetInsertRowStyle()
 		{
 			if (insertRowStyle == null)
 			{

@@ -171,22 +171,17 @@ namespace Aspose.Cells.Tables
 			return sourceKind;
 		}
 
-		internal SourceKind method_13()
-		{
-			return sourceKind;
-		}
-
-		internal void method_14(SourceKind kind)
+		internal void SetSourceKind(SourceKind kind)
 		{
 			sourceKind = kind;
 		}
 
-		internal uint method_15()
+		internal uint GetFlags()
 		{
 			return flags;
 		}
 
-		internal void method_16(uint value)
+		internal void SetFlags(uint value)
 		{
 			flags = value;
 			hasInsertRow = (value & 8u) != 0u;
@@ -200,7 +195,7 @@ namespace Aspose.Cells.Tables
 			return hasInsertRow;
 		}
 
-		internal void method_18(bool value)
+		internal void SetHasInsertRow(bool value)
 		{
 			hasInsertRow = value;
 		}
@@ -210,17 +205,17 @@ namespace Aspose.Cells.Tables
 			return hasTotalsRow;
 		}
 
-		internal void method_20(bool value)
+		internal void SetHasTotalsRow(bool value)
 		{
 			hasTotalsRow = value;
 		}
 
-		internal bool method_21()
+		internal bool IsSingleCell()
 		{
 			return isSingleCell;
 		}
 
-		internal void method_22(bool value)
+		internal void SetSingleCell(bool value)
 		{
 			isSingleCell = value;
 		}
@@ -241,37 +236,37 @@ namespace Aspose.Cells.Tables
 			return isPublished;
 		}
 
-		internal void method_26(bool value)
+		internal void SetPublished(bool value)
 		{
 			isPublished = value;
 		}
 
-		internal void method_27(string value)
+		internal void SetSharePointName(string value)
 		{
 			sharePointName = value;
 		}
 
-		internal void method_28(string value)
+		internal void SetEntryId(string value)
 		{
 			entryId = value;
 		}
 
-		internal void method_29(int value)
+		internal void SetStreamCachePosition(int value)
 		{
 			streamCachePosition = value;
 		}
 
-		internal void method_30(int value)
+		internal void SetStreamCacheSize(int value)
 		{
 			streamCacheSize = value;
 		}
 
-		internal void method_31(int value)
+		internal void SetStreamCacheLength(int value)
 		{
 			streamCacheLength = value;
 		}
 
-		internal void method_32(int value)
+		internal void SetListEditMode(int value)
 		{
 			listEditMode = value;
 		}
@@ -281,17 +276,17 @@ namespace Aspose.Cells.Tables
 			return connectionId;
 		}
 
-		internal void method_34(int value)
+		internal void SetConnectionId(int value)
 		{
 			connectionId = value;
 		}
 
-		internal byte[] method_35()
+		internal byte[] GetHashParameter()
 		{
 			return hashParameter;
 		}
 
-		internal void method_36(byte[] value)
+		internal void SetHashParameter(byte[] value)
 		{
 			hashParameter = value;
 		}
@@ -311,12 +306,7 @@ namespace Aspose.Cells.Tables
 			return totalsRowCount;
 		}
 
-		internal int method_51()
-		{
-			return totalsRowCount;
-		}
-
-		internal void method_52(int count)
+		internal void SetTotalsRowCount(int count)
 		{
 			totalsRowCount = count;
 		}
