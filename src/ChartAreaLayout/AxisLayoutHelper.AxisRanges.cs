@@ -418,7 +418,7 @@ namespace ChartAreaLayout
             for (int i = 0; i < seriesList.Count; i++)
             {
                 K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
-                LegendEntryItems.AxisScaleItem item = new LegendEntryItems.AxisScaleItem(chartArea, chartArea.ChartDataTable, i);
+                LegendEntryItems.ChartLegendEntry item = new LegendEntryItems.ChartLegendEntry(chartArea, chartArea.ChartDataTable, i);
                 item.SetText(series.Name);
                 item.SetSource(LegendEntrySources.LegendEntrySource.Series);
                 item.Bind(series);
@@ -434,7 +434,7 @@ namespace ChartAreaLayout
         internal static void RebuildLegendEntries(ChartRenderModels.ChartModel chartArea)
         {
             ArrayList seriesList = chartArea.GetSeries().GetSeriesList();
-            ChartEntryHolders.AxisItemsHost legend = chartArea.GetLegend();
+            ChartEntryHolders.LegendEntryHost legend = chartArea.GetLegend();
             LegendEntryLists.ChartItemList previousEntries = legend.GetPreviousEntries();
             LegendEntryLists.ChartItemList entries = legend.GetEntries();
             bool usePrimaryItems = true;
@@ -446,10 +446,10 @@ namespace ChartAreaLayout
                 // are listed.
                 if (i == 0 && series.PlotOnSecondAxis) usePrimaryItems = false;
                 int index = series.GetIndex();
-                LegendEntryItems.AxisScaleItem item = previousEntries.FindByIndex(index);
+                LegendEntryItems.ChartLegendEntry item = previousEntries.FindByIndex(index);
                 if (item == null)
                 {
-                    LegendEntryItems.AxisScaleItem entry = new LegendEntryItems.AxisScaleItem(chartArea, legend, index);
+                    LegendEntryItems.ChartLegendEntry entry = new LegendEntryItems.ChartLegendEntry(chartArea, legend, index);
                     entry.SetText(series.Name);
                     entry.SetSource(LegendEntrySources.LegendEntrySource.Series);
                     entry.Bind(series);
@@ -457,7 +457,7 @@ namespace ChartAreaLayout
                 }
                 else if (!item.IsDeleted)
                 {
-                    LegendEntryItems.AxisScaleItem entry2 = new LegendEntryItems.AxisScaleItem(chartArea, legend, index);
+                    LegendEntryItems.ChartLegendEntry entry2 = new LegendEntryItems.ChartLegendEntry(chartArea, legend, index);
                     entry2.SetText(series.Name);
                     entry2.SetSource(LegendEntrySources.LegendEntrySource.Series);
                     entry2.Bind(series);
@@ -478,10 +478,10 @@ namespace ChartAreaLayout
                     // Custom item keys start after the series count, so they sort after every
                     // series entry.
                     int key = seriesList.Count + customItem.GetIndex();
-                    LegendEntryItems.AxisScaleItem existing = previousEntries.FindByIndex(key);
+                    LegendEntryItems.ChartLegendEntry existing = previousEntries.FindByIndex(key);
                     if (existing == null)
                     {
-                        LegendEntryItems.AxisScaleItem entry3 = new LegendEntryItems.AxisScaleItem(chartArea, legend, key);
+                        LegendEntryItems.ChartLegendEntry entry3 = new LegendEntryItems.ChartLegendEntry(chartArea, legend, key);
                         entry3.SetText(customItem.Name);
                         entry3.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry3.Bind(customItem.GetOwner().GetTemplate());
@@ -490,7 +490,7 @@ namespace ChartAreaLayout
                     }
                     else if (!existing.IsDeleted)
                     {
-                        LegendEntryItems.AxisScaleItem entry4 = new LegendEntryItems.AxisScaleItem(chartArea, legend, key);
+                        LegendEntryItems.ChartLegendEntry entry4 = new LegendEntryItems.ChartLegendEntry(chartArea, legend, key);
                         entry4.SetText(customItem.Name);
                         entry4.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry4.Bind(customItem.GetOwner().GetTemplate());
@@ -509,10 +509,10 @@ namespace ChartAreaLayout
                 {
                     SeriesTrendlines.SeriesTrendline customItem2 = (SeriesTrendlines.SeriesTrendline)secondaryItems[i];
                     int key2 = seriesList.Count + customItem2.GetIndex();
-                    LegendEntryItems.AxisScaleItem existing2 = previousEntries.FindByIndex(key2);
+                    LegendEntryItems.ChartLegendEntry existing2 = previousEntries.FindByIndex(key2);
                     if (existing2 == null)
                     {
-                        LegendEntryItems.AxisScaleItem entry5 = new LegendEntryItems.AxisScaleItem(chartArea, legend, key2);
+                        LegendEntryItems.ChartLegendEntry entry5 = new LegendEntryItems.ChartLegendEntry(chartArea, legend, key2);
                         entry5.SetText(customItem2.Name);
                         entry5.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry5.Bind(customItem2.GetOwner().GetTemplate());
@@ -521,7 +521,7 @@ namespace ChartAreaLayout
                     }
                     else if (!existing2.IsDeleted)
                     {
-                        LegendEntryItems.AxisScaleItem entry6 = new LegendEntryItems.AxisScaleItem(chartArea, legend, key2);
+                        LegendEntryItems.ChartLegendEntry entry6 = new LegendEntryItems.ChartLegendEntry(chartArea, legend, key2);
                         entry6.SetText(customItem2.Name);
                         entry6.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry6.Bind(customItem2.GetOwner().GetTemplate());
@@ -539,7 +539,7 @@ namespace ChartAreaLayout
         /// Inserts the entry before the first entry, from index onward, whose index is greater,
         /// which keeps ascending order. If there is none, the entry is appended.
         /// </summary>
-        private static void InsertLegendEntrySorted(LegendEntryItems.AxisScaleItem entry, LegendEntryLists.ChartItemList entries, int index)
+        private static void InsertLegendEntrySorted(LegendEntryItems.ChartLegendEntry entry, LegendEntryLists.ChartItemList entries, int index)
         {
             if (entries.Count == 0)
             {

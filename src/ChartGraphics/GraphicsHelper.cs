@@ -175,26 +175,26 @@ namespace ChartGraphics
             // pair is drawn as one stroke. The values must rise.
             switch (line.GetOutline())
             {
-                case StrokeStyle.Triple:
+                case CompoundLineKind.Triple:
                     {
                         // For Triple, the stripes are 0–1/6, 2/6–4/6 and 5/6–1. On a 6-wide pen
                         // that is strokes of 1, 2 and 1 with 1-wide gaps between them.
                         pen.CompoundArray = new float[] { 0, 1f / 6, 2f / 6, 4f / 6, 5f / 6, 1 };
                         break;
                     }
-                case StrokeStyle.ThinThick:
+                case CompoundLineKind.ThinThick:
                     {
                         // For ThinThick, a thin 1/5 stripe comes first, then a 1/5 gap, then a 3/5
                         // stripe. ThickThin below is its mirror.
                         pen.CompoundArray = new float[] { 0, 1f / 5, 2f / 5, 1 };
                         break;
                     }
-                case StrokeStyle.ThickThin:
+                case CompoundLineKind.ThickThin:
                     {
                         pen.CompoundArray = new float[] { 0, 3f / 5, 4f / 5, 1 };
                         break;
                     }
-                case StrokeStyle.Double:
+                case CompoundLineKind.Double:
                     {
                         // For Double, the pen is split into equal thirds: stroke, gap, stroke.
                         pen.CompoundArray = new float[] { 0, 1f / 3, 2f / 3, 1 };

@@ -466,7 +466,7 @@ namespace ChartLayout
 			for (int i = 0; i < seriesList.Count; i++)
 			{
 				ChartSeries series = (ChartSeries)seriesList[i];
-				AxisScaleItem entry = new AxisScaleItem(chart, chart.ChartDataTable, i);
+				ChartLegendEntry entry = new ChartLegendEntry(chart, chart.ChartDataTable, i);
 				entry.fh9ZDJdd9(series.Name);
 				entry.cqz(LegendEntrySource.Series);
 				entry.method_1(series);
@@ -485,7 +485,7 @@ namespace ChartLayout
 			if (enabled)
 			{
 				ArrayList seriesList = chart.method_7().GetSortedSeries();
-				AxisItemsHost axisItems = chart.method_6();
+				LegendEntryHost axisItems = chart.method_6();
 				ChartItemList existingItems = axisItems.method_2();
 				ChartItemList newItems = axisItems.method_1();
 				bool firstOnPrimaryAxis = true;
@@ -500,11 +500,11 @@ namespace ChartLayout
 						firstOnPrimaryAxis = false;
 					}
 					int itemIndex = series.GetPlotOrder();
-					AxisScaleItem existingItem = existingItems.cqu(itemIndex);
+					ChartLegendEntry existingItem = existingItems.cqu(itemIndex);
 					bool notFound = existingItem == null;
 					if (notFound)
 					{
-						AxisScaleItem newItem = new AxisScaleItem(chart, axisItems, itemIndex);
+						ChartLegendEntry newItem = new ChartLegendEntry(chart, axisItems, itemIndex);
 						newItem.fh9ZDJdd9(series.Name);
 						newItem.cqz(LegendEntrySource.Series);
 						newItem.method_1(series);
@@ -515,7 +515,7 @@ namespace ChartLayout
 						bool isDeleted = existingItem.IsDeleted;
 						if (!isDeleted)
 						{
-							AxisScaleItem copiedItem = new AxisScaleItem(chart, axisItems, itemIndex);
+							ChartLegendEntry copiedItem = new ChartLegendEntry(chart, axisItems, itemIndex);
 							copiedItem.fh9ZDJdd9(series.Name);
 							copiedItem.cqz(LegendEntrySource.Series);
 							copiedItem.method_1(series);
@@ -537,11 +537,11 @@ namespace ChartLayout
 						// Trendline item indices follow the series indices so the two never clash
 						// in existingItems.
 						int itemIndex = seriesList.Count + extraValue.GetIndex();
-						AxisScaleItem existingItem = existingItems.cqu(itemIndex);
+						ChartLegendEntry existingItem = existingItems.cqu(itemIndex);
 						bool notFound = existingItem == null;
 						if (notFound)
 						{
-							AxisScaleItem newItem = new AxisScaleItem(chart, axisItems, itemIndex);
+							ChartLegendEntry newItem = new ChartLegendEntry(chart, axisItems, itemIndex);
 							newItem.fh9ZDJdd9(extraValue.Name);
 							newItem.cqz(LegendEntrySource.Trendline);
 							newItem.method_1(extraValue.method_1().GetTemplate());
@@ -553,7 +553,7 @@ namespace ChartLayout
 							bool isDeleted = existingItem.IsDeleted;
 							if (!isDeleted)
 							{
-								AxisScaleItem copiedItem = new AxisScaleItem(chart, axisItems, itemIndex);
+								ChartLegendEntry copiedItem = new ChartLegendEntry(chart, axisItems, itemIndex);
 								copiedItem.fh9ZDJdd9(extraValue.Name);
 								copiedItem.cqz(LegendEntrySource.Trendline);
 								copiedItem.method_1(extraValue.method_1().GetTemplate());
@@ -572,11 +572,11 @@ namespace ChartLayout
 					{
 						SeriesTrendline secondaryValue = (SeriesTrendline)secondaryValues[k];
 						int itemIndex = seriesList.Count + secondaryValue.GetIndex();
-						AxisScaleItem secondaryExistingItem = existingItems.cqu(itemIndex);
+						ChartLegendEntry secondaryExistingItem = existingItems.cqu(itemIndex);
 						bool notFound = secondaryExistingItem == null;
 						if (notFound)
 						{
-							AxisScaleItem secondaryNewItem = new AxisScaleItem(chart, axisItems, itemIndex);
+							ChartLegendEntry secondaryNewItem = new ChartLegendEntry(chart, axisItems, itemIndex);
 							secondaryNewItem.fh9ZDJdd9(secondaryValue.Name);
 							secondaryNewItem.cqz(LegendEntrySource.Trendline);
 							secondaryNewItem.method_1(secondaryValue.method_1().GetTemplate());
@@ -588,7 +588,7 @@ namespace ChartLayout
 							bool isDeleted = secondaryExistingItem.IsDeleted;
 							if (!isDeleted)
 							{
-								AxisScaleItem secondaryCopiedItem = new AxisScaleItem(chart, axisItems, itemIndex);
+								ChartLegendEntry secondaryCopiedItem = new ChartLegendEntry(chart, axisItems, itemIndex);
 								secondaryCopiedItem.fh9ZDJdd9(secondaryValue.Name);
 								secondaryCopiedItem.cqz(LegendEntrySource.Trendline);
 								secondaryCopiedItem.method_1(secondaryValue.method_1().GetTemplate());
@@ -606,7 +606,7 @@ namespace ChartLayout
 		/// Inserts before the first item from startIndex whose GetIndex is larger, and appends if
 		/// none is larger. Items before startIndex are never compared.
 		/// </summary>
-		private static void InsertByIndex(AxisScaleItem item, ChartItemList items, int startIndex)
+		private static void InsertByIndex(ChartLegendEntry item, ChartItemList items, int startIndex)
 		{
 			bool isEmpty = items.Count == 0;
 			if (isEmpty)

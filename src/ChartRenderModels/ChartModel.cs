@@ -27,7 +27,7 @@ namespace ChartRenderModels
         internal AxisExtent plotArea;
         internal Charting.AreaBounds.ChartAreaMetrics plotMetrics;
         internal BarFill chartAreaFrame, plotAreaFrame, backWall, sideWall, floor;
-        internal AxisItemsHost legend;
+        internal LegendEntryHost legend;
         internal Charting.DataTables.ChartDataTableHost dataTable;
         internal ChartTextLabels.ChartLabel title;
         internal PieChartLabeling.PieLayoutEngine pieLayout;
@@ -208,8 +208,8 @@ namespace ChartRenderModels
         internal BarFill GetFloor() { return floor; }
 
         // The legend, the data table and the title.
-        internal AxisItemsHost GetLegend() { return legend; }
-        internal AxisItemsHost method_6() { return legend; }
+        internal LegendEntryHost GetLegend() { return legend; }
+        internal LegendEntryHost method_6() { return legend; }
         internal Charting.DataTables.ChartDataTableHost GetDataTable() { return dataTable; }
         internal Charting.DataTables.ChartDataTableHost method_4() { return dataTable; }
         internal Charting.DataTables.ChartDataTableHost GetDataTableElement() { return dataTable; }

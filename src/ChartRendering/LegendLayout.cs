@@ -33,11 +33,11 @@ namespace ChartRendering
 	using CategoryItem = Trees.DataPoint;
 	using ChartArea = ChartRenderModels.ChartModel;
 	using ChartDefaults = Charting.DataLabels.LabelPlacer;
-	using ChartElement = ChartEntryHolders.AxisItemsHost;
+	using ChartElement = ChartEntryHolders.LegendEntryHost;
 	using ChartSeriesLists;
 	using SeriesDataPoints;
 	using HighLowLineSet = ChartLineFormats.ChartLineFormat;
-	using LegendEntry2 = LegendEntryItems.AxisScaleItem;
+	using LegendEntry2 = LegendEntryItems.ChartLegendEntry;
 	using LegendEntryCollection2 = LegendEntryLists.ChartItemList;
 	using Options;
 	using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

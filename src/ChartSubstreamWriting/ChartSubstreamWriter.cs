@@ -390,7 +390,7 @@ namespace ChartSubstreamWriting
             record.SetPosition(new byte[] { 0, 1, 4, 3, 2 }[(int)legend.Position]);
             record.Write(writer);
             writer.WriteInt32(4147);
-            DataLabelFlagsRecord position = new DataLabelFlagsRecord(true);
+            ChartPositionRecord position = new ChartPositionRecord(true);
             position.SetLegend(legend);
             position.Write(writer);
             writer.WriteInt32(4148);

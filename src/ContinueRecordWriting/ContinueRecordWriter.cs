@@ -17,7 +17,7 @@ namespace ContinueRecordWriting
 
 		private WorksheetCollection worksheets;
 
-		private BiffVersionInfo versionInfo;
+		private BinaryDrawingGroup versionInfo;
 
 		private int remaining;
 
@@ -43,7 +43,7 @@ namespace ContinueRecordWriting
 			return blocks;
 		}
 
-		internal void Begin(BiffVersionInfo a)
+		internal void Begin(BinaryDrawingGroup a)
 		{
 			if (Resources2.FeatureFlags.iew(5996))
 			{

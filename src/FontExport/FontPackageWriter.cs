@@ -58,7 +58,7 @@ internal class FontPackageWriter
 		string c;
 		for (; b < exporter.Sheets.Count; b++)
 		{
-			c = "                                 " + HtmlWriterHelpers.EnumConverter.PadNumber(b + 1, 3) + ".";
+			c = "                                 " + HtmlWriterHelpers.HtmlWriterHelper.PadNumber(b + 1, 3) + ".";
 			a.Add("convert: " + c + " from: font 0 to: font ");
 		}
 		a.Add("homepage: http://fonts.example");

@@ -343,7 +343,7 @@ namespace HtmlWorkbookExport
 					// The sheet's position is one-based and passed with 3 to the converter, so the
 					// third collected sheet yields the number 3 formatted with that argument
 					// between the two fixed parts.
-					return Resources2.FeatureFlags.IUuZohKNx(582840) + HtmlWriterHelpers.EnumConverter.AMUZ69TPn(i + 1, 3) + Resources2.FeatureFlags.IUuZohKNx(582854);
+					return Resources2.FeatureFlags.IUuZohKNx(582840) + HtmlWriterHelpers.HtmlWriterHelper.AMUZ69TPn(i + 1, 3) + Resources2.FeatureFlags.IUuZohKNx(582854);
 				}
 				i++;
 			}

@@ -199,19 +199,19 @@ namespace HtmlWorkbookPages
 			string str = builtInDocumentPropertys.Title;
 			// The string properties are assumed to be non-null; a null value would throw here.
 			if (str.Length > 0)
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(602282) + HtmlWriterHelpers.EnumConverter.Encode(str) + Resources2.FeatureFlags.GetString(602308));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(602282) + HtmlWriterHelpers.HtmlWriterHelper.Encode(str) + Resources2.FeatureFlags.GetString(602308));
 
 			str = builtInDocumentPropertys.Subject;
 			if (str.Length > 0)
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(602332) + HtmlWriterHelpers.EnumConverter.Encode(str) + Resources2.FeatureFlags.GetString(602362));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(602332) + HtmlWriterHelpers.HtmlWriterHelper.Encode(str) + Resources2.FeatureFlags.GetString(602362));
 
 			str = builtInDocumentPropertys.Author;
 			if (str.Length > 0)
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(602390) + HtmlWriterHelpers.EnumConverter.Encode(str) + Resources2.FeatureFlags.GetString(602418));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(602390) + HtmlWriterHelpers.HtmlWriterHelper.Encode(str) + Resources2.FeatureFlags.GetString(602418));
 
 			str = builtInDocumentPropertys.Keywords;
 			if (str.Length > 0)
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(602444) + HtmlWriterHelpers.EnumConverter.Encode(str) + Resources2.FeatureFlags.GetString(602476));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(602444) + HtmlWriterHelpers.HtmlWriterHelper.Encode(str) + Resources2.FeatureFlags.GetString(602476));
 
 			int i = builtInDocumentPropertys.RevisionNumber;
 			if (i > 0)
@@ -258,15 +258,15 @@ namespace HtmlWorkbookPages
 
 			str = builtInDocumentPropertys.Category;
 			if (str.Length > 0)
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(603146) + HtmlWriterHelpers.EnumConverter.Encode(str) + Resources2.FeatureFlags.GetString(603178));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(603146) + HtmlWriterHelpers.HtmlWriterHelper.Encode(str) + Resources2.FeatureFlags.GetString(603178));
 
 			str = builtInDocumentPropertys.Manager;
 			if (str.Length > 0)
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(603208) + HtmlWriterHelpers.EnumConverter.Encode(str) + Resources2.FeatureFlags.GetString(603238));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(603208) + HtmlWriterHelpers.HtmlWriterHelper.Encode(str) + Resources2.FeatureFlags.GetString(603238));
 
 			str = builtInDocumentPropertys.Company;
 			if (str.Length > 0)
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(603266) + HtmlWriterHelpers.EnumConverter.Encode(str) + Resources2.FeatureFlags.GetString(603296));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(603266) + HtmlWriterHelpers.HtmlWriterHelper.Encode(str) + Resources2.FeatureFlags.GetString(603296));
 
 			i = builtInDocumentPropertys.Bytes;
 			if (i > 0)
@@ -301,12 +301,12 @@ namespace HtmlWorkbookPages
 			{
 				// StreamNames maps a default path under RootDirectory to a replacement name; when
 				// there is no entry, the default path built from RootDirectory is written instead.
-				string sv = (string)this.exporter.StreamNames[this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(603746) + HtmlWriterHelpers.EnumConverter.FormatIndex(i, 3) + Resources2.FeatureFlags.GetString(603762)];
+				string sv = (string)this.exporter.StreamNames[this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(603746) + HtmlWriterHelpers.HtmlWriterHelper.FormatIndex(i, 3) + Resources2.FeatureFlags.GetString(603762)];
 
 				if (sv != null)
 					wsl.WriteIndented(Resources2.FeatureFlags.GetString(603774) + sv + Resources2.FeatureFlags.GetString(603826));
 				else
-					wsl.WriteIndented(Resources2.FeatureFlags.GetString(603834) + this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(603886) + HtmlWriterHelpers.EnumConverter.FormatIndex(i, 3) + Resources2.FeatureFlags.GetString(603902));
+					wsl.WriteIndented(Resources2.FeatureFlags.GetString(603834) + this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(603886) + HtmlWriterHelpers.HtmlWriterHelper.FormatIndex(i, 3) + Resources2.FeatureFlags.GetString(603902));
 			}
 
 			wsl.WriteNewLine();
@@ -326,7 +326,7 @@ namespace HtmlWorkbookPages
 				if (!ws.IsVisible)
 					continue;
 
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(604140) + EnumConverters.FormatInt(i) + Resources2.FeatureFlags.GetString(604164) + HtmlWriterHelpers.EnumConverter.EscapeScript(ws.Name) + Resources2.FeatureFlags.GetString(604174));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(604140) + EnumConverters.FormatInt(i) + Resources2.FeatureFlags.GetString(604164) + HtmlWriterHelpers.HtmlWriterHelper.EscapeScript(ws.Name) + Resources2.FeatureFlags.GetString(604174));
 			}
 			
 			wsl.WriteNewLine();
@@ -397,12 +397,12 @@ namespace HtmlWorkbookPages
 			wsl.WriteIndented(Resources2.FeatureFlags.GetString(604820));
 			wsl.WriteIndented(Resources2.FeatureFlags.GetString(604866) + this.EscapeText(ws.Name) + Resources2.FeatureFlags.GetString(604894));
 			
-			string sv = (string)this.exporter.StreamNames[this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(604916) + HtmlWriterHelpers.EnumConverter.FormatIndex(i, 3) + Resources2.FeatureFlags.GetString(604932)];
+			string sv = (string)this.exporter.StreamNames[this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(604916) + HtmlWriterHelpers.HtmlWriterHelper.FormatIndex(i, 3) + Resources2.FeatureFlags.GetString(604932)];
 
 			if (sv != null)
 				wsl.WriteIndented(Resources2.FeatureFlags.GetString(604944) + sv + Resources2.FeatureFlags.GetString(605006));
 			else
-				wsl.WriteIndented(Resources2.FeatureFlags.GetString(605016) + this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(605078) + HtmlWriterHelpers.EnumConverter.FormatIndex(i, 3) + Resources2.FeatureFlags.GetString(605094));
+				wsl.WriteIndented(Resources2.FeatureFlags.GetString(605016) + this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(605078) + HtmlWriterHelpers.HtmlWriterHelper.FormatIndex(i, 3) + Resources2.FeatureFlags.GetString(605094));
 
 			wsl.WriteIndented(Resources2.FeatureFlags.GetString(605112));
 		}
@@ -440,12 +440,12 @@ namespace HtmlWorkbookPages
 				wsl.WriteIndented(Resources2.FeatureFlags.GetString(605802));
 				// The initial content frame shows the active sheet's file, using the same
 				// lookup-then-fallback rule as the other sheet links.
-				string sv = (string)this.exporter.StreamNames[this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(605952) + HtmlWriterHelpers.EnumConverter.FormatIndex(this.activeSheetIndex + 1, 3) + Resources2.FeatureFlags.GetString(605968)];
+				string sv = (string)this.exporter.StreamNames[this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(605952) + HtmlWriterHelpers.HtmlWriterHelper.FormatIndex(this.activeSheetIndex + 1, 3) + Resources2.FeatureFlags.GetString(605968)];
 
 				if (sv != null)
 					wsl.WriteIndented(Resources2.FeatureFlags.GetString(605980) + sv + Resources2.FeatureFlags.GetString(606018));
 				else
-					wsl.WriteIndented(Resources2.FeatureFlags.GetString(606056) + this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(606094) + HtmlWriterHelpers.EnumConverter.FormatIndex(this.activeSheetIndex + 1, 3) + Resources2.FeatureFlags.GetString(606110));
+					wsl.WriteIndented(Resources2.FeatureFlags.GetString(606056) + this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(606094) + HtmlWriterHelpers.HtmlWriterHelper.FormatIndex(this.activeSheetIndex + 1, 3) + Resources2.FeatureFlags.GetString(606110));
 
 				wsl.WriteIndented(Resources2.FeatureFlags.GetString(606156) + this.exporter.RootDirectory + Resources2.FeatureFlags.GetString(606194));
 				wsl.WriteIndented(Resources2.FeatureFlags.GetString(606314));

@@ -9,26 +9,26 @@ namespace LegendEntryLists
     /// </summary>
     internal class ChartItemList : CollectionBase
     {
-        internal void Add(AxisScaleItem item) { InnerList.Add(item); }
-        internal void Mo2NBLa3m(AxisScaleItem item) { InnerList.Add(item); }
+        internal void Add(ChartLegendEntry item) { InnerList.Add(item); }
+        internal void Mo2NBLa3m(ChartLegendEntry item) { InnerList.Add(item); }
 
-        internal void Insert(int position, AxisScaleItem item) { InnerList.Insert(position, item); }
-        internal void cqw(int position, AxisScaleItem item) { InnerList.Insert(position, item); }
+        internal void Insert(int position, ChartLegendEntry item) { InnerList.Insert(position, item); }
+        internal void cqw(int position, ChartLegendEntry item) { InnerList.Insert(position, item); }
 
         /// <summary>
         /// The entry at the position in the list.
         /// </summary>
-        internal AxisScaleItem GetAt(int position) { return (AxisScaleItem)InnerList[position]; }
-        internal AxisScaleItem wddLJiAJv(int position) { return GetAt(position); }
-        internal AxisScaleItem fVuKor3XA(int position) { return GetAt(position); }
+        internal ChartLegendEntry GetAt(int position) { return (ChartLegendEntry)InnerList[position]; }
+        internal ChartLegendEntry wddLJiAJv(int position) { return GetAt(position); }
+        internal ChartLegendEntry fVuKor3XA(int position) { return GetAt(position); }
 
         /// <summary>
         /// The entry with the index (the series position, or past the series the trendline
         /// index), or null.
         /// </summary>
-        internal AxisScaleItem FindByIndex(int index)
+        internal ChartLegendEntry FindByIndex(int index)
         {
-            foreach (AxisScaleItem item in InnerList)
+            foreach (ChartLegendEntry item in InnerList)
             {
                 if (item.GetIndex() == index)
                 {
@@ -38,7 +38,7 @@ namespace LegendEntryLists
             return null;
         }
 
-        internal AxisScaleItem cqu(int index) { return FindByIndex(index); }
+        internal ChartLegendEntry cqu(int index) { return FindByIndex(index); }
 
         /// <summary>
         /// The number of entries that are shown (not deleted).
@@ -46,7 +46,7 @@ namespace LegendEntryLists
         internal int method_0()
         {
             int count = 0;
-            foreach (AxisScaleItem item in InnerList)
+            foreach (ChartLegendEntry item in InnerList)
             {
                 if (!item.IsDeleted)
                 {
@@ -63,7 +63,7 @@ namespace LegendEntryLists
         /// </summary>
         internal bool method_6()
         {
-            foreach (AxisScaleItem item in InnerList)
+            foreach (ChartLegendEntry item in InnerList)
             {
                 if (item.IsDeleted)
                 {
@@ -87,7 +87,7 @@ namespace LegendEntryLists
         internal ArrayList fh9ZDJdd9(bool vertical, bool reverse)
         {
             ArrayList shown = new ArrayList();
-            foreach (AxisScaleItem item in InnerList)
+            foreach (ChartLegendEntry item in InnerList)
             {
                 if (!item.IsDeleted)
                 {

@@ -26,7 +26,7 @@ namespace ObjectDataRecords
 		/// The continuation writer reserves headerSize bytes per block, so each block plus this
 		/// record's own header fits in one record.
 		/// </summary>
-		internal void WriteRecords(WorksheetCollection a, BiffVersionInfo b)
+		internal void WriteRecords(WorksheetCollection a, BinaryDrawingGroup b)
 		{
 			continueWriter = new ContinueRecordWriter(a, (int)headerSize);
 			continueWriter.Begin(b);

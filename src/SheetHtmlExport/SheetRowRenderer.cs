@@ -140,7 +140,7 @@ namespace SheetHtmlExport
                     Aspose.Cells.CellArea area = (Aspose.Cells.CellArea)AnchorAreas[index];
                     if (column >= area.StartColumn && column <= area.EndColumn)
                     {
-                        record.Text = HtmlWriterHelpers.EnumConverter.aGJX1gXEW(area);
+                        record.Text = HtmlWriterHelpers.HtmlWriterHelper.aGJX1gXEW(area);
                         break;
                     }
                     index += 1;
@@ -889,7 +889,7 @@ namespace SheetHtmlExport
             Aspose.Cells.Cell cell = span.fpy;
             if (cell.I4YtpGmGj() != null && cell.Type != Aspose.Cells.CellValueType.IsNull)
             {
-                string[] parts = HtmlWriterHelpers.EnumConverter.rwOfJ5R9f(cell);
+                string[] parts = HtmlWriterHelpers.HtmlWriterHelper.rwOfJ5R9f(cell);
                 if (parts != null)
                 {
                     string kind = parts[0];
@@ -899,7 +899,7 @@ namespace SheetHtmlExport
                     int availableWidth = sheetExporter.GetWidthSum(span.gj6yyUVID, span.gj6yyUVID + span.uRqK2mFgP);
                     // A zero available width skips all clipping and just encodes the content.
                     if (availableWidth == 0)
-                        content = HtmlWriterHelpers.EnumConverter.foc(content, saveOptions.ParseHtmlTagInCell);
+                        content = HtmlWriterHelpers.HtmlWriterHelper.foc(content, saveOptions.ParseHtmlTagInCell);
                     if (availableWidth > 0)
                     {
                         if (typeCode == 's')
@@ -964,7 +964,7 @@ namespace SheetHtmlExport
                             else
                             {
                                 if (!clipOverflow)
-                                    content = HtmlWriterHelpers.EnumConverter.foc(content, saveOptions.ParseHtmlTagInCell);
+                                    content = HtmlWriterHelpers.HtmlWriterHelper.foc(content, saveOptions.ParseHtmlTagInCell);
                                 else
                                 {
                                     int textWidth = textMeasurer.MeasureText(span.caknsuUSr, content);
@@ -973,19 +973,19 @@ namespace SheetHtmlExport
                                         int fitting = textMeasurer.CountFittingCharsForStyle(span.caknsuUSr, content, availableWidth);
                                         if (fitting > 0)
                                         {
-                                            string head = HtmlWriterHelpers.EnumConverter.foc(content.Substring(0, fitting), saveOptions.ParseHtmlTagInCell);
+                                            string head = HtmlWriterHelpers.HtmlWriterHelper.foc(content.Substring(0, fitting), saveOptions.ParseHtmlTagInCell);
                                             text.Append(head);
                                             if (saveOptions.ParseHtmlTagInCell)
                                                 text.Append(Resources2.FeatureFlags.IUuZohKNx(619138));
                                         }
-                                        string tail = HtmlWriterHelpers.EnumConverter.foc(content.Substring(fitting), saveOptions.ParseHtmlTagInCell);
+                                        string tail = HtmlWriterHelpers.HtmlWriterHelper.foc(content.Substring(fitting), saveOptions.ParseHtmlTagInCell);
                                         text.Append(tail);
                                         if (fitting > 0 && saveOptions.ParseHtmlTagInCell)
                                             text.Append(Resources2.FeatureFlags.IUuZohKNx(619196));
                                         content = text.ToString();
                                     }
                                     else
-                                        content = HtmlWriterHelpers.EnumConverter.foc(content, saveOptions.ParseHtmlTagInCell);
+                                        content = HtmlWriterHelpers.HtmlWriterHelper.foc(content, saveOptions.ParseHtmlTagInCell);
                                 }
                                 if (span.caknsuUSr != null)
                                 {
@@ -1059,7 +1059,7 @@ namespace SheetHtmlExport
             {
                 if (cell.IsInArray)
                     builder.Append(Resources2.FeatureFlags.IUuZohKNx(619390) + cell.Name + Resources2.FeatureFlags.IUuZohKNx(619424));
-                builder.Append(Resources2.FeatureFlags.IUuZohKNx(619430)).Append(HtmlWriterHelpers.EnumConverter.fnx(formula)).Append(Resources2.FeatureFlags.IUuZohKNx(619452));
+                builder.Append(Resources2.FeatureFlags.IUuZohKNx(619430)).Append(HtmlWriterHelpers.HtmlWriterHelper.fnx(formula)).Append(Resources2.FeatureFlags.IUuZohKNx(619452));
             }
             builder.Append(style);
             builder.Append(Resources2.FeatureFlags.IUuZohKNx(619458));
@@ -1085,7 +1085,7 @@ namespace SheetHtmlExport
                     link.Append(Resources2.FeatureFlags.IUuZohKNx(619496));
                     if (workbookExporter.IsMultipleSheets() && linkKind == 1)
                         link.Append(Resources2.FeatureFlags.IUuZohKNx(619512));
-                    link.Append(HtmlWriterHelpers.EnumConverter.fnx(target));
+                    link.Append(HtmlWriterHelpers.HtmlWriterHelper.fnx(target));
                     link.Append(Resources2.FeatureFlags.IUuZohKNx(619522));
                     if (linkKind == 0 || linkKind == 1)
                         link.Append(Resources2.FeatureFlags.IUuZohKNx(619528));
@@ -1189,11 +1189,11 @@ namespace SheetHtmlExport
         {
             string sheetName = null;
             Aspose.Cells.CellArea area;
-            if (HtmlWriterHelpers.EnumConverter.WTTRXGMbY(workbookExporter.Workbook.Worksheets, link, out sheetName, out area))
+            if (HtmlWriterHelpers.HtmlWriterHelper.WTTRXGMbY(workbookExporter.Workbook.Worksheets, link, out sheetName, out area))
             {
                 if (sheetName == worksheet.Name)
                     sheetName = "";
-                string areaName = HtmlWriterHelpers.EnumConverter.aGJX1gXEW(area);
+                string areaName = HtmlWriterHelpers.HtmlWriterHelper.aGJX1gXEW(area);
                 string sheetPart = workbookExporter.BuildUniqueSheetName(sheetName);
                 return sheetPart + areaName;
             }
@@ -1217,7 +1217,7 @@ namespace SheetHtmlExport
                     else if (font.IsSubscript)
                         markup += Resources2.FeatureFlags.IUuZohKNx(619914);
                 }
-                markup += HtmlWriterHelpers.EnumConverter.foc(text, saveOptions.ParseHtmlTagInCell);
+                markup += HtmlWriterHelpers.HtmlWriterHelper.foc(text, saveOptions.ParseHtmlTagInCell);
             }
             if (fontIndex != -1)
             {

@@ -274,7 +274,7 @@ namespace VmlPartExport
             AddAttribute(fontElement, "color", color);
             // The run's text is passed through ms.EnumConverter.fnx before it is added to the
             // element.
-            text = HtmlWriterHelpers.EnumConverter.fnx(text);
+            text = HtmlWriterHelpers.HtmlWriterHelper.fnx(text);
             XmlDocumentLoader.AppendMarkup(fontElement, text);
         }
 

@@ -1247,7 +1247,7 @@ namespace WorkbookLoading
 
             // The shapes are built into a separate collection, not into the sheet's own shape
             // list.
-            ShapeCollection sc = new ShapeCollection(ws.GetOwner(), ws, new Biff.BiffVersionInfo(ws.GetOwner(), default(BiffVersion.FileVersion)), ws, -1);
+            ShapeCollection sc = new ShapeCollection(ws.GetOwner(), ws, new Biff.BinaryDrawingGroup(ws.GetOwner(), default(BiffVersion.FileVersion)), ws, -1);
             drawingParser.shapes = sc;
 
             Shape shape = drawingParser.CreateGroupFromShape(sourceShape);

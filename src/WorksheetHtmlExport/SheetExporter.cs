@@ -118,7 +118,7 @@ namespace WorksheetHtmlExport
 							{
 								Oval oval = (Oval)shape;
 								text2 = "Image" + this.worksheet.Name + "_" + Convert.ToString(i) + "_" + this.GetFormatName(options.ExportChartImageFormat);
-								text2 = EnumConverter.ToSafeFileName(text2);
+								text2 = HtmlWriterHelper.ToSafeFileName(text2);
 								this.SaveShapeImage(writer, oval, options, text, keyPrefix, text2);
 								text2 = text + text2;
 								break;
@@ -157,7 +157,7 @@ namespace WorksheetHtmlExport
 									continue;
 								}
 								text2 = "ChartImage" + this.worksheet.Name + "_" + Convert.ToString(i) + "_" + this.GetFormatName(options.ExportChartImageFormat);
-								text2 = EnumConverter.ToSafeFileName(text2);
+								text2 = HtmlWriterHelper.ToSafeFileName(text2);
 								if (writer.SaveFormat == SaveFormat.Html)
 								{
 									if (!this.exporter.GetSaveOptions().ExportImagesAsBase64)
@@ -212,7 +212,7 @@ namespace WorksheetHtmlExport
 								// Unlike the other shapes, group images get no format suffix,
 								// although they are saved as JPEG.
 								text2 = "GroupShapeImage" + this.worksheet.Name + "_" + Convert.ToString(i) + "_";
-								text2 = EnumConverter.ToSafeFileName(text2);
+								text2 = HtmlWriterHelper.ToSafeFileName(text2);
 								if (writer.SaveFormat == SaveFormat.Html)
 								{
 									if (!this.exporter.GetSaveOptions().ExportImagesAsBase64)
@@ -241,7 +241,7 @@ namespace WorksheetHtmlExport
 							{
 								CellsDrawing cellsDrawing = (CellsDrawing)shape;
 								text2 = "ShapeImage" + this.worksheet.Name + "_" + Convert.ToString(i) + "_" + this.GetFormatName(options.ExportChartImageFormat);
-								text2 = EnumConverter.ToSafeFileName(text2);
+								text2 = HtmlWriterHelper.ToSafeFileName(text2);
 								this.SaveShapeImage(writer, cellsDrawing, options, text, keyPrefix, text2);
 								text2 = text + text2;
 								break;
@@ -276,7 +276,7 @@ namespace WorksheetHtmlExport
 							{
 								RadioButton radioButton = (RadioButton)shape;
 								text2 = "RadioButton" + this.worksheet.Name + "_" + Convert.ToString(i) + "_" + this.GetFormatName(options.ExportChartImageFormat);
-								text2 = EnumConverter.ToSafeFileName(text2);
+								text2 = HtmlWriterHelper.ToSafeFileName(text2);
 								this.SaveShapeImage(writer, radioButton, options, text, keyPrefix, text2);
 								text2 = text + text2;
 								break;
@@ -354,7 +354,7 @@ namespace WorksheetHtmlExport
 			ImageOrPrintOptions imageOrPrintOptions = new ImageOrPrintOptions();
 			imageOrPrintOptions.ImageFormat = ImageFormat.Png;
 			string text = "OptionsImage" + this.worksheet.Name + "_" + Convert.ToString(index) + ".png";
-			text = EnumConverter.ToSafeFileName(text);
+			text = HtmlWriterHelper.ToSafeFileName(text);
 			Bitmap bitmap;
 			try
 			{
@@ -492,7 +492,7 @@ namespace WorksheetHtmlExport
 						}
 						break;
 					}
-					if (style != null && EnumConverter.IsStyleChanged(style, this.exporter.GetDefaultStyle()))
+					if (style != null && HtmlWriterHelper.IsStyleChanged(style, this.exporter.GetDefaultStyle()))
 					{
 						if (columnIndex < cellByIndex.Column)
 						{
@@ -664,7 +664,7 @@ namespace WorksheetHtmlExport
 				CellArea cellArea;
 				// Only links that resolve to a target on this sheet are kept. The sort covers only
 				// the filled part of the array.
-				if (EnumConverter.TryResolveLink(this.exporter.Workbook.Worksheets, hyperlink, out text, out cellArea) && text == this.worksheet.Name)
+				if (HtmlWriterHelper.TryResolveLink(this.exporter.Workbook.Worksheets, hyperlink, out text, out cellArea) && text == this.worksheet.Name)
 				{
 					array[num++] = cellArea;
 				}

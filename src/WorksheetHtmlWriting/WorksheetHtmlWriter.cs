@@ -53,7 +53,7 @@ namespace WorksheetHtmlWriting
 			// The file name is a prefix, the one-based sheet number padded to three digits and a
 			// suffix, so sheet index 4 gives "005" between them. Sheet files therefore sort in
 			// workbook order.
-			string fileName = FeatureFlags.GetString(607008) + EnumConverter.PadNumber(this.sheetIndex + 1, 3) + FeatureFlags.GetString(607022);
+			string fileName = FeatureFlags.GetString(607008) + HtmlWriterHelper.PadNumber(this.sheetIndex + 1, 3) + FeatureFlags.GetString(607022);
 			HtmlWriter sheetWriter = null;
 			try
 			{
@@ -132,18 +132,18 @@ namespace WorksheetHtmlWriting
 					// just the formula. A null operator name means no operator element is written.
 					if (condition.Type == Aspose.Cells.FormatConditionType.CellValue && condition.Operator != Aspose.Cells.OperatorType.None)
 					{
-						string operatorName = EnumConverter.GetOperatorName(condition);
+						string operatorName = HtmlWriterHelper.GetOperatorName(condition);
 						if (operatorName != null)
 						{
 							writer.WriteIndented(FeatureFlags.GetString(607278) + operatorName + FeatureFlags.GetString(607318));
 						}
 					}
-					writer.WriteIndented(FeatureFlags.GetString(607350) + EnumConverter.EscapeFormula(condition.Formula1) + FeatureFlags.GetString(607384));
+					writer.WriteIndented(FeatureFlags.GetString(607350) + HtmlWriterHelper.EscapeFormula(condition.Formula1) + FeatureFlags.GetString(607384));
 					if (condition.Operator == Aspose.Cells.OperatorType.Between || condition.Operator == Aspose.Cells.OperatorType.NotBetween)
 					{
-						writer.WriteIndented(FeatureFlags.GetString(607410) + EnumConverter.EscapeFormula(condition.Formula2) + FeatureFlags.GetString(607444));
+						writer.WriteIndented(FeatureFlags.GetString(607410) + HtmlWriterHelper.EscapeFormula(condition.Formula2) + FeatureFlags.GetString(607444));
 					}
-					string styleCss = EnumConverter.GetStyleCss(condition);
+					string styleCss = HtmlWriterHelper.GetStyleCss(condition);
 					string formatting = FeatureFlags.GetString(607470) + styleCss + FeatureFlags.GetString(607488);
 					writer.WriteIndented(FeatureFlags.GetString(607498) + formatting);
 					writer.WriteIndented(FeatureFlags.GetString(607532));
@@ -237,7 +237,7 @@ namespace WorksheetHtmlWriting
 				string text = FeatureFlags.GetString(607974) + this.worksheet.Name + FeatureFlags.GetString(607988);
 				// The image name is built from the sheet name, which may contain characters a file
 				// system rejects, so it is cleaned before becoming a path.
-				text = EnumConverter.MakeSafeFileName(text);
+				text = HtmlWriterHelper.MakeSafeFileName(text);
 				string imagePath = this.exporter.BasePath + text;
 				// CreateDirectory does nothing if the folder already exists, so calling it for
 				// every chart sheet is harmless.
@@ -378,7 +378,7 @@ namespace WorksheetHtmlWriting
 				return;
 			}
 			// The standard column width is given in pixels and converted before writing.
-			long standardWidth = EnumConverter.ConvertPixels(this.worksheet.Cells.StandardWidthPixels);
+			long standardWidth = HtmlWriterHelper.ConvertPixels(this.worksheet.Cells.StandardWidthPixels);
 			writer.WriteIndented(FeatureFlags.GetString(610508));
 			writer.WriteIndented(FeatureFlags.GetString(610552) + standardWidth + FeatureFlags.GetString(610592));
 			// This element is written only when the page setup does not use a percent scale,

@@ -78,12 +78,12 @@ namespace App.ShapeLines
 
 		internal float GetWeight() { return this.lineWidth; }
 
-		public StrokeStyle GetOutline()
+		public CompoundLineKind GetOutline()
 		{
 			return this.outline;
 		}
 
-		public void SetOutline(StrokeStyle value)
+		public void SetOutline(CompoundLineKind value)
 		{
 			this.outline = value;
 		}
@@ -191,7 +191,7 @@ namespace App.ShapeLines
 
 		private bool enabled;
 
-		private StrokeStyle outline;
+		private CompoundLineKind outline;
 
 		private LineStyle lineStyle;
 

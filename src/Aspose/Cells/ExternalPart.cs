@@ -10,7 +10,7 @@ namespace Aspose.Cells
     /// </summary>
     internal class ExternalPart
     {
-        private Biff.BiffVersionInfo owner;
+        private Biff.BinaryDrawingGroup owner;
 
         private DataHeader header = new DataHeader();
 
@@ -18,7 +18,7 @@ namespace Aspose.Cells
 
         private ushort maxId;
 
-        internal ExternalPart(Biff.BiffVersionInfo owner)
+        internal ExternalPart(Biff.BinaryDrawingGroup owner)
         {
             this.owner = owner;
         }

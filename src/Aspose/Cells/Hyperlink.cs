@@ -121,7 +121,7 @@ namespace Aspose.Cells
 		{
 			string sheetName;
 			CellArea target;
-			if (HtmlWriterHelpers.EnumConverter.TryResolveLink(worksheets, this, out sheetName, out target))
+			if (HtmlWriterHelpers.HtmlWriterHelper.TryResolveLink(worksheets, this, out sheetName, out target))
 			{
 				return 2;
 			}

@@ -730,7 +730,7 @@ namespace Aspose.Cells
 			if (headerFooterShapes == null)
 			{
 				WorksheetCollection worksheets = worksheet.GetWorksheets();
-				headerFooterShapes = new Drawing.ShapeCollection(worksheets, worksheet, new global::Biff.BiffVersionInfo(worksheets, default(BiffVersion.FileVersion)), this, -1);
+				headerFooterShapes = new Drawing.ShapeCollection(worksheets, worksheet, new global::Biff.BinaryDrawingGroup(worksheets, default(BiffVersion.FileVersion)), this, -1);
 			}
 			Drawing.Picture picture = (Drawing.Picture)headerFooterShapes.Y4e96QFSu(Drawing.MsoDrawingType.Picture, Drawing.PlacementType.MoveAndSize, 0, 0, 0, 0, 0, 0, 0, 0, data);
 			picture.Name = placement;

@@ -350,7 +350,7 @@ namespace Aspose.Cells
 			{
 				if (this.shapes == null)
 				{
-					this.shapes = new Drawing.ShapeCollection(this.worksheets, this, new global::Biff.BiffVersionInfo(this.worksheets, default(BiffVersion.FileVersion)), this, -1);
+					this.shapes = new Drawing.ShapeCollection(this.worksheets, this, new global::Biff.BinaryDrawingGroup(this.worksheets, default(BiffVersion.FileVersion)), this, -1);
 				}
 				return this.shapes;
 			}

@@ -97,9 +97,9 @@ namespace Aspose.Cells
 
 		private System.IO.Stream vbaProject;
 
-		private Biff.BiffVersionInfo drawingGroup;
+		private Biff.BinaryDrawingGroup drawingGroup;
 
-		private Biff.BiffVersionInfo extendedDrawingGroup;
+		private Biff.BinaryDrawingGroup extendedDrawingGroup;
 
 		private Biff.WorkbookGlobalRecords globalRecords;
 
@@ -1272,11 +1272,11 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The drawing group of the workbook (pictures and shape id clusters), made when needed.
 		/// </summary>
-		internal Biff.BiffVersionInfo method_84()
+		internal Biff.BinaryDrawingGroup method_84()
 		{
 			if (this.drawingGroup == null)
 			{
-				this.drawingGroup = new Biff.BiffVersionInfo(this, default(BiffVersion.FileVersion));
+				this.drawingGroup = new Biff.BinaryDrawingGroup(this, default(BiffVersion.FileVersion));
 			}
 			return this.drawingGroup;
 		}
@@ -1284,7 +1284,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The drawing group, or null while none was read or made.
 		/// </summary>
-		internal Biff.BiffVersionInfo L3Oh22Ldi()
+		internal Biff.BinaryDrawingGroup L3Oh22Ldi()
 		{
 			return this.drawingGroup;
 		}
@@ -1292,7 +1292,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Drops the drawing group.
 		/// </summary>
-		internal void RemoveDrawingGroup(Biff.BiffVersionInfo info)
+		internal void RemoveDrawingGroup(Biff.BinaryDrawingGroup info)
 		{
 			this.drawingGroup = info;
 		}
@@ -1300,11 +1300,11 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The drawing group of the extended records, made when needed.
 		/// </summary>
-		internal Biff.BiffVersionInfo GetOrCreateDrawingGroup()
+		internal Biff.BinaryDrawingGroup GetOrCreateDrawingGroup()
 		{
 			if (this.extendedDrawingGroup == null)
 			{
-				this.extendedDrawingGroup = new Biff.BiffVersionInfo(this, BiffVersion.DrawingRecordFormat.Extended);
+				this.extendedDrawingGroup = new Biff.BinaryDrawingGroup(this, BiffVersion.DrawingRecordFormat.Extended);
 			}
 			return this.extendedDrawingGroup;
 		}
@@ -1312,7 +1312,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The drawing group of the extended records, or null.
 		/// </summary>
-		internal Biff.BiffVersionInfo GetDrawingGroup()
+		internal Biff.BinaryDrawingGroup GetDrawingGroup()
 		{
 			return this.extendedDrawingGroup;
 		}

@@ -7,7 +7,7 @@ namespace Charting.DataLabels
 {
 	internal struct LabelPlacer
 	{
-		private static SizeF MeasureSeriesNameSize(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host)
+		private static SizeF MeasureSeriesNameSize(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host)
 		{
 			ChartSeriesLists.ChartSeriesList seriesList = host.method_0().K5OqEEE5K().method_7();
 			SizeF result = new SizeF(0f, 0f);
@@ -47,7 +47,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		internal static SizeF MeasureLabelArea(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host)
+		internal static SizeF MeasureLabelArea(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host)
 		{
 			SizeF nameSize = LabelPlacer.MeasureSeriesNameSize(context, host);
 			bool hasLines = LabelPlacer.HasLineSeries(host.method_0().K5OqEEE5K().method_7());
@@ -74,7 +74,7 @@ namespace Charting.DataLabels
 			return new SizeF(width, height);
 		}
 
-		internal static void CenterElementInRect(ChartEntryHolders.AxisItemsHost host, Rectangle bounds)
+		internal static void CenterElementInRect(ChartEntryHolders.LegendEntryHost host, Rectangle bounds)
 		{
 			// Centers the legend only along the free axis for its alignment. Side legends move
 			// vertically and top and bottom legends horizontally, and only when the bounds are
@@ -510,7 +510,7 @@ namespace Charting.DataLabels
 			return true;
 		}
 
-		internal static void DrawColumnLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static void DrawColumnLabels(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			if (!host.method_0().IsAutoLayout())
 			{
@@ -657,7 +657,7 @@ namespace Charting.DataLabels
 			context.RestoreState(state);
 		}
 
-		internal static void DrawHorizontalLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static void DrawHorizontalLabels(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			host.method_0().FDNLu3M7d();
 			int count = host.ZksNttDJC(series);
@@ -874,7 +874,7 @@ namespace Charting.DataLabels
 			}
 		}
 
-		internal static SizeF MeasureLabelBlock(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, SizeF limit)
+		internal static SizeF MeasureLabelBlock(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, SizeF limit)
 		{
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
@@ -953,7 +953,7 @@ namespace Charting.DataLabels
 			return Localization.ResourceLookup.LookupString(model.GetFormatSettings(), category.GetValue(), format);
 		}
 
-		internal static SizeF MeasureHorizontalLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static SizeF MeasureHorizontalLabels(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			ChartRenderModels.ChartModel model = host.method_0().K5OqEEE5K();
 			SeriesDataPoints.DataPointCollection points = series.method_10();
@@ -1006,7 +1006,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		internal static Size ComputeLabelAreaSize(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static Size ComputeLabelAreaSize(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			if (!host.method_0().IsAutoLayout())
 			{
@@ -1110,7 +1110,7 @@ namespace Charting.DataLabels
 			return new Size(resultWidth, resultHeight);
 		}
 
-		internal static Point PositionLegendArea(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, ref Rectangle plotArea)
+		internal static Point PositionLegendArea(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, ref Rectangle plotArea)
 		{
 			float x = 0f;
 			float y = 0f;
@@ -1174,7 +1174,7 @@ namespace Charting.DataLabels
 			return new Point(host.method_0().m0byxV08j.X, host.method_0().m0byxV08j.Y);
 		}
 
-		internal static SizeF MeasureLabelCellSize(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, SizeF limit)
+		internal static SizeF MeasureLabelCellSize(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, SizeF limit)
 		{
 			SeriesDataPoints.DataPointCollection points = series.method_10();
 			SizeF result = new SizeF(0f, 0f);
@@ -1232,7 +1232,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		internal static SizeF MeasureCellRow(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static SizeF MeasureCellRow(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			int spacing = host.method_9();
 			ChartRenderModels.ChartModel model = host.method_0().K5OqEEE5K();
@@ -1289,13 +1289,13 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		internal static SizeF GetCellSpan(ChartEntryHolders.AxisItemsHost host)
+		internal static SizeF GetCellSpan(ChartEntryHolders.LegendEntryHost host)
 		{
 			// One less than the host's cell width, and method_7 for the height.
 			return new SizeF((float)(host.method_10() - 1), (float)host.method_7());
 		}
 
-		internal static Point PositionLabelArea(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, ref Rectangle plotArea)
+		internal static Point PositionLabelArea(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, ref Rectangle plotArea)
 		{
 			float x = 0f;
 			float y = 0f;
@@ -1353,7 +1353,7 @@ namespace Charting.DataLabels
 			return new Point(host.method_0().m0byxV08j.X, host.method_0().m0byxV08j.Y);
 		}
 
-		internal static Size ComputeLabelSize(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host)
+		internal static Size ComputeLabelSize(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host)
 		{
 			SizeF keySize = LabelPlacer.GetPlotCellSize(context, host);
 			if (!host.method_0().IsAutoLayout())
@@ -1469,7 +1469,7 @@ namespace Charting.DataLabels
 			return new Size(resultWidth, resultHeight);
 		}
 
-		internal static SizeF MeasureLabelWidths(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, SizeF limit)
+		internal static SizeF MeasureLabelWidths(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, SizeF limit)
 		{
 			host.method_0().K5OqEEE5K();
 			LegendEntryLists.ChartItemList items = host.method_1();
@@ -1492,7 +1492,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		internal static SizeF GetPlotCellSize(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host)
+		internal static SizeF GetPlotCellSize(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host)
 		{
 			if (host.method_1().method_6())
 			{
@@ -1501,14 +1501,14 @@ namespace Charting.DataLabels
 			return new SizeF((float)host.method_10(), host.method_0().QGRegBhs7());
 		}
 
-		internal static SizeF MeasureRowLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, SizeF limit)
+		internal static SizeF MeasureRowLabels(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, SizeF limit)
 		{
 			LegendEntryLists.ChartItemList items = host.method_1();
 			SizeF result = new SizeF(0f, 0f);
 			int spacing = host.method_9();
 			for (int i = 0; i < items.Count; i++)
 			{
-				LegendEntryItems.AxisScaleItem item = items.wddLJiAJv(i);
+				LegendEntryItems.ChartLegendEntry item = items.wddLJiAJv(i);
 				if (!item.IsDeleted)
 				{
 					SizeF size = TextMeasurement.TextMeasurer.MeasureWrappedText(context, item.Mo2NBLa3m(), host.method_0().Font, limit);
@@ -1526,7 +1526,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		internal static void DrawLegendLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, bool reverse, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static void DrawLegendLabels(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, bool reverse, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			host.method_0().FDNLu3M7d();
 			ArrayList entries = host.method_1().fh9ZDJdd9(host.method_5(), reverse);
@@ -1616,7 +1616,7 @@ namespace Charting.DataLabels
 			StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 			for (int i = 0; i < entries.Count; i++)
 			{
-				LegendEntryItems.AxisScaleItem entry = (LegendEntryItems.AxisScaleItem)entries[i];
+				LegendEntryItems.ChartLegendEntry entry = (LegendEntryItems.ChartLegendEntry)entries[i];
 				if (y > (float)host.method_0().vFeUCb7BW.Bottom)
 				{
 					break;
@@ -1661,7 +1661,7 @@ namespace Charting.DataLabels
 			context.RestoreState(state);
 		}
 
-		internal static void DrawLegendItemKey(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, RectangleF bounds, LegendEntryItems.AxisScaleItem entry)
+		internal static void DrawLegendItemKey(RenderTargets.RenderContext context, ChartEntryHolders.LegendEntryHost host, RectangleF bounds, LegendEntryItems.ChartLegendEntry entry)
 		{
 			if (entry.bU66OPhsW() == LegendEntrySources.LegendEntrySource.Trendline)
 			{

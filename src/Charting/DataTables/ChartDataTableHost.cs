@@ -13,7 +13,7 @@ namespace Charting.DataTables
     /// The table is a band of category values under the plot (its header) and one row per series
     /// beside it, whose names stand in a column left of the plot (the table size).
     /// </remarks>
-    internal class ChartDataTableHost : AxisItemsHost
+    internal class ChartDataTableHost : LegendEntryHost
     {
         private ChartLineFormat lines;
 

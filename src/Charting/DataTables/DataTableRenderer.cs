@@ -1,6 +1,6 @@
 using ChartSeriesLists;
 using DataPointLabelLists;
-using LegendEntry2 = LegendEntryItems.AxisScaleItem;
+using LegendEntry2 = LegendEntryItems.ChartLegendEntry;
 using ChartDataPoints;
 namespace Charting.DataTables
 {

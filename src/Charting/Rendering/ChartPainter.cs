@@ -87,7 +87,7 @@ namespace Charting.Rendering
                     // the last one.
                     for(int i=0;i<dataTables.Count-1;i++)
                     {
-                        AxisScaleItem curDataTable=(AxisScaleItem)dataTables[i];
+                        ChartLegendEntry curDataTable=(ChartLegendEntry)dataTables[i];
                         ChartSeries style=curDataTable.method_0();
                         xStart = tableRect.Left;
                         // Each series row height comes from the size stored by MeasureDataTable.
@@ -160,7 +160,7 @@ namespace Charting.Rendering
                     float tableTop = tableRect.Top;
                     for(int DataTableIndex=0;DataTableIndex<dataTables.Count;DataTableIndex++)
                     {
-                        AxisScaleItem table=(AxisScaleItem)dataTables[DataTableIndex];
+                        ChartLegendEntry table=(ChartLegendEntry)dataTables[DataTableIndex];
                         ChartSeries style=table.method_0();
                         
                         PointF startPoint = new PointF(tableRect.Left + area.method_2(), tableTop + area.GetPadding());
@@ -501,7 +501,7 @@ namespace Charting.Rendering
             ChartItemList items = area.iKA8JYyb5();
             for (int index = 0; index < items.Count; index++)
             {
-                AxisScaleItem item = items.cqu(index);
+                ChartLegendEntry item = items.cqu(index);
                 ChartSeries series = item.method_0();
                 string name = series.Name;
                 SizeF labelSize = TextMeasurer.MeasureWrappedText(graphics, name, area.Font, maxLabelSize);

@@ -515,7 +515,7 @@ namespace Charts.Export
 			dataLabelsRecord.ApplyBackgroundMode(legendEntry.BackgroundMode);
 			dataLabelsRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
-			new DataLabelFlagsRecord(false).Write(this.writer);
+			new ChartPositionRecord(false).Write(this.writer);
 			this.WriteFontIndex(legendEntry.l6hNKvHmf(), legendEntry.method_1(), 0, null);
 			SeriesRecords.SeriesTextRecords seriesTextRecords = new SeriesRecords.SeriesTextRecords();
 			seriesTextRecords.WriteEmptyRecord();
@@ -687,7 +687,7 @@ namespace Charts.Export
 			dataLabelsRecord.ApplyDataLabelFlags(dataLabels);
 			dataLabelsRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
-			DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelFlagsRecord(false);
+			ChartPositionRecord dataLabelFlagsRecord = new ChartPositionRecord(false);
 			dataLabelFlagsRecord.SetFrame(dataLabels);
 			dataLabelFlagsRecord.Write(this.writer);
 			// Text runs are passed on only when there are runs and non-empty text. Otherwise the

@@ -166,7 +166,7 @@ namespace ExcelExport.Styles
             {
                 // The format text is passed through a converter before it goes into the style
                 // sheet; the raw workbook string is not written.
-                format = HtmlWriterHelpers.EnumConverter.ETxAcrDgl(format);
+                format = HtmlWriterHelpers.HtmlWriterHelper.ETxAcrDgl(format);
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(614648) + format.ToString() + FeatureFlags.IUuZohKNx(614692));
                 return;
             }
@@ -176,8 +176,8 @@ namespace ExcelExport.Styles
         private void WriteAlignment(HtmlWriter writer, Style style)
         {
             if (!FeatureFlags.iew(23300)) return;
-            writer.WriteIndented(FeatureFlags.IUuZohKNx(614758) + EnumConverter.caknsuUSr(style.HorizontalAlignment) + FeatureFlags.IUuZohKNx(614764));
-            writer.WriteIndented(FeatureFlags.IUuZohKNx(614770) + EnumConverter.foa(style.VerticalAlignment) + FeatureFlags.IUuZohKNx(614776));
+            writer.WriteIndented(FeatureFlags.IUuZohKNx(614758) + HtmlWriterHelper.caknsuUSr(style.HorizontalAlignment) + FeatureFlags.IUuZohKNx(614764));
+            writer.WriteIndented(FeatureFlags.IUuZohKNx(614770) + HtmlWriterHelper.foa(style.VerticalAlignment) + FeatureFlags.IUuZohKNx(614776));
             if (style.IsTextWrapped)
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(614782));
             else
@@ -191,7 +191,7 @@ namespace ExcelExport.Styles
                 // Character 11 of the converted horizontal-alignment text picks the padding side.
                 // Only 'l' and 'r' write padding, so other alignments get the level but no pixel
                 // padding. The converted text must be at least 12 characters long or this throws.
-                char side = EnumConverter.caknsuUSr(style.HorizontalAlignment)[11];
+                char side = HtmlWriterHelper.caknsuUSr(style.HorizontalAlignment)[11];
                 if (side == 'l')
                     writer.WriteIndented(FeatureFlags.IUuZohKNx(614926) + EnumConverters.IntToText(indentWidth) + FeatureFlags.IUuZohKNx(614958));
                 else if (side == 'r')
@@ -255,7 +255,7 @@ namespace ExcelExport.Styles
             else
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(615372));
             if (font.IsStrikeout) writer.WriteIndented(FeatureFlags.IUuZohKNx(615414));
-            if (font.Underline != Aspose.Cells.FontUnderlineType.None) writer.WriteIndented(FeatureFlags.IUuZohKNx(615478) + EnumConverter.AX3tYyyIV(font.Underline));
+            if (font.Underline != Aspose.Cells.FontUnderlineType.None) writer.WriteIndented(FeatureFlags.IUuZohKNx(615478) + HtmlWriterHelper.AX3tYyyIV(font.Underline));
             // A non-zero method_11 value is appended after the font name; otherwise the name is
             // written on its own with a different wrapper.
             if (font.method_11() != 0)

@@ -66,7 +66,7 @@ namespace ExcelExport.TextMeasure
             format.SetMeasurableCharacterRanges(measuredRanges);
             FontFaceMetrics.LoadedFont metrics = FontLoader.FindFont(drawingFont.Name, drawingFont.Style, false);
             float width = metrics.MeasureScaledWidth(text, drawingFont.Size);
-            int pixels = HtmlWriterHelpers.EnumConverter.Q3rkSKpyf(this.dpi, width);
+            int pixels = HtmlWriterHelpers.HtmlWriterHelper.Q3rkSKpyf(this.dpi, width);
             return pixels;
         }
 

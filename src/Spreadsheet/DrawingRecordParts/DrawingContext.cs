@@ -13,27 +13,27 @@ namespace Spreadsheet.DrawingRecordParts
 
 		private ShapeOptions options;
 
-		private BiffVersionInfo versionInfo;
+		private BinaryDrawingGroup versionInfo;
 
 		private ShapeCollection shapes;
 
 		private ClientDataBlock clientData;
 
-		internal DrawingContext(ShapeCollection shapes, BiffVersionInfo versionInfo, int column)
+		internal DrawingContext(ShapeCollection shapes, BinaryDrawingGroup versionInfo, int column)
 		{
 			this.versionInfo = versionInfo;
 			this.shapes = shapes;
 			columnRecord = new ColumnRecord(column);
 		}
 
-		internal DrawingContext(ShapeCollection shapes, BiffVersionInfo versionInfo, int column, int state)
+		internal DrawingContext(ShapeCollection shapes, BinaryDrawingGroup versionInfo, int column, int state)
 		{
 			this.versionInfo = versionInfo;
 			this.shapes = shapes;
 			columnRecord = new ColumnRecord(column, state);
 		}
 
-		internal BiffVersionInfo GetOwner()
+		internal BinaryDrawingGroup GetOwner()
 		{
 			return versionInfo;
 		}

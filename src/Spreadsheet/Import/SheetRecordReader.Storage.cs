@@ -26,7 +26,7 @@ namespace Spreadsheet.Import
     using MarkerAttribute = Attributes.MarkerAttribute;
     using XmlReaderFactory = XmlReaderFactoryHost.XmlReaderFactory;
     using DrawingRecordFormat = BiffVersion.DrawingRecordFormat;
-    using BiffVersionInfo = global::Biff.BiffVersionInfo;
+    using BinaryDrawingGroup = global::Biff.BinaryDrawingGroup;
 
     internal partial class SheetRecordReader
     {
@@ -433,7 +433,7 @@ namespace Spreadsheet.Import
         }
 
         [MarkerAttribute(true)]
-        private void ReadBiffRecords(MemoryReader reader, BiffVersionInfo info)
+        private void ReadBiffRecords(MemoryReader reader, BinaryDrawingGroup info)
         {
             if (!FeatureFlags.IsSet(16840))
             {

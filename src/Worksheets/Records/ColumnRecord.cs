@@ -78,7 +78,7 @@ namespace Worksheets.Records
 			width = value;
 		}
 
-		internal void AdjustWidth(Biff.BiffVersionInfo versionInfo, int delta)
+		internal void AdjustWidth(Biff.BinaryDrawingGroup versionInfo, int delta)
 		{
 			// Both fields move by the same delta, but a non -1 result from the version info
 			// overrides the width.

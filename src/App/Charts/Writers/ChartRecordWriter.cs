@@ -45,7 +45,7 @@ namespace App.Charts.Writers
 
     internal void WriteDisplayUnit(Aspose.Cells.Charts.DisplayUnitLabel a)
     {
-      DataLabelFlagsRecord o = new DataLabelFlagsRecord(false);
+      ChartPositionRecord o = new ChartPositionRecord(false);
       o.SetFrame(a);
       this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }

@@ -187,7 +187,7 @@ namespace Aspose.Cells.Charts
                 if (this.shapes == null)
                 {
                     WorksheetCollection worksheets = this.GetWorksheets();
-                    this.shapes = new ShapeCollection(worksheets, this.worksheet, new Biff.BiffVersionInfo(worksheets, default(BiffVersion.FileVersion)), this, -1);
+                    this.shapes = new ShapeCollection(worksheets, this.worksheet, new Biff.BinaryDrawingGroup(worksheets, default(BiffVersion.FileVersion)), this, -1);
                 }
                 return this.shapes;
             }
@@ -811,7 +811,7 @@ namespace Aspose.Cells.Charts
             model.floor = MakeFloor(model, this.floor, DataPointFormatting.FillKind.Floor);
 
             model.title = MakeLabel(model, this.title, this.ChartArea, this.GetAutoTitleText());
-            model.legend = new ChartEntryHolders.AxisItemsHost(model);
+            model.legend = new ChartEntryHolders.LegendEntryHost(model);
             CopyFrame(model.legend.GetFrame(), null, this.ChartArea);
             if (this.showLegend)
             {
@@ -824,7 +824,7 @@ namespace Aspose.Cells.Charts
                 {
                     foreach (LegendEntry entry in legendEntries)
                     {
-                        LegendEntryItems.AxisScaleItem item = new LegendEntryItems.AxisScaleItem(model, model.legend, entry.GetSeriesIndex());
+                        LegendEntryItems.ChartLegendEntry item = new LegendEntryItems.ChartLegendEntry(model, model.legend, entry.GetSeriesIndex());
                         item.IsDeleted = entry.IsDeleted;
                         model.legend.GetPreviousEntries().Add(item);
                     }

@@ -29,7 +29,7 @@ namespace Aspose.Cells.Drawing
 
 		private ArrayList references;
 
-		internal ShapeCollection(WorksheetCollection worksheets, Worksheet sheet, BiffVersionInfo versionInfo, object owner, int drawingId)
+		internal ShapeCollection(WorksheetCollection worksheets, Worksheet sheet, BinaryDrawingGroup versionInfo, object owner, int drawingId)
 		{
 			this.worksheets = worksheets;
 			this.worksheet = sheet;

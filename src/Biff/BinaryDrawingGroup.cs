@@ -10,7 +10,7 @@ namespace Biff
     /// belongs to: its header and shape id clusters (the external part), its pictures and the
     /// other records of the group, kept as read.
     /// </summary>
-    internal class BiffVersionInfo
+    internal class BinaryDrawingGroup
     {
         private WorksheetCollection worksheets;
 
@@ -24,7 +24,7 @@ namespace Biff
 
         private ArrayList blobs = new ArrayList();
 
-        internal BiffVersionInfo(WorksheetCollection worksheets, BiffVersion.FileVersion version)
+        internal BinaryDrawingGroup(WorksheetCollection worksheets, BiffVersion.FileVersion version)
         {
             this.worksheets = worksheets;
             this.version = version;
@@ -32,7 +32,7 @@ namespace Biff
             this.pictures = new PictureStore(worksheets == null ? 96 : worksheets.GetDpi());
         }
 
-        internal BiffVersionInfo(WorksheetCollection worksheets, BiffVersion.DrawingRecordFormat format)
+        internal BinaryDrawingGroup(WorksheetCollection worksheets, BiffVersion.DrawingRecordFormat format)
             : this(worksheets, default(BiffVersion.FileVersion))
         {
             this.format = format;

@@ -4,13 +4,13 @@ using System;
 /// Chart record (type 4175) holding a position and size: four little-endian 32-bit fields at
 /// offsets 4, 8, 12 and 16.
 /// </summary>
-internal class DataLabelFlagsRecord : BiffRecordBase.BiffRecord
+internal class ChartPositionRecord : BiffRecordBase.BiffRecord
 {
 	/// <summary>
 	/// Byte 0 is 5 when alternate is set and 2 otherwise; byte 2 starts at 2 and SetLegend changes
 	/// it to 1.
 	/// </summary>
-	internal DataLabelFlagsRecord(bool alternate)
+	internal ChartPositionRecord(bool alternate)
 	{
 		this.SetType(4175);
 		this.SetLength(20);

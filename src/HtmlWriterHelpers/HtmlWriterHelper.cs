@@ -8,7 +8,7 @@ namespace HtmlWriterHelpers
 	/// <summary>
 	/// Helpers of the HTML writers: style text, escaped names and numbers.
 	/// </summary>
-	internal static class EnumConverter
+	internal static class HtmlWriterHelper
 	{
 		#region Numbers and names
 

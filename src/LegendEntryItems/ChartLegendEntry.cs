@@ -10,11 +10,11 @@ namespace LegendEntryItems
     /// <summary>
     /// One entry of the legend or of the data table.
     /// </summary>
-    internal class AxisScaleItem
+    internal class ChartLegendEntry
     {
         private ChartModel chart;
 
-        private AxisItemsHost owner;
+        private LegendEntryHost owner;
 
         private int index;
 
@@ -41,7 +41,7 @@ namespace LegendEntryItems
         /// <summary>
         /// An entry belongs to a chart and to the element that shows it, and is keyed by its index.
         /// </summary>
-        internal AxisScaleItem(ChartModel chart, AxisItemsHost owner, int index)
+        internal ChartLegendEntry(ChartModel chart, LegendEntryHost owner, int index)
         {
             this.chart = chart;
             this.owner = owner;
@@ -55,7 +55,7 @@ namespace LegendEntryItems
 
         internal ChartModel GetChart() { return chart; }
 
-        internal AxisItemsHost GetOwner() { return owner; }
+        internal LegendEntryHost GetOwner() { return owner; }
 
         /// <summary>
         /// The key of the entry: the series position, or past the series the trendline index.

@@ -1,7 +1,7 @@
 /// <summary>
 /// The compound kinds of line.
 /// </summary>
-internal enum StrokeStyle
+internal enum CompoundLineKind
 {
     Single,
     Double,

@@ -12,7 +12,7 @@ namespace ChartEntryHolders
     /// <summary>
     /// A chart element that holds entries: the legend, and the data table.
     /// </summary>
-    internal class AxisItemsHost
+    internal class LegendEntryHost
     {
         protected ChartModel chart;
 
@@ -53,7 +53,7 @@ namespace ChartEntryHolders
 
         private bool verticalLayout;
 
-        internal AxisItemsHost(ChartModel chart)
+        internal LegendEntryHost(ChartModel chart)
         {
             this.chart = chart;
             frame = new BarFill(chart, this, FillKind.DataPoint);
@@ -120,7 +120,7 @@ namespace ChartEntryHolders
         /// </summary>
         internal bool lrNZ70LIH(int index)
         {
-            AxisScaleItem item = previousEntries.FindByIndex(index);
+            ChartLegendEntry item = previousEntries.FindByIndex(index);
             return item != null && item.IsDeleted;
         }
 
