@@ -600,7 +600,7 @@ namespace LegacyFormulaEvaluation {
             int row, column;
             string text;
             // When method_23 fails, any name reference gives #REF!.
-            if (!Workbook.method_23())
+            if (!Workbook.IsExtendedGrid())
                 return ErrorValues2.ErrorValue.Reference;
 
             text = nameObj.Text;

@@ -1161,7 +1161,7 @@ namespace SpreadsheetImport
 			Int16 lcLeft = BitConverter.ToInt16 (recordData, 2);
 			Int16 lcRight = BitConverter.ToInt16 (recordData, 4);  
 
-			ushort h = (ushort) cells.method_0 ();
+			ushort h = (ushort) cells.GetStandardHeightTwips ();
 			if ((recordData[7] & 0x80) == 0)
 				h = BitConverter.ToUInt16 (recordData, 6); 
             Aspose.Cells.Row row = cells.Rows.akb(r, false, false);

@@ -391,9 +391,9 @@ namespace WorkbookExport
 		{
 		    // Each stored blob is written under its dictionary key as the part name, and that key
 		    // is also listed in Entries.
-		    if( this.sourceWorkbook.method_33().Count > 0 )
+		    if( this.sourceWorkbook.GetEmbeddedFiles().Count > 0 )
 		    {
-		        IDictionaryEnumerator asyncEnumerator = this.sourceWorkbook.method_33().GetEnumerator();
+		        IDictionaryEnumerator asyncEnumerator = this.sourceWorkbook.GetEmbeddedFiles().GetEnumerator();
 		        while( asyncEnumerator.MoveNext() )
 		        {
 		            byte[] buffer = (byte[])asyncEnumerator.Value;

@@ -542,7 +542,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The default row height in twips.
         /// </summary>
-        internal int method_0()
+        internal int GetStandardHeightTwips()
         {
             return this.defaultRowHeight;
         }
@@ -550,11 +550,6 @@ namespace Aspose.Cells
         internal ushort method_1()
         {
             return (ushort)this.defaultRowHeight;
-        }
-
-        internal int GetStandardHeightTwips()
-        {
-            return this.defaultRowHeight;
         }
 
         internal ushort aZAkIWX4D

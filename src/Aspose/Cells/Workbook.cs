@@ -378,11 +378,6 @@ namespace Aspose.Cells
             return this.embeddedFiles;
         }
 
-        internal System.Collections.Hashtable method_33()
-        {
-            return this.embeddedFiles;
-        }
-
         /// <summary>
         /// The ribbon customisation part, as read.
         /// </summary>
@@ -769,7 +764,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Whether the workbook has the large grid of the package formats (not the binary format).
         /// </summary>
-        internal bool method_23()
+        internal bool IsExtendedGrid()
         {
             return this.settings.IsExtendedGrid;
         }

@@ -694,11 +694,11 @@ namespace Charts.Export
 			// plain font index is written.
 			if (dataLabels.GetOrCreateTextRuns() != null && dataLabels.GetOrCreateTextRuns().Count > 0 && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI().Length > 0)
 			{
-				this.WriteFontIndex(dataLabels.mmRuuLtZg(), dataLabels.method_13(), dataLabels.VnQNNmMZI().Length, dataLabels.GetOrCreateTextRuns());
+				this.WriteFontIndex(dataLabels.mmRuuLtZg(), dataLabels.GetFontIndex(), dataLabels.VnQNNmMZI().Length, dataLabels.GetOrCreateTextRuns());
 			}
 			else
 			{
-				this.WriteFontIndex(dataLabels.mmRuuLtZg(), dataLabels.method_13(), 0, null);
+				this.WriteFontIndex(dataLabels.mmRuuLtZg(), dataLabels.GetFontIndex(), 0, null);
 			}
 			SeriesRecords.SeriesTextRecords seriesTextRecords = new SeriesRecords.SeriesTextRecords();
 			seriesTextRecords.WriteDataLabelRecord(dataLabels, this.worksheets, this.worksheets.GetFileFormat(), dataLabels.niHEUkpOf);

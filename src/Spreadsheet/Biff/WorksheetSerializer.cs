@@ -507,7 +507,7 @@ namespace Spreadsheet.Biff
         private void WriteSelection(BiffStreams.LittleEndianWriter writer)
         {
             Selection.SelectionRecord selection = new Selection.SelectionRecord();
-            if (cells.method_0() >= 0) selection.WriteEntry(cells.GetDefaultRowHeightOptions(), (ushort)cells.method_0());
+            if (cells.GetStandardHeightTwips() >= 0) selection.WriteEntry(cells.GetDefaultRowHeightOptions(), (ushort)cells.GetStandardHeightTwips());
             selection.Write(writer);
         }
         /// <summary>

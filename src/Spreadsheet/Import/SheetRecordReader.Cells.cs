@@ -507,7 +507,7 @@ namespace Spreadsheet.Import
 
             ReadRecordData(reader);
             ushort rowIndex = BitConverter.ToUInt16(recordData, 0);
-            ushort height = (ushort)cells.method_0();
+            ushort height = (ushort)cells.GetStandardHeightTwips();
             if ((recordData[7] & 0x80) == 0)
             {
                 height = BitConverter.ToUInt16(recordData, 6);

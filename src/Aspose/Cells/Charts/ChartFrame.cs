@@ -174,11 +174,6 @@ namespace Aspose.Cells.Charts
             return this.fontIndex;
         }
 
-        internal int method_13()
-        {
-            return this.fontIndex;
-        }
-
         /// <summary>
         /// Points the frame at another workbook font; a font made from the old index is dropped.
         /// </summary>

@@ -31,7 +31,7 @@ namespace Aspose.Cells.Charts
             Chart chart;
             chart = seriesFormat.GetChart();
             if (chart != null)
-                if (chart.GetWorksheets().GetWorkbook().method_23())
+                if (chart.GetWorksheets().GetWorkbook().IsExtendedGrid())
                     _markerSize = 7;
                 else
                     _markerSize = 5;
