@@ -121,7 +121,7 @@ namespace BiffSheetWriting
 		private static bool WriteCell(BiffStreams.LittleEndianWriter writer, WorksheetCollection worksheets, Cell cell, bool date1904)
 		{
 			ushort style = (ushort)cell.GetStyleIndexOrDefault();
-			object value = cell.aiz();
+			object value = cell.GetCalculationValue();
 			byte[] tokens = cell.IsFormula ? cell.GetFormulaData() : null;
 			if (tokens != null)
 			{

@@ -477,13 +477,13 @@ namespace ChartXmlReading
 						CopyCrossSettings(paired, entry);
 						if (entry.CategoryAxis.vPNGB5Bn4() == AxisKinds.AxisFlag.Series)
 						{
-							chart.bqs(false, entry.CategoryAxis);
+							chart.SetSeriesAxis(false, entry.CategoryAxis);
 						}
 						else
 						{
 							// The first non-series pair is passed false, and every later pair is
 							// passed true and marked invisible. The flag never returns to false.
-							chart.aR4Cf6hUn(flag, entry.CategoryAxis, paired.CategoryAxis);
+							chart.SetAxisPair(flag, entry.CategoryAxis, paired.CategoryAxis);
 							entry.IsVisible = !flag;
 							paired.IsVisible = !flag;
 							if (!flag)

@@ -34,7 +34,7 @@ namespace DrawingFormatting
             // Only Area and Shape owners are recognised; any other owner yields null.
             if (this.owner is Area)
             {
-                return ((Area) this.owner).X368xMpsr().usfdNf8ZA().method_0();
+                return ((Area) this.owner).X368xMpsr().GetChartCollection().method_0();
             }
             if (this.owner is Shape)
             {

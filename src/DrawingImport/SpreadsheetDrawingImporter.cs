@@ -1745,7 +1745,7 @@ namespace DrawingImport
 			// The anchor is eight comma-separated integers in the order left column, left offset,
 			// top row, top offset, right column, right offset, bottom row, bottom offset. The call
 			// passes them in row-first order.
-			shape.UvYqbERAE(EnumConverters.ParseInvariantInt(anchor[2]), EnumConverters.ParseInvariantInt(anchor[3]), EnumConverters.ParseInvariantInt(anchor[0]), EnumConverters.ParseInvariantInt(anchor[1]), EnumConverters.ParseInvariantInt(anchor[6]), EnumConverters.ParseInvariantInt(anchor[7]), EnumConverters.ParseInvariantInt(anchor[4]), EnumConverters.ParseInvariantInt(anchor[5]));
+			shape.SetMarkupAnchor(EnumConverters.ParseInvariantInt(anchor[2]), EnumConverters.ParseInvariantInt(anchor[3]), EnumConverters.ParseInvariantInt(anchor[0]), EnumConverters.ParseInvariantInt(anchor[1]), EnumConverters.ParseInvariantInt(anchor[6]), EnumConverters.ParseInvariantInt(anchor[7]), EnumConverters.ParseInvariantInt(anchor[4]), EnumConverters.ParseInvariantInt(anchor[5]));
 		}
 
 		private void ReadCheckBox(XmlElement element, CheckBox checkBox)

@@ -435,7 +435,7 @@ namespace FormulaEvaluation
                             }
                             else
                             {
-                                current.FftP0sUtN(result, 2);
+                                current.SetCalculatedValue(result, 2);
                             }
                         }
                         else
@@ -488,7 +488,7 @@ namespace FormulaEvaluation
                     // GetCellValue returns RY1umYL8W to any formula that reads this cell later in
                     // the same pass.
                     entry.RY1umYL8W = result;
-                    entry.vhRhAF8Q9.FftP0sUtN(result, 2);
+                    entry.vhRhAF8Q9.SetCalculatedValue(result, 2);
                 }
                 if (converged)
                 {
@@ -520,7 +520,7 @@ namespace FormulaEvaluation
         {
             if (!cell.IsFormula)
             {
-                return cell.aiz();
+                return cell.GetCalculationValue();
             }
             switch (cell.GetCalcState())
             {
@@ -562,7 +562,7 @@ namespace FormulaEvaluation
                         IterationTable()[key] = entry;
                         dependencyList.Add(entry);
                         EvaluateFormula2(formulaNode, cell);
-                        return cell.aiz();
+                        return cell.GetCalculationValue();
                     }
                     else
                     {
@@ -576,7 +576,7 @@ namespace FormulaEvaluation
                     }
 
                 default:
-                    return cell.aiz();
+                    return cell.GetCalculationValue();
             }
             // A cell inside an array formula range has its value produced by the array header. The
             // header's range is recomputed up to this cell first, and this only happens if the
@@ -593,7 +593,7 @@ namespace FormulaEvaluation
             // before parsing.
             if (cell.GetCalcState() != 0)
             {
-                return cell.aiz();
+                return cell.GetCalculationValue();
             }
             // The cell is marked in progress before evaluation so that a reference back to it is
             // detected as circular instead of recursing forever.
@@ -613,7 +613,7 @@ namespace FormulaEvaluation
                 {
                     cell.SetIterating(false);
                     cell.SetCalcState(2);
-                    return cell.aiz();
+                    return cell.GetCalculationValue();
                 }
                 else
                 {
@@ -625,7 +625,7 @@ namespace FormulaEvaluation
                     }
                     else
                     {
-                        cell.FftP0sUtN(result, 2);
+                        cell.SetCalculatedValue(result, 2);
                     }
                 }
                 // An array result is not returned directly; the caller gets this cell's own stored
@@ -634,7 +634,7 @@ namespace FormulaEvaluation
                 {
                     return result;
                 }
-                return cell.aiz();
+                return cell.GetCalculationValue();
             }
             else
             {

@@ -507,7 +507,7 @@ namespace FormulaEvaluation
                                     matrix[offset][l] = cell;
                                 else
                                     //wraps the cell value
-                                    matrix[offset][l] = cell.aiz();
+                                    matrix[offset][l] = cell.GetCalculationValue();
                             }
                         }
                     }
@@ -565,7 +565,7 @@ namespace FormulaEvaluation
                                 FormulaManagement.FormulaManager.FillRangeValues(result, anchor);
 
                                 //returns the result of the evaluation
-                                return cell.aiz();
+                                return cell.GetCalculationValue();
                             }
                             // A null tree falls through to normal evaluation of the given node.
                             break;
@@ -576,7 +576,7 @@ namespace FormulaEvaluation
                         // returned without re-evaluating.
                         case 2:
                             //returns the value
-                            return cell.aiz();
+                            return cell.GetCalculationValue();
                     }
                 }
             }

@@ -653,7 +653,7 @@ namespace HtmlImport
 								style.Font.IsBold = true;
 								continue;
 							}
-							style.Font.Xpqj2LBtv(HtmlStyleLengths.StyleLengthReader.ToFontWeight(pair.Value));
+							style.Font.SetWeight(HtmlStyleLengths.StyleLengthReader.ToFontWeight(pair.Value));
 							continue;
 						}
 						case "__color":
@@ -1623,7 +1623,7 @@ namespace HtmlImport
 							if (obj != null)
 							{
 								if (cell.IsFormula)
-									cell.FftP0sUtN(obj, 0);
+									cell.SetCalculatedValue(obj, 0);
 								else
 								{
 									cell.PutValue(obj);
@@ -1646,7 +1646,7 @@ namespace HtmlImport
 							if (style2.Custom == "@")
 							{
 								if (cell.IsFormula)
-									cell.FftP0sUtN(text2, 0);
+									cell.SetCalculatedValue(text2, 0);
 								else
 									cell.PutValue(text2);
 								return;
@@ -1655,7 +1655,7 @@ namespace HtmlImport
 							if (obj2 != null && CellsHelper.GetDoubleFromDateTime((DateTime)obj2, this.workbook.Settings.Date1904) >= 0.0)
 							{
 								if (cell.IsFormula)
-									cell.FftP0sUtN(obj2, 0);
+									cell.SetCalculatedValue(obj2, 0);
 								else
 								{
 									cell.PutValue(obj2);
@@ -1667,7 +1667,7 @@ namespace HtmlImport
 						}
 					}
 					if (cell.IsFormula)
-						cell.FftP0sUtN(text2, 0);
+						cell.SetCalculatedValue(text2, 0);
 					else
 						cell.PutValue(text2);
 				}

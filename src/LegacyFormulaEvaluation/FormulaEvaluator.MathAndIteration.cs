@@ -479,7 +479,7 @@ namespace LegacyFormulaEvaluation
                                 if (node != null)
                                 {
                                     object obj = EvaluateCell(node, cellOrNull);
-                                    cellOrNull.FftP0sUtN(obj, (byte) 2);
+                                    cellOrNull.SetCalculatedValue(obj, (byte) 2);
                                 }
                                 else
                                     cellOrNull.SetCalcState((byte) 2);
@@ -514,7 +514,7 @@ namespace LegacyFormulaEvaluation
                                 if (node != null)
                                 {
                                     object obj = EvaluateCell(node, cellOrNull);
-                                    cellOrNull.FftP0sUtN(obj, (byte) 2);
+                                    cellOrNull.SetCalculatedValue(obj, (byte) 2);
                                 }
                                 else
                                     cellOrNull.SetCalcState((byte) 2);
@@ -565,7 +565,7 @@ namespace LegacyFormulaEvaluation
                         if (obj == null || !(obj is bool) || !(bool)obj)
                             flag = false;
                         entry.RY1umYL8W = expressionValue;
-                        entry.vhRhAF8Q9.FftP0sUtN(expressionValue, (byte) 2);
+                        entry.vhRhAF8Q9.SetCalculatedValue(expressionValue, (byte) 2);
                     }
                     if (flag)
                         break;
@@ -589,7 +589,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15504))
             {
                 if (!a.IsFormula || (a.GetCalcState() != 0 && a.GetCalcState() != 1))
-                    return a.aiz();
+                    return a.GetCalculationValue();
                 // Reaching a cell that is already in progress means a circular reference.
                 if (a.GetCalcState() == 1)
                 {
@@ -620,7 +620,7 @@ namespace LegacyFormulaEvaluation
                         entry.vhRhAF8Q9 = a;
                         this.GetIterationTable()[(object) key] = (object) entry;
                         EvaluateCell(iterationNode, a);
-                        return a.aiz();
+                        return a.GetCalculationValue();
                     }
                     // Without iteration enabled, the cell is marked done with #CIRCULAR so that
                     // later visits stop here.
@@ -639,7 +639,7 @@ namespace LegacyFormulaEvaluation
                 // The chain may already have calculated this cell, so its state is checked again
                 // before evaluating.
                 if (a.GetCalcState() != 0)
-                    return a.aiz();
+                    return a.GetCalculationValue();
                 a.SetCalcState((byte) 1);
                 FormulaTokens3.FormulaNode node = Workbook.Worksheets.GetFormulaManager().ParseCellFormula(a);
                 if (node == null)
@@ -654,12 +654,12 @@ namespace LegacyFormulaEvaluation
                 {
                     a.SetIterating(false);
                     a.SetCalcState((byte) 2);
-                    return a.aiz();
+                    return a.GetCalculationValue();
                 }
                 // An array formula header spreads its result over its whole range instead of
                 // storing a single value.
                 if (!a.IsArrayHeader)
-                    a.FftP0sUtN(obj, (byte) 2);
+                    a.SetCalculatedValue(obj, (byte) 2);
                 else
                     FormulaManagement.FormulaManager.FillRangeValues(obj, a);
             }
@@ -667,7 +667,7 @@ namespace LegacyFormulaEvaluation
             // stored value.
             if (obj != null && !(obj is Array))
                 return obj;
-            return a.aiz();
+            return a.GetCalculationValue();
         }
 
 		/// <summary>

@@ -205,7 +205,7 @@ namespace LegacyFormulaEvaluation
 								}
 								else
 								{
-									values[rowOffset][i] = cell.aiz();
+									values[rowOffset][i] = cell.GetCalculationValue();
 								}
 							}
 						}
@@ -246,12 +246,12 @@ namespace LegacyFormulaEvaluation
 						}
 						result = EvaluateCell(anchorNode, anchorCell);
 						FormulaManagement.FormulaManager.FillRangeValues(result, anchorCell);
-						return cell.aiz();
+						return cell.GetCalculationValue();
 					}
 					case 1:
 						return (ErrorValues2.ErrorValue)7;
 					case 2:
-						return cell.aiz();
+						return cell.GetCalculationValue();
 					}
 				}
 			}

@@ -338,7 +338,7 @@ namespace PivotTableRecords
                 }
                 if (isNotUseWeight == true)
                 {
-                    style.Font.Xpqj2LBtv(System.BitConverter.ToUInt16(a, index + 72));
+                    style.Font.SetWeight(System.BitConverter.ToUInt16(a, index + 72));
                 }
 
                 if (isNotUseStrikeout == true)

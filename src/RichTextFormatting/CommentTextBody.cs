@@ -227,7 +227,7 @@ namespace RichTextFormatting
 				font = new Font(GetWorksheets(), null, true);
 				if (shape != null && shape.MsoDrawingType == MsoDrawingType.Comment)
 				{
-					font.QCxuy0QAC(Resources2.FeatureFlags.IUuZohKNx(258666), FontColorKind.NamedColorKind.Default);
+					font.SetNameAndColorKind(Resources2.FeatureFlags.IUuZohKNx(258666), FontColorKind.NamedColorKind.Default);
 					font.Size = 8;
 					font.IsBold = true;
 				}
@@ -305,7 +305,7 @@ namespace RichTextFormatting
 			if (font != null)
 			{
 				created.Font.CopyFrom(font);
-				created.Font.VK9oDwATV();
+				created.Font.ClearModified();
 			}
 			fontSettings.Add(created);
 			return created;
@@ -611,7 +611,7 @@ namespace RichTextFormatting
 		{
 			if (shape != null)
 			{
-				shape.MuZxhluqP(ShapeFields.FieldFlags.Text);
+				shape.MarkChanged(ShapeFields.FieldFlags.Text);
 			}
 		}
 	}

@@ -862,7 +862,7 @@ namespace SheetHtmlExport
             builder.Append(Resources2.FeatureFlags.IUuZohKNx(618790) + App.CellFormatting.EnumConverters.IntToText(font.Size) + Resources2.FeatureFlags.IUuZohKNx(618814)).Append(Resources2.FeatureFlags.IUuZohKNx(618824) + App.CellFormatting.EnumConverters.ColorToRgbHex(font.Color) + Resources2.FeatureFlags.IUuZohKNx(618842));
             if (font.IsItalic)
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618848));
-            builder.Append(Resources2.FeatureFlags.IUuZohKNx(618888) + App.CellFormatting.EnumConverters.IntToText(font.n3Rewaxh4()) + Resources2.FeatureFlags.IUuZohKNx(618916)).Append(Resources2.FeatureFlags.IUuZohKNx(618922));
+            builder.Append(Resources2.FeatureFlags.IUuZohKNx(618888) + App.CellFormatting.EnumConverters.IntToText(font.GetWeight()) + Resources2.FeatureFlags.IUuZohKNx(618916)).Append(Resources2.FeatureFlags.IUuZohKNx(618922));
             if (font.IsStrikeout)
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618958));
             if (font.Underline != Aspose.Cells.FontUnderlineType.None)

@@ -1811,7 +1811,7 @@ namespace SpreadsheetDrawingImport
             if (this.owner is Chart)
             {
                 Chart chart = (Chart) this.owner;
-                chart.mQsr13mbx(a);
+                chart.SetShapes(a);
             }
             else
             {

@@ -207,7 +207,7 @@ namespace SpreadsheetExport
                     // The shape id adds the sheet index to the shape's own offset plus one. It
                     // uses the same "sheet" prefix as the sheet ids above, so the two numberings
                     // can coincide.
-                    int index = builder.Sheet.Index + snapshot.Shape.mmCilQjtf() + 1;
+                    int index = builder.Sheet.Index + snapshot.Shape.GetIndexInCollection() + 1;
                     writer.WriteAttributeString("style", "id", null, "sheet" + index);
                     writer.WriteAttributeString("style", "classid", null, "Classic.Shape");
                     WriteShapeProperties(snapshot);
@@ -245,7 +245,7 @@ namespace SpreadsheetExport
 
                 // The image reference is numbered the same way as the shape id, sheet index plus
                 // shape offset plus one.
-                int index = shape.GetWorksheet().Index + shape.mmCilQjtf() + 1;
+                int index = shape.GetWorksheet().Index + shape.GetIndexInCollection() + 1;
                 writer.WriteAttributeString("style", "image", null, "sheet" + index);
 
                 if(!shape.aty)

@@ -791,7 +791,7 @@ namespace SpreadsheetImport
 				ushort xf = BitConverter.ToUInt16 (recordData, 4);
                 Aspose.Cells.Cell cell = cells.Rows.GetCell(r, c, false, false, false);
                 cell.SetStyleIndex(xf);
-				cell.pgyvkqntG (recordData, fileFormat);
+				cell.ReadFormulaRecord (recordData, fileFormat);
 				recordType = rdr.ReadUInt16 (lengthBuffer); 
 				string s;
 				switch (recordType)

@@ -157,7 +157,7 @@ namespace StyleRecords
 				}
 				if (style.IsModified(StyleModifyFlag.FontWeight))
 				{
-					Array.Copy(BitConverter.GetBytes((ushort)style.Font.n3Rewaxh4()), 0, base.bzz, num + 72, 2);
+					Array.Copy(BitConverter.GetBytes((ushort)style.Font.GetWeight()), 0, base.bzz, num + 72, 2);
 				}
 				else
 				{

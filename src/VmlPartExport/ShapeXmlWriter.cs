@@ -1323,7 +1323,7 @@ namespace VmlPartExport
                     toRow + "," + Math.Max(0, toOffsetY);
             }
             // Shapes outside charts use their own anchor string without any conversion.
-            return shape.jm06sQLHl();
+            return shape.GetAnchorText();
         }
 
         /// <summary>

@@ -120,7 +120,7 @@ namespace WorkbookXmlExport
             // Shape ids are the sheet's Index plus mmCilQjtf() plus one, so they start at 1, not
             // 0, for the first sheet. For example, Index 2 and mmCilQjtf() 4 give 7, written as
             // "07".
-            int num = shape.GetWorksheet().Index + shape.mmCilQjtf() + 1;
+            int num = shape.GetWorksheet().Index + shape.GetIndexInCollection() + 1;
             writer.WriteAttributeString("id", "_x0000_s", null, "0" + num);
             MsoFillFormat fillFormat = shape.FillFormat;
             ShapeFillModes.FillMode fillType = fillFormat.method_4();

@@ -226,7 +226,7 @@ namespace App.LinkCleanup
 					for(int j=0; j<n; j++)
 					{
 						Aspose.Cells.Charts.Chart c = sheet.Charts[j];
-						if (ContainsFile(c.e00aoZ4pC(), a))
+						if (ContainsFile(c.GetShapes(), a))
 							return true;
 					}
 

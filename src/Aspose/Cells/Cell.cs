@@ -345,7 +345,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The value for calculation: numbers as double, errors as ErrorValue.
         /// </summary>
-        internal object aiz()
+        internal object GetCalculationValue()
         {
             object value = RawValue;
             if (value is int)
@@ -357,7 +357,7 @@ namespace Aspose.Cells
 
         internal object I4YtpGmGj()
         {
-            return aiz();
+            return GetCalculationValue();
         }
 
         public string StringValue
@@ -780,14 +780,14 @@ namespace Aspose.Cells
 
         internal void SetFormulaResult(object value, int state)
         {
-            FftP0sUtN(value, state);
+            SetCalculatedValue(value, state);
         }
 
         /// <summary>
         /// Stores a value a formula calculated and the calculation state; a cell without a formula
         /// takes it as its value.
         /// </summary>
-        internal void FftP0sUtN(object value, int state)
+        internal void SetCalculatedValue(object value, int state)
         {
             if (IsFormula)
             {
@@ -802,17 +802,17 @@ namespace Aspose.Cells
 
         internal void SetArrayValue(object value, int state)
         {
-            FftP0sUtN(value, state);
+            SetCalculatedValue(value, state);
         }
 
         internal void SetFormulaValue(object value)
         {
-            FftP0sUtN(value, 0);
+            SetCalculatedValue(value, 0);
         }
 
         internal void SetFormulaStringValue(string value, byte state)
         {
-            FftP0sUtN(value, state);
+            SetCalculatedValue(value, state);
         }
 
         public void SetArrayFormula(string arrayFormula, int rowNumber, int columnNumber)
@@ -842,7 +842,7 @@ namespace Aspose.Cells
         /// Reads the formula record of a binary file: row, column, style, the 8-byte result,
         /// options, then the token length and tokens that the cell keeps as its formula data.
         /// </summary>
-        internal void pgyvkqntG(byte[] recordData, FileFormatType fileFormat)
+        internal void ReadFormulaRecord(byte[] recordData, FileFormatType fileFormat)
         {
             byte[] data = new byte[recordData.Length - 20];
             Array.Copy(recordData, 20, data, 0, data.Length);

@@ -62,7 +62,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Marks every setting as unset, so that the font counts as the inherited one.
         /// </summary>
-        internal void VK9oDwATV() => modified = 0;
+        internal void ClearModified() => modified = 0;
 
         /// <summary>
         /// Whether a setting of the font is set; StyleModifyFlag.Font asks for any setting.
@@ -126,7 +126,7 @@ namespace Aspose.Cells
         /// Sets the name and the kind of the font colour; the default kind is the automatic
         /// colour.
         /// </summary>
-        internal void QCxuy0QAC(string value, FontColorKind.NamedColorKind colorKind)
+        internal void SetNameAndColorKind(string value, FontColorKind.NamedColorKind colorKind)
         {
             Name = value;
             if (colorKind == FontColorKind.NamedColorKind.Default)
@@ -184,7 +184,7 @@ namespace Aspose.Cells
         public bool IsBold
         {
             get { return weight > 400; }
-            set { Xpqj2LBtv(value ? (ushort)700 : (ushort)400); }
+            set { SetWeight(value ? (ushort)700 : (ushort)400); }
         }
 
         /// <summary>
@@ -192,9 +192,7 @@ namespace Aspose.Cells
         /// </summary>
         internal int GetWeight() => weight;
 
-        internal int n3Rewaxh4() => weight;
-
-        internal void Xpqj2LBtv(ushort value)
+        internal void SetWeight(ushort value)
         {
             weight = value;
             AddModifyFlag(StyleModifyFlag.FontWeight);
@@ -422,7 +420,7 @@ namespace Aspose.Cells
             else
                 color.SetColor(ColorType.IndexedColor, colorIndex);
             AddModifyFlag(StyleModifyFlag.FontColor);
-            Xpqj2LBtv(BitConverter.ToUInt16(data, 6));
+            SetWeight(BitConverter.ToUInt16(data, 6));
             SetScriptPosition((ScriptPosition)BitConverter.ToUInt16(data, 8));
             switch (data[10])
             {

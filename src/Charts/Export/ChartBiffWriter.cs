@@ -471,7 +471,7 @@ namespace Charts.Export
 			this.writer.WriteInt16FromInt(4165);
 			this.writer.WriteInt16FromInt(2);
 			this.writer.WriteInt16((short)series.GetChartGroupIndex());
-			if (this.chart.LrNM03UYB() != null && this.chart.LrNM03UYB().axgZmM4Bx() != null && this.chart.Legend.LegendEntries.Count != 0)
+			if (this.chart.GetShownLegend() != null && this.chart.GetShownLegend().axgZmM4Bx() != null && this.chart.Legend.LegendEntries.Count != 0)
 			{
 				LegendEntryCollection legendEntries = this.chart.Legend.LegendEntries;
 				// Pie, doughnut and surface charts, and a single series with varied colors, have
@@ -641,7 +641,7 @@ namespace Charts.Export
 				TrendlineRecords.TrendlineRecord trendlineRecord = new TrendlineRecords.TrendlineRecord();
 				trendlineRecord.WriteTrendline(trendline);
 				trendlineRecord.Write(this.writer);
-				if (this.chart.LrNM03UYB() != null && this.chart.LrNM03UYB().axgZmM4Bx() != null && this.chart.Legend.LegendEntries.Count != 0)
+				if (this.chart.GetShownLegend() != null && this.chart.GetShownLegend().axgZmM4Bx() != null && this.chart.Legend.LegendEntries.Count != 0)
 				{
 					LegendEntryCollection legendEntries = this.chart.Legend.LegendEntries;
 					if (!ChartCollection.IsPieType(series.Type) && !ChartCollection.IsDoughnutType(series.Type) && !ChartCollection.IsSurfaceType(series.Type))

@@ -249,7 +249,7 @@ namespace ExcelExport.Styles
             if (!font.StoredColor.method_2() || writeColor)
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(615232) + EnumConverters.ColorToRgbHex(font.Color) + FeatureFlags.IUuZohKNx(615252));
             writer.WriteIndented(FeatureFlags.IUuZohKNx(615258) + EnumConverters.IntToText(font.Size) + FeatureFlags.IUuZohKNx(615284));
-            writer.WriteIndented(FeatureFlags.IUuZohKNx(615294) + EnumConverters.IntToText(font.n3Rewaxh4()) + FeatureFlags.IUuZohKNx(615324));
+            writer.WriteIndented(FeatureFlags.IUuZohKNx(615294) + EnumConverters.IntToText(font.GetWeight()) + FeatureFlags.IUuZohKNx(615324));
             if (font.IsItalic)
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(615330));
             else

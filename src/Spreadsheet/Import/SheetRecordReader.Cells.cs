@@ -55,7 +55,7 @@ namespace Spreadsheet.Import
                 ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
                 Cell cell = GetCell(row, column);
                 cell.SetStyleIndex(formatIndex);
-                cell.pgyvkqntG(recordData, fileFormat);
+                cell.ReadFormulaRecord(recordData, fileFormat);
                 recordId = reader.ReadUInt16(headerBuffer);
                 switch (recordId)
                 {

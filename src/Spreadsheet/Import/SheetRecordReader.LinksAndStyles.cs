@@ -855,7 +855,7 @@ namespace Spreadsheet.Import
 						style.IsTextWrapped = recordData[value] != 0;
 						break;
 					case 25:
-						style.Font.Xpqj2LBtv(BitConverter.ToUInt16(recordData, value));
+						style.Font.SetWeight(BitConverter.ToUInt16(recordData, value));
 						break;
 					case 28:
 						style.Font.IsItalic = recordData[value] != 0;

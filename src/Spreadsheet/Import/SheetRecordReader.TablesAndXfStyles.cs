@@ -293,7 +293,7 @@ namespace Spreadsheet.Import
             }
             if (applyWeight)
             {
-               style.Font.Xpqj2LBtv(BitConverter.ToUInt16(data, offset + 72));
+               style.Font.SetWeight(BitConverter.ToUInt16(data, offset + 72));
             }
             if (applyStrikeout)
             {

@@ -158,7 +158,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The chart collection of the chart's sheet.
         /// </summary>
-        internal ChartCollection usfdNf8ZA()
+        internal ChartCollection GetChartCollection()
         {
             return this.worksheet == null ? null : this.worksheet.Charts;
         }
@@ -198,12 +198,7 @@ namespace Aspose.Cells.Charts
             return this.shapes;
         }
 
-        internal ShapeCollection e00aoZ4pC()
-        {
-            return this.shapes;
-        }
-
-        internal void mQsr13mbx(ShapeCollection shapes)
+        internal void SetShapes(ShapeCollection shapes)
         {
             this.shapes = shapes;
         }
@@ -345,7 +340,7 @@ namespace Aspose.Cells.Charts
         /// Sets a pair of axes read from chart XML as the primary or secondary axes; of the pair, a
         /// value axis goes to the value slot.
         /// </summary>
-        internal void aR4Cf6hUn(bool secondary, Axis first, Axis second)
+        internal void SetAxisPair(bool secondary, Axis first, Axis second)
         {
             Axis category = first;
             Axis value = second;
@@ -373,7 +368,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// Sets the series axis read from chart XML.
         /// </summary>
-        internal void bqs(bool secondary, Axis axis)
+        internal void SetSeriesAxis(bool secondary, Axis axis)
         {
             if (axis != null)
                 axis.SetPrimary(!secondary);
@@ -403,7 +398,7 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The legend when the chart shows one, else null.
         /// </summary>
-        internal Legend LrNM03UYB()
+        internal Legend GetShownLegend()
         {
             return this.showLegend ? this.Legend : null;
         }

@@ -342,7 +342,7 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// The position of the shape in its collection.
 		/// </summary>
-		internal int mmCilQjtf()
+		internal int GetIndexInCollection()
 		{
 			return this.m_shapeCollection == null ? 0 : ((IList)this.m_shapeCollection).IndexOf(this);
 		}
@@ -607,7 +607,7 @@ namespace Aspose.Cells.Drawing
 		/// The anchor as the drawing markup gives it: the upper row and its offset, the upper
 		/// column and its offset, then the same for the lower corner; offsets are in pixels.
 		/// </summary>
-		internal void UvYqbERAE(int upperRow, int upperRowOffset, int upperColumn, int upperColumnOffset, int lowerRow, int lowerRowOffset, int lowerColumn, int lowerColumnOffset)
+		internal void SetMarkupAnchor(int upperRow, int upperRowOffset, int upperColumn, int upperColumnOffset, int lowerRow, int lowerRowOffset, int lowerColumn, int lowerColumnOffset)
 		{
 			this.UpperLeftRow = upperRow;
 			this.UpperLeftColumn = upperColumn;
@@ -1035,7 +1035,7 @@ namespace Aspose.Cells.Drawing
 		/// </summary>
 		public void MoveToRange(int upperLeftRow, int upperLeftColumn, int lowerRightRow, int lowerRightColumn)
 		{
-			this.UvYqbERAE(upperLeftRow, 0, upperLeftColumn, 0, lowerRightRow, 0, lowerRightColumn, 0);
+			this.SetMarkupAnchor(upperLeftRow, 0, upperLeftColumn, 0, lowerRightRow, 0, lowerRightColumn, 0);
 		}
 
 		/// <summary>
@@ -1052,7 +1052,7 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// The anchor as "column,offset,row,offset" for both corners, offsets in pixels.
 		/// </summary>
-		internal string jm06sQLHl()
+		internal string GetAnchorText()
 		{
 			return this.UpperLeftColumn + "," + this.Left + "," + this.UpperLeftRow + "," + this.Top + "," +
 				this.LowerRightColumn + "," + this.GetColumnDeltaPixels(this.LowerRightColumn, 0, this.LowerRightColumn, this.LowerDeltaX) + "," +
@@ -1497,7 +1497,7 @@ namespace Aspose.Cells.Drawing
 		/// Marks a part of the shape as changed, so that it is written from the model instead of
 		/// from the markup kept at import.
 		/// </summary>
-		internal void MuZxhluqP(ShapeFields.FieldFlags field)
+		internal void MarkChanged(ShapeFields.FieldFlags field)
 		{
 			if (this.changedFields == null)
 			{

@@ -366,7 +366,7 @@ namespace Aspose.Cells.Drawing
 		{
 			Shape shape = this.CreateDrawing(type);
 			this.CvoxSeTcn(shape);
-			shape.UvYqbERAE(upperRow, upperRowOffset, upperColumn, upperColumnOffset, lowerRow, lowerRowOffset, lowerColumn, lowerColumnOffset);
+			shape.SetMarkupAnchor(upperRow, upperRowOffset, upperColumn, upperColumnOffset, lowerRow, lowerRowOffset, lowerColumn, lowerColumnOffset);
 			shape.Placement = placement;
 			if (shape is Picture)
 			{
@@ -387,7 +387,7 @@ namespace Aspose.Cells.Drawing
 		{
 			Shape shape = new CellsDrawing(this, type);
 			this.CvoxSeTcn(shape);
-			shape.UvYqbERAE(upperRow, upperRowOffset, upperColumn, upperColumnOffset, lowerRow, lowerRowOffset, lowerColumn, lowerColumnOffset);
+			shape.SetMarkupAnchor(upperRow, upperRowOffset, upperColumn, upperColumnOffset, lowerRow, lowerRowOffset, lowerColumn, lowerColumnOffset);
 			return shape;
 		}
 
