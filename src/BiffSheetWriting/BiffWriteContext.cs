@@ -215,7 +215,7 @@ namespace BiffSheetWriting
 			{
 				return new RichTextStrings.RichString(text, -1);
 			}
-			ArrayList runs = new ArrayList(cell.aja());
+			ArrayList runs = new ArrayList(cell.GetRuns());
 			RichTextStrings.RichString.RunListNormalizer.cnsZcMBPg(runs, text.Length, cell.GetSharedStyle().Font, false);
 			byte[] data = new byte[runs.Count * 4];
 			for (int i = 0; i < runs.Count; i++)

@@ -74,12 +74,12 @@ namespace ChartXmlReading
                     // every group is scatter or bubble.
                     bool flag = true;
 
-                    if (chart.uHesLLx8i.Count == 0)
+                    if (chart.GetChartGroups().Count == 0)
                         flag = false;
 
-                    for (int i = 0; i < chart.uHesLLx8i.Count; i++)
+                    for (int i = 0; i < chart.GetChartGroups().Count; i++)
                     {
-                        Model.ChartGroup chartGroup = chart.uHesLLx8i.GetGroup(i);
+                        Model.ChartGroup chartGroup = chart.GetChartGroups().GetGroup(i);
 
                         if (!ChartCollection.IsScatterType(chartGroup.method_11()) && !ChartCollection.IsBubbleType(chartGroup.method_11()))
                             flag = false;
@@ -212,9 +212,9 @@ namespace ChartXmlReading
                         // All four conditions must hold before the first chart group is changed;
                         // the Count check keeps the index 0 lookup from running on a chart with no
                         // groups.
-                        if (text6 == Resources2.FeatureFlags.IUuZohKNx(698554) && EnumConverters.IsRadarType(chart.Type) && (int)axis.vPNGB5Bn4() == (int)TickLabelAlignmentType.Center && chart.uHesLLx8i.Count > 0)
+                        if (text6 == Resources2.FeatureFlags.IUuZohKNx(698554) && EnumConverters.IsRadarType(chart.Type) && (int)axis.vPNGB5Bn4() == (int)TickLabelAlignmentType.Center && chart.GetChartGroups().Count > 0)
                         {
-                            chart.uHesLLx8i.GetGroup(0).C47NI4JBFJ(false);
+                            chart.GetChartGroups().GetGroup(0).C47NI4JBFJ(false);
                         }
                     }
 

@@ -35,7 +35,7 @@ namespace PlotOptionsRecords
                 options |= 1 << 4;
             }
             // Bit 0 is set when the chart has more than one entry in uHesLLx8i.
-            if (chart.uHesLLx8i.Count > 1)
+            if (chart.GetChartGroups().Count > 1)
             {
                 options |= 1;
             }

@@ -98,7 +98,7 @@ namespace SharedStringTables
 			if (cell.IsRichText())
 			{
 				CellRichText rich = new CellRichText(text, null);
-				rich.SetRuns(cell.aja());
+				rich.SetRuns(cell.GetRuns());
 				return Add(rich);
 			}
 			object found = this.plainIndexes[text];

@@ -264,13 +264,13 @@ namespace SheetHtmlExport
                         span.aGJX1gXEW = false;
                         return;
                     }
-                    if (!noOverflow && cell.I4YtpGmGj() != null && cell.Type == Aspose.Cells.CellValueType.IsString)
+                    if (!noOverflow && cell.GetCalculationValue() != null && cell.Type == Aspose.Cells.CellValueType.IsString)
                     {
                         string text = cell.StringValue;
                         int textWidth = 0;
                         if (cell.IsRichText())
                         {
-                            ArrayList runs = cell.aja();
+                            ArrayList runs = cell.GetRuns();
                             for (int index = 0; index < runs.Count; ++index)
                             {
                                 Items.TextRun run = (Items.TextRun)runs[index];
@@ -437,7 +437,7 @@ namespace SheetHtmlExport
                 Aspose.Cells.Style style = span.fpy == null ? null : span.fpy.GetStyle();
                 if (style != null && style.IsTextWrapped)
                     return false;
-                if (record.Cell != null && record.Cell.I4YtpGmGj() != null)
+                if (record.Cell != null && record.Cell.GetCalculationValue() != null)
                     return false;
                 spanColumn = worksheet.Cells.Columns[span.gj6yyUVID];
                 nextColumn = worksheet.Cells.Columns[record.Sx1NiSOKU];
@@ -887,7 +887,7 @@ namespace SheetHtmlExport
             AppendCellAttributes(builder, span, true);
             string content = "";
             Aspose.Cells.Cell cell = span.fpy;
-            if (cell.I4YtpGmGj() != null && cell.Type != Aspose.Cells.CellValueType.IsNull)
+            if (cell.GetCalculationValue() != null && cell.Type != Aspose.Cells.CellValueType.IsNull)
             {
                 string[] parts = HtmlWriterHelpers.HtmlWriterHelper.rwOfJ5R9f(cell);
                 if (parts != null)
@@ -912,7 +912,7 @@ namespace SheetHtmlExport
                             if (cell.IsRichText())
                             {
                                 int usedWidth = 0;
-                                ArrayList runs = span.fpy.aja();
+                                ArrayList runs = span.fpy.GetRuns();
                                 bool split = false;
                                 for (int runIndex = 0; runIndex < runs.Count; ++runIndex)
                                 {
@@ -1009,7 +1009,7 @@ namespace SheetHtmlExport
                             if (textWidth > availableWidth)
                             {
                                 bool fillHashes = true;
-                                object value = cell.I4YtpGmGj();
+                                object value = cell.GetCalculationValue();
                                 int fitting = textMeasurer.CountFittingCharsForStyle(span.caknsuUSr, content, availableWidth);
                                 if (value is double && span.Sx1NiSOKU() && fitting > 0)
                                 {

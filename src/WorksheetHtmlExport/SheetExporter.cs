@@ -461,7 +461,7 @@ namespace WorksheetHtmlExport
 							int num = 0;
 							if (cellByIndex.IsRichText())
 							{
-								ArrayList runs = cellByIndex.aja();
+								ArrayList runs = cellByIndex.GetRuns();
 								for (int k = 0; k < runs.Count; k++)
 								{
 									Items.TextRun run = (Items.TextRun)runs[k];

@@ -355,11 +355,6 @@ namespace Aspose.Cells
             return value;
         }
 
-        internal object I4YtpGmGj()
-        {
-            return GetCalculationValue();
-        }
-
         public string StringValue
         {
             get
@@ -666,7 +661,7 @@ namespace Aspose.Cells
 
         // ----- rich text -----
 
-        internal ArrayList aja()
+        internal ArrayList GetRuns()
         {
             return this.runs;
         }

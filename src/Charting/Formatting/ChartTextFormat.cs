@@ -137,7 +137,7 @@ namespace Charting.Formatting
                 return;
             }
 
-            FontState chartFormat = chart.BQmTnch3Y.b1tLvhWHr;
+            FontState chartFormat = chart.ExtraData.b1tLvhWHr;
             if (chartFormat == null)
             {
                 return;

@@ -275,11 +275,6 @@ namespace Aspose.Cells.Charts
             return this.GetChartGroups();
         }
 
-        internal ChartGroups.ChartGroupCollection uHesLLx8i
-        {
-            get { return this.GetChartGroups(); }
-        }
-
         public Axis CategoryAxis
         {
             get
@@ -628,11 +623,6 @@ namespace Aspose.Cells.Charts
                     this.extraData = new ChartExtraData();
                 return this.extraData;
             }
-        }
-
-        internal ChartExtraData BQmTnch3Y
-        {
-            get { return this.ExtraData; }
         }
 
         /// <summary>
