@@ -102,7 +102,7 @@ namespace Drawing.Starbursts.Twelve
 			bool needsInset = !ShapeContext.GetLineFormat().HasNoLine();
 			if (needsInset)
 			{
-				// When method_0 is false, the box shrinks by half of ETYxGmr6T on each side.
+				// When the shape has a line, the box shrinks by half of the line width on each side.
 				labelBounds.Inflate(-(ShapeContext.GetLineFormat().GetLineWidth() / 2f), -(ShapeContext.GetLineFormat().GetLineWidth() / 2f));
 			}
 			float fontOffset = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());
