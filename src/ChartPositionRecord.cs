@@ -57,12 +57,12 @@ internal class ChartPositionRecord : BiffRecordBase.BiffRecord
 			// Legend width is in 1/4000 units of the chart width, converted to points and reduced
 			// by the inset; for example, 1000/4000 of 400 pt with a 10 pt inset gives 90.
 			size[0] = (int)((float)legend.Width / 4000f * (float)legend.GetChart().ChartObject.WidthPt - legend.GetHorizontalInset());
+			size[1] = (int)((float)legend.Height / 4000f * (float)legend.GetChart().ChartObject.HeightPt - legend.GetVerticalInset());
+			Array.Copy(BitConverter.GetBytes(size[0]), 0, base.Data, 12, 4);
+			Array.Copy(BitConverter.GetBytes(size[1]), 0, base.Data, 16, 4);
+			// Byte 2 becomes 1 only when an explicit legend size is written.
+			base.Data[2] = 1;
 		}
-		size[1] = (int)((float)legend.Height / 4000f * (float)legend.GetChart().ChartObject.HeightPt - legend.GetVerticalInset());
-		Array.Copy(BitConverter.GetBytes(size[0]), 0, base.Data, 12, 4);
-		Array.Copy(BitConverter.GetBytes(size[1]), 0, base.Data, 16, 4);
-		// Byte 2 becomes 1 only when an explicit legend size is written.
-		base.Data[2] = 1;
 		return size;
 	}
 

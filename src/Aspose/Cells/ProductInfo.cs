@@ -265,10 +265,10 @@ namespace Aspose.Cells
 		RightBorder = 2,
 		TopBorder = 4,
 		/// <summary>
-		/// The six side values are single bits 1 to 0x20, and 0x3F is all six ORed together, so a
-		/// bit test against Horizontal matches any side.
+		/// Each value is a single bit of its own: the six sides 1 to 0x20, then the inner vertical
+		/// and horizontal lines.
 		/// </summary>
-		Horizontal = 0x3F,
+		Horizontal = 0x80,
 		Vertical = 0x40
 	}
 	[ComVisible(true)]
