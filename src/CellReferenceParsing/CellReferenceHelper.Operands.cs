@@ -51,13 +51,13 @@ namespace CellReferenceParsing
 						node.method_9()[1] = 0x07;
 						break;
 					case "#N/A":
-						node.method_9()[1] = 0x00;
-						break;
-					case "#NAME?":
 						node.method_9()[1] = 0x2a;
 						break;
-					case "#NULL!":
+					case "#NAME?":
 						node.method_9()[1] = 0x1d;
+						break;
+					case "#NULL!":
+						node.method_9()[1] = 0x00;
 						break;
 					case "#NUM!":
 						node.method_9()[1] = 0x24;
