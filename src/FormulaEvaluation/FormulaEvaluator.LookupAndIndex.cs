@@ -673,8 +673,8 @@ namespace FormulaEvaluation
         }
 		
 		/// <summary>
-		/// One argument resolves the reference in mode true. A second argument of a whole number
-		/// gives false, a fraction gives true, and a bool gives its own value.
+		/// One argument resolves the reference in mode true. A second argument of zero gives
+		/// false, any other number gives true, and a bool gives its own value.
 		/// </summary>
 		private object EvaluateByType(FormulaNode node, Cell currentCell)
         {
@@ -692,9 +692,8 @@ namespace FormulaEvaluation
                 {
                     case TypeCode.Double:
                         double c = (double)v2;
-                        // Compares the value with its truncation, so 2.0 counts as whole and 2.5
-                        // does not.
-                        if (Math.Abs(c - (int)c) < double.Epsilon)
+                        // Only zero gives false, so 1 and 2.5 both give true, as TRUE does.
+                        if (Math.Abs(c) < double.Epsilon)
                             return ResolveReference(node, currentCell, false); 
                         else
                             return ResolveReference(node, currentCell, true);

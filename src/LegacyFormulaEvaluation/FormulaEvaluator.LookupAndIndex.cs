@@ -599,7 +599,7 @@ namespace LegacyFormulaEvaluation
 
 		/// <summary>
 		/// With one argument, it resolves with the flag true. With two, the second argument decides
-		/// the flag: a whole number gives false, any other number gives true, and a bool is used as
+		/// the flag: zero gives false, any other number gives true, and a bool is used as
 		/// is. Any other type gives #REF!, and more than two arguments throws.
 		/// </summary>
 		private object EvaluateNumericFlag(FormulaTokens3.FormulaNode node, Cell b)
@@ -626,7 +626,7 @@ namespace LegacyFormulaEvaluation
 			{
 				case TypeCode.Double:
 					double d = (double)val;
-					if (Math.Abs((double)((int)d) - d) < Double.Epsilon)
+					if (Math.Abs(d) < Double.Epsilon)
 						return ResolveReference(node, b, false);
 					return ResolveReference(node, b, true);
 				case TypeCode.Boolean:
