@@ -606,8 +606,8 @@ namespace FormulaEvaluation
 	        object value = this.EvaluateFormula2(argument, cell);
 	        if (value is ErrorValues2.ErrorValue)
 	        {
-	            // A scalar error value becomes a single true or false. const_1 is always false;
-	            // const_7 counts as true here.
+	            // A scalar error value becomes a single true or false. const_1 and const_7 give
+	            // false, as they do in array elements below.
 	            switch ((ErrorValues2.ErrorValue)value)
 	            {
 	            case ErrorValues2.ErrorValue.const_0:
@@ -616,7 +616,6 @@ namespace FormulaEvaluation
 	            case ErrorValues2.ErrorValue.const_4:
 	            case ErrorValues2.ErrorValue.const_5:
 	            case ErrorValues2.ErrorValue.const_6:
-	            case ErrorValues2.ErrorValue.const_7:
 	            case ErrorValues2.ErrorValue.const_8:
 	                return true;
 	            default:
@@ -665,7 +664,7 @@ namespace FormulaEvaluation
 	                            case ErrorValues2.ErrorValue.const_4:
 	                            case ErrorValues2.ErrorValue.const_5:
 	                            case ErrorValues2.ErrorValue.const_6:
-	                            // In array elements const_7 is left out and becomes false, unlike
+	                            // In array elements const_7 is left out and becomes false, as in
 	                            // the scalar case above.
 	                            case ErrorValues2.ErrorValue.const_8:
 	                                result[i][k] = true;
