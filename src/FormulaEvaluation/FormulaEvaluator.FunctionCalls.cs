@@ -316,7 +316,9 @@ namespace FormulaEvaluation
                     return FormulaStatistics.StatisticsFunctions.bba(dateAt(0), dateAt(1), dateAt(2), args[3], args[4], args.Length > 5 ? (int) args[5] : 0);
                 case 62:
                     // Divides and truncates toward zero. For example, 7 and 2 give 3, and -7 and 2
-                    // give -3. The result is boxed as an int, not a double.
+                    // give -3. The result is boxed as an int, not a double. A zero divisor gives
+                    // #DIV/0!.
+                    if (args[1] == 0) return ErrorValue.Div0;
                     return (int)(args[0] / args[1]);
                 case 63:
                     return args[0] * Math.PI / 180d;

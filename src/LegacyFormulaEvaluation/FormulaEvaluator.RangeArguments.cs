@@ -303,8 +303,9 @@ namespace LegacyFormulaEvaluation {
                     return FinancialLibrary.StatisticsFunctions.PriceMat(ToDateTime(values[0]), ToDateTime(values[1]), ToDateTime(values[2]), values[3], values[4], values.Length > 5 ? (int)values[5] : 0);
                 case 60:
                     // The quotient is truncated toward zero. For example, 7 / 2 gives 3 and -7 / 2
-                    // gives -3. A zero divisor gives an infinite or NaN double, so the int cast
-                    // does not throw and its result is unspecified.
+                    // gives -3. A zero divisor gives #DIV/0!.
+                    if (values[1] == 0)
+                        return ErrorValues2.ErrorValue.Div0;
                     return (int)(values[0] / values[1]);
                 case 61:
                     // This converts degrees to radians. For example, 180 gives PI.
