@@ -86,11 +86,11 @@ namespace App.CellFormatting
 			switch (path = b)
 			{
 			case "none":
-				return PartCompressionKind.Gzip;
+				return PartCompressionKind.None;
 			case "deflate":
 				return PartCompressionKind.Deflate;
 			case "gzip":
-				return PartCompressionKind.None;
+				return PartCompressionKind.Gzip;
 			}
 			return PartCompressionKind.Unknown;
 		}
