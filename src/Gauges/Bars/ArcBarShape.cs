@@ -47,7 +47,7 @@ namespace Gauges.Bars
 				bool hasOneAdjustment = RenderContext.ShapeAdjustments.Values.Count == 1;
 				if (hasOneAdjustment)
 				{
-					bool adjustsHead = ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue() == 327;
+					bool adjustsHead = ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327;
 					if (adjustsHead)
 					{
 						shaftHeight = height - 2f * (height * 0.27027777f);

@@ -353,6 +353,25 @@ namespace WelsaTor.Tests.Engine
             }
         }
 
+        /// <summary>
+        /// A striped right arrow whose only adjustment (327) starts the head at half the width
+        /// keeps its preset shaft: the shaft is filled left of the middle, and the head just past
+        /// the middle is filled above the shaft.
+        /// </summary>
+        [Fact]
+        public void AStripedRightArrowStartsItsHeadWhereItsOnlyAdjustmentSays()
+        {
+            Shape arrow = new Workbook().Worksheets[0].Shapes.AddAutoShape(AutoShapeType.StripedRightArrow, 2, 0, 1, 0, 100, 200);
+            arrow.Fill.Type = FillType.Solid;
+            arrow.Fill.SolidFill.Color = Color.Red;
+            arrow.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, 10800));
+            using (Bitmap image = arrow.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(image.Width * 4 / 10, image.Height / 2).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(image.Width * 6 / 10, image.Height / 4).ToArgb());
+            }
+        }
+
         private static int Red(Bitmap image)
         {
             int count = 0;
