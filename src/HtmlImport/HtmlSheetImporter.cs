@@ -792,11 +792,11 @@ namespace HtmlImport
 			if (value == "left")
 				return TextAlignmentType.Left;
 			if (value == "center")
-				return TextAlignmentType.Right;
+				return TextAlignmentType.Center;
 			if (value == "absCenter")
 				return TextAlignmentType.Center;
 			if (value == "right")
-				return TextAlignmentType.Top;
+				return TextAlignmentType.Right;
 			if (value == "bottom")
 				return TextAlignmentType.Bottom;
 			return TextAlignmentType.Right;
