@@ -243,22 +243,22 @@ namespace ImageConversion
                 switch (format)
                 {
                     case ImageDataFormats.ImageInfo.Jpeg://Jpeg
-                        numArray[0] = 1;
+                        numArray[0] = 5;
                         break;
                     case ImageDataFormats.ImageInfo.Png://Png
-                        numArray[0] = 2;
+                        numArray[0] = 6;
                         break;
                     case ImageDataFormats.ImageInfo.Wmf://Wmf
                         numArray[0] = 3;
                         break;
                     case ImageDataFormats.ImageInfo.Emf://Emf
-                        numArray[0] = 4;
+                        numArray[0] = 2;
                         break;
                     case ImageDataFormats.ImageInfo.Bmp://Bmp
-                        numArray[0] = 5;
+                        numArray[0] = 1;
                         break;
                     case ImageDataFormats.ImageInfo.Icon://Icon
-                        numArray[0] = 6;
+                        numArray[0] = 1;
                         break;
                     case ImageDataFormats.ImageInfo.Wmz://Wmz
                         numArray[0] = 254;

@@ -151,6 +151,29 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// A JPEG picture added through the sheet is kept as the JPEG it is: its data are the
+        /// bytes that were added.
+        /// </summary>
+        [Fact]
+        public void AJpegPictureKeepsItsBytes()
+        {
+            Worksheet sheet = new Workbook().Worksheets[0];
+            System.IO.MemoryStream jpeg = new System.IO.MemoryStream();
+            using (Bitmap red = new Bitmap(40, 30))
+            {
+                using (Graphics graphics = Graphics.FromImage(red))
+                {
+                    graphics.Clear(Color.Red);
+                }
+                red.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            byte[] bytes = jpeg.ToArray();
+            jpeg.Position = 0;
+            Picture picture = sheet.Pictures[sheet.Pictures.Add(2, 1, jpeg)];
+            Assert.Equal(bytes, picture.Data);
+        }
+
+        /// <summary>
         /// A rounded rectangular callout whose tip lies right of its box and above its middle takes
         /// its wedge from the right side and keeps its box in place: the box fills the image from
         /// its top to its bottom. The public surface sets no adjustment, so they are added as the
