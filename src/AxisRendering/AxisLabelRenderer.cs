@@ -850,10 +850,10 @@ namespace AxisRendering
 			Boolean bDrawInSideTickMark=false;
 					
 			// This maps the tick style to which side of the line gets a stub. IsOnOppositeSide
-			// swaps the result for the Inside and Cross styles. Any other style draws nothing.
+			// swaps the result for the Inside and Outside styles. Any other style draws nothing.
 			switch(axis.MajorTickMark)
 			{
-				case TickMarkStyle.TickMarkKind.Outside:
+				case TickMarkStyle.TickMarkKind.Cross:
 					bDrawOutSideTickMark = true;
 					bDrawInSideTickMark = true;
 					break;
@@ -880,7 +880,7 @@ namespace AxisRendering
 					}
 
 					break;
-				case TickMarkStyle.TickMarkKind.Cross:
+				case TickMarkStyle.TickMarkKind.Outside:
 					bDrawInSideTickMark = true;
 					if(isHorizontalAxis)
 					{
