@@ -1543,7 +1543,8 @@ namespace ChartDrawingImport
                         }
                         this.ImportArrowhead(xmlElement, lineFormat, false);
                     }
-                    else if (localName == "a:prstDash")
+                    // The preset dash, whose markup the chain above keeps, is read again here for its style.
+                    if (localName == "a:prstDash")
                     {
                         if (lineInfo != null)
                         {
