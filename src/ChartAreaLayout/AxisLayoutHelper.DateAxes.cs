@@ -686,13 +686,13 @@ namespace ChartAreaLayout
                 ArrayList sorted = new ArrayList();
                 sorted.AddRange(values);
                 sorted.Sort();
-                if (axis.IsMaxAuto())
+                if (axis.IsMaxAuto() && sorted.Count > 0)
                 {
-                    // Reads sorted[0] and the last entry with no count check, so values must hold
-                    // at least one tick here.
+                    // Reads the last entry here and sorted[0] below; with no tick collected both
+                    // ends are left as they are.
                     axis.MaxValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[sorted.Count - 1], area.IsDate1904());
                 }
-                if (axis.IsMinAuto())
+                if (axis.IsMinAuto() && sorted.Count > 0)
                 {
                     axis.MinValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[0], area.IsDate1904());
                 }

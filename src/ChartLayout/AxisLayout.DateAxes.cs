@@ -309,12 +309,12 @@ namespace ChartLayout
 				}
 				ArrayList sorted = new ArrayList () ;
 				sorted.AddRange(indexes);
-				// The min and max below are read from the ends of the sorted list, which throws if
-				// no index was collected.
+				// The min and max below are read from the ends of the sorted list, and are left as
+				// they are when no index was collected.
 				sorted.Sort();
-				if (( axis.IsMaxAuto() ))
+				if (( axis.IsMaxAuto() && sorted.Count > 0 ))
 				axis.MaxValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[sorted.Count - 1],model.IsDate1904());
-				if (( axis.IsMinAuto() ))
+				if (( axis.IsMinAuto() && sorted.Count > 0 ))
 				axis.MinValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[0],model.IsDate1904());
 				DateAxisUnit baseUnit ;
 				// The base unit is detected before the units are applied because
