@@ -572,7 +572,7 @@ namespace ChartLayout {
 
 						if (basicSS.method_22() == ChartType2.Bar || basicSS.method_22() == ChartType2.BarStacked)
 						{
-							RotateSecondaryAxisLabels(oChart.method_1(), bValueAxisR);
+							RotateSecondaryAxisLabels(oChart.method_2(), bValueAxisR);
 							SizeF oTotalSz3 = new SizeF(0,0);
 							if(bValueAxisR)
 							{
@@ -583,7 +583,7 @@ namespace ChartLayout {
 								oTotalSz3 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 							}
 
-							Size size1 = LabelPainter.MeasureCellSize( oChart, oChart.method_1().GetDisplayUnitLabel() , oTotalSz3 ,oPlotRect);
+							Size size1 = LabelPainter.MeasureCellSize( oChart, oChart.method_2().GetDisplayUnitLabel() , oTotalSz3 ,oPlotRect);
 							nTickLabelHeight1 +=size1.Height ;
 						}
 
