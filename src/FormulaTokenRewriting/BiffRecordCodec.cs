@@ -166,9 +166,9 @@ namespace FormulaTokenRewriting
             switch (type)
             {
                 case 0x17:
-					// When bOkTypeString is true, a string value is always rejected, whatever its
+					// When bOkTypeString is false, a string value is always rejected, whatever its
 					// length.
-					if (bOkTypeString)
+					if (!bOkTypeString)
 						return false;
 					UInt16 len2 = BitConverter.ToUInt16(arr, p + 1);
                     return len2 * 2 + 3 == len;
