@@ -91,7 +91,7 @@ namespace LegacyFormulaEvaluation
                         // returned is itself changed and then returned.
                         if (result is Object[][])
                         {
-                            // Elements are walked through the transposed array, but each row is
+                            // Elements are walked row by row of that same array, and each row is
                             // written in place. Null elements are left as null rather than turned
                             // into zero.
                             foreach (Object[] row in ArrayTransposing.ArrayTransposer.Transpose((object[][])result))
@@ -588,15 +588,15 @@ namespace LegacyFormulaEvaluation
                     {
                         switch (functionIndex)
                         {
-                            // This lookup returns row + 1 for index 9, which is the entry added as
-                            // INDIRECT; so do not reorder the table without updating the cases.
-                            case 9:
-                                return (double)(row + 1);
+                            // This lookup returns row + 1 for index 0, which is the entry added as
+                            // ROW; so do not reorder the table without updating the cases.
                             case 0:
+                                return (double)(row + 1);
+                            case 9:
                                 // When the reference is the second argument of the enclosing
                                 // function, a one-cell reference is returned rather than the
                                 // cell's value.
-                                if (node.GetParent().GetChildren()[1] == node)
+                                if (node.GetParent().GetChildren().Count > 1 && node.GetParent().GetChildren()[1] == node)
                                 {
                                     ReferenceModels.RangeReference reference = new ReferenceModels.RangeReference();
                                     reference.Area.StartRow = reference.Area.EndRow = row;
