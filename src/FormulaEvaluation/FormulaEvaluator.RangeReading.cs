@@ -91,7 +91,7 @@ return ErrorValue.Value;
 }
 bool noValues = true;
 double number = 0;
-// The unswapped ends are kept because case 11 builds its reference from them rather than from the
+// The unswapped ends are kept, but no case reads them: case 11 too builds its reference from the
 // normalized bounds.
 int originalEndRow = endRow;
 int originalEndColumn = endColumn;
@@ -294,9 +294,9 @@ case 11:
 if (node.GetParent().method_7().Count > 2 && node.GetParent().method_7()[2] == node) {
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
-reference.sWWc4RHLu.EndRow = originalEndRow;
+reference.sWWc4RHLu.EndRow = endRow;
 reference.sWWc4RHLu.StartColumn = startColumn;
-reference.sWWc4RHLu.EndColumn = originalEndColumn;
+reference.sWWc4RHLu.EndColumn = endColumn;
 reference.cnsZcMBPg = sheet.Index;
 return reference;
 }

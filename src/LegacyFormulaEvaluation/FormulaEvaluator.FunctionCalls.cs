@@ -58,9 +58,8 @@ namespace LegacyFormulaEvaluation {
             bool isFirst = true;
             sum = 0;
 
-            // These keep the bounds as given, before the swaps below. Only the 327858 branch uses
-            // them, so its reference keeps the caller's end corner even when the range was written
-            // backwards.
+            // These keep the bounds as given, before the swaps below. No branch reads them: every
+            // reference below, the 327858 branch's too, is built from the ordered bounds.
             var preLastRow = lastRow;
             var preLastColumn = lastColumn;
 
@@ -398,11 +397,11 @@ namespace LegacyFormulaEvaluation {
                     if (nf.GetParent().method_7().Count > 2 && nf.GetParent().method_7()[2] == (object)nf) {
                         ReferenceModels.RangeReference td = default(ReferenceModels.RangeReference);
                         td.sWWc4RHLu.StartRow = firstRow;
-                        // The end corner comes from preLastRow and preLastColumn, so it is not
-                        // normalised, unlike the start corner.
-                        td.sWWc4RHLu.EndRow = preLastRow;
+                        // The end corner is normalised like the start corner, so a range written
+                        // backwards keeps all its rows and columns.
+                        td.sWWc4RHLu.EndRow = lastRow;
                         td.sWWc4RHLu.StartColumn = firstColumn;
-                        td.sWWc4RHLu.EndColumn = preLastColumn;
+                        td.sWWc4RHLu.EndColumn = lastColumn;
                         td.cnsZcMBPg = wsCurrent.Index;
                         return td;
                     }
