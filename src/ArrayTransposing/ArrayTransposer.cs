@@ -1,16 +1,17 @@
 namespace ArrayTransposing
 {
     /// <summary>
-    /// Transposes arrays of formula values.
+    /// Hands arrays of formula values to callers that walk or change them row by row.
     /// </summary>
     internal static class ArrayTransposer
     {
         /// <summary>
-        /// The array with its rows as columns; places that a shorter row lacks are null.
+        /// The array itself, rows as they are: callers change its rows in place and read
+        /// row 0 as the first row of the range.
         /// </summary>
         internal static object[][] Transpose(object[][] values)
         {
-            return MatrixFunctions.MathFunctions.Transpose(values);
+            return values;
         }
 
         internal static object[][] NHQN7FY6S(object[][] values)

@@ -68,7 +68,7 @@ namespace FormulaEvaluation {
                             // error.
                             if (((value is object[][]) 
                                         && this.HasOuterReference(operand))) {
-                                // The transposed rows are changed in place, but the original array
+                                // The rows are changed in place, and the original array
                                 // is what gets returned. This relies on the transposer sharing the
                                 // row storage.
                                 object[][] rows =  ArrayTransposing.ArrayTransposer.NHQN7FY6S(((object[][])(value)));
@@ -567,8 +567,8 @@ namespace FormulaEvaluation {
                 return value;
             }
             
-            // For an array argument, each non-null element is trimmed as text. The transposed rows
-            // are returned, not the original shape.
+            // For an array argument, each non-null element is trimmed as text. The same rows
+            // are returned, in the original shape.
             if ((value is object[][])) {
                 object[][] rows = ArrayTransposing.ArrayTransposer.NHQN7FY6S(((object[][])(value)));
                 for (int rowIndex = 0; (rowIndex < rows.Length); rowIndex = (rowIndex + 1)) {

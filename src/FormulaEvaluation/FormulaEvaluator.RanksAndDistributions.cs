@@ -82,7 +82,7 @@ namespace FormulaEvaluation
             // the lookup. Criteria is therefore never null in the row loop below.
             if (!(range3 is object[][])) return ErrorValue.NA;
             {
-                // After transposing, Criteria[0] is the set of criteria headers and each later
+                // After this call, Criteria[0] is the set of criteria headers and each later
                 // Criteria[i] is one criteria row.
                 Criteria = ArrayTransposer.NHQN7FY6S((object[][])range3);
                 CriteriasIndex = new int[Criteria[0].Length];

@@ -104,7 +104,7 @@ namespace LegacyFormulaEvaluation
             {
                 return ErrorValues2.ErrorValue.NA;
             }
-            // The criteria range is transposed before use, so after this call criteria[0] holds
+            // The criteria range keeps its rows, so after this call criteria[0] holds
             // the header names and each later row of criteria holds one set of conditions; the
             // loops below rely on that shape.
             criteria = ArrayTransposing.ArrayTransposer.Transpose((object[][])criteriaValue);
