@@ -104,8 +104,8 @@ namespace UpDownArrows
             }
 
 
-            // Variants 1, 2 and 4 build the same points. Variant 3 applies the shifts only to some
-            // points. Any other variant leaves every point at the origin.
+            // Variants 1 to 4 build the same points. Any other variant leaves every point at the
+            // origin.
             switch (Style.PresetType)
             {
                 case 1:
@@ -136,16 +136,16 @@ namespace UpDownArrows
                     pts[9] = new PointF((rect.Width - left) / 2 + LeftShift, rect.Height - top + TopShift);
                     break;
                 case 3:
-                    pts[0] = new PointF(0 + LeftShift, rect.Height - top);
-                    pts[1] = new PointF(rect.Width / 2, 0 + TopShift);
-                    pts[2] = new PointF(rect.Width, rect.Height - top);
-                    pts[3] = new PointF((rect.Width - left) / 2 + left, rect.Height - top);
-                    pts[4] = new PointF((rect.Width - left) / 2 + left, top);
-                    pts[5] = new PointF(rect.Width, top);
-                    pts[6] = new PointF(rect.Width / 2, rect.Height);
-                    pts[7] = new PointF(0 + LeftShift, top);
-                    pts[8] = new PointF((rect.Width - left) / 2, top);
-                    pts[9] = new PointF((rect.Width - left) / 2, rect.Height - top);
+                    pts[0] = new PointF(0 + LeftShift, rect.Height - top + TopShift);
+                    pts[1] = new PointF(rect.Width / 2 + LeftShift, 0 + TopShift);
+                    pts[2] = new PointF(rect.Width + LeftShift, rect.Height - top + TopShift);
+                    pts[3] = new PointF((rect.Width - left) / 2 + left + LeftShift, rect.Height - top + TopShift);
+                    pts[4] = new PointF((rect.Width - left) / 2 + left + LeftShift, top + TopShift);
+                    pts[5] = new PointF(rect.Width + LeftShift, top + TopShift);
+                    pts[6] = new PointF(rect.Width / 2 + LeftShift, rect.Height + TopShift);
+                    pts[7] = new PointF(0 + LeftShift, top + TopShift);
+                    pts[8] = new PointF((rect.Width - left) / 2 + LeftShift, top + TopShift);
+                    pts[9] = new PointF((rect.Width - left) / 2 + LeftShift, rect.Height - top + TopShift);
                     break;
                 case 4:
                     pts[0] = new PointF(0 + LeftShift, rect.Height - top + TopShift);

@@ -395,6 +395,36 @@ namespace WelsaTor.Tests.Engine
             }
         }
 
+        /// <summary>
+        /// An up-down arrow looks the same flipped both ways; with a wide line, which draws its
+        /// outline in from the box's corner, the flipped arrow is drawn where the plain one is.
+        /// </summary>
+        [Fact]
+        public void AnUpDownArrowFlippedBothWaysWithAWideLineIsDrawnAsThePlainOne()
+        {
+            Workbook workbook = new Workbook();
+            Bitmap[] images = new Bitmap[2];
+            for (int i = 0; i < 2; i++)
+            {
+                Shape arrow = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.UpDownArrow, 2 + 10 * i, 0, 1, 0, 120, 80);
+                arrow.Fill.Type = FillType.Solid;
+                arrow.Fill.SolidFill.Color = Color.Red;
+                arrow.LineFormat.ForeColor = Color.Blue;
+                arrow.LineFormat.Weight = 8;
+                arrow.IsFlippedHorizontally = i == 1;
+                arrow.IsFlippedVertically = i == 1;
+                images[i] = arrow.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions());
+            }
+            using (Bitmap plain = images[0])
+            using (Bitmap flipped = images[1])
+            {
+                Assert.InRange(Red(plain), 1000, 120 * 80);
+                for (int x = 0; x < plain.Width; x += 4)
+                    for (int y = 0; y < plain.Height; y += 4)
+                        Assert.Equal(plain.GetPixel(x, y).ToArgb(), flipped.GetPixel(x, y).ToArgb());
+            }
+        }
+
         private static int Red(Bitmap image)
         {
             int count = 0;
