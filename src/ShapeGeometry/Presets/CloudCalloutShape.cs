@@ -42,7 +42,7 @@ namespace ShapeGeometry.Presets
             adjustValues = new int[]
             {
                 15100,
-                2900
+                2100
             };
         }
 
@@ -59,14 +59,14 @@ namespace ShapeGeometry.Presets
 
             int adj1 = 0;
             int adj2 = 0;
-            // With no adjustments, adjustValues keeps its constructor defaults (15100, 2900). Any
+            // With no adjustments, adjustValues keeps its constructor defaults (15100, 2100). Any
             // non-empty list replaces both values.
             if (RenderContext.ShapeAdjustments.Values.Count > 0)
             {
                 switch (RenderContext.ShapeAdjustments.Values.Count)
                 {
-                // Three or more entries ignore the list entirely and use fixed values. The second
-                // value here is 2100, not the constructor's 2900.
+                // Three or more entries ignore the list entirely and use the constructor's
+                // defaults.
                 default:
                     adj1 = 15100;
                     adj2 = 2100;
