@@ -627,8 +627,8 @@ namespace AxisRendering
 			ChartType2 chartType = style.GetChartType();
 			LabelStyle labelStyle = axis.GetLabelStyle();
 			DataPoint firstPoint = style.GetDataPoints().GetItem(0);
-			string axisName = firstPoint.GetName();
-			bool bPercentAxisLabel = firstPoint.IsPercent();
+			string axisName = firstPoint != null ? firstPoint.GetName() : null;
+			bool bPercentAxisLabel = firstPoint != null && firstPoint.IsPercent();
 			bool bLinkedSource=false;
 			
 			// Check if Source Axis are linked from Another Axis
