@@ -727,6 +727,10 @@ namespace Charting.Axes
                     tickY +=
                     unitStep * CountUnits(baseUnit, AddUnits(
                         axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, (int)axis.MinValue, axis.GetChart().IsDate1904()), (int)axis.MinValue, axis.GetChart().IsDate1904());
+                    // A minor unit of less than one base unit, or none, adds no units and would
+                    // leave the tick where it is: the walk ends after its first tick.
+                    if (tickY == start.Y)
+                        break;
                 }
                 if (crossOffset <= 0) return;
                 corners[0].X =

@@ -950,6 +950,12 @@ namespace Charting.Axes
                             ToUnitValue(axis.BaseUnitScale,
                             axis.MinorUnitScale, (int)axis.MinorUnit, (int)axis.MinValue, axis.GetChartArea().IsDate1904()), 
                             (int) axis.MinValue, axis.GetChartArea().IsDate1904());
+                        // A minor unit of less than one base unit, or none, adds no units and
+                        // would leave the tick where it is: the walk ends after its first tick.
+                        if (tickX == start.X && tickY == start.Y)
+                        {
+                            break;
+                        }
                     }
                 }
                 else
@@ -1081,6 +1087,12 @@ namespace Charting.Axes
                             ToUnitValue(axis.BaseUnitScale,
                             axis.MinorUnitScale, (int)axis.MinorUnit, (int)axis.MinValue, axis.GetChartArea().IsDate1904()), 
                             (int) axis.MinValue, axis.GetChartArea().IsDate1904());
+                        // A minor unit of less than one base unit, or none, adds no units and
+                        // would leave the tick where it is: the walk ends after its first tick.
+                        if (tickX == start.X && tickY == start.Y)
+                        {
+                            break;
+                        }
                     }
                 }
 
