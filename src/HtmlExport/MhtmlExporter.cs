@@ -65,7 +65,7 @@ namespace HtmlExport
 
       /// <summary>
       /// Skips all work when flag 3396 is set, while SaveMhtmlFile needs flag 3400 set to run. Any
-      /// exception is swallowed, so a failure leaves output partly written with no error raised.
+      /// exception is passed on to the caller, so a failure is not taken for a written archive.
       /// </summary>
       public void WriteMhtml(Stream output, Stream source, Encoding encoding, string boundary)
       {
@@ -103,7 +103,7 @@ namespace HtmlExport
                streamWriter.WriteLine();
                streamWriter.Flush();
                // Steps past the header entry to its paired body. A list with an odd number of
-               // entries would fail on this cast or index, and that failure is swallowed.
+               // entries would fail on this cast or index, and that failure is passed on.
                i++;
                content = (MemoryStream)partList[i];
                // GetBuffer may be longer than the data, so only Length bytes are copied. The bytes
@@ -122,6 +122,7 @@ namespace HtmlExport
          }
          catch
          {
+            throw;
          }
       }
 

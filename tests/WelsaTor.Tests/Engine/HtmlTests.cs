@@ -66,6 +66,18 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// The archive's writer passes on an error in writing: an output stream that cannot be
+        /// written is refused with an exception, not left empty as if the archive were written.
+        /// </summary>
+        [Fact]
+        public void WritingTheArchiveToAStreamThatCannotBeWrittenFails()
+        {
+            HtmlExport.MhtmlExporter archive = new HtmlExport.MhtmlExporter(new MemoryStream(), Encoding.UTF8);
+            MemoryStream readOnly = new MemoryStream(new byte[16], false);
+            Assert.Throws<ArgumentException>(() => archive.WriteMhtml(readOnly, new MemoryStream(), Encoding.UTF8, "--b"));
+        }
+
+        /// <summary>
         /// HTML load options take the page to the HTML reader, which reads it as UTF-8: its table
         /// rows and cells become the first sheet's rows and cells, numbers become numbers with
         /// the format they were written in; the caller's stream is closed.
