@@ -109,14 +109,15 @@ namespace OleDbAccess
             OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
             try
             {
-                // The cast succeeds only for a boxed Int32. A null result, DBNull or any other
-                // numeric type falls to the catch, so a failure returns 0, which looks the same as
-                // a real zero.
-                result = (int) oleDbCommand.ExecuteScalar();
+                // Any numeric result is converted to Int32. A null result (no row), DBNull or a
+                // failed query falls to the catch, which passes the error on, so a failure is
+                // never taken for a real zero.
+                result = (int) Convert.ChangeType(oleDbCommand.ExecuteScalar(), typeof(int));
             }
             catch (Exception exception)
             {
                 Console.WriteLine(exception.Message);
+                throw;
             }
             return result;
         }
