@@ -199,17 +199,17 @@ namespace App.CellFormatting
 				switch (value)
 				{
 				case 0:
-					return Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowOpen;
+					return Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowOval;
 				case 1:
 					return Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowDiamond;
 				case 2:
 					return Aspose.Cells.Drawing.MsoArrowheadStyle.None;
 				case 3:
-					return Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowOval;
+					return Aspose.Cells.Drawing.MsoArrowheadStyle.Arrow;
 				case 4:
 					return Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowStealth;
 				case 5:
-					return Aspose.Cells.Drawing.MsoArrowheadStyle.Arrow;
+					return Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowOpen;
 				}
 			}
 			// Names absent from the table fall through to None.
@@ -226,7 +226,7 @@ namespace App.CellFormatting
 			case Aspose.Cells.Drawing.MsoArrowheadStyle.None:
 				return "none";
 			case Aspose.Cells.Drawing.MsoArrowheadStyle.Arrow:
-				return "arrow";
+				return "triangle";
 			case Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowStealth:
 				return "stealth";
 			case Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowDiamond:
@@ -234,7 +234,7 @@ namespace App.CellFormatting
 			case Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowOval:
 				return "oval";
 			case Aspose.Cells.Drawing.MsoArrowheadStyle.ArrowOpen:
-				return "open";
+				return "arrow";
 			}
 		}
 
