@@ -862,7 +862,7 @@ namespace HtmlImport
 						if (this.mergeMode == 0 && !this.currentCells.GetMergedAreas().MEi8hB753(this.currentRow, this.currentColumn))
 							this.currentCells.Merge(this.currentRow, this.currentColumn, 1, this.colSpan);
 						CellArea item2 = default(CellArea);
-						this.FillCellArea(this.currentRow, this.currentColumn, this.currentRow, this.currentColumn + this.rowSpan - 1, ref item2);
+						this.FillCellArea(this.currentRow, this.currentColumn, this.currentRow, this.currentColumn + this.colSpan - 1, ref item2);
 						this.rowRanges.Add(item2);
 					}
 					else
@@ -901,7 +901,7 @@ namespace HtmlImport
 						if (this.mergeMode == 0 && !this.currentCells.GetMergedAreas().MEi8hB753(this.currentRow, this.currentColumn))
 							this.currentCells.Merge(this.currentRow, this.currentColumn, 1, this.colSpan);
 						CellArea item2 = default(CellArea);
-						this.FillCellArea(this.currentRow, this.currentColumn, this.currentRow, this.currentColumn + this.rowSpan - 1, ref item2);
+						this.FillCellArea(this.currentRow, this.currentColumn, this.currentRow, this.currentColumn + this.colSpan - 1, ref item2);
 						this.rowRanges.Add(item2);
 					}
 					else
