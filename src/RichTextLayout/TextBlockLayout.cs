@@ -623,7 +623,7 @@ namespace RichTextLayout
 							pointF.Y += richTextFormatItem3.XlFuBELOy.Height;
 							num = float.MinValue;
 						}
-						else if (num2 == bounds.Right - pointF.X)
+						else if (pointF.X == bounds.X)
 						{
 							while (i < num4)
 							{
