@@ -897,10 +897,10 @@ namespace Spreadsheet.StylesPart
 							info.IndentLevel = EnumConverters.ParseInt(a.Value);
 							break;
 						case "borderId":
-							info.FillIndex = EnumConverters.ParseInt(a.Value);
+							info.BorderIndex = EnumConverters.ParseInt(a.Value);
 							break;
 						case "fillId":
-							info.BorderIndex = EnumConverters.ParseInt(a.Value);
+							info.FillIndex = EnumConverters.ParseInt(a.Value);
 							break;
 						case "xfId":
 							info.NumberFormatIndex = EnumConverters.ParseInt(a.Value);
