@@ -179,13 +179,13 @@ namespace Spreadsheet.Import
                            {
                               int textLength = BitConverter.ToUInt16(recordData, offset);
                               offset += 2;
-                              if (recordData[offset + 2] == 0)
+                              if (recordData[offset] == 0)
                               {
-                                 offset += textLength + 3;
+                                 offset += textLength + 1;
                               }
                               else
                               {
-                                 offset += textLength * 2 + 3;
+                                 offset += textLength * 2 + 1;
                               }
                               break;
                            }
