@@ -661,9 +661,9 @@ namespace CellReferenceParsing
 				throw new CellsException(ExceptionType.Formula, FormulaErrorMessage);
 			}
 
-			// Shared formulas with a relative second end use the 0x2d area offset token, whatever
-			// the token class is.
-			if(IsShared() && (!hasPoint2 || !isAbsoute2))
+			// Shared formulas with a relative part in either end use the 0x2d area offset token,
+			// whatever the token class is.
+			if(IsShared() && (!hasPoint1 || !isAbsoute1 || !hasPoint2 || !isAbsoute2))
 			{
 				abyte[0]=0x2d;
 			}

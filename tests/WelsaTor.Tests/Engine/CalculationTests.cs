@@ -164,5 +164,19 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal(false, formula.Value);
             Assert.Equal(false, unequal.Value);
         }
+
+        /// <summary>
+        /// A shared formula's area A1:$C$3, from base cell F6: its first end is written as an
+        /// offset from the base cell, so the area takes the offset area token, as an area whose
+        /// second end is relative does.
+        /// </summary>
+        [Fact]
+        public void ASharedAreaWithARelativeFirstEndTakesTheOffsetAreaToken()
+        {
+            var helper = new CellReferenceParsing.CellReferenceHelper(new Workbook().Worksheets);
+            helper.Prepare(null, 5, 5, 1);
+            byte[] area = helper.EncodeAreaReference(null, "A1", "$C$3", FormulaTokenClasses.TokenClass.Reference);
+            Assert.Equal(new byte[] { 0x2D, 0xFB, 0xFF, 2, 0, 0xFB, 0xC0, 2, 0 }, area);
+        }
     }
 }
