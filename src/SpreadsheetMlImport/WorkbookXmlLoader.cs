@@ -159,11 +159,11 @@ namespace SpreadsheetMlImport
 				{
 					this.ReadCustomDocumentProperties(reader);
 				}
-				else if (reader.LocalName == "WorkbookOptions")
+				else if (reader.LocalName == "ExcelWorkbook")
 				{
 					this.ReadWorkbookOptions(reader);
 				}
-				else if (reader.LocalName == "WindowHeight")
+				else if (reader.LocalName == "Styles")
 				{
 					this.ReadStyles(reader);
 				}
@@ -171,11 +171,11 @@ namespace SpreadsheetMlImport
 				{
 					this.ReadNames(reader, this.workbook);
 				}
-				else if (reader.LocalName == "ExcelWorkbook")
+				else if (reader.LocalName == "Worksheet")
 				{
 					this.ReadWorksheet(reader);
 				}
-				else if (reader.LocalName == "Styles")
+				else if (reader.LocalName == "OfficeDocumentSettings")
 				{
 					this.ReadOfficeDocumentSettings(reader);
 				}
@@ -596,6 +596,7 @@ namespace SpreadsheetMlImport
 		{
 			if (reader.IsEmptyElement)
 			{
+				reader.Skip();
 				return;
 			}
 			reader.Read();
@@ -1266,7 +1267,7 @@ namespace SpreadsheetMlImport
 			{
 				while (reader.MoveToNextAttribute())
 				{
-					if (reader.LocalName == "ActiveSheet")
+					if (reader.LocalName == "Name")
 					{
 						text = reader.Value;
 					}
@@ -1292,6 +1293,7 @@ namespace SpreadsheetMlImport
 			}
 			if (reader.IsEmptyElement)
 			{
+				reader.Skip();
 				return;
 			}
 			CommentHost.CommentReader commentReader = null;
@@ -1303,7 +1305,7 @@ namespace SpreadsheetMlImport
 				{
 					reader.Skip();
 				}
-				else if (reader.LocalName == "Column")
+				else if (reader.LocalName == "Table")
 				{
 					this.ReadTable(worksheet, reader);
 				}
@@ -1323,7 +1325,7 @@ namespace SpreadsheetMlImport
 				{
 					this.ReadAutoFilter(worksheet, reader);
 				}
-				else if (reader.LocalName == "ConditionalFormatting")
+				else if (reader.LocalName == "DataValidation")
 				{
 					this.ReadDataValidation(reader, worksheet);
 				}
@@ -1420,7 +1422,7 @@ namespace SpreadsheetMlImport
 				{
 					reader.Skip();
 				}
-				else if (reader.LocalName == "Cell")
+				else if (reader.LocalName == "Column")
 				{
 					if (reader.HasAttributes)
 					{
