@@ -127,7 +127,7 @@ namespace SharedStringRecords
 						bool bCompress = (tb.Length == str.Length);
 						if(tRemainLen >= strRemainLen)
 						{
-						  if(bCompress)
+						  if(!bCompress)
 							  b[index]=1;
 						  index++;
 						  Array.Copy(tb,0,b,index,tb.Length);
