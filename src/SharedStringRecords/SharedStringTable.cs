@@ -144,7 +144,7 @@ namespace SharedStringRecords
 							  b[index] = (byte)(bCompress ? 0 : 1);
 							  index++;
 							  tRemainLen--;
-							  if(bCompress && tRemainLen % 2 != 0)tRemainLen--;
+							  if(!bCompress && tRemainLen % 2 != 0)tRemainLen--;
 							  Array.Copy(tb,tIndex,b,index,tRemainLen);
 							  tIndex += tRemainLen;
 							  index += tRemainLen;
