@@ -87,16 +87,20 @@ namespace RichTextImport
                 switch (reader.LocalName)
                 {
                     case "si":
-                        // Each array is created once and then shared by every later element of the
-                        // same kind, so a later item overwrites the earlier item's entries.
-                        if (sst.strArray == null)
-                            sst.strArray = new string[3];
-                        // The first element of each array holds the result of ReadRun(…, 0) and
-                        // the second holds plain t and rPr text; ReadStringItem returns true
-                        // unless an fPhonetic attribute reads false.
-                        if (ReadStringItem(sst.strArray))
-                            sst.isRichText = true;
-                        break;
+                        {
+                            // Each string item adds its own three entries after those of the items
+                            // before it, so no item overwrites another.
+                            int start = sst.strArray == null ? 0 : sst.strArray.Length;
+                            Array.Resize(ref sst.strArray, start + 3);
+                            string[] item = new string[3];
+                            // The first element of each item holds the result of ReadRun(…, 0) and
+                            // the second holds plain t and rPr text; ReadStringItem returns true
+                            // unless an fPhonetic attribute reads false.
+                            if (ReadStringItem(item))
+                                sst.isRichText = true;
+                            Array.Copy(item, 0, sst.strArray, start, 3);
+                            break;
+                        }
                     case "phoneticPr":
                         if (sst.phon == null)
                             sst.phon = new string[3];

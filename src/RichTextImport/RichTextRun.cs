@@ -13,8 +13,9 @@ namespace RichTextImport
 		internal string uniqueCount;
 
 		/// <summary>
-		/// The runs of the string item, its phonetic settings, its phonetic runs and its custom
-		/// phonetic settings; each holds the plain runs, the styled runs and the bold runs.
+		/// The runs of the string items, the phonetic settings, the phonetic runs and the custom
+		/// phonetic settings; each holds the plain runs, the styled runs and the bold runs, and
+		/// strArray holds these three for each string item in turn.
 		/// </summary>
 		internal string[] strArray;
 
