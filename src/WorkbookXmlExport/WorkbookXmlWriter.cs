@@ -141,10 +141,10 @@ namespace WorkbookXmlExport
             // namespace declared on the root.
             writer.WriteAttributeString("xmlns", "m", null, tag.GetFontName());
             writer.WriteAttributeString("m", "val", null, tag.GetFontName());
-            // When GetSpareKeyA has a value, it is written in its own m:family attribute after
-            // the font name. Only the default and empty checks guard the call.
+            // When GetSpareKeyA has a value, a second m:val attribute is written on the same
+            // element after the font name. Only the default and empty checks guard the call.
             if (!XmlValueConverter.IsBlank(tag.GetSpareKeyA()))
-                writer.WriteAttributeString("m", "family", null, tag.GetSpareKeyA());
+                writer.WriteAttributeString("m", "val", null, tag.GetSpareKeyA());
             if (!XmlValueConverter.IsBlank(tag.GetSpareKeyB()))
                 writer.WriteAttributeString("m", "alt", null, tag.GetSpareKeyB());
             writer.WriteEndElement();
