@@ -508,7 +508,7 @@ namespace SpreadsheetMlImport
 						}
 						else if (s == "Boolean")
 						{
-							bool flag = text2 != "1";
+							bool flag = text2 != "0";
 							if (documentProperty == null)
 							{
 								customDocumentProperties.Add(localName, flag);
@@ -692,11 +692,11 @@ namespace SpreadsheetMlImport
 						break;
 					case 5:
 						attribute = reader.GetAttribute("Protect", this.ssNs);
-						style.IsLocked = !(attribute == "1" || attribute == "");
+						style.IsLocked = !(attribute == "0" || attribute == "");
 						attribute = reader.GetAttribute("HideFormula", this.excelNs);
 						if (attribute != null)
 						{
-							style.IsFormulaHidden = !(attribute == "1" || attribute == "");
+							style.IsFormulaHidden = !(attribute == "0" || attribute == "");
 						}
 						reader.Skip();
 						break;
@@ -814,12 +814,12 @@ namespace SpreadsheetMlImport
 					text = reader.GetAttribute("ShrinkToFit", this.ssNs);
 					if (text != null)
 					{
-						style.ShrinkToFit = !(text == "1" || text == "");
+						style.ShrinkToFit = !(text == "0" || text == "");
 					}
 					text = reader.GetAttribute("WrapText", this.ssNs);
 					if (text != null)
 					{
-						style.IsTextWrapped = !(text == "1" || text == "");
+						style.IsTextWrapped = !(text == "0" || text == "");
 					}
 					text = reader.GetAttribute("Indent", this.ssNs);
 					if (text != null)
@@ -1007,7 +1007,7 @@ namespace SpreadsheetMlImport
 			try
 			{
 				text = reader.GetAttribute("Bold", this.ssNs);
-				font.IsBold = (text != null && text != "1" && text != "");
+				font.IsBold = (text != null && text != "0" && text != "");
 				text = reader.GetAttribute("Color", this.ssNs);
 				if (text != null && text != "" && text.ToUpper() != "AUTOMATIC")
 				{
@@ -1019,14 +1019,14 @@ namespace SpreadsheetMlImport
 					font.SetName(text);
 				}
 				text = reader.GetAttribute("Italic", this.ssNs);
-				font.IsItalic = (text != null && text != "1" && text != "");
+				font.IsItalic = (text != null && text != "0" && text != "");
 				text = reader.GetAttribute("Size", this.ssNs);
 				if (text != null)
 				{
 					font.DoubleSize = EnumConverters.ParseDouble(text);
 				}
 				text = reader.GetAttribute("StrikeThrough", this.ssNs);
-				font.IsStrikeout = (text != null && text != "1" && text != "");
+				font.IsStrikeout = (text != null && text != "0" && text != "");
 				text = reader.GetAttribute("Underline", this.ssNs);
 				if (text != null)
 				{
@@ -1368,9 +1368,9 @@ namespace SpreadsheetMlImport
 			if (reader.HasAttributes)
 			{
 				attribute = reader.GetAttribute("AutoFitWidth", this.ssNs);
-				state.IsEnabled = (attribute != null && attribute != "" && attribute != "1");
+				state.IsEnabled = (attribute != null && attribute != "" && attribute != "0");
 				attribute = reader.GetAttribute("AutoFitHeight", this.ssNs);
-				state.IsReversed = (attribute != null && attribute != "" && attribute != "1");
+				state.IsReversed = (attribute != null && attribute != "" && attribute != "0");
 				attribute = reader.GetAttribute("Width", this.ssNs);
 				if (attribute != null)
 				{
@@ -1472,7 +1472,7 @@ namespace SpreadsheetMlImport
 							column.SetStyleIndex(styleIndex);
 						}
 						attribute = reader.GetAttribute("AutoFitWidth", this.ssNs);
-						bool autoFit = attribute != null && attribute != "" && attribute != "1" && !hasWidth;
+						bool autoFit = attribute != null && attribute != "" && attribute != "0" && !hasWidth;
 						if (state.IsEnabled != autoFit)
 						{
 							IndexRange range = new IndexRange();
@@ -1530,7 +1530,7 @@ namespace SpreadsheetMlImport
 							}
 						}
 						attribute = reader.GetAttribute("AutoFitHeight", this.ssNs);
-						bool autoFit = attribute != null && attribute != "" && attribute != "1" && !hasHeight;
+						bool autoFit = attribute != null && attribute != "" && attribute != "0" && !hasHeight;
 						if (state.IsReversed != autoFit)
 						{
 							IndexRange range = new IndexRange();
@@ -1601,15 +1601,15 @@ namespace SpreadsheetMlImport
 								{
 									formula = reader.Value;
 								}
-								else if (reader.LocalName == "HRef")
+								else if (reader.LocalName == "ArrayRange")
 								{
 									arrayRange = reader.Value;
 								}
-								else if (reader.LocalName == "HRefScreenTip")
+								else if (reader.LocalName == "HRef")
 								{
 									href = reader.Value;
 								}
-								else if (reader.LocalName == "Comment")
+								else if (reader.LocalName == "HRefScreenTip")
 								{
 									screenTip = reader.Value;
 								}
@@ -1757,7 +1757,7 @@ namespace SpreadsheetMlImport
 										{
 											if (attribute != null && attribute != "")
 											{
-												cellValue = (attribute != "1");
+												cellValue = (attribute != "0");
 											}
 											else
 											{
