@@ -1431,7 +1431,7 @@ namespace SpreadsheetMlImport
 						{
 							columnIndex = int.Parse(attribute) - 1;
 						}
-						attribute = reader.GetAttribute("MergeAcross", this.ssNs);
+						attribute = reader.GetAttribute("Span", this.ssNs);
 						int span = 0;
 						if (attribute != null)
 						{
