@@ -75,9 +75,11 @@ namespace MetafileExport
 				}
 				finally
 				{
-					// The metafile is disposed before the header is read or the stream is rewound,
-					// so the recorded bytes are finished. The device context is released before
-					// its Graphics is disposed.
+					// The drawing surface is disposed first, which finishes the recording, then the
+					// metafile, before the header is read or the stream is rewound, so the recorded
+					// bytes are finished. The device context is released before its Graphics is
+					// disposed.
+					Dispose();
 					if (metafile != null)
 						metafile.Dispose();
 					if (hdc != global::System.IntPtr.Zero)
@@ -95,7 +97,6 @@ namespace MetafileExport
 						AdjustHeader(outputStream);
 						outputStream.Seek(0L, global::System.IO.SeekOrigin.Begin);
 					}
-					Dispose();
 				}
 				// Runs only when the first pass built the buffer.
 				if (!BufferInMemory && options.tLp1UarWy && bufferStream != null)
@@ -118,6 +119,11 @@ namespace MetafileExport
 					}
 					finally
 					{
+						if (metafileGraphics != null)
+						{
+							metafileGraphics.Dispose();
+							metafileGraphics = null;
+						}
 						if (metafile != null)
 							metafile.Dispose();
 						if (hdc != global::System.IntPtr.Zero)
@@ -126,15 +132,11 @@ namespace MetafileExport
 							probeGraphics.Dispose();
 						if (probeBitmap != null)
 							probeBitmap.Dispose();
-						// The header is patched after the metafile is disposed and before the
-						// rewind, so readers start at offset 0 of a finished file.
+						// The header is patched after the drawing surface and the metafile are
+						// disposed and before the rewind, so readers start at offset 0 of a
+						// finished file.
 						AdjustHeader(outputStream);
 						outputStream.Seek(0L, global::System.IO.SeekOrigin.Begin);
-						if (metafileGraphics != null)
-						{
-							metafileGraphics.Dispose();
-							metafileGraphics = null;
-						}
 						if (bufferStream != null)
 						{
 							bufferStream.Close();
