@@ -223,9 +223,8 @@ namespace PivotStyling {
 			ApplyColumnHeaderStyles(v_DataHeaderInRows, v_DataHeaderInColumns, v_DataCellWithNumber);
 
 			//Format 11
-			CellStyleFactory.CaptionStyle(v_Sheets);
-			// Column data cells reuse the whole-table style built in Format 1.
-			ApplyColumnDataCells(v_WholeTable);
+			Style v_DataCaption = CellStyleFactory.CaptionStyle(v_Sheets);
+			ApplyColumnDataCells(v_DataCaption);
 
 			//Format 12
 			Style v_PivotTable = CellStyleFactory.DefaultHeaderStyle(v_Sheets);
