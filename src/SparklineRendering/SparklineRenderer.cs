@@ -360,14 +360,12 @@ namespace SparklineRendering
 						Color color13 = Color.FromArgb(255, sparklineGroup.LastPointColor.Color);
 						context.FillRectangle(new SolidBrush(color13), x, 5f, barWidth, barHeight);
 					}
-					// Note that Positive reads the high from the last sorted entry and the low
-					// from the first. Mixed and Negative do it the other way round.
-					if (sparklineGroup.ShowHighPoint && Convert.ToInt32(values[values.Length - 1]) == Convert.ToInt32(item.Value))
+					if (sparklineGroup.ShowHighPoint && Convert.ToInt32(values[0]) == Convert.ToInt32(item.Value))
 					{
 						Color color14 = Color.FromArgb(255, sparklineGroup.HighPointColor.Color);
 						context.FillRectangle(new SolidBrush(color14), x, 5f, barWidth, barHeight);
 					}
-					if (sparklineGroup.ShowLowPoint && Convert.ToInt32(values[0]) == Convert.ToInt32(item.Value))
+					if (sparklineGroup.ShowLowPoint && Convert.ToInt32(values[values.Length - 1]) == Convert.ToInt32(item.Value))
 					{
 						Color color15 = Color.FromArgb(255, sparklineGroup.LowPointColor.Color);
 						context.FillRectangle(new SolidBrush(color15), x, 5f, barWidth, barHeight);
