@@ -241,9 +241,11 @@ namespace ColorParsing
 							return Offset + 1 + 1 + 1;
 						}
 					}
-					// This four-character Chinese tag is consumed but sets no colour.
+					// The Chinese cyan tag has three characters and ends in the same character as the
+					// two-character tags.
 					if (Offset + 3 >= Count || Data[Offset + 3] != ']' || Data[Offset + 2] != 33394 || Data[Offset] != 34013 || Data[Offset + 1] != 32511)
 						break;
+					color = Color.Cyan;
 					return Offset + 1 + 1 + 1 + 1;
 				}
 			}
