@@ -561,10 +561,10 @@ namespace ImageConversion
                     break;
                 //Others
                 case 0x07a8:
-                    SetFormatCode(6);
+                    SetFormatCode(7);
                     break;
                 case 0x07a9:
-                    SetFormatCode(6);
+                    SetFormatCode(7);
                     break;
                 case 0x06e0:
                     SetFormatCode(6);
@@ -573,10 +573,10 @@ namespace ImageConversion
                     SetFormatCode(6);
                     break;
                 case 0x0542:
-                    SetFormatCode(6);
+                    SetFormatCode(4);
                     break;
                 case 0x0543:
-                    SetFormatCode(6);
+                    SetFormatCode(4);
                     break;
             }
 
