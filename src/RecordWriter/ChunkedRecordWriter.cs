@@ -228,10 +228,10 @@ namespace RecordWriter
                     // Fills the record exactly to its end. The bytes that remain are carried on
                     // below.
                     System.Array.Copy(textBytes, 0, this.Data, this.pos + 3, this.Data.Length - this.pos - 3);
-                    WriteRecord(writer, this.Data.Length);
                     this.nextRecordStart += (uint)(this.Data.Length + 4);
                     if (this.firstrecord)
                         this.nextRecordStart += 8;
+                    WriteRecord(writer, this.Data.Length);
                     // i is the number of text bytes already written.
                     int i = this.Data.Length - this.pos - 3;
                     this.Data = new byte[8224];
@@ -240,10 +240,10 @@ namespace RecordWriter
                     {
                         System.Array.Copy(textBytes, i, this.Data, 1, 8223);
                         i += 8223;
-                        WriteRecord(writer, this.Data.Length);
                         this.nextRecordStart += (uint)(this.Data.Length + 4);
                         if (this.firstrecord)
                             this.nextRecordStart += 8;
+                        WriteRecord(writer, this.Data.Length);
                         this.Data = new byte[8224];
                     }
                     System.Array.Copy(textBytes, i, this.Data, 1, textBytes.Length - i);
@@ -254,11 +254,12 @@ namespace RecordWriter
                 }
                 else
                 {
-                    WriteRecord(writer, this.pos);
                     this.nextRecordStart += (uint)(this.pos + 4);
                     if (this.firstrecord)
                         this.nextRecordStart += 8;
+                    WriteRecord(writer, this.pos);
                     this.pos = 0;
+                    this.recordpos = 4;
                     this.Data = new byte[8224];
                     System.Array.Copy(BitConverter.GetBytes((short)s.Length), 0, this.Data, 0, 2);
                     this.Data[2] = 0;
@@ -268,19 +269,19 @@ namespace RecordWriter
                     {
                         System.Array.Copy(textBytes, 0, this.Data, 3, 8221);
                         int i = 8221;
-                        WriteRecord(writer, this.Data.Length);
                         this.nextRecordStart += (uint)(this.Data.Length + 4);
                         if (this.firstrecord)
                             this.nextRecordStart += 8;
+                        WriteRecord(writer, this.Data.Length);
                         this.Data = new byte[8224];
                         while (textBytes.Length - i > 8223)
                         {
                             System.Array.Copy(textBytes, i, this.Data, 1, 8223);
                             i += 8223;
-                            WriteRecord(writer, this.Data.Length);
                             this.nextRecordStart += (uint)(this.Data.Length + 4);
                             if (this.firstrecord)
                                 this.nextRecordStart += 8;
+                            WriteRecord(writer, this.Data.Length);
                             this.Data = new byte[8224];
                         }
                         System.Array.Copy(textBytes, i, this.Data, 1, textBytes.Length - i);
@@ -324,20 +325,20 @@ namespace RecordWriter
                     if (this.pos + 3 + textBytes.Length > this.Data.Length)
                     {
                         System.Array.Copy(textBytes, 0, this.Data, this.pos + 3, this.Data.Length - this.pos - 3);
-                        WriteRecord(writer, this.Data.Length);
                         this.nextRecordStart += (uint)(this.Data.Length + 4);
                         if (this.firstrecord)
                             this.nextRecordStart += 8;
+                        WriteRecord(writer, this.Data.Length);
                         int i = this.Data.Length - this.pos - 3;
                         this.Data = new byte[8224];
                         while (textBytes.Length - i > 8223)
                         {
                             System.Array.Copy(textBytes, i, this.Data, 1, 8223);
                             i += 8223;
-                            WriteRecord(writer, this.Data.Length);
                             this.nextRecordStart += (uint)(this.Data.Length + 4);
                             if (this.firstrecord)
                                 this.nextRecordStart += 8;
+                            WriteRecord(writer, this.Data.Length);
                             this.Data = new byte[8224];
                         }
                         System.Array.Copy(textBytes, i, this.Data, 1, textBytes.Length - i);
@@ -402,11 +403,12 @@ namespace RecordWriter
                 }
                 else
                 {
-                    WriteRecord(writer, this.pos);
                     this.nextRecordStart += (uint)(this.pos + 4);
                     if (this.firstrecord)
                         this.nextRecordStart += 8;
+                    WriteRecord(writer, this.pos);
                     this.pos = 0;
+                    this.recordpos = 4;
                     this.Data = new byte[8224];
                     System.Array.Copy(BitConverter.GetBytes((short)s.Length), 0, this.Data, 0, 2);
                     this.Data[2] = 8;
@@ -417,19 +419,19 @@ namespace RecordWriter
                     {
                         System.Array.Copy(textBytes, 0, this.Data, 5, 8219);
                         int i = 8219;
-                        WriteRecord(writer, this.Data.Length);
                         this.nextRecordStart += (uint)(this.Data.Length + 4);
                         if (this.firstrecord)
                             this.nextRecordStart += 8;
+                        WriteRecord(writer, this.Data.Length);
                         this.Data = new byte[8224];
                         while (textBytes.Length - i > 8223)
                         {
                             System.Array.Copy(textBytes, i, this.Data, 1, 8223);
                             i += 8223;
-                            WriteRecord(writer, this.Data.Length);
                             this.nextRecordStart += (uint)(this.Data.Length + 4);
                             if (this.firstrecord)
                                 this.nextRecordStart += 8;
+                            WriteRecord(writer, this.Data.Length);
                             this.Data = new byte[8224];
                         }
                         System.Array.Copy(textBytes, i, this.Data, 1, textBytes.Length - i);
@@ -467,7 +469,7 @@ namespace RecordWriter
                     {
                         System.Array.Copy(runs, 0, this.Data, this.pos, runs.Length);
                         this.pos += runs.Length;
-                        this.recordpos += textBytes.Length + runs.Length;
+                        this.recordpos += runs.Length;
                     }
                 }
             }
@@ -506,10 +508,10 @@ namespace RecordWriter
                         // records. The character index for the remainder is j / 2.
                         if (j % 2 != 0) j--;
                         System.Array.Copy(text, 0, this.Data, this.pos + 3, j);
-                        WriteRecord(writer, this.pos + j + 3);
                         this.nextRecordStart += (uint)(this.pos + j + 7);
                         if (this.firstrecord)
                             this.nextRecordStart += 8;
+                        WriteRecord(writer, this.pos + j + 3);
 
                         // The remainder is encoded again on its own. Each continuation's option
                         // byte says whether that part is 8-bit or 16-bit, so the encoding may
@@ -533,10 +535,10 @@ namespace RecordWriter
                             {
                                 System.Array.Copy(textsub, j, this.Data, 1, 8223);
                                 j += 8223;
-                                WriteRecord(writer, this.Data.Length);
                                 this.nextRecordStart += (uint)(this.Data.Length + 4);
                                 if (this.firstrecord)
                                     this.nextRecordStart += 8;
+                                WriteRecord(writer, this.Data.Length);
                                 this.Data = new byte[8224];
                             }
                         }
@@ -551,10 +553,10 @@ namespace RecordWriter
                             {
                                 System.Array.Copy(textsub, j, this.Data, 1, 8222);
                                 j += 8222;
-                                WriteRecord(writer, this.Data.Length);
                                 this.nextRecordStart += (uint)(this.Data.Length + 4);
                                 if (this.firstrecord)
                                     this.nextRecordStart += 8;
+                                WriteRecord(writer, this.Data.Length);
                                 this.Data = new byte[8223];
                                 this.Data[0] = 1;
                             }
@@ -601,11 +603,12 @@ namespace RecordWriter
                 }
                 else
                 {
-                    WriteRecord(writer, this.pos);
                     this.nextRecordStart += (uint)(this.pos + 4);
                     if (this.firstrecord)
                         this.nextRecordStart += 8;
+                    WriteRecord(writer, this.pos);
                     this.pos = 0;
+                    this.recordpos = 4;
                     this.Data = new byte[8224];
                     System.Array.Copy(BitConverter.GetBytes((short)s.Length), 0, this.Data, 0, 2);
                     this.Data[2] = 9;
@@ -617,11 +620,11 @@ namespace RecordWriter
                         // index below equals that count, and the record length is 8218 + 5 = 8223.
                         System.Array.Copy(text, 0, this.Data, this.pos + 3, 8218);
 
-                        WriteRecord(writer, 8223);
                         // 8223 bytes of payload plus the 4-byte header.
                         this.nextRecordStart += 8227;
                         if (this.firstrecord)
                             this.nextRecordStart += 8;
+                        WriteRecord(writer, 8223);
 
                         string sub = s.Substring(4109);
                         byte[] textsub = Encoding.ASCII.GetBytes(sub);
@@ -640,10 +643,10 @@ namespace RecordWriter
                             {
                                 System.Array.Copy(textsub, j, this.Data, 1, 8223);
                                 j += 8223;
-                                WriteRecord(writer, this.Data.Length);
                                 this.nextRecordStart += (uint)(this.Data.Length + 4);
                                 if (this.firstrecord)
                                     this.nextRecordStart += 8;
+                                WriteRecord(writer, this.Data.Length);
                                 this.Data = new byte[8224];
                             }
                         }
@@ -655,10 +658,10 @@ namespace RecordWriter
                             {
                                 System.Array.Copy(textsub, j, this.Data, 1, 8222);
                                 j += 8222;
-                                WriteRecord(writer, this.Data.Length);
                                 this.nextRecordStart += (uint)(this.Data.Length + 4);
                                 if (this.firstrecord)
                                     this.nextRecordStart += 8;
+                                WriteRecord(writer, this.Data.Length);
                                 this.Data = new byte[8223];
                                 this.Data[0] = 1;
                             }
@@ -672,7 +675,7 @@ namespace RecordWriter
                     {
                         System.Array.Copy(text, 0, this.Data, this.pos + 3, text.Length);
                         this.pos += 3 + text.Length;
-                        this.recordpos += 3 + text.Length;
+                        this.recordpos += 5 + text.Length;
                     }
                     if (this.pos + runs.Length > this.Data.Length)
                     {
@@ -699,7 +702,7 @@ namespace RecordWriter
                     {
                         System.Array.Copy(runs, 0, this.Data, this.pos, runs.Length);
                         this.pos += runs.Length;
-                        this.recordpos += text.Length + runs.Length;
+                        this.recordpos += runs.Length;
                     }
                 }
             }
@@ -735,10 +738,10 @@ namespace RecordWriter
                     // is left unwritten and is not counted.
                     if (j % 2 != 0) j--;
                     System.Array.Copy(text, 0, this.Data, this.pos + 3, j);
-                    WriteRecord(writer, this.pos + j + 3);
                     this.nextRecordStart += (uint)(this.pos + j + 7);
                     if (this.firstrecord)
                         this.nextRecordStart += 8;
+                    WriteRecord(writer, this.pos + j + 3);
 
                     string sub = s.Substring(j / 2);
                     byte[] textsub = Encoding.ASCII.GetBytes(sub);
@@ -757,10 +760,10 @@ namespace RecordWriter
                         {
                             System.Array.Copy(textsub, j, this.Data, 1, 8223);
                             j += 8223;
-                            WriteRecord(writer, this.Data.Length);
                             this.nextRecordStart += (uint)(this.Data.Length + 4);
                             if (this.firstrecord)
                                 this.nextRecordStart += 8;
+                            WriteRecord(writer, this.Data.Length);
                             this.Data = new byte[8224];
                         }
                     }
@@ -772,10 +775,10 @@ namespace RecordWriter
                         {
                             System.Array.Copy(textsub, j, this.Data, 1, 8222);
                             j += 8222;
-                            WriteRecord(writer, this.Data.Length);
                             this.nextRecordStart += (uint)(this.Data.Length + 4);
                             if (this.firstrecord)
                                 this.nextRecordStart += 8;
+                            WriteRecord(writer, this.Data.Length);
                             this.Data = new byte[8223];
                             this.Data[0] = 1;
                         }
@@ -787,11 +790,12 @@ namespace RecordWriter
                 }
                 else
                 {
-                    WriteRecord(writer, this.pos);
                     this.nextRecordStart += (uint)(this.pos + 4);
                     if (this.firstrecord)
                         this.nextRecordStart += 8;
+                    WriteRecord(writer, this.pos);
                     this.pos = 0;
+                    this.recordpos = 4;
                     this.Data = new byte[8224];
                     System.Array.Copy(BitConverter.GetBytes((short)s.Length), 0, this.Data, 0, 2);
                     this.Data[2] = 1;
@@ -801,10 +805,10 @@ namespace RecordWriter
                         // count. The record length of 8223 equals 3 + 8220.
                         System.Array.Copy(text, 0, this.Data, 3, 8220);
 
-                        WriteRecord(writer, this.Data.Length - 1);
                         this.nextRecordStart += (uint)(8224 + 3);
                         if (this.firstrecord)
                             this.nextRecordStart += 8;
+                        WriteRecord(writer, this.Data.Length - 1);
 
                         // (8224 - 3) / 2 = 4110 characters, matching the 8220 bytes copied above.
                         string sub = s.Substring((this.Data.Length - 3) / 2);
@@ -824,10 +828,10 @@ namespace RecordWriter
                             {
                                 System.Array.Copy(textsub, j, this.Data, 1, 8223);
                                 j += 8223;
-                                WriteRecord(writer, this.Data.Length);
                                 this.nextRecordStart += (uint)(this.Data.Length + 4);
                                 if (this.firstrecord)
                                     this.nextRecordStart += 8;
+                                WriteRecord(writer, this.Data.Length);
                                 this.Data = new byte[8224];
                             }
                         }
@@ -839,10 +843,10 @@ namespace RecordWriter
                             {
                                 System.Array.Copy(textsub, j, this.Data, 1, 8222);
                                 j += 8222;
-                                WriteRecord(writer, this.Data.Length);
                                 this.nextRecordStart += (uint)(this.Data.Length + 4);
                                 if (this.firstrecord)
                                     this.nextRecordStart += 8;
+                                WriteRecord(writer, this.Data.Length);
                                 this.Data = new byte[8223];
                                 this.Data[0] = 1;
                             }
