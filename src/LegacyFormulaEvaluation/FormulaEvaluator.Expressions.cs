@@ -264,8 +264,8 @@ namespace LegacyFormulaEvaluation
         }
 
         /// <summary>
-        /// Evaluates a subtraction. A blank left side counts as zero, but a blank right side gives
-        /// #NULL!, so the two sides are treated differently.
+        /// Evaluates a division (token 6). A blank left side counts as zero, but a blank divisor
+        /// gives #DIV/0!, so the two sides are treated differently.
         /// </summary>
         private object EvaluateSubtraction(FormulaTokens3.FormulaNode node, Cell cell)
         {
@@ -315,7 +315,7 @@ namespace LegacyFormulaEvaluation
                     break;
             }
             if (rightValue == null)
-                return ErrorValues2.ErrorValue.Null;
+                return ErrorValues2.ErrorValue.Div0;
 
             if (rightValue is ErrorValues2.ErrorValue)
                 return rightValue;

@@ -166,6 +166,19 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// In the binary format token 6 divides: A1/C1 with C1 blank gives #DIV/0!.
+        /// </summary>
+        [Fact]
+        public void DividingByABlankCellGivesTheDivisionError()
+        {
+            Workbook workbook = new Workbook();
+            workbook.FileFormat = FileFormatType.Default;
+            Cell formula = Sheet(workbook, Tokens(false, Ref(false, 0, 0), Ref(false, 0, 2), new byte[] { 0x06 }));
+            workbook.CalculateFormula();
+            Assert.Equal("#DIV/0!", formula.Value);
+        }
+
+        /// <summary>
         /// A shared formula's area A1:$C$3, from base cell F6: its first end is written as an
         /// offset from the base cell, so the area takes the offset area token, as an area whose
         /// second end is relative does.
