@@ -2,6 +2,8 @@ namespace Spreadsheet.Formulas {
     internal class FormulaParser {
         private Aspose.Cells.WorksheetCollection worksheets;
         internal bool usesExternalName;
+        // Where the array data read last ends, in the buffer being parsed.
+        private int arrayEnd;
 
         internal FormulaParser(Aspose.Cells.WorksheetCollection sheets) {
             worksheets = sheets;
@@ -447,7 +449,7 @@ namespace Spreadsheet.Formulas {
                         if(data[offset + 1] <= 0x2) {
                             offset += 4;
                         } else {
-                            node = ParseAttribute(data, ref offset, stack, cell);
+                            node = ParseAttribute(data, ref offset, stack, cell, ref arrayOffset);
                             if(node == null) {
                                 if(offset >= data.Length) {
                                     return node;
@@ -748,7 +750,7 @@ namespace Spreadsheet.Formulas {
             return node;
         }
 
-        private FormulaTokens3.FormulaNode ParseAttribute(byte[] data, ref int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
+        private FormulaTokens3.FormulaNode ParseAttribute(byte[] data, ref int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell, ref int arrayOffset) {
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
             byte kind = data[offset + 1];
             switch(kind) {
@@ -790,14 +792,21 @@ namespace Spreadsheet.Formulas {
                             return null;
                         }
 
-                        byte[] part = new byte[partLength];
-                        System.Array.Copy(data, offset + 4 + start, part, 0, partLength);
+                        // The branch's tokens follow their length and precede the formula's
+                        // array data not yet read, which its array constants read and pass over.
+                        byte[] part = new byte[2 + partLength + data.Length - arrayOffset];
+                        System.BitConverter.GetBytes((ushort)partLength).CopyTo(part, 0);
+                        System.Array.Copy(data, offset + 4 + start, part, 2, partLength);
+                        System.Array.Copy(data, arrayOffset, part, 2 + partLength, data.Length - arrayOffset);
 
-                        FormulaTokens3.FormulaNode child = ParseTokens(cell, part, 0);
+                        arrayEnd = 2 + partLength;
+                        FormulaTokens3.FormulaNode child = ParseTokens(cell, part, -1);
                         if(child == null) {
                             offset = data.Length;
                             return null;
                         }
+                        arrayOffset += arrayEnd - 2 - partLength;
+                        arrayEnd = arrayOffset;
 
                         node.method_7().Add(child);
                         child.SetParent(node);
@@ -1320,6 +1329,7 @@ namespace Spreadsheet.Formulas {
                     }
                 }
             }
+            arrayEnd = position;
         }
     }
 }
