@@ -656,6 +656,7 @@ if(sctYit	==0)
 					ptl[2]	=	((PointF[])ddNodCC[1])[ouVal];
 					lstLine.Add(ptl);
 				}
+				else lineNodes.Add(null);
 			}
 			DrawLineRibbons(context,chart, lineNodes);
 			lineNodes.Clear();
