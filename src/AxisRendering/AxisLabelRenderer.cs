@@ -340,7 +340,7 @@ namespace AxisRendering
 				increment = axis.IsLogarithmic ? AxisMath.Log10(MinorUnit) : MinorUnit;
 
 				// draw the gridlines only if they're allowed and the interval is greater than zero
-				if (axis.GetMinorGridlines().IsEnabled() && MinorUnit > 0)
+				if (axis.GetMinorGridlines().IsEnabled() && increment > 0)
 				{
 					// The loop runs one increment past the final point so the last partial decade
 					// still gets its lines. Anything beyond nFinalPoint is filtered out below.
@@ -688,9 +688,10 @@ namespace AxisRendering
 
 			// Draw the tick mark labels and tick marks
 			ArrayList tickmarkLabelArray = axis.TickValues; 
-			double dEnd = axis.GetMaximumAdjusted();
-			double dStart = axis.GetMinimumAdjusted();
-			double dInterval = axis.GetMajorUnitAdjusted();
+			// Tick values of a logarithmic axis are exponents, so the bounds and interval are too.
+			double dEnd = axis.IsLogarithmic ? AxisMath.Log10(axis.GetMaximumAdjusted()) : axis.GetMaximumAdjusted();
+			double dStart = axis.IsLogarithmic ? AxisMath.Log10(axis.GetMinimumAdjusted()) : axis.GetMinimumAdjusted();
+			double dInterval = axis.IsLogarithmic ? AxisMath.Log10(axis.GetMajorUnitAdjusted()) : axis.GetMajorUnitAdjusted();
 			axis.GetMinorUnitAdjusted();
 			// This is a relative tolerance: a tick's gap to its neighbour may differ from the
 			// major interval by at most 1e-10 of the interval.
@@ -769,7 +770,7 @@ namespace AxisRendering
 			else 
 			{
 				// With a reversed plot order, labels go in ascending order. The position uses the
-				// raw MinValue and MaxValue measured from the top, so low values sit at the top.
+				// adjusted dStart and dEnd measured from the top, so low values sit at the top.
 				for(int count = 0; count < tickmarkLabelArray.Count; count++ ) 
 				{		 		 
 					double LabelValue = System.Convert.ToDouble(tickmarkLabelArray[count]);
@@ -787,7 +788,7 @@ namespace AxisRendering
 					}
 					// Only draw the label if there is one in the collection with the point value
 	
-					float LabelYPos = (float)(plotAreaPosition.Y+(LabelValue - axis.MinValue)/(axis.MaxValue-axis.MinValue)*plotAreaPosition.Height);
+					float LabelYPos = (float)(plotAreaPosition.Y+(LabelValue - dStart)/(dEnd-dStart)*plotAreaPosition.Height);
 
 					if(axis.LabelPosition != 0)
 					{
