@@ -721,7 +721,8 @@ namespace ChartAreaLayout
             {
                 // There are two passes because reserving space shrinks the plot, which moves the
                 // cross point in pixels. The second pass starts again from the saved bounds b1 and
-                // uses the rescaled o, so the reservation is never applied twice to b.
+                // uses the rescaled o, so the reservation is never applied twice to b. The area
+                // fields, which no pass resets, take it on the last pass only.
                 int l1 = 2;
                 Rectangle b1 = PathBoundsHelpers.PathBounds.
                     oUZ8CgvZ2( b );
@@ -743,7 +744,7 @@ namespace ChartAreaLayout
                                 b.Width -= j1;
                             }
                         }
-                        else
+                        else if ( l1 == 1 )
                             if ( a.IsPlotOrderReversed )
                             ii.YxsN8MsAAe += j1;
                         else
@@ -777,7 +778,7 @@ namespace ChartAreaLayout
                             else
                                 b.Height -= j1;
                         }
-                        else
+                        else if ( l1 == 1 )
                             if ( a.IsPlotOrderReversed )
                         {
                             ii.QJuNtUDJdD -= j1;
