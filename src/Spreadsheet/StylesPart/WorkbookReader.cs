@@ -951,6 +951,7 @@ namespace Spreadsheet.StylesPart
 					a.Skip();
 				}
 			}
+			a.ReadEndElement();
 			return info;
 		}
 		
@@ -971,7 +972,7 @@ namespace Spreadsheet.StylesPart
 					{
 						alignment.HorizontalAlignmentName = a.Value;
 					}
-					else if (a.LocalName == "indent")
+					else if (a.LocalName == "vertical")
 					{
 						alignment.VerticalAlignmentName = a.Value;
 					}
@@ -991,7 +992,7 @@ namespace Spreadsheet.StylesPart
 							alignment.IsTextWrapped = true;
 						}
 					}
-					else if (a.LocalName == "vertical")
+					else if (a.LocalName == "indent")
 					{
 						alignment.IndentLevel = EnumConverters.ParseInt(a.Value);
 					}
@@ -1027,7 +1028,7 @@ namespace Spreadsheet.StylesPart
 					{
 						if (a.LocalName == "locked")
 						{
-							if (a.Value == "1")
+							if (a.Value != "1")
 							{
 								protection.IsLocked = false;
 							}
@@ -1037,7 +1038,7 @@ namespace Spreadsheet.StylesPart
 							}
 						}
 					}
-					else if (a.Value == "1")
+					else if (a.Value != "1")
 					{
 						protection.IsFormulaHidden = false;
 					}
