@@ -1280,7 +1280,7 @@ namespace SpreadsheetMlImport
 			}
 			if (text == null)
 			{
-				this.ThrowInvalidContent("ActiveSheet Attribute not found. The file may be corrupted.", reader.LineNumber);
+				this.ThrowInvalidContent("Name Attribute not found. The file may be corrupted.", reader.LineNumber);
 			}
 			Worksheet worksheet = this.workbook.Worksheets[text];
 			if (protectContent)
@@ -1309,19 +1309,19 @@ namespace SpreadsheetMlImport
 				{
 					this.ReadTable(worksheet, reader);
 				}
-				else if (reader.LocalName == "Row")
+				else if (reader.LocalName == "WorksheetOptions")
 				{
 					this.ReadWorksheetOptions(worksheet, reader);
 				}
-				else if (reader.LocalName == "Selected")
+				else if (reader.LocalName == "PageBreaks")
 				{
 					this.ReadPageBreaks(worksheet, reader);
 				}
-				else if (reader.LocalName == "ActiveRow")
+				else if (reader.LocalName == "Names")
 				{
 					this.ReadSheetNames(worksheet, reader);
 				}
-				else if (reader.LocalName == "FreezePanes")
+				else if (reader.LocalName == "AutoFilter")
 				{
 					this.ReadAutoFilter(worksheet, reader);
 				}
@@ -2191,7 +2191,7 @@ namespace SpreadsheetMlImport
 				{
 					reader.Skip();
 				}
-				else if (reader.LocalName == "ResetPageBreaks")
+				else if (reader.LocalName == "ColBreaks")
 				{
 					if (reader.IsEmptyElement)
 					{
@@ -2206,7 +2206,7 @@ namespace SpreadsheetMlImport
 						{
 							reader.Skip();
 						}
-						else if (reader.LocalName == "ColBreaks")
+						else if (reader.LocalName == "ColBreak")
 						{
 							if (reader.IsEmptyElement)
 							{
@@ -2364,7 +2364,7 @@ namespace SpreadsheetMlImport
 		[Attributes.MarkerAttribute(true)]
 		private void ReadAutoFilter(Worksheet sheet, XmlTextReader reader)
 		{
-			if (sheet.GetWorksheets().Names.IndexOf(this.dataTypeNs, sheet.Index) != -1)
+			if (sheet.GetWorksheets().Names.IndexOf("_FilterDatabase", sheet.Index) != -1)
 			{
 				CellArea cellArea = RangeHost.RangeParser.ParseRange(reader.GetAttribute("Range", this.excelNs));
 				sheet.AutoFilter.SetRange(cellArea.StartRow, cellArea.StartColumn, cellArea.EndColumn);
@@ -2579,12 +2579,12 @@ namespace SpreadsheetMlImport
 				{
 					reader.Skip();
 				}
-				else if (reader.LocalName == "Print")
+				else if (reader.LocalName == "NamedRange")
 				{
-					string attribute = reader.GetAttribute("NamedSheet", this.ssNs);
-					if (attribute == "_XLNM._FilterDatabase")
+					string attribute = reader.GetAttribute("Name", this.ssNs);
+					if (attribute == "Print_Area")
 					{
-						attribute = reader.GetAttribute("Print_Area", this.ssNs);
+						attribute = reader.GetAttribute("RefersTo", this.ssNs);
 						if (attribute != null)
 						{
 							int num = attribute.IndexOf(',');
@@ -2656,9 +2656,9 @@ namespace SpreadsheetMlImport
 							sheet.PageSetup.PrintArea = attribute;
 						}
 					}
-					else if (attribute == "_XLNM.Print_Titles")
+					else if (attribute == "Print_Titles")
 					{
-						attribute = reader.GetAttribute("Print_Titles", this.ssNs);
+						attribute = reader.GetAttribute("RefersTo", this.ssNs);
 						if (attribute != null && attribute.Length > 0)
 						{
 							string[] array = attribute.Split(new char[]
@@ -3000,12 +3000,12 @@ namespace SpreadsheetMlImport
 				{
 					reader.Skip();
 				}
-				else if (reader.LocalName == "Scale")
+				else if (reader.LocalName == "FitWidth")
 				{
 					string elemText = reader.ReadElementString();
 					sheet.PageSetup.FitToPagesWide = int.Parse(elemText);
 				}
-				else if (reader.LocalName == "HorizontalResolution")
+				else if (reader.LocalName == "FitHeight")
 				{
 					string elemText = reader.ReadElementString();
 					sheet.PageSetup.FitToPagesTall = int.Parse(elemText);
