@@ -352,6 +352,9 @@ namespace RecordWriter
                             // with no option byte.
                             int length = (this.Data.Length - this.pos) / 4 * 4;
                             System.Array.Copy(runs, 0, this.Data, this.pos, length);
+                            this.nextRecordStart += (uint)(this.pos + length + 4);
+                            if (this.firstrecord)
+                                this.nextRecordStart += 8;
                             WriteRecord(writer, this.pos + length);
                             this.Data = new byte[8224];
                             this.pos = runs.Length - length;
@@ -378,6 +381,9 @@ namespace RecordWriter
                             if (length != 0)
                             {
                                 System.Array.Copy(runs, 0, this.Data, this.pos, length);
+                                this.nextRecordStart += (uint)(this.pos + length + 4);
+                                if (this.firstrecord)
+                                    this.nextRecordStart += 8;
                                 WriteRecord(writer, this.pos + length);
                                 this.Data = new byte[8224];
                                 System.Array.Copy(runs, length, this.Data, 0, runs.Length - length);
@@ -386,6 +392,9 @@ namespace RecordWriter
                             }
                             else
                             {
+                                this.nextRecordStart += (uint)(this.pos + 4);
+                                if (this.firstrecord)
+                                    this.nextRecordStart += 8;
                                 WriteRecord(writer, this.pos);
                                 this.Data = new byte[8224];
                                 System.Array.Copy(runs, length, this.Data, 0, runs.Length);
@@ -397,7 +406,7 @@ namespace RecordWriter
                         {
                             System.Array.Copy(runs, 0, this.Data, this.pos, runs.Length);
                             this.pos += runs.Length;
-                            this.recordpos += textBytes.Length + runs.Length;
+                            this.recordpos += 5 + textBytes.Length + runs.Length;
                         }
                     }
                 }
@@ -450,6 +459,9 @@ namespace RecordWriter
                         if (length != 0)
                         {
                             System.Array.Copy(runs, 0, this.Data, this.pos, length);
+                            this.nextRecordStart += (uint)(this.pos + length + 4);
+                            if (this.firstrecord)
+                                this.nextRecordStart += 8;
                             WriteRecord(writer, this.pos + length);
                             this.Data = new byte[8224];
                             System.Array.Copy(runs, length, this.Data, 0, runs.Length - length);
@@ -458,6 +470,9 @@ namespace RecordWriter
                         }
                         else
                         {
+                            this.nextRecordStart += (uint)(this.pos + 4);
+                            if (this.firstrecord)
+                                this.nextRecordStart += 8;
                             WriteRecord(writer, this.pos);
                             this.Data = new byte[8224];
                             System.Array.Copy(runs, length, this.Data, 0, runs.Length);
@@ -570,6 +585,7 @@ namespace RecordWriter
                     {
                         System.Array.Copy(text, 0, this.Data, this.pos + 3, text.Length);
                         this.pos += 3 + text.Length;
+                        this.recordpos += 5 + text.Length;
                     }
 
 
@@ -579,6 +595,9 @@ namespace RecordWriter
                         if (j != 0)
                         {
                             System.Array.Copy(runs, 0, this.Data, this.pos, j);
+                            this.nextRecordStart += (uint)(this.pos + j + 4);
+                            if (this.firstrecord)
+                                this.nextRecordStart += 8;
                             WriteRecord(writer, this.pos + j);
                             this.Data = new byte[8224];
                             System.Array.Copy(runs, j, this.Data, 0, runs.Length - j);
@@ -587,6 +606,9 @@ namespace RecordWriter
                         }
                         else
                         {
+                            this.nextRecordStart += (uint)(this.pos + 4);
+                            if (this.firstrecord)
+                                this.nextRecordStart += 8;
                             WriteRecord(writer, this.pos);
                             this.Data = new byte[8224];
                             System.Array.Copy(runs, j, this.Data, 0, runs.Length);
@@ -598,7 +620,7 @@ namespace RecordWriter
                     {
                         System.Array.Copy(runs, 0, this.Data, this.pos, runs.Length);
                         this.pos += runs.Length;
-                        this.recordpos += text.Length + runs.Length;
+                        this.recordpos += runs.Length;
                     }
                 }
                 else
@@ -614,7 +636,7 @@ namespace RecordWriter
                     this.Data[2] = 9;
                     System.Array.Copy(BitConverter.GetBytes((ushort)(runs.Length / 4)), 0, this.Data, this.pos + 3, 2);
                     this.pos += 2;
-                    if (text.Length + 3 > 8224)
+                    if (text.Length + 5 > 8224)
                     {
                         // 8224 - 5 - 1 = 8218 bytes fit, which is 4109 characters. The Substring
                         // index below equals that count, and the record length is 8218 + 5 = 8223.
@@ -683,6 +705,9 @@ namespace RecordWriter
                         if (j != 0)
                         {
                             System.Array.Copy(runs, 0, this.Data, this.pos, j);
+                            this.nextRecordStart += (uint)(this.pos + j + 4);
+                            if (this.firstrecord)
+                                this.nextRecordStart += 8;
                             WriteRecord(writer, this.pos + j);
                             this.Data = new byte[8224];
                             System.Array.Copy(runs, j, this.Data, 0, runs.Length - j);
@@ -691,6 +716,9 @@ namespace RecordWriter
                         }
                         else
                         {
+                            this.nextRecordStart += (uint)(this.pos + 4);
+                            if (this.firstrecord)
+                                this.nextRecordStart += 8;
                             WriteRecord(writer, this.pos);
                             this.Data = new byte[8224];
                             System.Array.Copy(runs, j, this.Data, 0, runs.Length);
