@@ -11,6 +11,8 @@ namespace FormulaParsing {
             this.worksheets = worksheets;
         }
         internal bool hasAddInNames;
+        // Where the array data read last ends, in the buffer being read.
+        private int arrayEnd;
         internal FormulaTokens3.FormulaNode ReadTokens(Aspose.Cells.Cell cell, byte[] data, int offset) {
             if (Resources2.FeatureFlags.iew(21104)) return null;
             hasAddInNames = false;
@@ -288,7 +290,7 @@ namespace FormulaParsing {
                             offset += 4;
                             continue;
                         }
-                        node = ReadAttribute(data, ref offset, stack, cell);
+                        node = ReadAttribute(data, ref offset, stack, cell, ref arrayOffset);
                         if (node == null) {
                             if (offset < data.Length) continue;
                             else return node;
@@ -505,7 +507,7 @@ namespace FormulaParsing {
             }
             return node;
         }
-        private FormulaTokens3.FormulaNode ReadAttribute(byte[] data, ref int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
+        private FormulaTokens3.FormulaNode ReadAttribute(byte[] data, ref int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell, ref int arrayOffset) {
             if (Resources2.FeatureFlags.iew(21108)) return null;
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
             byte attribute = data[offset + 1];
@@ -561,9 +563,16 @@ namespace FormulaParsing {
                 int start = jumps[index];
                 int next = jumps[index + 1];
                 int partLength = next - start - 4;
-                byte[] part = new byte[partLength];
-                System.Array.Copy(data, offset + 4 + start, part, 0, partLength);
-                FormulaTokens3.FormulaNode branch = ReadTokens(cell, part, 0);
+                // The branch's tokens follow their length and precede the extra length and the
+                // formula's array data not yet read, which its array constants read and pass over.
+                byte[] part = new byte[8 + partLength + data.Length - arrayOffset];
+                System.BitConverter.GetBytes(partLength).CopyTo(part, 0);
+                System.Array.Copy(data, offset + 4 + start, part, 4, partLength);
+                System.Array.Copy(data, arrayOffset, part, 8 + partLength, data.Length - arrayOffset);
+                arrayEnd = 8 + partLength;
+                FormulaTokens3.FormulaNode branch = ReadTokens(cell, part, -1);
+                arrayOffset += arrayEnd - 8 - partLength;
+                arrayEnd = arrayOffset;
                 node.method_7().Add(branch);
                 branch.SetParent(node);
             }
@@ -1025,6 +1034,7 @@ namespace FormulaParsing {
                     }
                 }
             }
+            arrayEnd = arrayOffset;
         }
     }
 }

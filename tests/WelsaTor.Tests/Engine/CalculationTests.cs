@@ -202,6 +202,29 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// CHOOSE(1,{5},3) in the package format: the array constant of the first branch reads
+        /// its value from the array data behind the formula's tokens and extra length.
+        /// </summary>
+        [Fact]
+        public void AnArrayConstantInACHOOSEBranchReadsThePackageFormulasArrayData()
+        {
+            Workbook workbook = new Workbook();
+            byte[] choose = { 0x19, 0x04, 2, 0, 6, 0, 25, 0, 32, 0 };
+            byte[] array = new byte[15];
+            array[0] = 0x60;
+            byte[] toEnd = { 0x19, 0x08, 0, 0 };
+            byte[] three = { 0x1E, 3, 0 };
+            byte[] function = { 0x42, 3, 100, 0 };
+            List<byte> data = new List<byte>(Tokens(true, One, choose, array, toEnd, three, toEnd, function));
+            data.AddRange(new byte[] { 1, 0, 0, 0, 1, 0, 0, 0, 0 });
+            data.AddRange(BitConverter.GetBytes(5.0));
+            Cell formula = Sheet(workbook, data.ToArray());
+            FormulaTokens3.FormulaNode node = workbook.Worksheets.GetFormulaManager().ParseCellFormula(formula);
+            FormulaTokens3.FormulaNode branch = (FormulaTokens3.FormulaNode)node.GetChildren()[1];
+            Assert.Equal(5.0, ((object[][])branch.GetChildren()[0])[0][0]);
+        }
+
+        /// <summary>
         /// A shared formula's area A1:$C$3, from base cell F6: its first end is written as an
         /// offset from the base cell, so the area takes the offset area token, as an area whose
         /// second end is relative does.
