@@ -81,11 +81,11 @@ namespace Spreadsheet.StylesPart
 				{
 					a.Skip();
 				}
-				else if (a.LocalName == "fonts")
+				else if (a.LocalName == "numFmts")
 				{
 					ReadFormatRecords(a);
 				}
-				else if (a.LocalName == "numFmts")
+				else if (a.LocalName == "fonts")
 				{
 					ReadFonts(a);
 				}
@@ -696,7 +696,7 @@ namespace Spreadsheet.StylesPart
 			while (a.NodeType != XmlNodeType.EndElement)
 			{
 				a.MoveToContent();
-				if (a.NodeType == XmlNodeType.Element && a.LocalName == "font")
+				if (a.NodeType == XmlNodeType.Element && a.LocalName == "numFmt")
 				{
 					StringRecord record = ReadFormatRecord(a);
 					if (record.GetValue() != null)
@@ -723,11 +723,11 @@ namespace Spreadsheet.StylesPart
 				{
 					if (!(a.NamespaceURI != ""))
 					{
-						if (a.LocalName == "id")
+						if (a.LocalName == "numFmtId")
 						{
 							id = ushort.Parse(a.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
-						else if (a.LocalName == "name")
+						else if (a.LocalName == "formatCode")
 						{
 							text = a.Value;
 						}
@@ -1403,7 +1403,7 @@ namespace Spreadsheet.StylesPart
 			while (a.NodeType != XmlNodeType.EndElement)
 			{
 				a.MoveToContent();
-				if (a.NodeType == XmlNodeType.Element && a.LocalName == "numFmt")
+				if (a.NodeType == XmlNodeType.Element && a.LocalName == "font")
 				{
 					if (a.IsEmptyElement)
 					{
@@ -1414,7 +1414,7 @@ namespace Spreadsheet.StylesPart
 					}
 					else
 					{
-						FontState font = ReadFont(a, registry, "formatCode");
+						FontState font = ReadFont(a, registry, "name");
 						fonts.Add(font);
 					}
 				}
@@ -1444,7 +1444,7 @@ namespace Spreadsheet.StylesPart
 				{
 					a.Skip();
 				}
-				else if (a.LocalName == "family")
+				else if (a.LocalName == "sz")
 				{
 					string attribute = a.GetAttribute("val", "");
 					if (attribute != null)
@@ -1462,7 +1462,7 @@ namespace Spreadsheet.StylesPart
 					}
 					a.Skip();
 				}
-				else if (a.LocalName == "sz")
+				else if (a.LocalName == "family")
 				{
 					string attribute3 = a.GetAttribute("val", "");
 					if (attribute3 != null)
@@ -1471,7 +1471,7 @@ namespace Spreadsheet.StylesPart
 					}
 					a.Skip();
 				}
-				else if (a.LocalName == "strike")
+				else if (a.LocalName == "b")
 				{
 					string attribute4 = a.GetAttribute("val", "");
 					if (attribute4 == "0")
@@ -1484,7 +1484,7 @@ namespace Spreadsheet.StylesPart
 					}
 					a.Skip();
 				}
-				else if (a.LocalName == "condense")
+				else if (a.LocalName == "i")
 				{
 					string attribute5 = a.GetAttribute("val", "");
 					if (attribute5 == "0")
@@ -1514,7 +1514,7 @@ namespace Spreadsheet.StylesPart
 				{
 					font.SetColor(ReadColor(a, b));
 				}
-				else if (a.LocalName == "vertAlign")
+				else if (a.LocalName == "charset")
 				{
 					string attribute7 = a.GetAttribute("val", "");
 					if (attribute7 != null)
@@ -1523,7 +1523,7 @@ namespace Spreadsheet.StylesPart
 					}
 					a.Skip();
 				}
-				else if (a.LocalName == "scheme")
+				else if (a.LocalName == "strike")
 				{
 					string attribute8 = a.GetAttribute("val", "");
 					if (attribute8 == "none")
@@ -1536,14 +1536,14 @@ namespace Spreadsheet.StylesPart
 					}
 					a.Skip();
 				}
-				else if (a.LocalName == "shadow")
+				else if (a.LocalName == "vertAlign")
 				{
 					string attribute9 = a.GetAttribute("val", "");
-					if (attribute9 == "0")
+					if (attribute9 == "subscript")
 					{
 						font.SetSubscript(true);
 					}
-					else if (attribute9 == "1")
+					else if (attribute9 == "superscript")
 					{
 						font.SetSuperscript(true);
 					}
