@@ -555,11 +555,11 @@ namespace FormulaParsing {
             node.SetText(Resources2.FeatureFlags.IUuZohKNx(531658));
             int count = System.BitConverter.ToUInt16(data, offset + 2);
             int[] jumps = new int[count + 1];
-            for (int index = 0; index < count; index++) {
+            for (int index = 0; index <= count; index++) {
                 int position = offset + 4 + 2 * index;
                 jumps[index] = System.BitConverter.ToUInt16(data, position);
             }
-            for (int index = 0; index < count - 1; index++) {
+            for (int index = 0; index < count; index++) {
                 int start = jumps[index];
                 int next = jumps[index + 1];
                 int partLength = next - start - 4;

@@ -203,7 +203,8 @@ namespace WelsaTor.Tests.Engine
 
         /// <summary>
         /// CHOOSE(1,{5},3) in the package format: the array constant of the first branch reads
-        /// its value from the array data behind the formula's tokens and extra length.
+        /// its value from the array data behind the formula's tokens and extra length, and both
+        /// branches are read.
         /// </summary>
         [Fact]
         public void AnArrayConstantInACHOOSEBranchReadsThePackageFormulasArrayData()
@@ -222,6 +223,7 @@ namespace WelsaTor.Tests.Engine
             FormulaTokens3.FormulaNode node = workbook.Worksheets.GetFormulaManager().ParseCellFormula(formula);
             FormulaTokens3.FormulaNode branch = (FormulaTokens3.FormulaNode)node.GetChildren()[1];
             Assert.Equal(5.0, ((object[][])branch.GetChildren()[0])[0][0]);
+            Assert.Equal(3, node.GetChildren().Count);
         }
 
         /// <summary>
