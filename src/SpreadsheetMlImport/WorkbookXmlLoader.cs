@@ -1271,9 +1271,9 @@ namespace SpreadsheetMlImport
 					{
 						text = reader.Value;
 					}
-					else if (reader.LocalName == "ProtectStructure")
+					else if (reader.LocalName == "Protected")
 					{
-						protectContent = (reader.Value != "True");
+						protectContent = (reader.Value != "0");
 					}
 				}
 				reader.MoveToElement();
@@ -1998,7 +1998,7 @@ namespace SpreadsheetMlImport
 				{
 					firstCol = int.Parse(reader.ReadElementString());
 				}
-				else if (reader.LocalName == "ActiveCell")
+				else if (reader.LocalName == "TabColorIndex")
 				{
 					int colorIndex = int.Parse(reader.ReadElementString());
 					if (colorIndex < 64)
@@ -2026,7 +2026,7 @@ namespace SpreadsheetMlImport
 				{
 					activePane = int.Parse(reader.ReadElementString());
 				}
-				else if (reader.LocalName == "FreezePanes")
+				else if (reader.LocalName == "Panes")
 				{
 					this.ReadPanes(sheet, reader);
 				}
@@ -2079,7 +2079,7 @@ namespace SpreadsheetMlImport
 				{
 					reader.Skip();
 				}
-				else if (reader.LocalName == "RangePane")
+				else if (reader.LocalName == "Pane")
 				{
 					if (reader.IsEmptyElement)
 					{
@@ -2400,7 +2400,7 @@ namespace SpreadsheetMlImport
 			{
 				num = EnumConverters.ParseInt(attribute) - 1;
 			}
-			string attribute2 = reader.GetAttribute("FilterOn", this.excelNs);
+			string attribute2 = reader.GetAttribute("Type", this.excelNs);
 			if (attribute2 == null)
 			{
 				reader.Skip();
@@ -2408,9 +2408,9 @@ namespace SpreadsheetMlImport
 			}
 			switch (attribute2)
 			{
-				case "Bottom10Percent":
+				case "Custom":
 					break;
-				case "Bottom10Items":
+				case "Top":
 				{
 					string attribute3 = reader.GetAttribute("Value", this.excelNs);
 					int filterCount = EnumConverters.ParseInt(attribute3);
@@ -2418,7 +2418,7 @@ namespace SpreadsheetMlImport
 					reader.Skip();
 					return num;
 				}
-				case "Top10Percent":
+				case "Bottom":
 				{
 					string attribute4 = reader.GetAttribute("Value", this.excelNs);
 					int filterCount2 = EnumConverters.ParseInt(attribute4);
@@ -2426,7 +2426,7 @@ namespace SpreadsheetMlImport
 					reader.Skip();
 					return num;
 				}
-				case "Top10Items":
+				case "TopPercent":
 				{
 					string attribute5 = reader.GetAttribute("Value", this.excelNs);
 					int filterCount3 = EnumConverters.ParseInt(attribute5);
@@ -2434,7 +2434,7 @@ namespace SpreadsheetMlImport
 					reader.Skip();
 					return num;
 				}
-				case "Blanks":
+				case "BottomPercent":
 				{
 					string attribute6 = reader.GetAttribute("Value", this.excelNs);
 					int filterCount4 = EnumConverters.ParseInt(attribute6);
@@ -2442,11 +2442,11 @@ namespace SpreadsheetMlImport
 					reader.Skip();
 					return num;
 				}
-				case "NonBlanks":
+				case "Blanks":
 					autoFilter.MatchBlanks(num);
 					reader.Skip();
 					return num;
-				case "Custom":
+				case "NonBlanks":
 					autoFilter.MatchNonBlanks(num);
 					reader.Skip();
 					return num;
@@ -2469,14 +2469,14 @@ namespace SpreadsheetMlImport
 					continue;
 				}
 				string localName = reader.LocalName;
-				if (localName == "Condition")
+				if (localName == "AutoFilterCondition")
 				{
 					object[] condition = this.ReadFilterCondition(reader);
 					autoFilter.Custom(num, (FilterOperatorType)condition[0], condition[1]);
 				}
-				else if (localName == "And" || localName == "Or")
+				else if (localName == "AutoFilterAnd" || localName == "AutoFilterOr")
 				{
-					bool isAnd = localName == "And";
+					bool isAnd = localName == "AutoFilterAnd";
 					if (reader.IsEmptyElement)
 					{
 						reader.Skip();
@@ -2493,7 +2493,7 @@ namespace SpreadsheetMlImport
 							reader.Skip();
 							continue;
 						}
-						if (reader.LocalName == "Condition")
+						if (reader.LocalName == "AutoFilterCondition")
 						{
 							if (first == null)
 							{
@@ -2516,30 +2516,30 @@ namespace SpreadsheetMlImport
 		[Attributes.MarkerAttribute(true)]
 		private object[] ReadFilterCondition(XmlTextReader reader)
 		{
-			string operatorText = reader.GetAttribute("Value", this.excelNs);
-			string valueText = reader.GetAttribute("Operator", this.excelNs);
+			string operatorText = reader.GetAttribute("Operator", this.excelNs);
+			string valueText = reader.GetAttribute("Value", this.excelNs);
 			reader.Skip();
 			FilterOperatorType item = FilterOperatorType.Equal;
 			object[] array = new object[2];
 			switch (operatorText)
 			{
 				case "Equals":
-					item = FilterOperatorType.GreaterThan;
+					item = FilterOperatorType.Equal;
 					break;
 				case "DoesNotEqual":
-					item = FilterOperatorType.GreaterOrEqual;
+					item = FilterOperatorType.NotEqual;
 					break;
 				case "LessThan":
 					item = FilterOperatorType.LessThan;
 					break;
 				case "GreaterThan":
-					item = FilterOperatorType.LessOrEqual;
+					item = FilterOperatorType.GreaterThan;
 					break;
 				case "LessThanOrEqual":
-					item = FilterOperatorType.NotEqual;
+					item = FilterOperatorType.LessOrEqual;
 					break;
 				case "GreaterThanOrEqual":
-					item = FilterOperatorType.Equal;
+					item = FilterOperatorType.GreaterOrEqual;
 					break;
 				case "":
 					item = FilterOperatorType.None;
