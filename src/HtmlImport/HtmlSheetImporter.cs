@@ -1356,6 +1356,8 @@ namespace HtmlImport
 					{
 						':'
 					});
+					if (array2.Length < 2)
+						continue;
 					string text2 = array2[0].Trim();
 					string propertyValue = array2[1].Trim();
 					string text3;
@@ -1754,6 +1756,8 @@ namespace HtmlImport
 					{
 						':'
 					});
+					if (array2.Length < 2)
+						continue;
 					string text3 = array2[0].Trim();
 					string propertyValue = array2[1].Trim();
 					string text4;
@@ -1772,7 +1776,7 @@ namespace HtmlImport
 								{
 									continue;
 								}
-								this.runStyle.Font.IsBold = true;
+								style2.Font.IsBold = true;
 								continue;
 							case "vertical-align":
 								if (propertyValue == "super")
