@@ -1365,15 +1365,15 @@ namespace HtmlImport
 					{
 						switch (text3)
 						{
-							case "height":
+							case "z-index":
 							{
 								continue;
 							}
-							case "width":
+							case "overflow":
 							{
 								continue;
 							}
-							case "top":
+							case "visibility":
 							{
 								continue;
 							}
@@ -1382,17 +1382,17 @@ namespace HtmlImport
 								description.Left = HtmlStyleLengths.StyleLengthReader.ToPixels(propertyValue);
 								continue;
 							}
-							case "z-index":
+							case "top":
 							{
 								description.Top = HtmlStyleLengths.StyleLengthReader.ToPixels(propertyValue);
 								continue;
 							}
-							case "overflow":
+							case "width":
 							{
 								description.Width = HtmlStyleLengths.StyleLengthReader.ToPixels(propertyValue);
 								continue;
 							}
-							case "visibility":
+							case "height":
 							{
 								description.Height = HtmlStyleLengths.StyleLengthReader.ToPixels(propertyValue);
 								continue;
