@@ -95,11 +95,24 @@ namespace SharedStringRecords
 				int index = 4;
 				bzz[0]=(byte) cellRecord.GetColumn();
 				bzz[1]=(byte)cellRecord.GetFlaggedValue();
+				int idbits = bzz[1] - 1;
 				Array.Copy(BitConverter.GetBytes((ushort)cellRecord.GetRowIndex()),0,bzz,2,2);
 
 				for(int j = 0;j < dt.Count; j++)
 				{
 					CellValues.CellData idRecord = (CellValues.CellData)dt[j];
+					// Gaps between kinds are skipped as empty 9-byte slots, matching the size
+					// computed above; each one gets the space check of a 9-byte slot.
+					for(; idbits + 1 < idRecord.kind; idbits++)
+					{
+						if(index + 9 > b.Length)
+						{
+							record = AddContinueRecord( record, ref index );
+							b = record.GetData();
+						}
+						index += 9;
+					}
+					idbits = idRecord.kind;
 					if(idRecord.GetCategory() == CellValueTypes.CellValueCategory.Text)
 					{
 						//Check the space in the record
