@@ -55,13 +55,14 @@ namespace SharedStringRecords
         }
 
 		/// <summary>
-		/// Closes the current record at the bytes written so far, then starts a continue record
-		/// sized to what is left, capped at 8224 bytes; index is reset so writing resumes at the
-		/// start of the new buffer.
+		/// Closes the current record at the bytes written so far, its buffer cut to them, then
+		/// starts a continue record sized to what is left, capped at 8224 bytes; index is reset so
+		/// writing resumes at the start of the new buffer.
 		/// </summary>
 		private BiffRecordBase.BiffRecord AddContinueRecord(BiffRecordBase.BiffRecord record, ref int index)
 		{
 			record.SetRecordLength((short) index);
+			Array.Resize(ref record.bzz, index);
 			remainingSize -= index;
 			index = 0;
 			ContinueRecords.ContinueRecord continueRecord = new ContinueRecords.ContinueRecord();
