@@ -63,6 +63,7 @@ namespace LinkModel
 			if (found == false)
 			{
 				NameModels.LinkedExternalName added = new NameModels.LinkedExternalName(this);
+				added.SetName(name);
 				Names().Add(added);
 				// A new entry's index is the count after adding, e.g. 3 when two entries already
 				// existed.
