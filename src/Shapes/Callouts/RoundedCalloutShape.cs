@@ -70,11 +70,11 @@ namespace Shapes.Callouts
             // square gives 45.
             float angle = (float) ((Math.Atan((double) (rect.Width / rect.Height)) * 180.0) / 3.1415926535897931);
             // slope is the tip's angle measured from the rect origin. The sign pair then maps it
-            // into a 0–360 direction: (+,+) gives slope, (-,+) gives 180 - slope, (-,-) gives 180
-            // + slope, and any other pair, including a zero value, gives 360 - slope.
+            // into a 0–360 direction: (+ or 0,+) gives slope, (-,+) gives 180 - slope, (-,- or 0)
+            // gives 180 + slope, and any other pair gives 360 - slope.
             float slope = (float) ((Math.Atan((double) (tipY / tipX)) * 180.0) / 3.1415926535897931);
             float direction = 0f;
-            if ((adjustX > 0f) && (adjustY > 0f))
+            if ((adjustX >= 0f) && (adjustY > 0f))
             {
                 direction = slope;
             }
@@ -82,7 +82,7 @@ namespace Shapes.Callouts
             {
                 direction = 180f - slope;
             }
-            else if ((adjustX < 0f) && (adjustY < 0f))
+            else if ((adjustX < 0f) && (adjustY <= 0f))
             {
                 direction = 180f + slope;
             }
@@ -363,7 +363,7 @@ namespace Shapes.Callouts
             float angle = (float) ((Math.Atan((double) (ShapeContext.GetWidth() / ShapeContext.GetHeight())) * 180.0) / 3.1415926535897931);
             float slope = (float) ((Math.Atan((double) (tipY / tipX)) * 180.0) / 3.1415926535897931);
             float direction = 0f;
-            if ((adjustX > 0f) && (adjustY > 0f))
+            if ((adjustX >= 0f) && (adjustY > 0f))
             {
                 direction = slope;
             }
@@ -371,7 +371,7 @@ namespace Shapes.Callouts
             {
                 direction = 180f - slope;
             }
-            else if ((adjustX < 0f) && (adjustY < 0f))
+            else if ((adjustX < 0f) && (adjustY <= 0f))
             {
                 direction = 180f + slope;
             }
