@@ -232,14 +232,14 @@ namespace Sparklines
 								Color color3 = Color.FromArgb(255, this.group.LastPointColor.Color);
 								this.context.FillEllipse(new SolidBrush(color3), markerX, markerY, markerSize, markerSize);
 							}
-							// High and low are matched after rounding to int, so every point that
-							// rounds to the same whole number as the extreme is marked.
-							if (this.group.ShowHighPoint && Convert.ToInt32(this.values[0] - this.baseline) == Convert.ToInt32(current.Y))
+							// High and low are matched by exact float equality, so only the points
+							// that equal the extreme are marked.
+							if (this.group.ShowHighPoint && Convert.ToSingle(this.values[0] - this.baseline) == current.Y)
 							{
 								Color color4 = Color.FromArgb(255, this.group.HighPointColor.Color);
 								this.context.FillEllipse(new SolidBrush(color4), markerX, markerY, markerSize, markerSize);
 							}
-							if (this.group.ShowLowPoint && Convert.ToInt32(this.values[this.values.Length - 1] - this.baseline) == Convert.ToInt32(current.Y))
+							if (this.group.ShowLowPoint && Convert.ToSingle(this.values[this.values.Length - 1] - this.baseline) == current.Y)
 							{
 								Color color5 = Color.FromArgb(255, this.group.LowPointColor.Color);
 								this.context.FillEllipse(new SolidBrush(color5), markerX, markerY, markerSize, markerSize);
@@ -278,7 +278,7 @@ namespace Sparklines
 							Color color9 = Color.FromArgb(255, this.group.FirstPointColor.Color);
 							this.context.FillEllipse(new SolidBrush(color9), markerX, markerY, markerSize, markerSize);
 						}
-						if (this.group.ShowHighPoint && Convert.ToInt32(this.values[0] - this.baseline) == Convert.ToInt32(current.Y))
+						if (this.group.ShowHighPoint && Convert.ToSingle(this.values[0] - this.baseline) == current.Y)
 						{
 							Color color10 = Color.FromArgb(255, this.group.HighPointColor.Color);
 							this.context.FillEllipse(new SolidBrush(color10), markerX, markerY, markerSize, markerSize);
@@ -288,7 +288,7 @@ namespace Sparklines
 							Color color11 = Color.FromArgb(255, this.group.LastPointColor.Color);
 							this.context.FillEllipse(new SolidBrush(color11), markerX, markerY, markerSize, markerSize);
 						}
-						if (this.group.ShowLowPoint && Convert.ToInt32(this.values[this.values.Length - 1] - this.baseline) == Convert.ToInt32(current.Y))
+						if (this.group.ShowLowPoint && Convert.ToSingle(this.values[this.values.Length - 1] - this.baseline) == current.Y)
 						{
 							Color color12 = Color.FromArgb(255, this.group.LowPointColor.Color);
 							this.context.FillEllipse(new SolidBrush(color12), markerX, markerY, markerSize, markerSize);
@@ -322,8 +322,7 @@ namespace Sparklines
 						Color color15 = Color.FromArgb(255, this.group.LastPointColor.Color);
 						this.context.FillEllipse(new SolidBrush(color15), markerX, markerY, markerSize, markerSize);
 					}
-					// Unlike the other modes, mixed mode matches high and low by exact float
-					// equality.
+					// As in the other modes, high and low are matched by exact float equality.
 					if (this.group.ShowHighPoint && Convert.ToSingle(this.values[0] - this.baseline) == current.Y)
 					{
 						Color color16 = Color.FromArgb(255, this.group.HighPointColor.Color);
