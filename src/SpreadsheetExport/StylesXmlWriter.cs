@@ -294,10 +294,10 @@ namespace SpreadsheetExport
                     WriteBorder(style.Borders[BorderType.RightBorder], "right_border_color", "right_border_style");
                     WriteBorder(style.Borders[BorderType.TopBorder], "top_border_color", "top_border_style");
                     WriteBorder(style.Borders[BorderType.BottomBorder], "bottom_border_color", "bottom_border_style");
-                    // The DiagonalUp border is written under the diagonaldown names and
-                    // DiagonalDown under the diagonalup names.
-                    WriteBorder(style.Borders[BorderType.DiagonalUp], "diagonaldown_border_color", "diagonaldown_border_style");
-                    WriteBorder(style.Borders[BorderType.DiagonalDown], "diagonalup_border_color", "diagonalup_border_style");
+                    // The DiagonalDown border is written under the diagonaldown names and
+                    // DiagonalUp under the diagonalup names.
+                    WriteBorder(style.Borders[BorderType.DiagonalDown], "diagonaldown_border_color", "diagonaldown_border_style");
+                    WriteBorder(style.Borders[BorderType.DiagonalUp], "diagonalup_border_color", "diagonalup_border_style");
                 }
                 else
                     writer.WriteAttributeString("style", "border_style", null, "none");
