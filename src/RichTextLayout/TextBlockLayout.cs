@@ -193,6 +193,11 @@ namespace RichTextLayout
 
 		public void Draw(RenderContext context)
 		{
+			if (!HasValidBounds())
+			{
+				return;
+			}
+			this.g = context;
 			if (!isLaidOut)
 			{
 				ComputeLayoutBounds(context);
@@ -211,12 +216,11 @@ namespace RichTextLayout
 				float num = GetFontHeight(font) * (float)font.FontFamily.GetCellAscent(font.Style) / (float)font.FontFamily.GetEmHeight(font.Style);
 				float num2 = GetFontHeight(font) * (float)font.FontFamily.GetCellDescent(font.Style) / (float)font.FontFamily.GetEmHeight(font.Style);
 				float num3 = GetFontHeight(font) * (float)font.FontFamily.GetLineSpacing(font.Style) / (float)font.FontFamily.GetEmHeight(font.Style);
-				// This subtracts the line gap (spacing minus ascent minus descent) from the X
-				// position, not Y. It also changes crv itself, so each later Draw call shifts the
-				// run again.
-				item.crv.X -= num3 - num - num2;
+				// The run is drawn left of its place by the line gap (spacing minus ascent minus
+				// descent). crv itself is left as laid out, so each Draw call draws it in one place.
+				PointF location = new PointF(item.crv.X - (num3 - num - num2), item.crv.Y);
 				StringFormat format = new StringFormat(StringFormat.GenericTypographic);
-				g.DrawString(item.Text, item.Font, new SolidBrush(item.FontColor), item.crv.Location, format);
+				g.DrawString(item.Text, item.Font, new SolidBrush(item.FontColor), location, format);
 			}
 		}
 
