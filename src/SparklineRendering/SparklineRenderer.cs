@@ -281,9 +281,9 @@ namespace SparklineRendering
 							context.FillRectangle(new SolidBrush(color4), x, baseY - barHeight, barWidth, barHeight);
 						}
 					}
-					// The high and low tests compare rounded integers, so every bar that rounds to
-					// the extreme value gets the colour; 9.6 and 10.4 both count as 10.
-					if (sparklineGroup.ShowHighPoint && Convert.ToInt32(values[0]) == Convert.ToInt32(item.Value))
+					// The high and low tests compare the values themselves, so only the bars that
+					// equal the extreme value get the colour.
+					if (sparklineGroup.ShowHighPoint && values[0] == item.Value)
 					{
 						Color color5 = Color.FromArgb(255, sparklineGroup.HighPointColor.Color);
 						if ((double)item.Value > 0.0)
@@ -299,7 +299,7 @@ namespace SparklineRendering
 							context.FillRectangle(new SolidBrush(color5), x, baseY - barHeight, barWidth, barHeight);
 						}
 					}
-					if (sparklineGroup.ShowLowPoint && Convert.ToInt32(values[values.Length - 1]) == Convert.ToInt32(item.Value))
+					if (sparklineGroup.ShowLowPoint && values[values.Length - 1] == item.Value)
 					{
 						Color color6 = Color.FromArgb(255, sparklineGroup.LowPointColor.Color);
 						if ((double)item.Value > 0.0)
@@ -360,12 +360,12 @@ namespace SparklineRendering
 						Color color13 = Color.FromArgb(255, sparklineGroup.LastPointColor.Color);
 						context.FillRectangle(new SolidBrush(color13), x, 5f, barWidth, barHeight);
 					}
-					if (sparklineGroup.ShowHighPoint && Convert.ToInt32(values[0]) == Convert.ToInt32(item.Value))
+					if (sparklineGroup.ShowHighPoint && values[0] == item.Value)
 					{
 						Color color14 = Color.FromArgb(255, sparklineGroup.HighPointColor.Color);
 						context.FillRectangle(new SolidBrush(color14), x, 5f, barWidth, barHeight);
 					}
-					if (sparklineGroup.ShowLowPoint && Convert.ToInt32(values[values.Length - 1]) == Convert.ToInt32(item.Value))
+					if (sparklineGroup.ShowLowPoint && values[values.Length - 1] == item.Value)
 					{
 						Color color15 = Color.FromArgb(255, sparklineGroup.LowPointColor.Color);
 						context.FillRectangle(new SolidBrush(color15), x, 5f, barWidth, barHeight);
@@ -421,7 +421,7 @@ namespace SparklineRendering
 							context.FillRectangle(new SolidBrush(color10), x, topY, barWidth, item.Value);
 						}
 					}
-					if (sparklineGroup.ShowHighPoint && Convert.ToInt32(values[0]) == Convert.ToInt32(item.Value))
+					if (sparklineGroup.ShowHighPoint && values[0] == item.Value)
 					{
 						Color color16 = Color.FromArgb(255, sparklineGroup.HighPointColor.Color);
 						if ((double)item.Value > 0.0)
@@ -433,7 +433,7 @@ namespace SparklineRendering
 							context.FillRectangle(new SolidBrush(color16), x, topY, barWidth, item.Value);
 						}
 					}
-					if (sparklineGroup.ShowLowPoint && Convert.ToInt32(values[values.Length - 1]) == Convert.ToInt32(item.Value))
+					if (sparklineGroup.ShowLowPoint && values[values.Length - 1] == item.Value)
 					{
 						Color color17 = Color.FromArgb(255, sparklineGroup.LowPointColor.Color);
 						if ((double)item.Value > 0.0)
