@@ -30,7 +30,7 @@ namespace ChartAreaLayout
                 else
                     a.GetTitle( ).method_0( ).cxb.Y = b.Bottom;
             else if ( b.Y < s.Height + FirstValue && a.GetTitle( ).method_0( ).CanMoveVertically( ) )
-                a.GetTitle( ).method_0( ).cxb.Y = s.Height + FirstValue;
+                a.GetTitle( ).method_0( ).cxb.Y = FirstValue;
             else
                 a.GetTitle( ).method_0( ).cxb.Y = b.Y - s.Height;
             // The title is kept inside the chart area, with negative positions moved to 0.
@@ -88,9 +88,9 @@ namespace ChartAreaLayout
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Bottom );
             if ( a.GetLabelAlignment( ) == ChartLabelAlignment.LabelAlignment.High )
                 if ( a.IsPrimary )
-                    a.SetLabelDock( AxisLabelDocking.LabelDock.Left );
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Right );
                 else
-                    a.SetLabelDock( AxisLabelDocking.LabelDock.Bottom );
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Top );
             if ( a.GetLabelAlignment( ) == ChartLabelAlignment.LabelAlignment.Auto )
                 if ( a.IsPrimary )
                     a.SetLabelDock( AxisLabelDocking.LabelDock.Right );
