@@ -274,14 +274,16 @@ namespace Charting
             {
                 // The fill is applied before the stroke for each path, so the outline is drawn
                 // over the fill. An empty fill skips the brush, and an empty line skips the pen.
-                if (!ShapeContext.GetFillStyle().Hidden)
+                // A path whose fill kind is None is not filled, and only a path with the stroke
+                // flag (its MirrorX) is stroked.
+                if (!ShapeContext.GetFillStyle().Hidden && paths[i].Origin != PathFillKind.None)
                 {
                     // The brush is built per path because a gradient fill depends on that path's
                     // bounds.
                     Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.GetFillStyle(), graphicsPaths[i]);
                     GraphicsCanvas.FillPath(brush, graphicsPaths[i]);
                 }
-                if (!ShapeContext.GetLineFormat().HasNoLine())
+                if (!ShapeContext.GetLineFormat().HasNoLine() && paths[i].MirrorX)
                 {
                     GraphicsCanvas.DrawPath(pen, graphicsPaths[i]);
                 }
