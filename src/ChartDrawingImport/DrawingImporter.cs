@@ -1892,10 +1892,10 @@ namespace ChartDrawingImport
                                 {
                                     geomPathInfo.IsClosed = false;
                                 }
-                                text = EnumConverters.GetAttributeValue(xmlElement2, "w");
+                                text = EnumConverters.GetAttributeValue(xmlElement2, "h");
                                 if (text != null)
                                 {
-                                    // The path width goes into MaxY and the height into MaxX. An
+                                    // The path height goes into MaxY and the width into MaxX. An
                                     // absent attribute falls back to the stored pixel extent.
                                     geomPathInfo.MaxY = long.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
                                 }
@@ -1903,7 +1903,7 @@ namespace ChartDrawingImport
                                 {
                                     geomPathInfo.MaxY = info.PixelHeight;
                                 }
-                                text = EnumConverters.GetAttributeValue(xmlElement2, "h");
+                                text = EnumConverters.GetAttributeValue(xmlElement2, "w");
                                 if (text != null)
                                 {
                                     geomPathInfo.MaxX = long.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
